@@ -1,0 +1,166 @@
+using Newtonsoft.Json;
+using EvlaVia.CarrierApi.Common.Enums;
+using EvlaVia.CarrierApi.DhlEcommerce.Models;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Helpers;
+using EvlaVia.Helpers.Serialization;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+
+namespace EvlaVia.CarrierApi.DhlEcommerce
+{
+    public class DhlLabelApi : BaseDhl
+    {
+        string method = "shipping/v4/label";
+
+        public DhlLabelApi(Mode mode)
+        {
+            _BaseUrl = mode == Mode.Live ? _BaseUrlLive : _BaseUrlDemo;
+        }
+        public AuthResponse GetAccessToken(string clientId, string clientSecret)
+        {
+            var response = "";
+
+
+            using (var client = new HttpClient())
+            {
+                var formContent = new FormUrlEncodedContent(new[]
+                {
+                new KeyValuePair<string, string>("grant_type", "client_credentials"),
+                new KeyValuePair<string, string>("client_id", clientId),
+                new KeyValuePair<string, string>("client_secret", clientSecret)
+               });
+
+                formContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/x-www-form-urlencoded");
+
+                var url = "/auth/v4/accesstoken";
+
+                var url_ = _BaseUrl + url;
+
+                HttpResponseMessage responseMessage = client.PostAsync(url_, formContent).Result;
+
+                response = responseMessage.Content.ReadAsStringAsync().Result;
+
+                var authResponse = JsonConvert.DeserializeObject<AuthResponse>(response);
+
+                return authResponse;
+            }
+        }
+
+        public void CreateDomesticLabel(string accessToken, ShipRequest shipRequest)
+        {
+            var LabelRequest = new InternationLabelRequest() { customsDetails = new List<CustomsDetail>(), packageDetail = new PackageDetail() };
+            LabelRequest.packageDetail.shippingCost = new ShippingCost();
+            var response = new EvlaVia.Common.Models.ServiceResponse();
+            string content = String.Empty;
+
+            var domesticlLabelRequest = new DomesticLabelRequest()
+            {
+                pickup = "",
+                distributionCenter = "",
+                orderedProductId = "1"
+
+            };
+
+            var shipTo = shipRequest.ShipTo;
+
+            domesticlLabelRequest.consigneeAddress = new ConsigneeAddress();
+
+            domesticlLabelRequest.consigneeAddress.name = shipTo.Attention;
+            domesticlLabelRequest.consigneeAddress.companyName = shipTo.Company;
+            domesticlLabelRequest.consigneeAddress.address1 = shipTo.Address1;
+            domesticlLabelRequest.consigneeAddress.address2 = shipTo.Address2;
+            domesticlLabelRequest.consigneeAddress.city = shipTo.City;
+            domesticlLabelRequest.consigneeAddress.state = shipTo.StateProvinceCounty;
+            domesticlLabelRequest.consigneeAddress.country = shipTo.CountryName;
+            domesticlLabelRequest.consigneeAddress.postalCode = shipTo.PostalCode;
+            domesticlLabelRequest.consigneeAddress.phone = shipTo.Telephone;
+
+            var shipFrom = shipRequest.ShipFrom;
+
+            domesticlLabelRequest.returnAddress = new ReturnAddress();
+
+            domesticlLabelRequest.returnAddress.name = shipFrom.Attention;
+            domesticlLabelRequest.returnAddress.companyName = shipFrom.Company;
+            domesticlLabelRequest.returnAddress.address1 = shipFrom.Address1;
+            domesticlLabelRequest.returnAddress.address2 = shipFrom.Address2;
+            domesticlLabelRequest.returnAddress.city = shipFrom.City;
+            domesticlLabelRequest.returnAddress.state = shipFrom.StateProvinceCounty;
+            domesticlLabelRequest.returnAddress.country = shipFrom.CountryName;
+            domesticlLabelRequest.returnAddress.postalCode = shipFrom.PostalCode;
+            domesticlLabelRequest.returnAddress.phone = shipFrom.Telephone;
+            domesticlLabelRequest.returnAddress.email = shipFrom.Email;
+
+            domesticlLabelRequest.packageDetail = new PackageDetail();
+            domesticlLabelRequest.packageDetail.packageDescription = shipRequest.ShipmentInformation.DescOfGoods;
+            domesticlLabelRequest.packageDetail.weight = new Weight();
+            domesticlLabelRequest.packageDetail.weight.unitOfMeasure = "lbs";
+            domesticlLabelRequest.packageDetail.weight.value = Convert.ToInt32(shipRequest.ShipmentInformation.ShipActualWeight);
+            domesticlLabelRequest.packageDetail.service = "";
+
+            content = JsonSerializationHelper.SerializeObject(domesticlLabelRequest);
+
+            LogHelper.CarrierApiLogMessage("---------DHL Label request data----------------");
+            LogHelper.CarrierApiLogMessage(content);
+
+            LabelResponse domesticLabelResponse;
+            string labelFilePath;
+
+            using (HttpClient httpClient = new HttpClient())
+            {
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", accessToken);
+                using (var httpContent = new StringContent(content, Encoding.UTF8, "application/json"))
+                {
+                    var uri = _BaseUrl + "/shipping/v4/label";
+                    using (var request = new HttpRequestMessage(HttpMethod.Post, uri) { Content = httpContent })
+                    {
+                        using (var apiResponse = httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead).Result)
+                        {
+                            response.Message = apiResponse.Content.ReadAsStringAsync().Result;
+                            response.IsSucceeded = apiResponse.IsSuccessStatusCode;
+                            response.StatusCode = apiResponse.StatusCode;
+                        }
+                    }
+                }
+            }
+            LogHelper.CarrierApiLogMessage("---------DHL Label response data----------------");
+            LogHelper.CarrierApiLogMessage(response.Message.ToString());
+
+            if (!response.IsSucceeded)
+            {
+                LogHelper.LogMessage(response.Message.ToString(), "", "CreateDomesticLabel");
+                shipRequest.ShipmentInformation.Reference5 = "FirstMile_Failed";
+                shipRequest.IsCancelled = true;
+                return;
+            }
+
+            domesticLabelResponse = JsonConvert.DeserializeObject<LabelResponse>(response.Message.ToString());
+
+            if (!string.IsNullOrWhiteSpace(domesticLabelResponse.title))
+            {
+                LogHelper.LogMessage(response.Message.ToString(), "", "CreateDomesticLabel");
+                shipRequest.ShipmentInformation.Reference5 = "FirstMile_Failed";
+                shipRequest.IsCancelled = true;
+                return;
+            }
+
+            string base64String = domesticLabelResponse.labels.FirstOrDefault().labelData;
+
+            labelFilePath = shipRequest.ShipmentInformation.MultiOrderId.ToString() + ".png";
+
+            byte[] bytes = System.Convert.FromBase64String(base64String);
+
+            using (var imageFile = new MemoryStream(bytes))
+            {
+                System.Drawing.Image.FromStream(imageFile).Save(labelFilePath);
+            };
+
+
+        }
+
+    }
+}

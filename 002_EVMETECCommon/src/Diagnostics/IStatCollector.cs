@@ -1,0 +1,7 @@
+namespace EVMETEC.Common.Diagnostics
+{
+    public interface IStatCollector
+    {
+        void RecordStats(ITimedEvent timedEvent);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace EVMETEC.Common.Diagnostics
+{
+    public interface IStatReporter
+    {
+        IEnumerable<StatValue> GetStats();
+    }
+}

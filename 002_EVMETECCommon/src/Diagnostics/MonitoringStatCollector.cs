@@ -1,0 +1,20 @@
+using EVMETEC.Common.Monitoring;
+
+namespace EVMETEC.Common.Diagnostics
+{
+    public class MonitoringStatCollector : IStatCollector
+    {
+        public void RecordStats(ITimedEvent timedEvent)
+        {
+            if (timedEvent.IsExternal)
+            {
+                Monitoring.Monitoring.TrackDependency(timedEvent);
+
+            }
+            else
+            {
+                Monitoring.Monitoring.TrackMetric(timedEvent);
+            }
+        }
+    }
+}

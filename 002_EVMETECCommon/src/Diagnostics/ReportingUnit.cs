@@ -1,0 +1,9 @@
+namespace EVMETEC.Common.Diagnostics
+{
+    public enum ReportingUnit
+    {
+        None,
+        Bytes,
+        TimeSpan
+    }
+}

@@ -1,0 +1,3 @@
+namespace EVMETEC.Common.FileHandler;
+
+public enum FileResourceKind { File, Folder, Unknown = -1 }

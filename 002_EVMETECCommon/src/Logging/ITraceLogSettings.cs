@@ -1,0 +1,8 @@
+using System.Diagnostics;
+
+namespace EVMETEC.Common.Logging;
+
+public interface ITraceLogSettings
+{
+    void Refresh(TraceSource ts);
+}

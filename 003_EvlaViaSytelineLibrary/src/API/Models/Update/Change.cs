@@ -1,0 +1,7 @@
+namespace EvlaVia.Syteline.Library.API.Models.Update
+{
+    public class Change
+    {
+        
+    }
+}

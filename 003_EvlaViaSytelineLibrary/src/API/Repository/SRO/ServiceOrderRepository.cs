@@ -1,0 +1,60 @@
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Helpers;
+using EvlaVia.Syteline.Library.API.Helpers;
+using EvlaVia.Syteline.Library.API.Models.Update;
+using System.Collections.Generic;
+using System.Dynamic;
+
+namespace EvlaVia.Syteline.Library.API.Repository.SRO
+{
+    internal class ServiceOrderRepository : OrderRepository
+    {
+        SytelineCloudHelper sytelineCloudHelper = new SytelineCloudHelper();
+
+        internal override void UpdateFreight(string orderId, decimal freightCost, decimal freightCharge, ShipResult shipResult = null)
+        {
+            RequestModel requestContent = new RequestModel();
+            Change change = new Change
+            {
+                Action = 2,
+                UpdateLocking = 1,
+                Properties = new List<Property>
+                {
+                    new Property
+                    {
+                        Name = "FreightT",
+                        Value = freightCharge.ToString()
+                    },
+                    new Property
+                    {
+                        Name = "SroNum",
+                        Value = orderId,
+                        Modified = false
+                    }
+                }
+            };
+
+            requestContent.Changes = new List<Change> { change };
+
+            var result = sytelineCloudHelper.Post("FSSROs", requestContent);
+
+            if (!result.IsSucceeded)
+            {
+                LogHelper.LogMessage($"ServiceOrderRepository.UpdateFreight: API Call Failed", "", "UpdateFreight");
+                return;
+            }
+
+            var jsonResult = Newtonsoft.Json.JsonConvert.DeserializeObject<Models.Update.ResponseModel>(result.Message.ToString());
+
+            if (jsonResult != null && jsonResult.Success)
+            {
+                LogHelper.LogMessage($"ServiceOrderRepository: Freight has been updated for SRO.", "", "UpdateFreight");
+            }
+            else
+            {
+                LogHelper.LogMessage($"ServiceOrderRepository.UpdateFreight Failed", "", "UpdateFreight");
+            }
+        }
+    }
+}

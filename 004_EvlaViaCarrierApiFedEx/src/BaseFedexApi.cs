@@ -1,0 +1,44 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using EvlaVia.CarrierApi.Common.Enums;
+using EvlaVia.CarrierApi.Common.Helpers;
+using EvlaVia.CarrierApi.Common.Models;
+using EvlaVia.Common.Enums;
+using EvlaVia.Common.Models;
+
+namespace EvlaVia.CarrierApi.FedEx
+{
+    public abstract class BaseFedexApi
+    {
+        //Abstract class member variable declaration
+        protected string _clientId;
+        protected string _clientSecret;
+        protected string _AccountNo;
+        protected string _AccessToken;
+        protected Mode _Mode;
+        protected string _BaseUrl;
+        protected string _BaseWeightUnit;
+        protected string _BaseDimensionUnit;
+        protected string _BaseUrlDemo;
+        protected string _BaseUrlLive;
+
+
+
+        protected LogHelper logHelper = new LogHelper();
+
+        //Abstract class constructor
+        public BaseFedexApi()
+        {
+            //here the abstract class gets initialized
+            InitializeAbstractClass();
+
+        }
+
+        private void InitializeAbstractClass()
+        {
+            _BaseUrlDemo = "https://apis-sandbox.fedex.com";
+            _BaseUrlLive = "https://apis.fedex.com";
+        }
+
+    }
+}

@@ -1,0 +1,59 @@
+/*
+ * Holds the shared state of the carrier API classes: access token, Mode, client credentials and
+ * the fixed test and live hosts. This base constructor sets the host URLs first; subclasses then
+ * fill the fields they need in their own constructors and pick a host by Mode.
+ */
+using EvlaVia.CarrierApi.Common.Enums;
+using EvlaVia.CarrierApi.Common.Helpers;
+
+namespace EvlaVia.CarrierApi.Endicia
+{
+    /// <summary>
+    /// Base class of Endicia api
+    /// </summary>
+    public abstract class BaseEndiciaApi
+    {
+        #region --Member Variables--
+        protected string _AccessToken;
+        protected Mode _Mode;
+        protected string _BaseUrl;
+        protected string _clientId;
+        protected string _clientSecret;
+        protected string _code;
+        protected string _refreshToekn;
+        protected string _BaseWeightUnit;
+        protected string _BaseDimensionUnit;
+        protected string _BaseUrlDemo;
+        protected string _BaseUrlLive;
+        protected string _SigninUrlDemo;
+        protected string _SigninUrlLive;
+        protected LogHelper logHelper = new LogHelper();
+        #endregion
+
+        #region --Constructor--
+        /// <summary>
+        /// Default constructor
+        /// </summary>
+		public BaseEndiciaApi()
+		{
+            // Runs before any subclass constructor body, so the host fields are already set when a
+            // subclass chooses a URL by Mode.
+            InitializeAbstractClass();
+        }
+        #endregion
+
+        #region --Private Methods--
+        /// <summary>
+        /// Initialize class
+        /// </summary>
+        private void InitializeAbstractClass()
+        {
+            // The subclasses use the test hosts for every Mode other than Live.
+            _BaseUrlDemo = "https://api.testing.stampsendicia.com";
+            _BaseUrlLive = "https://api.stampsendicia.com";
+            _SigninUrlDemo = "https://signin.testing.stampsendicia.com";
+            _SigninUrlLive = "https://signin.stampsendicia.com";
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Data.Entity.Validation;
+using System.Linq;
+using System.Threading.Tasks;
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Helpers;
+using EvlaVia.Common;
+using EvlaVia.Common.Enums;
+using EvlaVia.Expressions;
+using EvlaVia.Prinetra.Library.Common;
+using EvlaVia.Prinetra.Library.Common.Results;
+using EvlaVia.Prinetra.Library.Repository;
+using EvlaVia.Prinetra.Library.Repository.PickTicket;
+using EvlaVia.Prinetra.Library.Repository.Transfer;
+using EvlaVia.Prinetra.Library.Utility;
+using EvlaVia.Prinetra.Models;
+using EVMETEC.Clients.Diagnostics;
+using EVMETEC.Clients.Locking;
+using EVMETEC.UI.Service.Model;
+using EVMETEC.UI.Service.Model.OrderMgmtEntry;
+using EVMETEC.UI.Service.Model.ShipRequest;
+using EVMETEC;
+using EVMETEC.UI.Service.Model.ShipReview;
+using EVMETEC.UI.Service.Model.OrderMgmtEntry.Exception;
+
+namespace EvlaVia.Prinetra.Library.Results
+{
+    public class PrinetraResultsReporter
+    {
+        public async Task ReportResults(ShipRequest shipRequest, ShipResult shipResult)
+        {
+            this.shipResult = shipResult;
+            this.shipRequest = shipRequest;
+
+            if (!string.IsNullOrWhiteSpace(shipRequest.ParentOrder.InvoiceNumber))
+                return;
+
+            try
+            {
+                await DoReportResults();
+            }
+            catch(DbEntityValidationException e)
+            {
+                if(e.EntityValidationErrors != null && e.EntityValidationErrors.Count() > 0)
+                {
+                    string message = string.Empty;
+
+                    foreach(var entityValidationErrors in e.EntityValidationErrors)
+                    {
+                        foreach(var validationError in entityValidationErrors.ValidationErrors)
+                        {
+                            message += validationError.ErrorMessage + Environment.NewLine;
+                        }
+                    }
+
+                    throw new Exception(message);
+                }
+                else
+                {
+                    throw e.InnerException ?? e;
+                }
+            }
+            catch(Exception e)
+            {
+                throw e.InnerException ?? e;
+            }
+        }
+
+        private async Task DoReportResults()
+        {
+            LogHelper.LogMessage("--------------------------------- Reporting Results To Prophet 21 Started ------------------------");
+
+            if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.CLIPPER)
+                await orderNotesReporter.Report(shipRequest, shipResult);
+
+            foreach (Order order in shipRequest.Orders)
+            {
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.CLIPPER)
+                {
+                    clipperShipReturnRepository.InsertDetailLines(order, shipRequest, shipResult);
+                    picketTicketRepository.UpdateOrder(order, shipResult);
+                }
+                else // SO_TO Mode
+                {
+                    transferOrderRepository.UpdateOrder(order, shipRequest, shipResult);
+                }
+            }
+            LogHelper.LogMessage("--------------------------------- Reporting Results To Prophet 21 Ended ------------------------");
+
+        }
+
+        private OrderNotesReporter orderNotesReporter = new OrderNotesReporter();
+        private PickTicketRepository picketTicketRepository = new PickTicketRepository();
+        private ClipperShipReturnRepository clipperShipReturnRepository = new ClipperShipReturnRepository();
+        private TransferOrderRepository transferOrderRepository = new TransferOrderRepository();
+        private ShipResult shipResult;
+        private ShipRequest shipRequest;
+    }
+}

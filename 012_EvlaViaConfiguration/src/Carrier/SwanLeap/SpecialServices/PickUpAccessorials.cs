@@ -1,0 +1,7 @@
+namespace EvlaVia.Configuration.Carrier.SwanLeap.SpecialServices
+{
+    public class PickUpAccessorials
+    {
+
+    }
+}

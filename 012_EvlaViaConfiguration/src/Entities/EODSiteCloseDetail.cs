@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EvlaVia.Configuration.Entities
+{
+    [Table("EODSiteCloseDetail")]
+    public class EODSiteCloseDetail
+    {
+        [Key]
+        public decimal Id { get; set; }
+        public long EODSiteClose_Id { get; set; }
+        public long EODShipmentInformation_Id { get; set; }
+    }
+}

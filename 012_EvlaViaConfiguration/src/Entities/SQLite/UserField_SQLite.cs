@@ -1,0 +1,3 @@
+namespace EvlaVia.Configuration.Entities.SQLite
+{
+}

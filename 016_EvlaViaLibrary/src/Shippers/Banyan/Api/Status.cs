@@ -1,0 +1,132 @@
+#pragma warning disable 1591
+
+namespace EvlaVia.Library.Shippers.Banyan.Api {
+    using System;
+    using System.Web.Services;
+    using System.Diagnostics;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using System.ComponentModel;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
+    internal partial class Status {
+        
+        private System.Nullable<int> loadIDField;
+        
+        private string bOLField;
+        
+        private string proNumberField;
+        
+        private System.Nullable<System.DateTime> dateTimeField;
+        
+        private string codeField;
+        
+        private string carrierMessageField;
+        
+        private string banyanMessageField;
+        
+        private string cityField;
+
+        private string stateField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        internal System.Nullable<int> LoadID {
+            get {
+                return this.loadIDField;
+            }
+            set {
+                this.loadIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string BOL {
+            get {
+                return this.bOLField;
+            }
+            set {
+                this.bOLField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string ProNumber {
+            get {
+                return this.proNumberField;
+            }
+            set {
+                this.proNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        internal System.Nullable<System.DateTime> DateTime {
+            get {
+                return this.dateTimeField;
+            }
+            set {
+                this.dateTimeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string Code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string CarrierMessage {
+            get {
+                return this.carrierMessageField;
+            }
+            set {
+                this.carrierMessageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string BanyanMessage {
+            get {
+                return this.banyanMessageField;
+            }
+            set {
+                this.banyanMessageField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string City {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        internal string State {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,10 @@
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+
+namespace EvlaVia.Library.Transformers.Inbound.Banyan
+{
+    public class BanyanAsnTransformer : ASNTransformer
+    {
+    }
+}

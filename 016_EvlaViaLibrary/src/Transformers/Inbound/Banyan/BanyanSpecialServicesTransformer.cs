@@ -1,0 +1,66 @@
+using EvlaVia.Common.Enums;
+using kgGlobal = EvlaVia.Configuration.Config.Carrier.Banyan.SpecialService;
+
+namespace EvlaVia.Library.Transformers.Inbound.Banyan
+{
+	public class BanyanSpecialServicesTransformer : SpecialServicesTransfomer
+	{
+		internal override void InitializeConfigurationFields()
+		{
+			string billRecipientExpn = kgGlobal.FreightPaymentTerms.BillRecipientIf;
+			isBillRecipient = Expressions.FormulaHelper.GetBooleanResult(billRecipientExpn, shipRequest);
+
+			string billConsigneeExpn = kgGlobal.FreightPaymentTerms.BillConsigneeIf;
+			isConsignee = Expressions.FormulaHelper.GetBooleanResult(billConsigneeExpn, shipRequest);
+
+			string billThirdPartyExpn = kgGlobal.FreightPaymentTerms.Bill3rdPartyIf;
+			isThirdParty = Expressions.FormulaHelper.GetBooleanResult(billThirdPartyExpn, shipRequest);
+
+			string isResidentialdelExpn = kgGlobal.DeliveryAccessorials2.ResidentialDeliveryIf;
+			isResidentialDelivery = Expressions.FormulaHelper.GetBooleanResult(isResidentialdelExpn, shipRequest);
+		}
+		internal override void PerformCarrierSpecificTransformation()
+		{
+			PerformFreightTermsTransformation();
+			PerformDeliveryAccessorials1Transformation();
+			PerformDeliveryAccessorials2Transformation();
+		}
+		void PerformFreightTermsTransformation()
+		{
+			if (isConsignee)
+			{
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.CONSIGNEE.ToString();
+			}
+			else if (isThirdParty)
+			{
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.THIRD_PARTY.ToString();
+			}
+			else if (isBillRecipient)
+			{
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.ACCRUED.ToString();
+			}
+			else
+			{
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.PREPAID.ToString();
+			}
+
+			if (isFreeFreightTakesPrecedence && shipRequest.ShipmentInformation.IsFreeFreight)
+			{
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.PREPAID.ToString();
+			}
+		}
+		void PerformDeliveryAccessorials1Transformation()
+		{
+		}
+		void PerformDeliveryAccessorials2Transformation()
+		{
+			if (isResidentialDelivery)
+			{
+				shipRequest.ShipTo.IsResidentialStr = "Y";
+			}
+		}
+		internal override void PerformCODTermsTransformation()
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
+{
+    public class FedExEUInternationalComplianceTransformer : InternationalComplianceTransformer
+    {
+        internal override void InitializeConfigurationFields()
+        {
+            // No specific configuration fields for this transformer
+        }
+
+        internal override void PerformCarrierspecificNaftaTransformation()
+        {
+            // No specific NAFTA transformation for FedEx International EU
+        }
+
+        internal override void PerformCarrierSpecificTransformation()
+        {
+            // No specific transformation for FedEx International EU
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Expressions;
+
+namespace EvlaVia.Library.Transformers.Inbound.SpeeDeePortal
+{
+    public class SpeeDeePortalInternationalDocumentationTransformer : InternationalDocumentationTransformer
+    {
+        internal override void InitializeConfigurationFields()
+        {
+
+        }
+
+        internal override void PerformCarrierspecificNaftaTransformation()
+        {
+        }
+
+        internal override void PerformCarrierSpecificTransformation()
+        {
+            
+        }       
+    }
+}

@@ -1,0 +1,5 @@
+namespace EvlaVia.CarrierApi.UPS.UpsShipWebReference
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
+    public delegate void ProcessShipAcceptCompletedEventHandler(object sender, ProcessShipAcceptCompletedEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Rate
+{
+    public class PaymentDetails
+    {
+        public ShipmentCharge ShipmentCharge { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Ship
+{
+    public class ReturnService
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Ship
+{
+    public class TransactionReference
+    {
+        public string CustomerContext { get; set; }
+    }
+}

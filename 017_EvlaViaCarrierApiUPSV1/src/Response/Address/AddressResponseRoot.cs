@@ -1,0 +1,7 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Address
+{
+    public class AddressResponseRoot
+    {
+        public XAVResponse XAVResponse { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Rate
+{
+    public class TotalChargesWithTaxes
+    {
+        public string CurrencyCode { get; set; }
+        public string MonetaryValue { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Rate
+{
+    public class Type
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Ship
+{
+    public class ControlLogReceipt
+    {
+        public ImageFormat ImageFormat { get; set; }
+        public string GraphicImage { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Ship
+{
+    public class HandlingUnit
+    {
+        public string Quantity { get; set; }
+        public Type Type { get; set; }
+        public Dimensions Dimensions { get; set; }
+        public AdjustedHeight AdjustedHeight { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Response.Ship
+{
+    public class TotalCharges
+    {
+        public string CurrencyCode { get; set; }
+        public string MonetaryValue { get; set; }
+    }
+}

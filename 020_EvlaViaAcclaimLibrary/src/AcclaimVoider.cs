@@ -1,0 +1,10 @@
+namespace EvlaVia.Acclaim.Library
+{
+    public class AcclaimVoider
+    {
+        public void Void(string TrackingNumber)
+        {
+            //stubbed implementation
+        }
+    }
+}

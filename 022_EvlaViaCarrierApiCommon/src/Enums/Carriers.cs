@@ -1,0 +1,9 @@
+namespace EvlaVia.CarrierApi.Common.Enums {
+    public enum Carriers {
+        All,
+        UPS,
+        FedEx,
+        USPS,
+        PurolatorC
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.CarrierApi.Common.Enums.Fedex {
+    public enum LabelRotation {
+        LEFT,
+        RIGHT,
+        UPSIDE_DOWN,
+        NONE
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvlaVia.CarrierApi.Common.Enums {
+    public enum Mode {
+        Demo,
+        Live
+    }
+}

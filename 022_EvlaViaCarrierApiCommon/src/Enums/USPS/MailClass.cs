@@ -1,0 +1,24 @@
+using System.ComponentModel;
+
+namespace EvlaVia.CarrierApi.Common.Enums.USPS {
+    public enum MailClass {
+        PARCEL_SELECT,
+        PARCEL_SELECT_LIGHTWEIGHT,
+        PRIORITY_MAIL_EXPRESS,
+        PRIORITY_MAIL,
+        [Description("FIRST-CLASS_PACKAGE_SERVICE")]
+        FIRST_CLASS_PACKAGE_SERVICE,
+        LIBRARY_MAIL,
+        MEDIA_MAIL,
+        BOUND_PRINTED_MATTER,
+        USPS_CONNECT_LOCAL,
+        USPS_CONNECT_MAIL,
+        USPS_CONNECT_NEXT_DAY,
+        USPS_CONNECT_REGIONAL,
+        USPS_CONNECT_SAME_DAY,
+        USPS_GROUND_ADVANTAGE,
+        USPS_GROUND_ADVANTAGE_MACHINEABLE_SINGLE_PIECE,
+        USPS_RETAIL_GROUND,
+        ALL
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.CarrierApi.Common.Enums.USPS {
+    public enum PriceType {
+        RETAIL,
+        COMMERCIAL,
+        CONTRACT
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.CarrierApi.Common.Enums.USPS {
+    public enum ReceiptOption {
+        SAME_PAGE,
+        SEPARATE_PAGE,
+        NONE
+    }
+}

@@ -1,0 +1,5 @@
+namespace EvlaVia.CarrierApi.Common {
+    public interface IApiLogger {
+        void CarrierApiLogMessage(string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.Services {
+    public class EvlaViaPackingServiceResponse {
+        public bool IsError { get; set; }
+        public string Error { get; set; }
+        public string Result { get; set; }
+    }
+}

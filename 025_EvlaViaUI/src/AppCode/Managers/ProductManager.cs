@@ -1,0 +1,7 @@
+namespace EvlaVia.UI.AppCode.Managers
+{
+    internal class ProductManager
+    {
+        
+    }
+}

@@ -1,0 +1,259 @@
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
+using EvlaVia.UI.Windows;
+using EvlaVia.WPF.UserControls.Prompts;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
+{
+	public partial class FreightChargesControl : UserControl
+	{
+		Image img = new Image();
+
+		public FreightChargesControl()
+		{
+			InitializeComponent();
+		}
+
+		#region Methods
+
+		private void UserControl_Loaded(object sender, RoutedEventArgs e)
+		{
+			var tree = comboboxConditionalHandlingFees.FindName("comboBox") as Shared.ComboboxTreeview.ComboBoxTreeView;
+			tree.OnTreeViewClicked += FreightChargesControl_OnTreeViewClicked;
+
+			Window window = Window.GetWindow(this);
+
+			var lblPageTitle = window.FindName("lblPageTitle") as Label;
+			img = window.FindName("btnSave") as Image;
+			img.Visibility = Visibility.Visible;
+			img.MouseDown += Img_MouseDown;
+
+			lblPageTitle.Content = "Freight Charge Setup";
+
+			LoadSettings();
+		}
+
+		private void FreightChargesControl_OnTreeViewClicked(object sender, RoutedEventArgs e)
+		{
+			EnabledDisabledHandlingChargesControls(true);
+
+			Shared.ComboboxTreeview.ComboBoxTreeView combobox = sender as Shared.ComboboxTreeview.ComboBoxTreeView;
+
+			if (combobox.SelectedItem != null && (combobox.SelectedItem as Shared.ComboboxTreeview.SomeHierarchyViewModel).Children == null && (combobox.SelectedItem as Shared.ComboboxTreeview.SomeHierarchyViewModel).DisplayValuePath.Trim() != string.Empty)
+			{
+				EnabledDisabledHandlingChargesControls(false);
+			}
+		}
+
+		private void EnabledDisabledHandlingChargesControls(bool isEnabled)
+		{
+			txtPricePerShipment.IsEnabled = comboxPricePerShipmentIf.IsEnabled = txtPricePerPackage.IsEnabled = comboxPricePerPackage.IsEnabled = txtPercentageOfShippingGoods.IsEnabled = comboboxPercentageOfShippingGoodsIf.IsEnabled = txtPercentageOfFreightCharges.IsEnabled = comboboxPercentageOfFreightChargesIf.IsEnabled = isEnabled;
+		}
+
+		private void Img_MouseDown(object sender, MouseButtonEventArgs e)
+		{
+			if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.Enterprise.ToString())
+			{
+				if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." +
+						 Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
+				{
+					return;
+				}
+			}
+
+			if (!Config.IsConfigurationAccess)
+			{
+				PasswordProtectionWindow password = new PasswordProtectionWindow("CustomerCofig");
+				if (!password.ShowDialog().Value)
+				{
+					return;
+				}
+			}
+
+			SaveSettings();
+		}
+
+		private void LoadSettings()
+		{
+			comboboxConditionalHandlingFees.IsDisplayFormulaOnly = comboxPricePerShipmentIf.IsDisplayFormulaOnly = comboxPricePerPackage.IsDisplayFormulaOnly = comboboxPercentageOfShippingGoodsIf.IsDisplayFormulaOnly = comboboxPercentageOfFreightChargesIf.IsDisplayFormulaOnly = comboboxCondition1.IsDisplayFormulaOnly = true;
+
+			comboboxPercentageOfFreightChargesIf.FormulaReturnType = comboboxCondition1.FormulaReturnType = comboboxPercentageOfShippingGoodsIf.FormulaReturnType = comboxPricePerPackage.FormulaReturnType = comboxPricePerShipmentIf.FormulaReturnType = typeof(bool);
+			comboBoxERPFreightCharge.FormulaReturnType = comboBoxERPFreightCost.FormulaReturnType = ctrlOrderedGoodsValue.cmbVariable.FormulaReturnType = typeof(double);
+
+			comboxPricePerShipmentIf.Bind();
+			comboxPricePerPackage.Bind();
+			comboboxPercentageOfShippingGoodsIf.Bind();
+			comboboxPercentageOfFreightChargesIf.Bind();
+			comboboxConditionalHandlingFees.Bind();
+			comboboxCondition1.Bind();
+			comboBoxERPFreightCost.Bind();
+			comboBoxERPFreightCharge.Bind();
+			ctrlOrderedGoodsValue.cmbVariable.Bind();
+
+			chkFreightCharge.IsChecked = Config.ERP.FreightCharges.FreightLine.IsERPFreightCharge;
+			comboBoxERPFreightCharge.SetSelectedItemFromValue(Config.ERP.FreightCharges.FreightLine.ERPFreightCharge);
+
+			chkFreightCost.IsChecked = Config.ERP.FreightCharges.FreightLine.IsERPFreightCost;
+			comboBoxERPFreightCost.SetSelectedItemFromValue(Config.ERP.FreightCharges.FreightLine.ERPFreightCost);
+
+			chkFreightTaxable_Checked(null, null);
+
+			rbBasicTaxSystem_Checked(null, null);
+
+			txtPricePerShipment.Text = Config.ERP.FreightCharges.HandlingCharges.FixedHandlingPricePerShipment;
+			comboxPricePerShipmentIf.SetSelectedItemFromValue(Config.ERP.FreightCharges.HandlingCharges.FixedHandlingShipmentIf);
+			txtPricePerPackage.Text = Config.ERP.FreightCharges.HandlingCharges.FixedHandlingPricePerPackage;
+			comboxPricePerPackage.SetSelectedItemFromValue(Config.ERP.FreightCharges.HandlingCharges.FixedHanldingPackageIf);
+			txtPercentageOfShippingGoods.Text = Config.ERP.FreightCharges.HandlingCharges.VariableHandlingPercentageOfShippingGoods;
+			comboboxPercentageOfShippingGoodsIf.SetSelectedItemFromValue(Config.ERP.FreightCharges.HandlingCharges.VariableHandlingShippingGoodsIf);
+			txtPercentageOfFreightCharges.Text = Config.ERP.FreightCharges.HandlingCharges.VariableHandlingPercentageOfFreightCharges;
+			comboboxPercentageOfFreightChargesIf.SetSelectedItemFromValue(Config.ERP.FreightCharges.HandlingCharges.VariableHandlingFreightChargesIf);
+			comboboxConditionalHandlingFees.SetSelectedItemFromValue(Config.ERP.FreightCharges.HandlingCharges.ConditionalHandlingFees);
+
+			EnabledDisabledHandlingChargesControls(true);
+			if (Config.ERP.FreightCharges.HandlingCharges.ConditionalHandlingFees != null && !string.IsNullOrWhiteSpace(Config.ERP.FreightCharges.HandlingCharges.ConditionalHandlingFees.Trim()))
+			{
+				EnabledDisabledHandlingChargesControls(false);
+			}
+
+			if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyToParent.ToString())
+			{
+				rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
+			}
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideByOrderValue.ToString())
+			{
+				rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
+			}
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideByWeight.ToString())
+			{
+				rdbtnDivideFreightChargesByWeight.IsChecked = true;
+			}
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideEqually.ToString())
+			{
+				rdbtnDivideFreightChargesEqually.IsChecked = true;
+			}
+
+			comboboxCondition1.SetSelectedItemFromValue(Config.ERP.FreightCharges.FreeFreight.Condition1);
+
+
+			if (Config.ERP.FreightCharges.FreeFreight.IsFixedOrderedGoods)
+			{
+				ctrlOrderedGoodsValue.rdbtnFixed.IsChecked = true;
+				ctrlOrderedGoodsValue.txtFixed.Text = Config.ERP.FreightCharges.FreeFreight.OrderedGoods;
+			}
+			else
+			{
+				ctrlOrderedGoodsValue.rdbtnVariable.IsChecked = true;
+				ctrlOrderedGoodsValue.cmbVariable.SetSelectedItemFromValue(Config.ERP.FreightCharges.FreeFreight.OrderedGoods);
+			}
+
+			chkDisallowFreeFreight.IsChecked = Config.ERP.FreightCharges.FreeFreight.IsDisallowFreeFreight;
+			chkFreeFreightTakesPrecedence.IsChecked = Config.ERP.FreightCharges.FreeFreight.IsFreeFreightTakesPrecedence;
+
+			chkFreightLineType_Checked(null, null);
+		}
+
+		private void SaveSettings()
+		{
+			if (!Validate())
+			{
+				return;
+			}
+
+			Config.ERP.FreightCharges.FreightLine.IsERPFreightCharge = chkFreightCharge.IsChecked.Value;
+			Config.ERP.FreightCharges.FreightLine.ERPFreightCharge = comboBoxERPFreightCharge.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.FreightLine.IsERPFreightCost = chkFreightCost.IsChecked.Value;
+			Config.ERP.FreightCharges.FreightLine.ERPFreightCost = comboBoxERPFreightCost.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.HandlingCharges.FixedHandlingPricePerShipment = txtPricePerShipment.Text;
+			Config.ERP.FreightCharges.HandlingCharges.FixedHandlingShipmentIf = comboxPricePerShipmentIf.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.HandlingCharges.FixedHandlingPricePerPackage = txtPricePerPackage.Text;
+			Config.ERP.FreightCharges.HandlingCharges.FixedHanldingPackageIf = comboxPricePerPackage.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.HandlingCharges.VariableHandlingPercentageOfShippingGoods = txtPercentageOfShippingGoods.Text;
+			Config.ERP.FreightCharges.HandlingCharges.VariableHandlingShippingGoodsIf = comboboxPercentageOfShippingGoodsIf.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.HandlingCharges.VariableHandlingPercentageOfFreightCharges = txtPercentageOfFreightCharges.Text;
+			Config.ERP.FreightCharges.HandlingCharges.VariableHandlingFreightChargesIf = comboboxPercentageOfFreightChargesIf.GetValueFromSelectedHierarchy();
+			Config.ERP.FreightCharges.HandlingCharges.ConditionalHandlingFees = comboboxConditionalHandlingFees.GetValueFromSelectedHierarchy();
+
+			string type = "";
+			if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
+			{
+				type = SpreadChargesType.ApplyToParent.ToString();
+			}
+			else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
+			{
+				type = SpreadChargesType.DevideByOrderValue.ToString();
+			}
+			else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
+			{
+				type = SpreadChargesType.DevideByWeight.ToString();
+			}
+			else if (rdbtnDivideFreightChargesEqually.IsChecked.Value)
+			{
+				type = SpreadChargesType.DevideEqually.ToString();
+			}
+
+			Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType = type;
+
+			Config.ERP.FreightCharges.FreeFreight.Condition1 = comboboxCondition1.GetValueFromSelectedHierarchy();
+			if (ctrlOrderedGoodsValue.rdbtnFixed.IsChecked.Value)
+			{
+				Config.ERP.FreightCharges.FreeFreight.IsFixedOrderedGoods = true;
+				Config.ERP.FreightCharges.FreeFreight.OrderedGoods = ctrlOrderedGoodsValue.txtFixed.Text;
+			}
+			else
+			{
+				Config.ERP.FreightCharges.FreeFreight.IsFixedOrderedGoods = false;
+				Config.ERP.FreightCharges.FreeFreight.OrderedGoods = ctrlOrderedGoodsValue.cmbVariable.GetValueFromSelectedHierarchy();
+			}
+			Config.ERP.FreightCharges.FreeFreight.IsDisallowFreeFreight = chkDisallowFreeFreight.IsChecked.Value;
+			Config.ERP.FreightCharges.FreeFreight.IsFreeFreightTakesPrecedence = chkFreeFreightTakesPrecedence.IsChecked.Value;			
+			EvlaViaMessageBox.Show("Freight Charges has saved successfully.");
+		}
+
+		private bool Validate()
+		{
+			return true;
+		}
+
+		#endregion
+
+		private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+		{
+			img.MouseDown -= Img_MouseDown;
+		}
+
+		private void chkFreightCharge_Checked(object sender, RoutedEventArgs e)
+		{
+			comboBoxERPFreightCharge.IsEnabled = !chkFreightCharge.IsChecked.Value;
+			if (chkFreightCharge.IsChecked.Value)
+			{
+				comboBoxERPFreightCharge.SetSelectedItemFromValue("EvlaVia.ShipResult.ShipmentInformation.ShipmentAndHandlingPublishedCharge");
+			}
+		}
+
+		private void chkFreightCost_Checked(object sender, RoutedEventArgs e)
+		{
+			comboBoxERPFreightCost.IsEnabled = !chkFreightCost.IsChecked.Value;
+			if (chkFreightCost.IsChecked.Value)
+			{
+				comboBoxERPFreightCost.SetSelectedItemFromValue("EvlaVia.ShipResult.ShipmentInformation.ShipmentNegotiatedCharge");
+			}
+		}
+
+		private void chkFreightLineType_Checked(object sender, RoutedEventArgs e)
+		{
+		}
+
+		private void chkFreightTaxable_Checked(object sender, RoutedEventArgs e)
+		{
+		}
+
+		private void rbBasicTaxSystem_Checked(object sender, RoutedEventArgs e)
+		{
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using EvlaVia.CarrierApi.Common;
+using EvlaVia.CarrierApi.DHLECommerce;
+using EvlaVia.CarrierApi.Endicia;
+using EvlaVia.CarrierApi.FedEx;
+using EvlaVia.CarrierApi.Models;
+using EvlaVia.CarrierApi.PurolatorC;
+using EvlaVia.CarrierApi.SpeeDeePortal;
+using EvlaVia.CarrierApi.UPSApi;
+using EvlaVia.CarrierApi.USPS;
+using EvlaVia.Configuration.Models;
+using EvlaVia.UI.Windows.Message;
+using System.Windows.Controls;
+
+namespace EvlaVia.UI.Controls.Shared
+{
+    /// <summary>
+    /// Interaction logic for DataInputControl.xaml
+    /// </summary>
+    public partial class DataInputControl : UserControl
+    {
+        public DataInputControl(string paramter)
+        {
+            InitializeComponent();
+            this.tbMessage.Text = "Please Enter the value for " + paramter;
+            this.tbParamter.Text = paramter;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum ApplicationName
+    {
+        Ship,
+        Deliver,
+        Pack,
+        View
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum ApplicationType
+    {
+        EvlaViaCentral,
+        EvlaViaDeliver
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum AutoShipmentStatus
+    {
+        Failed,
+        InProgress,
+        Archive,
+        Shipped
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum ConfigMode
+    {
+        Company,
+        Site,
+        PC,
+        Group
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum EmailApplication
+    {
+        Ship,
+        Deliver,
+        Messaging
+    }
+}

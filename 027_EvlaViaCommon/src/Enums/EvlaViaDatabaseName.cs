@@ -1,0 +1,7 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum EvlaViaDatabaseName
+    {
+        EvlaViaCentralDB
+    }
+}

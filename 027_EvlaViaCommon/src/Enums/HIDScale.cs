@@ -1,0 +1,8 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum HIDScale
+    {
+        FairbanksScale21854,
+        MettlerToledoPS
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum PackEventType
+    {
+        SelectOrder,
+        CheckConsolidate,
+        ConsolidateOrders,
+        ProcessCarton,
+        PostShipment
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum PackSubEventType
+    {
+        SealCarton,
+        UnSealCarton,
+        PerformShipment,
+        ResetShipment,
+        VoidShipment
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum ShipmentFailureFormulaType
+    {
+        Validation,
+        Exception,
+        Cancellation
+    }
+}

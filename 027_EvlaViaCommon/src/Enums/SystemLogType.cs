@@ -1,0 +1,9 @@
+namespace EvlaVia.Common.Enums
+{
+    public enum SystemLogType
+    {
+        Error = 1,
+        Info,
+        Warning
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvlaVia.Common.Logging
+{
+    public interface ILogger
+    {
+        void LogMessage(string message, string fileName = "");
+    }
+}

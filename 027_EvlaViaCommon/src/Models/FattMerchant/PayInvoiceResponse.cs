@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+
+namespace EvlaVia.Common.Models.FattMerchant
+{
+    public class PayInvoiceResponse
+    {
+        public string id { get; set; }
+        public string merchant_id { get; set; }
+        public string user_id { get; set; }
+        public string customer_id { get; set; }
+        public int total { get; set; }
+        public Meta meta { get; set; }
+        public string status { get; set; }
+        public bool is_merchant_present { get; set; }
+        public object sent_at { get; set; }
+        public object viewed_at { get; set; }
+        public string paid_at { get; set; }
+        public object schedule_id { get; set; }
+        public object reminder_id { get; set; }
+        public string payment_method_id { get; set; }
+        public string url { get; set; }
+        public bool is_webpayment { get; set; }
+        public object deleted_at { get; set; }
+        public string created_at { get; set; }
+        public string updated_at { get; set; }
+        public object due_at { get; set; }
+        public bool payment_attempt_failed { get; set; }
+        public string payment_attempt_message { get; set; }
+        public int balance_due { get; set; }
+        public int total_paid { get; set; }
+        public object payment_meta { get; set; }
+        public Customer customer { get; set; }
+        public User user { get; set; }
+        public List<object> files { get; set; }
+        public List<ChildTransactions> child_transactions { get; set; }
+        public object reminder { get; set; }
+    }
+}

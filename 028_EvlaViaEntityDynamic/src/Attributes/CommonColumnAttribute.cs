@@ -1,0 +1,6 @@
+namespace EvlaVia.Entity.Dynamic.Attributes
+{
+    public class CommonColumnAttribute : ColumnAttribute
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using EvlaVia.Entity.Dynamic.Attributes;
+
+namespace EvlaVia.Syspro.Library.Attributes
+{
+    public class VersionSevenColumnAttribute : ColumnAttribute
+    {
+        public VersionSevenColumnAttribute()
+        {
+        }
+    }
+}

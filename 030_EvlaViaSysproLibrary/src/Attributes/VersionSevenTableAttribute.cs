@@ -1,0 +1,13 @@
+using EvlaVia.Entity.Dynamic.Attributes;
+
+namespace EvlaVia.Syspro.Library.Attributes
+{
+    public class VersionSevenTableAttribute : TableAttribute
+    {
+        #region Public methods
+
+        public VersionSevenTableAttribute(string tableName, bool isAutoNumber) : base(tableName, isAutoNumber) { }
+
+        #endregion Public methods
+    }
+}

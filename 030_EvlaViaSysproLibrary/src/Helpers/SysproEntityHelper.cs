@@ -1,0 +1,32 @@
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
+using EvlaVia.Entity.Dynamic.Attributes;
+using EvlaVia.Syspro.Library.Attributes;
+using EvlaVia.Syspro.Library.Repository;
+using System;
+
+namespace EvlaVia.Syspro.Library.Helpers
+{
+    public static class SysproEntityHelper
+    {
+        internal static Type GetSysproTableVersion()
+        {
+            if (Config.ERP.Syspro.Version == SysproVersions.VersionSeven ||
+                Config.ERP.Syspro.Version == SysproVersions.VersionEight ||
+                Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
+                return typeof(VersionSevenTableAttribute);
+
+            return typeof(VersionSixTableAttribute);
+        }
+
+        internal static Type GetSysproColumnVersion()
+        {
+            if (Config.ERP.Syspro.Version == SysproVersions.VersionSeven ||
+                Config.ERP.Syspro.Version == SysproVersions.VersionEight ||
+                Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
+                return typeof(VersionSevenColumnAttribute);
+
+            return typeof(VersionSixColumnAttribute);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using PlatformProvider = EvlaVia.Configuration.Config;
+using EvlaVia.Logging;
+using static EvlaVia.Common.Enums;
+using static EvlaVia.Helpers.StringHandler;
+using EvlaVia.Configuration.Entities;
+using Dapper;
+using EvlaVia.Common.Extensions;
+using System.Linq;
+using Response = EvlaVia.Configuration.Response;
+using DbManager = EvlaVia.Configuration.DatabaseManager;
+using EvlaVia.Helpers;
+using EvlaVia.Configuration.Exceptions;
+using Log = EvlaVia.Logging.Logger;
+using static EvlaVia.Configuration.Constants;
+using static EvlaVia.Configuration.Constants.Queries.SysproQueries;
+using static EvlaVia.Configuration.Constants.Queries.SysproQueries.BusinessObjectQueries;
+#if netFramework
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+#else
+using Microsoft.Data.SqlClient;
+using Microsoft.Data.SqlTypes;
+#endif
+
+namespace EvlaVia.Syspro.Library.Repository
+{
+    public abstract partial class MasterRepositoryDapper
+    {
+		private void CreateOrderShippingInstrs(Configuration.Entities.Order order, dynamic sorMaster, dynamic mdnMaster)
+		{
+			string shippingInstrs;
+			var sp1 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Superv
+				? mdnMaster.ShippingInstrs
+				: sorMaster.ShippingInstrs;
+			shippingInstrs = sp1 ?? "";
+			shippingInstrs = string.IsNullOrWhiteSpace(shippingInstrs) ? "" : shippingInstrs.Trim();
+
+			if (PlatformProvider.ERP.Syspro.Version == SysproVersions.SQL_80 || PlatformProvider.ERP.Syspro.Version == SysproVersions.SQL_80_UsingOLD)
+			{
+				var sp2 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Superv
+					? mdnMaster.ShippingInstrsCod
+					: sorMaster.ShippingInstrsCod;
+				order.ShipViaCode = sp2;
+				order.ShipViaDesc = shippingInstrs;
+			}
+			else
+			{
+				order.ShipViaCode = shippingInstrs.Length > 2 ? shippingInstrs.Substring(0, 2) : shippingInstrs;
+				order.ShipViaDesc = shippingInstrs.Length > 2 ? shippingInstrs.Substring(2) : "";
+			}
+		}
+
+		private void CalculateTotalInvoiceCharge(Configuration.Entities.Order order)
+		{
+			order.OrdTotalInvoiceCharge = order.OrderDetails.Sum(p => p.TotalLineCharge);
+		}
+
+		private decimal CalcOrderWeight(Configuration.Entities.Order order)
+		{
+			decimal orderWeight = 0.0M;
+			foreach (OrderDetail detail in order.OrderDetails)
+			{
+				if (detail.BOMFlag == "P") continue;
+				if (detail.LineType == "1" || detail.LineType == "7")
+				{
+					decimal itemWeight = 0.0M;
+					decimal shipQty = 0;
+
+					if (decimal.TryParse(detail.ShipQty, out shipQty) && decimal.TryParse(detail.ItemWeight, out itemWeight))
+					{
+						orderWeight += (shipQty * itemWeight);
+					}
+				}
+			}
+
+			return orderWeight;
+		}
+	}
+}

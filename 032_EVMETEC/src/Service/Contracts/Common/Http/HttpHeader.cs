@@ -1,0 +1,8 @@
+namespace EVMETEC.Service.Contracts.Common.Http
+{
+    public class HttpHeader
+    {
+        public HttpHeaderType Type { get; set; }
+        public string Value { get; set; }
+    }
+}

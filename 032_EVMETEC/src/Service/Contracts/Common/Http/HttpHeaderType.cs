@@ -1,0 +1,12 @@
+namespace EVMETEC.Service.Contracts.Common.Http
+{
+    public enum HttpHeaderType
+    {
+        Accept,
+        Authorization,
+        AccountId,
+        EnvironmentId,
+        Domain,
+        OAuthorization
+    }
+}

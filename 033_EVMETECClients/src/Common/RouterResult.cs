@@ -1,0 +1,7 @@
+namespace EVMETEC.Clients.Common
+{
+    internal class RouterResult
+    {
+        public string Url { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVMETEC.FormsAndReporting.Model.Client
+{
+    public interface IHasDocumentBatchSequence
+    {
+        int BatchSequence { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EVMETEC.FormsAndReporting.Model.Common
+{
+    public interface ICommandTable
+    {
+        string Name { get; set; }
+        string Text { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVMETEC.FormsAndReporting.Model.Server
+{
+    public interface IHasResponseStatus
+    {
+        ResponseStatus ResponseStatus { get; set; }
+    }
+}

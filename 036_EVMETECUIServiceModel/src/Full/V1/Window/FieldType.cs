@@ -1,0 +1,33 @@
+namespace EVMETEC.UI.Service.Model.Full.V1.Window
+{
+    public enum FieldType
+    {
+        Text,
+        TextArea,
+        Check,
+        RadioButton,
+        Combo,
+        Date,
+        DateTime,
+        Numeric,
+        Lookup,
+        Button,
+        LabelText,
+        PartialKey,
+        Undefined,
+        Line,
+        Picture,
+        Folder,
+        File,
+        Printer,
+        Url,
+        Email,
+        Notes,
+        TextWithCheck,
+        Time,
+        ColorPreview,
+        ColorPicker,
+        Comments,
+        FileInPlace
+    }
+}
