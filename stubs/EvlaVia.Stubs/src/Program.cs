@@ -1,0 +1,29 @@
+// Start of the stand-ins for a manual run: EvlaVia.Stubs.exe NAME [PORT]
+using System;
+using System.Collections.Generic;
+
+namespace EvlaVia.Stubs
+{
+    public static class Program
+    {
+        // One line a stand-in: its name on the command line, and how to make it.
+        private static readonly Dictionary<string, Func<StubServer>> Servers = new Dictionary<string, Func<StubServer>>(StringComparer.OrdinalIgnoreCase)
+        {
+        };
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1 || !Servers.ContainsKey(args[0]))
+            {
+                Console.WriteLine("Usage: EvlaVia.Stubs.exe NAME [PORT]; NAME is one of: " + string.Join(", ", Servers.Keys));
+                return 1;
+            }
+            using (var server = Servers[args[0]]().Start(args.Length > 1 ? int.Parse(args[1]) : 0))
+            {
+                Console.WriteLine($"{args[0]} stand-in listening on {server.BaseUrl}; press Enter to stop.");
+                Console.ReadLine();
+            }
+            return 0;
+        }
+    }
+}
