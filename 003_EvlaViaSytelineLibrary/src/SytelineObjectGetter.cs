@@ -28,7 +28,7 @@ namespace EvlaVia.Syteline.Library
             {
                 return lstEntity;
             }
-            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.SL8)
+            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.Eight_Three)
                 formula = "select top 1 * from custaddr_mst;" +
                     "select top 1 * from customer_mst;" +
                     "select top 1 * from co_mst;" +
@@ -64,7 +64,7 @@ namespace EvlaVia.Syteline.Library
                 return lstEntity;
             }
 
-            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.SL8)
+            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.Eight_Three)
             {
                 ds.Tables[0].TableName = "custaddr_mst";
                 ds.Tables[1].TableName = "customer_mst";
@@ -118,7 +118,7 @@ namespace EvlaVia.Syteline.Library
             AddSytelineEntity(ds.Tables[6].TableName, ds.Tables[6], ref lstEntity);
             AddSytelineEntity(ds.Tables[7].TableName, ds.Tables[7], ref lstEntity);
             AddSytelineEntity(ds.Tables[9].TableName, ds.Tables[9], ref lstEntity);
-            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.SL8)
+            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.Eight_Three)
             {
                 AddSytelineEntity(ds.Tables[8].TableName, ds.Tables[8], ref lstEntity);
                 AddSytelineEntity(ds.Tables[10].TableName, ds.Tables[10], ref lstEntity, false);
@@ -130,7 +130,7 @@ namespace EvlaVia.Syteline.Library
             }
 
             AddSytelineEntity(ds.Tables[11].TableName, ds.Tables[11], ref lstEntity);
-            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.SL8)
+            if (Config.ERP.Syteline.Version == Common.Enums.SytelineVersions.Eight_Three)
             {
                 AddSytelineEntity(ds.Tables[12].TableName, ds.Tables[12], ref lstEntity);
                 AddSytelineEntity(ds.Tables[13].TableName, ds.Tables[13], ref lstEntity);

@@ -63,7 +63,7 @@ namespace EvlaVia.Syteline.Library
                 order = transferOrderRepositoryDapper.GetTransferByOrderId(orderId);
 
             }
-            else if (Config.ERP.Syteline!.Mode == Common.Enums.SytelineConfigMode.ServiceOrder)
+            else if (Config.ERP.Syteline!.Mode == Common.Enums.SytelineConfigMode.SRO)
             {
                 ServiceOrderRepositoryDapper serviceOrderRepositoryDapper = new ServiceOrderRepositoryDapper();
                 order = serviceOrderRepositoryDapper.GetSROByOrderId(orderId);

@@ -240,7 +240,7 @@ namespace EvlaVia.CarrierApi.Endicia
             // if neither is Authorized, 1 wins.
             SERAAccount authorized = accounts
                 .Where(m => !string.IsNullOrWhiteSpace(m.AccessToken))
-                .OrderByDescending(m => m.Status == SERAAccountStatus.Authorized.ToString())
+                .OrderByDescending(m => m.Status == SERAAccountStatus.Active.ToString())
                 .ThenBy(m => m.Id)
                 .FirstOrDefault();
 
@@ -392,7 +392,7 @@ namespace EvlaVia.CarrierApi.Endicia
             account.IssuedAt = issuedAt;
             account.ExpiresAt = seconds.HasValue ? issuedAt.AddSeconds(seconds.Value) : issuedAt;
             account.LastRefreshedAt = DateTime.UtcNow;
-            account.Status = SERAAccountStatus.Authorized.ToString();
+            account.Status = SERAAccountStatus.Active.ToString();
             account.LastError = null;
         }
 

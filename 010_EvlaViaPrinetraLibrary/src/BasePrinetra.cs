@@ -13,7 +13,7 @@ namespace EvlaVia.Prinetra.Library
 
         private void InitializeAbstractClasses()
         {
-            if (Config.ERP.Prinetra.Mode == Common.Enums.PrinetraConfigMode.PICKTICKET)
+            if (Config.ERP.Prinetra.Mode == Common.Enums.PrinetraConfigMode.PickTicket)
             {
                 orderRepositoryDapper = new Repository.PickTicket.PickTicketRepository();
             }

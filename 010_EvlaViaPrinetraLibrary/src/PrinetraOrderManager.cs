@@ -36,7 +36,7 @@ namespace EvlaVia.Prinetra.Library
             {
                 return InvalidOrder("Id is not found.");
             }
-            if (Config.ERP.Prinetra.Mode != Common.Enums.PrinetraConfigMode.PICKTICKET)
+            if (Config.ERP.Prinetra.Mode != Common.Enums.PrinetraConfigMode.PickTicket)
             {
                 return order;
             }

@@ -183,20 +183,20 @@ namespace EvlaVia.Configuration
         private static void UpdateKeyValue(EvlaViaSetting setting, string key, string value, bool isUpdateBothMode = false)
         {
             setting.Key = key;
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.OBO) setting.Value = value;
                 else if (Config.ERP.Syspro.Mode == SysproConfigMode.Framework) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.SytelineGlobal.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.Soap) setting.Value = value;
                 else if (Config.ERP.Syteline.Mode == SytelineConfigMode.OBO) setting.Value = value;
                 else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Framework) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.PrinetraCSV.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.API) setting.Value = value;
                 else setting.AltValue1 = value;

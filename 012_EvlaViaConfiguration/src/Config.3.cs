@@ -22,7 +22,7 @@ namespace EvlaVia.Configuration
 
                 if (isDeleteExistingSettings)
                 {
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         context.Accounts.RemoveRange(context.Accounts.Where(p => p.PCId == License.CustomerPC.Id).ToList());
                         context.ApiAccounts.RemoveRange(context.ApiAccounts.Where(p => p.PCId == License.CustomerPC.Id).ToList());
@@ -167,7 +167,7 @@ namespace EvlaVia.Configuration
                 List<UspsRole> uspsRoleList = new List<UspsRole>();
                 List<EvlaViaClass> evlaViaClassList = new List<EvlaViaClass>();
 
-                if (License.CustomerPC.ConfigMode == Enums.ConfigMode.Instance.ToString())
+                if (License.CustomerPC.ConfigMode == Enums.ConfigMode.PC.ToString())
                 {
                     accountList = context.Accounts.Where(p => p.PCId == License.CustomerPC.Id).ToList();
                     apiAccountList = context.ApiAccounts.Where(p => p.PCId == License.CustomerPC.Id).ToList();
@@ -286,7 +286,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -318,7 +318,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -350,7 +350,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -382,7 +382,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -414,7 +414,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -446,7 +446,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -478,7 +478,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -510,7 +510,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -542,7 +542,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -574,7 +574,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -606,7 +606,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -640,7 +640,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -672,7 +672,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -704,7 +704,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -736,7 +736,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -768,7 +768,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -800,7 +800,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -832,7 +832,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -864,7 +864,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -896,7 +896,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -928,7 +928,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -960,7 +960,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -992,7 +992,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -1024,7 +1024,7 @@ namespace EvlaVia.Configuration
                     item.SiteId = null;
                     item.CompanyId = null;
                     item.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         item.PCId = License.CustomerPC.Id;
                     }
@@ -1057,7 +1057,7 @@ namespace EvlaVia.Configuration
                     setting.SiteId = null;
                     setting.CompanyId = null;
                     setting.GroupId = null;
-                    if (selectedMode == Enums.ConfigMode.Instance.ToString())
+                    if (selectedMode == Enums.ConfigMode.PC.ToString())
                     {
                         setting.PCId = License.CustomerPC.Id;
                     }

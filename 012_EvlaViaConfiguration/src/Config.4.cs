@@ -466,7 +466,7 @@ namespace EvlaVia.Configuration
                 license.HasUPS = true;
                 license.HasBanyan = true;
                 license.HasFedEx = true;
-                license.ERPName = ERPName.Unspecified.ToString();
+                license.ERPName = ERPName.None.ToString();
                 license.HasUSPStampDotCom = true;
                 license.CountryName = "United States";
                 license.SerialKey = "bypass";

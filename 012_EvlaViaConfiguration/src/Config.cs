@@ -292,7 +292,7 @@ namespace EvlaVia.Configuration
                 return defaultValue;
             }
 
-            if (Config.License.ERPName == ERPName.SysproNET.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.MultiCo)
                 {
@@ -307,7 +307,7 @@ namespace EvlaVia.Configuration
                     return settingItem.Value ?? defaultValue;
                 }
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.SytelineGrandNord.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.UserDefined)
                 {
@@ -326,7 +326,7 @@ namespace EvlaVia.Configuration
                     return settingItem.AltValue2 ?? defaultValue;
                 }
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.PrinetraEM.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Version13)
                 {
@@ -356,7 +356,7 @@ namespace EvlaVia.Configuration
 
             // Use the actual configured ERP name and specific mode to determine which column
             // holds the value. An empty target column yields the default value.
-            if (Config.License.ERPName == ERPName.SysproNET.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.MultiCo)
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue1) ? settingItem.AltValue1 : defaultValue;
@@ -365,7 +365,7 @@ namespace EvlaVia.Configuration
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.SytelineGrandNord.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.MultiCompany)
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
@@ -376,7 +376,7 @@ namespace EvlaVia.Configuration
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue2) ? settingItem.AltValue2 : defaultValue;
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.PrinetraEM.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Version13)
                     return settingItem.Value ?? defaultValue;

@@ -16,10 +16,10 @@ namespace EvlaVia.Configuration
         public static string ToCanProvName(string value, string type)
         {
             var data = "";
-            if (type == addressType.Province.ToString()) { return value; }
+            if (type == addressType.state_province.ToString()) { return value; }
             value = value.ToUpper();
 
-            if (type == addressType.Zip.ToString() && CountryHelper.IsCanadaZip(value))
+            if (type == addressType.zipCode.ToString() && CountryHelper.IsCanadaZip(value))
             {
                 value = GetProvinceCode(value);
             }
@@ -36,10 +36,10 @@ namespace EvlaVia.Configuration
         {
             var data = "";
 
-            if (type == addressType.State.ToString()) { return value; }
+            if (type == addressType.state_provinceAbbr.ToString()) { return value; }
             value = value.ToUpper();
 
-            if (type == addressType.Province.ToString())
+            if (type == addressType.state_province.ToString())
             {
                 var pro = provinceRepository.GetByProvinceName(value);
                 if (pro != null)
@@ -48,7 +48,7 @@ namespace EvlaVia.Configuration
                 }
             }
 
-            if (type == addressType.Zip.ToString() && CountryHelper.IsCanadaZip(value))
+            if (type == addressType.zipCode.ToString() && CountryHelper.IsCanadaZip(value))
             {
                 data = GetProvinceCode(value);
             }
@@ -82,8 +82,8 @@ namespace EvlaVia.Configuration
         public static string ToUSStateName(string value, string type)
         {
             var name = "";
-            if (type == addressType.Province.ToString()) { return value; }
-            if (type == addressType.Zip.ToString() && CountryHelper.IsUSZip(value))
+            if (type == addressType.state_province.ToString()) { return value; }
+            if (type == addressType.zipCode.ToString() && CountryHelper.IsUSZip(value))
             {
                 value = GetStateCode(value);
             }
@@ -100,10 +100,10 @@ namespace EvlaVia.Configuration
         {
             var code = "";
 
-            if (type == addressType.State.ToString()) { return value; }
+            if (type == addressType.state_provinceAbbr.ToString()) { return value; }
             value = value.ToUpper();
 
-            if (type == addressType.Province.ToString())
+            if (type == addressType.state_province.ToString())
             {
                 var state = stateRepository.GetByStateName(value);
                 if (state != null)
@@ -111,7 +111,7 @@ namespace EvlaVia.Configuration
                     code = state.StateCode;
                 }
             }
-            if (type == addressType.Zip.ToString() && CountryHelper.IsUSZip(value))
+            if (type == addressType.zipCode.ToString() && CountryHelper.IsUSZip(value))
             {
                 code = GetStateCode(value);
             }
@@ -142,12 +142,12 @@ namespace EvlaVia.Configuration
         {
             var data = false;
             value = value.ToUpper();
-            if (type == addressType.State.ToString())
+            if (type == addressType.state_provinceAbbr.ToString())
             {
                 var state = stateRepository.GetByStateCode(value);
                 if (state != null) { data = true; }
             }
-            else if (type == addressType.Province.ToString())
+            else if (type == addressType.state_province.ToString())
             {
                 var state = stateRepository.GetByStateName(value);
                 if (state != null) { data = true; }
@@ -165,12 +165,12 @@ namespace EvlaVia.Configuration
         {
             var data = false;
             value = value.ToUpper();
-            if (type == addressType.State.ToString())
+            if (type == addressType.state_provinceAbbr.ToString())
             {
                 var pro = provinceRepository.GetByProvinceCode(value);
                 if (pro != null) { data = true; }
             }
-            else if (type == addressType.Province.ToString())
+            else if (type == addressType.state_province.ToString())
             {
                 var pro = provinceRepository.GetByProvinceName(value);
                 if (pro != null) { data = true; }

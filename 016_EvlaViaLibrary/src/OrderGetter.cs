@@ -19,7 +19,7 @@ namespace EvlaVia.Library
             Configuration.Entities.Order order = new Configuration.Entities.Order();
             string erpName = Config.License.ERPName;
             LogHelper.TimeLogMessage("Reading data start from ERP at " + DateTime.Now.ToString());
-            if (erpName == ERPName.Syspro.ToString())
+            if (erpName == ERPName.SYSPRO.ToString())
             {
                 Syspro.Library.SysproOrderManager manager = new Syspro.Library.SysproOrderManager();                
                 
@@ -35,7 +35,7 @@ namespace EvlaVia.Library
                 Prinetra.Library.PrinetraOrderManager manager = new Prinetra.Library.PrinetraOrderManager();
                 order = manager.LoadByNumber(orderId, parentOrder);
             }
-            else if (erpName == EnumHelper.GetEnumDescription(ERPName.Prinetra_P21Cloud))
+            else if (erpName == EnumHelper.GetEnumDescription(ERPName.P21Cloud))
             {
                 if (!Config.ERP.P21Cloud.IsAPIsOnly)
                 {
@@ -53,7 +53,7 @@ namespace EvlaVia.Library
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
             }
-            else if (erpName == EnumHelper.GetEnumDescription(ERPName.Infor_CSI))
+            else if (erpName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
@@ -63,12 +63,12 @@ namespace EvlaVia.Library
                 Acclaim.Library.AcclaimOrderManager manager = new Acclaim.Library.AcclaimOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Brironix) && Config.License.IntegrationMode == BrironixIntegrationMode.SQL.ToString())
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9) && Config.License.IntegrationMode == BrironixIntegrationMode.SQL.ToString())
             {
                 Brironix.Library.BrironixOrderManager manager = new Brironix.Library.BrironixOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
             }
-            else if (erpName == EnumHelper.GetEnumDescription(ERPName.GenericERP))
+            else if (erpName == EnumHelper.GetEnumDescription(ERPName.Generic))
             {
                 GenericOrderManager manager = new GenericOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
@@ -102,13 +102,13 @@ namespace EvlaVia.Library
         }
         protected List<string> GetOrderIdsForBulkShipment(string json)
         {
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 Syspro.Library.SysproOrderManager manager = new Syspro.Library.SysproOrderManager();
                 var orderIds =  manager.GetOrderIds(json);
                 return orderIds;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Infor_CSI))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 var orderIds = manager.GetOrderIds(json);

@@ -59,7 +59,7 @@ namespace EvlaVia.Library
             string cnString = "";
             int dataSourceId = formula.DataSourceId.HasValue ? formula.DataSourceId.Value : 0;
             
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 cnString = Config.ERP.Syspro.GetADONetConnectionStringById(dataSourceId);
             }
@@ -67,7 +67,7 @@ namespace EvlaVia.Library
             {
                 cnString = Config.ERP.Prinetra.GetADONetConnectionStringById(dataSourceId);
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Infor_CSI))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 cnString = Config.ERP.Syteline.GetADONetConnectionStringById(dataSourceId);
             }

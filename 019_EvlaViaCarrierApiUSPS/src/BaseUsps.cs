@@ -31,7 +31,7 @@ namespace EvlaVia.CarrierApi.USPS
             // case-sensitive.
             if (!Enum.TryParse<ApiMode>(Config.SystemSetup.CarrierOptions.USPS.Mode, out apiMode))
             {
-                apiMode = ApiMode.Test;
+                apiMode = ApiMode.Demo;
             }
             this._ApiMode = apiMode;
             this._BaseWeightUnit = "LBS";

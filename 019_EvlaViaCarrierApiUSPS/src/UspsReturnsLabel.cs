@@ -22,7 +22,7 @@ namespace EvlaVia.CarrierApi.USPS
         {
             _WebServiceDemoUrl = "https://secure.shippingapis.com/ShippingAPI.dll?API=USPSReturnsLabelCertify&XML=";
             _WebServiceLiveUrl = "https://secure.shippingapis.com/ShippingAPI.dll?API=USPSReturnsLabel&XML=";
-            _Url = _ApiMode == ApiMode.LIVE ? _WebServiceLiveUrl : _WebServiceDemoUrl;
+            _Url = _ApiMode == ApiMode.Live ? _WebServiceLiveUrl : _WebServiceDemoUrl;
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace EvlaVia.CarrierApi.USPS
 
             using (var xmlWriter = XmlWriter.Create(returnsLabelRequestXML, settings))
             {
-                if (_ApiMode == ApiMode.LIVE)
+                if (_ApiMode == ApiMode.Live)
                 {
                     xmlWriter.WriteStartElement("USPSReturnsLabelRequest");
                 }

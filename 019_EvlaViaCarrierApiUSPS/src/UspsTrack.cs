@@ -22,7 +22,7 @@ namespace EvlaVia.CarrierApi.USPS
         {
             _WebServiceDemoUrl = "https://production.shippingapis.com/ShippingAPI.dll";
             _WebServiceLiveUrl = "https://production.shippingapis.com/ShippingAPI.dll";
-            _Url = _ApiMode == ApiMode.LIVE ? _WebServiceLiveUrl : _WebServiceDemoUrl;
+            _Url = _ApiMode == ApiMode.Live ? _WebServiceLiveUrl : _WebServiceDemoUrl;
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace EvlaVia.Expressions
             object result = null;
             try
             {
-                if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.Rosyln.ToString())
+                if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.Domain.ToString())
                 {
                     AppDomain newDomain = AppDomain.CreateDomain("Rosyln");
                     var exeObject = (Executor)newDomain.CreateInstanceAndUnwrap(typeof(CSharpEvaluator).Assembly.FullName,
@@ -25,7 +25,7 @@ namespace EvlaVia.Expressions
                     result = exeObject.ExecuteCode(cSharpCode, shipRequest, shipResult);
                     AppDomain.Unload(newDomain);
                 }
-                else if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.STA.ToString())
+                else if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.Task.ToString())
                 {
                     var task = Task.Factory.StartNew(() =>
                     {

@@ -16,7 +16,7 @@ namespace EvlaVia.Syspro.Library
 
         public SysproOrderManager()
         {
-            strOrderOrDispatch = Config.ERP.Syspro.Mode == SysproConfigMode.DispatchNote ? "Dispatch" : "Order";
+            strOrderOrDispatch = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch ? "Dispatch" : "Order";
 
         }
         public Order LoadByOrderIdDapper(string orderId, bool isBulkShipment, Order parentOrder = null)
@@ -24,7 +24,7 @@ namespace EvlaVia.Syspro.Library
             var order = new Order();
             orderId = SysproUtils.PadOrderId(orderId);
 
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.Returns)
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Return)
             {
                 order = rmaMasterRepository.LoadByRmaNumber(orderId);
 
@@ -82,13 +82,13 @@ namespace EvlaVia.Syspro.Library
 
             ValidateStatus(order);
 
-            if (Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification == HoldStatusNotification.Abort.ToString() &&
+            if (Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification == HoldStatusNotification.Rejection.ToString() &&
                 order.IsCustomerOnHold == true)
             {
                 return InvalidOrder($"{strOrderOrDispatch} can not be added because it is in Hold status");
             }
 
-            if (Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification == HoldStatusNotification.ContinueOrder.ToString() &&
+            if (Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification == HoldStatusNotification.Warning.ToString() &&
                 order.Customer != null &&
                 order.IsCustomerOnHold)
             {
@@ -122,7 +122,7 @@ namespace EvlaVia.Syspro.Library
         private void CreateOrderStatusText(Order order)
         {
 
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.DeliveryNote) CreateOrderStatusTextDeliveryConfig(order);
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery) CreateOrderStatusTextDeliveryConfig(order);
             else CreateOrderStatusTextDispatchNote(order);
         }
         private void CreateOrderStatusTextDeliveryConfig(Order order)
@@ -155,7 +155,7 @@ namespace EvlaVia.Syspro.Library
         private void ValidateStatus(Order order)
         {
             bool isAllowShipment = true;
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.DeliveryNote)
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery)
             {
                 var IsAllowShipmentProcessingFromStatus1 = order.OrderStatus == "1" &&
                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.IsAllowShipmentProcessingFromStatus1;
@@ -172,7 +172,7 @@ namespace EvlaVia.Syspro.Library
                     IsAllowShipmentProcessingFromStatus8);
 
             }
-            else if (Config.ERP.Syspro.Mode == SysproConfigMode.DispatchNote)
+            else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
             {
                 var IsAllowShipmentProcessingFromStatus7 = order.OrderStatus == "7" &&
                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.IsAllowShipmentProcessingFromStatus7;

@@ -18,18 +18,18 @@ namespace EvlaVia.Syteline.Library.API
             if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.Shipping )
             {
                 // PPS
-                if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.PACK)
+                if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.Pack)
                     orderRepository = new Repository.PickPackShip.Pack.PackRepository();
-                else if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.PICK)
+                else if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.Pick)
                     orderRepository = new Repository.PickPackShip.Pick.PickRepository();
             }
             else
             {
-                if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.CustomerOrders )
+                if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.CO )
                 {
                     orderRepository = new Repository.CO.CustomerOrderRepository();
                 }
-                else if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.ServiceOrders )
+                else if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.SRO )
                 {
                     orderRepository = new Repository.SRO.ServiceOrderRepository();
                 }

@@ -59,12 +59,12 @@ namespace EvlaVia.Syteline.Library.Helpers
 
         internal static Type GetSytelineTableVersion()
         {
-            return ((SytelineVersions)Config.ERP.Syteline.Version == SytelineVersions.VersionNine) ? typeof(VersionNineTableAttribute) : typeof(VersionEightTableAttribute);
+            return ((SytelineVersions)Config.ERP.Syteline.Version == SytelineVersions.Nine) ? typeof(VersionNineTableAttribute) : typeof(VersionEightTableAttribute);
         }
 
         internal static Type GetSytelineColumnVersion()
         {
-            return ((SytelineVersions)Config.ERP.Syteline.Version == SytelineVersions.VersionNine) ? typeof(VersionNineColumnAttribute) : typeof(VersionEightColumnAttribute);
+            return ((SytelineVersions)Config.ERP.Syteline.Version == SytelineVersions.Nine) ? typeof(VersionNineColumnAttribute) : typeof(VersionEightColumnAttribute);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace EvlaVia.Syteline.Library.Results
             var cost = order.ErpFreightCost;
             if (order.IsParent)
             {
-                if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ToTheFirstShipment.ToString())
+                if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
                 {
                     cost = shipRequest.ParentOrder.ErpFreightCost;
                 }
@@ -56,7 +56,7 @@ namespace EvlaVia.Syteline.Library.Results
             var charges = order.ErpFreightCharge;
             if (order.IsParent)
             {
-                if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ToTheFirstShipment.ToString())
+                if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
                 {
                     charges = shipRequest.ParentOrder.ErpFreightCharge;
                 }

@@ -161,12 +161,12 @@ namespace EvlaVia.Syteline.Library.Results
             Guid? refRowPointer = null;
             dynamic dynamicOrder = null;
 
-            if (Config.ERP.Syteline.Mode == SytelineConfigMode.TransferOrder)  // TransferOrderProcessing
+            if (Config.ERP.Syteline.Mode == SytelineConfigMode.TRO)  // TransferOrderProcessing
             {
                 TransferOrderRepositoryDapper transferOrderRepositoryDapper = new TransferOrderRepositoryDapper();
                 dynamicOrder = transferOrderRepositoryDapper.GetTransferByOrderId(orderId);
             }
-            else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Service) // ServiceOrder
+            else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO) // ServiceOrder
             {
                 ServiceOrderRepositoryDapper serviceOrderRepositoryDapper = new ServiceOrderRepositoryDapper();
                 dynamicOrder = serviceOrderRepositoryDapper.GetSROByOrderId(orderId);

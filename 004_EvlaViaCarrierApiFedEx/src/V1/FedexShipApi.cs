@@ -76,7 +76,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
             lstShipPackageResponse = new List<ShipPackageResponseModel>();
 
             shipResponse.IsSuccess = false;
-            shipResponse.Carrier = Carriers.Fedex.ToString();
+            shipResponse.Carrier = Carriers.FedEx.ToString();
             string jsonRequest = "";
 
             try
@@ -175,7 +175,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
         {
             shipResponse = new ShipResponseModel();
             shipResponse.IsSuccess = false;
-            shipResponse.Carrier = Carriers.Fedex.ToString();
+            shipResponse.Carrier = Carriers.FedEx.ToString();
             string jsonRequest = "";
 
             try

@@ -212,7 +212,7 @@ namespace EvlaVia.Brironix.Library.Results
                     orderFreightCharge = shipRequest.ParentOrder.ErpFreightCharge;
                 }
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.EquallyPerOrder.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesEqually.ToString())
             {
                 double shipmentFreightAmount = shipRequest.ShipmentInformation.ErpFreightCharge.Value;
                 int countSalesOrders = shipRequest.Orders.Where(p => p.OrderDetails.Count > 0).ToList().Select(p => p.SalesOrder).ToList().Distinct().Count();

@@ -28,7 +28,7 @@ namespace EvlaVia.SLC.Library.Helpers
                 ApiMode carrierMode;
                 var BaseURL = Enum.TryParse(Config.SystemSetup.CarrierOptions.UPS.Mode, out carrierMode) && carrierMode == ApiMode.Live ? _BaseUrlLive : _BaseUrlDemo;
 
-                var oauthJsonString = SettingsHelper.GetFieldValue(SLCFieldNames.UPS_OAuth.ToString());
+                var oauthJsonString = SettingsHelper.GetFieldValue(SLCFieldNames.UPSOAuthToken.ToString());
                 if (string.IsNullOrWhiteSpace(oauthJsonString))
                 {
                     result.IsSucceeded = false;
@@ -83,7 +83,7 @@ namespace EvlaVia.SLC.Library.Helpers
                     }
 
                     var newJsonString = JsonConvert.SerializeObject(newOAuthResponse);
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UPS_OAuth.ToString(), newJsonString);
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSOAuthToken.ToString(), newJsonString);
 
                     oauthResponse = newOAuthResponse;
 

@@ -185,12 +185,12 @@ namespace EvlaVia.SLC.Library.Repository
 
             var carrier = shipRequest.Carrier;
 
-            var isUPSMailInnovatio = shipRequest.Carrier == Carriers.UPSMailInnovatio.ToString();
-            var isFreight = (carrier == Carriers.FREIGHTQUOTE.ToString()) || (carrier == Carriers.AAACOOPER.ToString());
+            var isUPSMailInnovatio = shipRequest.Carrier == Carriers.UPSMI.ToString();
+            var isFreight = (carrier == Carriers.FREIGHTQUOTE.ToString()) || (carrier == Carriers.AAACooper.ToString());
 
             if (isUPSMailInnovatio)
             {
-                slcShipmentInformation.ShipmentType = ShipmentType.NonFreight.ToString();
+                slcShipmentInformation.ShipmentType = ShipmentType.Parcel.ToString();
 
             }
             else if (isFreight)
@@ -199,10 +199,10 @@ namespace EvlaVia.SLC.Library.Repository
             }
             else
             {
-                slcShipmentInformation.ShipmentType = ShipmentType.Ground.ToString();
+                slcShipmentInformation.ShipmentType = ShipmentType.Parcel.ToString();
             }
 
-            slcShipmentInformation.TrkStatus = TrkStatuses.Tracking.ToString();
+            slcShipmentInformation.TrkStatus = TrkStatuses.InTransit.ToString();
         }
 
         private long Insert(SLCShipmentInformation eodShipmentInformation)
@@ -240,7 +240,7 @@ namespace EvlaVia.SLC.Library.Repository
 
             if ((shipRequest.Carrier == Carriers.FREIGHTQUOTE.ToString())
                 || (shipRequest.Carrier == Carriers.LTL_FEDEX.ToString())
-                || (shipRequest.Carrier == Carriers.AAACOOPER.ToString()))
+                || (shipRequest.Carrier == Carriers.AAACooper.ToString()))
             {
                 slcShipmentInformation.PieceQty = shipResult.ShipmentInformation.LTLPieceQuantity;
             }

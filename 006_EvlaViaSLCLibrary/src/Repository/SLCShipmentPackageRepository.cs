@@ -253,7 +253,7 @@ namespace EvlaVia.SLC.Library.Repository
                     }
 
 
-                    if (shipRequest.Carrier == Carriers.Dhl.ToString() && string.IsNullOrEmpty(_parcel.TrackingNumber))
+                    if (shipRequest.Carrier == Carriers.DHL.ToString() && string.IsNullOrEmpty(_parcel.TrackingNumber))
                     {
                         _parcel.TrackingNumber = shipRequest.ShipmentInformation.MasterTrackingNumber;
                     }
@@ -374,7 +374,7 @@ namespace EvlaVia.SLC.Library.Repository
                     }
 
 
-                    if (shipRequest.Carrier == Carriers.Dhl.ToString() && string.IsNullOrEmpty(_parcel.TrackingNumber))
+                    if (shipRequest.Carrier == Carriers.DHL.ToString() && string.IsNullOrEmpty(_parcel.TrackingNumber))
                     {
                         _parcel.TrackingNumber = shipRequest.ShipmentInformation.MasterTrackingNumber;
                     }

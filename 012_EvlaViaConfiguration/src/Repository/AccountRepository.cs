@@ -14,11 +14,11 @@ namespace EvlaVia.Configuration.Repository
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 IQueryable<Account> lst = db.Accounts.Select(account => account);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     lst = lst.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     lst = lst.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
@@ -26,7 +26,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     lst = lst.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     lst = lst.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -41,11 +41,11 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     account.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     account.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
@@ -53,7 +53,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     account.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     account.GroupId = Config.License.CustomerPC.GroupId;
                 }
@@ -96,11 +96,11 @@ namespace EvlaVia.Configuration.Repository
                 oldAccount.IsCrossBorder = account.IsCrossBorder;
                 oldAccount.IsEvlaViaConsolidation = account.IsEvlaViaConsolidation;
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     account.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     account.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
@@ -108,7 +108,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     account.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     account.GroupId = Config.License.CustomerPC.GroupId;
                 }

@@ -14,11 +14,11 @@ namespace EvlaVia.Configuration.Repository
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 IQueryable<ApiAccount> lst = db.ApiAccounts.Select(apiAccount => apiAccount);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     lst = lst.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     lst = lst.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
@@ -26,7 +26,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     lst = lst.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     lst = lst.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -41,11 +41,11 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     apiAccount.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     apiAccount.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
@@ -53,7 +53,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     apiAccount.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     apiAccount.GroupId = Config.License.CustomerPC.GroupId;
                 }
@@ -98,11 +98,11 @@ namespace EvlaVia.Configuration.Repository
                 oldApiAccount.Custom2 = apiAccount.Custom2;
                 oldApiAccount.Custom3 = apiAccount.Custom3;
                 oldApiAccount.Custom4 = apiAccount.Custom4;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Workstation.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     oldApiAccount.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.DatabaseSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     oldApiAccount.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
@@ -110,7 +110,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     oldApiAccount.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     oldApiAccount.GroupId = Config.License.CustomerPC.GroupId;
                 }

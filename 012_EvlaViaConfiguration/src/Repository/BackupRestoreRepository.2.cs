@@ -47,7 +47,7 @@ namespace EvlaVia.Configuration.Repository
                 return;
             if (hasSelectApiOrderRoute == true)
             {
-                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.API);
+                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.ERPApi);
                 erpDataSource.IsPrimary = true;
             }
             else if (hasERP == true &&
@@ -55,7 +55,7 @@ namespace EvlaVia.Configuration.Repository
                      hasSelectEndOfDay == false &&
                      hasPostTransactionScript == false)
             {
-                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.API);
+                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.ERPApi);
                 erpDataSource.IsPrimary = false;
             }
             else if (hasSelectEndOfDay == true)
@@ -65,7 +65,7 @@ namespace EvlaVia.Configuration.Repository
             }
             else if (hasPostTransactionScript == true)
             {
-                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.SQLPostTransactionScript);
+                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.PostTransaction);
                 erpDataSource.IsPrimary = false;
             }
         }

@@ -39,7 +39,7 @@ namespace EvlaVia.Configuration.Repository
 
                     var formulaCategory = FormulaCategoryType.Order.ToString();
                     var formulaType = FormulaType.Order.ToString();
-                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.EnterpriseSite.ToString())
+                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     {
                         var lstAcct = context.Accounts.Where(p => p.PCId == Config.License.CustomerPC.Id)
                             .ToList();

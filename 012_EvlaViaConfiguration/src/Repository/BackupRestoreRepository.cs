@@ -130,7 +130,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             account.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             account.CompanyId = Config.License.CompanyId; ;
                         }
@@ -159,7 +159,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             apiAccount.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             apiAccount.CompanyId = Config.License.CompanyId;
                         }
@@ -188,7 +188,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             fromAddCarrierAcct.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             fromAddCarrierAcct.CompanyId = Config.License.CompanyId;
                         }
@@ -217,7 +217,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             carrierMatch.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             carrierMatch.CompanyId = Config.License.CompanyId;
                         }
@@ -243,7 +243,7 @@ namespace EvlaVia.Configuration.Repository
                     {
                         existing = existing.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                     }
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     {
                         existing = existing.Where(p => p.CompanyId == Config.License.CompanyId);
                     }
@@ -272,7 +272,7 @@ namespace EvlaVia.Configuration.Repository
                             {
                                 erpCountryCode.SiteId = Config.License.CustomerPC.CustomerSiteId;
                             }
-                            else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                            else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                             {
                                 erpCountryCode.CompanyId = Config.License.CompanyId;
                             }
@@ -303,7 +303,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             formulaCategory.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             formulaCategory.CompanyId = Config.License.CompanyId;
                         }
@@ -355,7 +355,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             formula.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             formula.CompanyId = Config.License.CompanyId;
                         }
@@ -456,7 +456,7 @@ namespace EvlaVia.Configuration.Repository
                             {
                                 document.SiteId = Config.License.CustomerPC.CustomerSiteId;
                             }
-                            else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                            else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                             {
                                 document.CompanyId = Config.License.CompanyId;
                             }
@@ -488,7 +488,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             fromAddress.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             fromAddress.CompanyId = Config.License.CompanyId;
                         }
@@ -524,7 +524,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             pack.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             pack.CompanyId = Config.License.CompanyId;
                         }
@@ -553,7 +553,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             profile.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             profile.CompanyId = Config.License.CompanyId;
                         }
@@ -587,7 +587,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             slcSetting.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             slcSetting.CompanyId = Config.License.CompanyId;
                         }
@@ -605,7 +605,7 @@ namespace EvlaVia.Configuration.Repository
                     {
                         if (customerReporting.TriggerEvent == "GenerateDoc")
                         {
-                            customerReporting.TriggerEvent = TriggerEvent.GenerateDocument.ToString();
+                            customerReporting.TriggerEvent = TriggerEvent.ProcessDocument.ToString();
                         }
                         customerReporting.PCId = null;
                         customerReporting.SiteId = null;
@@ -620,7 +620,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             customerReporting.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             customerReporting.CompanyId = Config.License.CompanyId;
                         }
@@ -655,7 +655,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             erpDataSource.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             erpDataSource.CompanyId = Config.License.CompanyId;
                         }
@@ -687,7 +687,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             autoPickAndShip.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             autoPickAndShip.CompanyId = Config.License.CompanyId;
                         }
@@ -714,7 +714,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             eodCustomField.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             eodCustomField.CompanyId = Config.License.CompanyId;
                         }
@@ -741,7 +741,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             popupMessage.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             popupMessage.CompanyId = Config.License.CompanyId;
                         }
@@ -768,7 +768,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             rateShopPackageType.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             rateShopPackageType.CompanyId = Config.License.CompanyId;
                         }
@@ -795,7 +795,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             documentParameter.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             documentParameter.CompanyId = Config.License.CompanyId;
                         }
@@ -822,7 +822,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             reportDataSource.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             reportDataSource.CompanyId = Config.License.CompanyId;
                         }
@@ -849,7 +849,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             shipmentIndicator.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             shipmentIndicator.CompanyId = Config.License.CompanyId;
                         }
@@ -876,7 +876,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             p21CloudUserDefinedField.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             p21CloudUserDefinedField.CompanyId = Config.License.CompanyId;
                         }
@@ -903,7 +903,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             independentThread.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             independentThread.CompanyId = Config.License.CompanyId;
                         }
@@ -930,7 +930,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             importer.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             importer.CompanyId = Config.License.CompanyId;
                         }
@@ -957,7 +957,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             uspsRole.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             uspsRole.CompanyId = Config.License.CompanyId;
                         }
@@ -984,7 +984,7 @@ namespace EvlaVia.Configuration.Repository
                         {
                             evlaViaClass.SiteId = Config.License.CustomerPC.CustomerSiteId;
                         }
-                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Customer.ToString())
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         {
                             evlaViaClass.CompanyId = Config.License.CompanyId;
                         }

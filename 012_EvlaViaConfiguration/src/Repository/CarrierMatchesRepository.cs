@@ -23,19 +23,19 @@ namespace EvlaVia.Configuration.Repository
             {
                 var items = ctx.CarrierMatches.Select(apiAccount => apiAccount);
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -55,19 +55,19 @@ namespace EvlaVia.Configuration.Repository
             {
                 var items = ctx.CarrierMatches.Select(apiAccount => apiAccount);
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -87,19 +87,19 @@ namespace EvlaVia.Configuration.Repository
             {
                 var items = ctx.CarrierMatches.Select(apiAccount => apiAccount);
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -120,19 +120,19 @@ namespace EvlaVia.Configuration.Repository
                 var items = ctx.CarrierMatches.Where(carrierMatches => carrierMatches.Match.ToLower() == match.ToLower().Trim() &&
                     lstSupportedCarriers.Contains(carrierMatches.CarrierService.Carrier));
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -156,19 +156,19 @@ namespace EvlaVia.Configuration.Repository
             {
                  var items = ctx.CarrierMatches.Where(carrierMatches => lstSupportedCarriers.Contains(carrierMatches.CarrierService.Carrier) == false);
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -185,19 +185,19 @@ namespace EvlaVia.Configuration.Repository
                 var lstAvailableCarrierServicesIds = ctx.CarrierServices.Select(p => p.Id).ToList();
                 var carrierMatchesQueryable = ctx.CarrierMatches.Where(carrierMatches => lstAvailableCarrierServicesIds.Contains(carrierMatches.CarrierService_Id) == false);
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     carrierMatchesQueryable = carrierMatchesQueryable.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     carrierMatchesQueryable = carrierMatchesQueryable.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     carrierMatchesQueryable = carrierMatchesQueryable.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     carrierMatchesQueryable = carrierMatchesQueryable.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -238,19 +238,19 @@ namespace EvlaVia.Configuration.Repository
                                  GroupId = carrierMatch.GroupId
                              });
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -288,19 +288,19 @@ namespace EvlaVia.Configuration.Repository
                                  GroupId = carrierMatch.GroupId
                              });
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     items = items.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     items = items.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     items = items.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     items = items.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -324,19 +324,19 @@ namespace EvlaVia.Configuration.Repository
                     return 0;
                 }
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     carrierMatch.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     carrierMatch.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     carrierMatch.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     carrierMatch.GroupId = Config.License.CustomerPC.GroupId;
                 }
@@ -368,19 +368,19 @@ namespace EvlaVia.Configuration.Repository
                 carrierMatchFromDB.IsOffersSunDelivery = carrierMatch.IsOffersSunDelivery;
                 carrierMatchFromDB.IsEarlyAM = carrierMatch.IsEarlyAM;
 
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByPC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     carrierMatchFromDB.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.BySite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     carrierMatchFromDB.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByCompany.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     carrierMatchFromDB.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.ByGroup.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     carrierMatchFromDB.GroupId = Config.License.CustomerPC.GroupId;
                 }

@@ -15,7 +15,7 @@ namespace EvlaVia.Configuration.Repository
             {
                 var query = from erpCountryCode in entities.ERPCountryCodes
                             select erpCountryCode;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -41,7 +41,7 @@ namespace EvlaVia.Configuration.Repository
             {
                 var query = from erpCountryCode in entities.ERPCountryCodes
                             select erpCountryCode;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -71,7 +71,7 @@ namespace EvlaVia.Configuration.Repository
             {
                 foreach (ERPCountryCode erpCountryCode in lstERPCountryCodes)
                 {
-                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     {
                         erpCountryCode.PCId = Config.License.CustomerPC.Id;
                     }
@@ -107,7 +107,7 @@ namespace EvlaVia.Configuration.Repository
                     {
                         erpCountryCode = new ERPCountryCode();
                         isnew = true;
-                        if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                        if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                         {
                             erpCountryCode.PCId = Config.License.CustomerPC.Id;
                         }
@@ -144,7 +144,7 @@ namespace EvlaVia.Configuration.Repository
             {
                 var query = from erpCountryCode in entities.ERPCountryCodes
                             select erpCountryCode;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -187,7 +187,7 @@ namespace EvlaVia.Configuration.Repository
                 var query = from erpCountryCode in entities.ERPCountryCodes
                             where erpCountryCode.IsEvlavia == null || erpCountryCode.IsEvlavia == true
                             select erpCountryCode;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -216,7 +216,7 @@ namespace EvlaVia.Configuration.Repository
                 var query = from erpCountryCode in entities.ERPCountryCodes
                             where lstCountryCodesId.Contains(erpCountryCode.CountryCode_Id) == false
                             select erpCountryCode;
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PriviatePC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }

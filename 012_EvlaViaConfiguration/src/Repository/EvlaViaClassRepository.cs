@@ -18,15 +18,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     data = data.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     data = data.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     data = data.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     data = data.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -43,15 +43,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     data = data.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     data = data.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     data = data.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     data = data.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -68,15 +68,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     data = data.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     data = data.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     data = data.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     data = data.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -92,15 +92,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     evlaViaClass.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     evlaViaClass.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     evlaViaClass.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     evlaViaClass.GroupId = Config.License.CustomerPC.GroupId;
                 }
@@ -126,15 +126,15 @@ namespace EvlaVia.Configuration.Repository
                     {
                         existingClass.PCId = Config.License.CustomerPC.Id;
                     }
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     {
                         existingClass.SiteId = Config.License.CustomerPC.CustomerSiteId;
                     }
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     {
                         existingClass.CompanyId = Config.License.CompanyId;
                     }
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     {
                         existingClass.GroupId = Config.License.CustomerPC.GroupId;
                     }

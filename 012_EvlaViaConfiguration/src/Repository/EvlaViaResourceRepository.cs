@@ -111,19 +111,19 @@ namespace EvlaVia.Configuration.Repository
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var documents = db.CustomerReportings.Where(document => document.Resource_Id == resourceId);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     documents = documents.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.CustomerSite.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     documents = documents.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Enterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     documents = documents.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.CustomerEnterprise.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     documents = documents.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }

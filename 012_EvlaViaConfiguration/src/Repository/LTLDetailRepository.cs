@@ -20,11 +20,11 @@ namespace EvlaVia.Configuration.Repository
                 {
                     if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                         item.PCId = Config.License.CustomerPC.Id;
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                         item.SiteId = Config.License.CustomerPC.CustomerSiteId;
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                         item.CompanyId = Config.License.CompanyId;
-                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                    else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                         item.GroupId = Config.License.CustomerPC.GroupId;
                     item.CreatedDate = item.UpdatedDate = DateTime.UtcNow;
                     item.CreatedByPC = item.UpdatedByPC = Config.License.CustomerPC.Id;

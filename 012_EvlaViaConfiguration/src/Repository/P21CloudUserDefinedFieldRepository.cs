@@ -18,15 +18,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     data = data.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     data = data.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     data = data.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     data = data.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
@@ -42,15 +42,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     p21UDF.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     p21UDF.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     p21UDF.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     p21UDF.GroupId = Config.License.CustomerPC.GroupId;
                 }
@@ -76,15 +76,15 @@ namespace EvlaVia.Configuration.Repository
                 {
                     existing.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
                     existing.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     existing.CompanyId = Config.License.CompanyId;
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
                     existing.GroupId = Config.License.CustomerPC.GroupId;
                 }

@@ -16,11 +16,11 @@ namespace EvlaVia.Configuration.Repository
                 var result = context.PopupMessages.Select(item => item);
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     result = result.Where(p => p.PCId == Config.License.CustomerPC.Id);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     result = result.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     result = result.Where(p => p.CompanyId == Config.License.CompanyId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     result = result.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
 
                 return result.ToList();
@@ -33,11 +33,11 @@ namespace EvlaVia.Configuration.Repository
             {
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     popupMessage.PCId = Config.License.CustomerPC.Id;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     popupMessage.SiteId = Config.License.CustomerPC.CustomerSiteId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     popupMessage.CompanyId = Config.License.CompanyId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     popupMessage.GroupId = Config.License.CustomerPC.GroupId;
                 popupMessage.CreatedDate = popupMessage.UpdatedDate = DateTime.UtcNow;
                 popupMessage.CreatedByPC = popupMessage.UpdatedByPC = Config.License.CustomerPC.Id;
@@ -63,11 +63,11 @@ namespace EvlaVia.Configuration.Repository
                 entity.MessageFormulaId = popupMessage.MessageFormulaId;
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     entity.PCId = Config.License.CustomerPC.Id;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     entity.SiteId = Config.License.CustomerPC.CustomerSiteId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     entity.CompanyId = Config.License.CompanyId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     entity.GroupId = Config.License.CustomerPC.GroupId;
                 entity.UpdatedByPC = Config.License.CustomerPC.Id;
                 entity.UpdatedDate = DateTime.UtcNow;

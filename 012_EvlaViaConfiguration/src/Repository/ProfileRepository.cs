@@ -15,11 +15,11 @@ namespace EvlaVia.Configuration.Repository
                 var result = context.Profiles.Select(profile => profile);
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     result = result.Where(p => p.PCId == Config.License.CustomerPC.Id);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     result = result.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     result = result.Where(p => p.CompanyId == Config.License.CompanyId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     result = result.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 return result.Where(p => p.Carrier == carrier).ToList();
             }
@@ -31,11 +31,11 @@ namespace EvlaVia.Configuration.Repository
             {
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     profile.PCId = Config.License.CustomerPC.Id;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     profile.SiteId = Config.License.CustomerPC.CustomerSiteId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     profile.CompanyId = Config.License.CompanyId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     profile.GroupId = Config.License.CustomerPC.GroupId;
                 profile.CreatedDate = profile.UpdatedDate = System.DateTime.UtcNow;
                 profile.CreatedByPC = profile.UpdatedByPC = Config.License.CustomerPC.Id;
@@ -78,11 +78,11 @@ namespace EvlaVia.Configuration.Repository
                 entity.Carrier = profile.Carrier;
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     entity.PCId = Config.License.CustomerPC.Id;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     entity.SiteId = Config.License.CustomerPC.CustomerSiteId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     entity.CompanyId = Config.License.CompanyId;
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     entity.GroupId = Config.License.CustomerPC.GroupId;
                 entity.UpdatedByPC = Config.License.CustomerPC.Id;
                 entity.UpdatedDate = System.DateTime.UtcNow;

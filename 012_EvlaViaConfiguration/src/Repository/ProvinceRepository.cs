@@ -14,11 +14,11 @@ namespace EvlaVia.Configuration.Repository
                 var result = context.CanadaProvinces.Select(item => item);
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     result = result.Where(p => p.PCId == Config.License.CustomerPC.Id);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     result = result.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     result = result.Where(p => p.CompanyId == Config.License.CompanyId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     result = result.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 return result.FirstOrDefault(p => p.ZipStarts == zipInit);
             }
@@ -31,11 +31,11 @@ namespace EvlaVia.Configuration.Repository
                 var result = context.CanadaProvinces.Select(item => item);
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     result = result.Where(p => p.PCId == Config.License.CustomerPC.Id);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     result = result.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     result = result.Where(p => p.CompanyId == Config.License.CompanyId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     result = result.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 return result.FirstOrDefault(p => p.ProvinceCode == provinceCode);
             }
@@ -48,11 +48,11 @@ namespace EvlaVia.Configuration.Repository
                 var result = context.CanadaProvinces.Select(item => item);
                 if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     result = result.Where(p => p.PCId == Config.License.CustomerPC.Id);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.SITE.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     result = result.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.COMPANY.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     result = result.Where(p => p.CompanyId == Config.License.CompanyId);
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.GROUP.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     result = result.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 return result.FirstOrDefault(p => p.ProvinceName.ToUpper() == provinceName);
             }

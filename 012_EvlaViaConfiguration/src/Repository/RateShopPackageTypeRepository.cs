@@ -14,7 +14,7 @@ namespace EvlaVia.Configuration.Repository
             using var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB);
             var query = context.RateShopPackageTypes.Select(rateShopPackageType=>rateShopPackageType);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -38,7 +38,7 @@ namespace EvlaVia.Configuration.Repository
             using var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB);
             var query = context.RateShopPackageTypes.Select(rateShopPackageType => rateShopPackageType);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -66,7 +66,7 @@ namespace EvlaVia.Configuration.Repository
 
             var query = context.RateShopPackageTypes.Select(rateShopPackageType => rateShopPackageType);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -92,7 +92,7 @@ namespace EvlaVia.Configuration.Repository
 
             foreach (RateShopPackageType packageType in lstPackageTypes)
             {
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     packageType.PCId = Config.License.CustomerPC.Id;
                 }

@@ -16,7 +16,7 @@ namespace EvlaVia.Configuration.Repository
             using var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB);
             var lstReportDataSources = context.ReportDataSources.Select(item => item);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 lstReportDataSources = lstReportDataSources.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -42,7 +42,7 @@ namespace EvlaVia.Configuration.Repository
 
             var query = context.ReportDataSources.Select(item => item);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -79,7 +79,7 @@ namespace EvlaVia.Configuration.Repository
                     GroupId = reportDataSource.GroupId
                 });
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 queryResult = queryResult.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -140,7 +140,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 documentParameter.PCId = Config.License.CustomerPC.Id;
             }
@@ -194,7 +194,7 @@ namespace EvlaVia.Configuration.Repository
             parameter.DataSourceId = documentParameter.DataSourceId;
             parameter.IsMainReport = documentParameter.IsMainReport;
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 parameter.PCId = Config.License.CustomerPC.Id;
             }
@@ -222,7 +222,7 @@ namespace EvlaVia.Configuration.Repository
             using var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB);
             var query = context.ReportDataSources.Select(item => item);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }
@@ -254,7 +254,7 @@ namespace EvlaVia.Configuration.Repository
 
             var query = context.ReportDataSources.Select(item => item);
 
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Specific.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
             }

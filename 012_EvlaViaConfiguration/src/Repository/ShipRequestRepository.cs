@@ -344,21 +344,21 @@ namespace EvlaVia.Configuration.Repository
                 }
 
                 //filter by destination type
-                if (filters.Destination != DestinationType.ALL)
+                if (filters.Destination != DestinationType.All)
                 {
-                    bool isInternational = filters.Destination == DestinationType.INTL;
+                    bool isInternational = filters.Destination == DestinationType.International;
                     requests = requests.Where(p => p.IsInternational == isInternational);
                 }
 
                 //filter by type of order
-                if (filters.OrderType != OrderType.ALL)
+                if (filters.OrderType != OrderType.All)
                 {
-                    bool isMultiOrder = filters.OrderType == OrderType.CONSOLIDATED;
+                    bool isMultiOrder = filters.OrderType == OrderType.Multiple;
                     requests = requests.Where(p => p.IsMultiOrder == isMultiOrder);
                 }
 
                 // filter by shipment type
-                if (filters.Shipment != ShipmentType.ALL)
+                if (filters.Shipment != ShipmentType.All)
                 {
                     // Freight carriers
                     List<string> lstFreightCarriers = new List<string>();
@@ -366,14 +366,14 @@ namespace EvlaVia.Configuration.Repository
                     lstFreightCarriers.Add(Carriers.WESTERN.ToString());
                     lstFreightCarriers.Add(Carriers.ODFL.ToString());
 
-                    if (filters.Shipment == ShipmentType.PARCEL)
+                    if (filters.Shipment == ShipmentType.Parcel)
                     {
                         lstFreightCarriers.Add(Carriers.EVLAVIA.ToString());
-                        lstFreightCarriers.Add(Carriers.FEDEX.ToString());
+                        lstFreightCarriers.Add(Carriers.FedEx.ToString());
                         lstFreightCarriers.Add(string.Empty);
                         requests = requests.Where(p => (string.IsNullOrEmpty(p.Carrier) == false && lstFreightCarriers.Contains(p.Carrier) == false));
                     }
-                    else if (filters.Shipment == ShipmentType.FREIGHT)
+                    else if (filters.Shipment == ShipmentType.Freight)
                     {
                         requests = requests.Where(p => lstFreightCarriers.Contains(p.Carrier) == true);
                     }
@@ -382,7 +382,7 @@ namespace EvlaVia.Configuration.Repository
                 //filter by status
                 if (filters.ShowOnlyCompletedShipment)
                 {
-                    requests = requests.Where(p => p.Status == ShipmentStatus.Complete.ToString());
+                    requests = requests.Where(p => p.Status == ShipmentStatus.Completed.ToString());
                 }
                 else if (!string.IsNullOrEmpty(filters.Status))
                 {
@@ -619,7 +619,7 @@ namespace EvlaVia.Configuration.Repository
                 var result = (from order in context.Orders
                               join shipRequest in context.ShipRequests on order.ShipRequest_Id equals shipRequest.Id
                               where shipRequest.Carrier == carrierName && shipRequest.CreatedDate >= shipmentDate
-                              && shipRequest.CreatedDate < shipmentDatePlusOne && shipRequest.Status == ShipmentStatus.Complete.ToString()
+                              && shipRequest.CreatedDate < shipmentDatePlusOne && shipRequest.Status == ShipmentStatus.Completed.ToString()
                               select order).ToList();
                 return result;
             }

@@ -16,7 +16,7 @@ namespace EvlaVia.Configuration.Repository
             using (EvlaViaDBContext Context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = Context.USStates.Select(item => item);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Computer.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -41,7 +41,7 @@ namespace EvlaVia.Configuration.Repository
             using (EvlaViaDBContext Context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = Context.USStates.Select(item => item);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Computer.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
@@ -67,7 +67,7 @@ namespace EvlaVia.Configuration.Repository
             using (EvlaViaDBContext Context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = Context.USStates.Select(item => item);
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Computer.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }

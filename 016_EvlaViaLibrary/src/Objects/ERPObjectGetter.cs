@@ -13,7 +13,7 @@ namespace EvlaVia.Library.Objects
     {
         internal List<EvlaViaEntity> GetAllEntities()
         {
-            if (EvlaVia.Configuration.Config.License.ERPName == ERPName.Syspro.ToString())
+            if (EvlaVia.Configuration.Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 var sysproObjectGetter = new SysproObjectGetter();
 
@@ -24,7 +24,7 @@ namespace EvlaVia.Library.Objects
                 var objectGetter = new PrinetraObjectGetter();
                 return objectGetter.GetAllEntities();
             }
-            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.PrinetraCloud.GetEnumDescription())
+            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.P21Cloud.GetEnumDescription())
             {
                 var config = EvlaVia.Configuration.Config.ERP.P21Cloud;
                 if (config.IsAPIsOnly)
@@ -49,12 +49,12 @@ namespace EvlaVia.Library.Objects
                 var objectGetter = new Acclaim.Library.AcclaimObjectGetter();
                 return objectGetter.GetAllEntities();
             }
-            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.Brironix.GetEnumDescription())
+            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
             {
                 var objectGetter = new Brironix.Library.BrironixObjectGetter();
                 return objectGetter.GetAllEntities();
             }
-            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.StylineCloud.GetEnumDescription())
+            else if (EvlaVia.Configuration.Config.License.ERPName == ERPName.SytelineCloud.GetEnumDescription())
             {
                 var objectGetter = new StylineCloudObjectGetter();
                 return objectGetter.GetAllEntities();

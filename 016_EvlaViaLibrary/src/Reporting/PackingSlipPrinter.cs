@@ -21,7 +21,7 @@ namespace EvlaVia.Library.Reporting
             var pdfFileName = "";
 
             //workaround for orders with multiple parent orders, case: Order# Coma Order#
-            if (packingSlipConfig.OrderMethod == OrderMethod.MultiOrder.ToString())
+            if (packingSlipConfig.OrderMethod == OrderMethod.Consolidated.ToString())
             {
                 pdfFileName = $"{triggerEvent.ToString()}_{slcShipmentInformationId}_{slcShipmentInformation.ParentOrderId}_{packingSlipConfig.OrderMethod}_{DateTime.Now.Ticks}.pdf";
                 PrintPackingSlip(packingSlipConfig, slcShipmentInformation.ParentOrderId, slcShipmentInformationId, pdfFileName, slcShipmentInformation, shipRequest, shipResult);
@@ -103,9 +103,9 @@ namespace EvlaVia.Library.Reporting
                     short numberOfCopies = packingSlipConfig.NoOfCopies.HasValue ? Convert.ToInt16(packingSlipConfig.NoOfCopies.Value) : Convert.ToInt16(1);
                     var dataSourceType = "";
 
-                    if (reportType == ReportType.SSRS)
+                    if (reportType == ReportType.SRS)
                     {
-                        dataSourceType = EvlaVia.Common.Enums.dataSourceType.SQLServer.ToString();
+                        dataSourceType = EvlaVia.Common.Enums.dataSourceType.SqlDBDataSource.ToString();
                     }
                     if (lstReportDataSources.Count == 0) //no subreports exist
                     {

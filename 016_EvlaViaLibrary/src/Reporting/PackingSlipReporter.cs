@@ -81,7 +81,7 @@ namespace EvlaVia.Library.Reporting
         public void EmailAndPrintPackingSlipReport(TriggerEvent triggerEvent, SLCShipmentInformation slcShipmentInformation,
             EvlaViaCentralDocument packingSlipConfig, ShipRequest shipRequest, ShipResult shipResult = null)
         {
-            bool isPrint = packingSlipConfig.Output == ReportingOutput.Printer.ToString();
+            bool isPrint = packingSlipConfig.Output == ReportingOutput.Print.ToString();
 
             bool isProcessingFormula = packingSlipConfig.IsProcessingFormula &&
                                        !string.IsNullOrEmpty(packingSlipConfig.ProcessingFormula);

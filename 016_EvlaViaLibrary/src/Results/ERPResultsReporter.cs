@@ -29,7 +29,7 @@ namespace EvlaVia.Library.Results
             {
                 return;
             }
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 var sysproResultsReporter = new SysproResultsReporter();
                 sysproResultsReporter.ReportResults(shipRequest, shipResult);
@@ -39,7 +39,7 @@ namespace EvlaVia.Library.Results
                 var p21ResultsReporter = new PrinetraResultsReporter();
                 Task.Run(() => p21ResultsReporter.ReportResults(shipRequest, shipResult)).GetAwaiter().GetResult();
             }
-            else if (Config.License.ERPName == ERPName.Prinetra_Cloud.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.P21Cloud.GetEnumDescription())
             {
                 var p21CloudResultsReporter = new P21CloudResults.P21CloudResultsReporter();
                 Task.Run(() => p21CloudResultsReporter.ReportResults(shipRequest, shipResult)).GetAwaiter().GetResult();
@@ -49,7 +49,7 @@ namespace EvlaVia.Library.Results
                 var sytelineResultsReporter = new SytelineResultsReporter();
                 sytelineResultsReporter.ReportResults(shipRequest, shipResult);
             }
-            else if (Config.License.ERPName == ERPName.Syteline_Cloud.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.SytelineCloud.GetEnumDescription())
             {
                 var sytelineCloudResultsReporter = new SytelineCloudResultsReporter();
                 Task.Run(() => sytelineCloudResultsReporter.ReportResults(shipRequest, shipResult)).GetAwaiter().GetResult();
@@ -59,7 +59,7 @@ namespace EvlaVia.Library.Results
                 var acclaimResultsReporter = new AcclaimResultsReporter();
                 acclaimResultsReporter.ReportResults(shipRequest, shipResult, dispatcher);
             }
-            else if (Config.License.ERPName == ERPName.Brironix_Kinetic.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
             {
                 if (Config.License.IntegrationMode == BrironixIntegrationMode.WebService.ToString())
                 {
@@ -74,7 +74,7 @@ namespace EvlaVia.Library.Results
                 }
             }
 
-            else if (Config.License.ERPName == ERPName.Generic_API.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Generic.GetEnumDescription())
             {
                 var genericResultsReporter = new Generic.GenericResultsReporter();
                 genericResultsReporter.ReportResults(shipRequest, shipResult);

@@ -128,7 +128,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             RateResponseModel rateResponse = new RateResponseModel();
             List<RateModel> rates = new List<RateModel>();
             rateResponse.IsSuccess = false;
-            rateResponse.Carrier = Carriers.USPS.ToString();
+            rateResponse.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
 
             try
             {
@@ -245,7 +245,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     continue;
 
                 RateModel rateModel = new RateModel();
-                rateModel.Carrier = Carriers.USPS.ToString();
+                rateModel.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
                 rateModel.Service = rateResponse.rates[0].description;
                 rateModel.ServiceCode = rateResponse.rates[0].mailClass;
                 rateModel.Rate = rateResponse.totalBasePrice.ToString("0.00");

@@ -117,7 +117,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
 
             List<RateModel> packageRates = new List<RateModel>();
             rateResponse.IsSuccess = false;
-            rateResponse.Carrier = Carriers.USPS.ToString();
+            rateResponse.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
 
             try
             {
@@ -246,7 +246,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
 
                 //add rate to list
                 RateModel rate = new RateModel();
-                rate.Carrier = Carriers.USPS.ToString();
+                rate.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
                 rate.Service = rateResponse.rates[0].description;
                 rate.ServiceCode = rateResponse.rates[0].mailClass;
                 rate.Rate = rateResponse.totalBasePrice.ToString("0.00");

@@ -4,6 +4,7 @@ namespace EvlaVia.CarrierApi.Common.Enums {
         UPS,
         FedEx,
         USPS,
-        PurolatorC
+        PurolatorC,
+        Endicia
     }
 }

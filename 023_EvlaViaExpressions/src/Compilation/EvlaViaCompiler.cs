@@ -93,7 +93,7 @@ namespace EvlaVia.Formulas
         public void CompileAndLoadAssembly(List<Formula> formulas)
         {
             if (formulas == null) return;
-            List<Formula> formulasToCompile = formulas.Where(p => (p.IsEnabled == true || p.IsEnabled == null) && p.FormulaType == FormulaType.FormulaAction.ToString()).ToList();
+            List<Formula> formulasToCompile = formulas.Where(p => (p.IsEnabled == true || p.IsEnabled == null) && p.FormulaType == FormulaType.Action.ToString()).ToList();
             if (formulasToCompile.Count < 1) return;
             try
             {

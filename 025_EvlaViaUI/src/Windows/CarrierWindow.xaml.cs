@@ -48,7 +48,7 @@ namespace EvlaVia.UI.Windows
                 carriers = new List<string>();
 
                 var repo = new CarrierServicesRepository();
-                var carrierServices = repo.GetByCarrier(Carriers.FreightPO.ToString())
+                var carrierServices = repo.GetByCarrier(Carriers.FreightPOP.ToString())
                     .Where(p => p.ShipmentType == "Parcel").ToList();
                 foreach (var item in carrierServices)
                 {
@@ -383,7 +383,7 @@ namespace EvlaVia.UI.Windows
 
             if (Config.License.HasFreightPOParcel.Value)
             {
-                carrierServices = repo.GetByCarrier(Carriers.FreightPO.ToString())
+                carrierServices = repo.GetByCarrier(Carriers.FreightPOP.ToString())
                     .Where(p => p.ShipmentType == "Parcel" && p.ServiceName.StartsWith(carrier + "_")).ToList();
 
                 foreach (var item in carrierServices)
@@ -391,7 +391,7 @@ namespace EvlaVia.UI.Windows
                     item.ServiceName = item.ServiceName.Replace(carrier + "_", "");
                 }
             }
-            else if (carrier == Carriers.FreightPO.ToString())
+            else if (carrier == Carriers.FreightPOP.ToString())
             {
                 carrierServices = carrierServices.Where(p => p.ShipmentType == "Freight").ToList();
             }    
@@ -426,7 +426,7 @@ namespace EvlaVia.UI.Windows
             bool result = false;
 
             var isSyteline = Config.License.ERPName == ERPName.Syteline.ToString();
-            var isSytelineRest = Config.License.ERPName == ERPName.SytelineRest.GetEnumDescription();
+            var isSytelineRest = Config.License.ERPName == ERPName.SytelineCloud.GetEnumDescription();
             if ((isSyteline || isSytelineRest)
                 && Config.ERP.Syteline.Mode == SytelineConfigMode.ERP
                 && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pack)

@@ -43,7 +43,7 @@ namespace EvlaVia.UI.Windows
 
         private void LoadERPLabels()
         {
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
                 {

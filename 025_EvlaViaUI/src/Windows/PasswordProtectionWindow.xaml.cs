@@ -88,7 +88,7 @@ namespace EvlaVia.UI.Windows
                 }
                 else if (passwordType == "CustomerCofig")
                 {
-                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.LOCATION.ToString())
+                    if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     {
                         if (txtPassword.Password != Config.SystemSetup.AdminOptions.PasswordControl.Password && txtPassword.Password != Config.License.ConfigPassword)
                         {

@@ -97,7 +97,7 @@ namespace EvlaVia.UI.Windows
         {
             try
             {
-                if (Type == ProgressBarType.SeedData)
+                if (Type == ProgressBarType.Seed)
                 {
                     var manager = new EvlaVia.Library.Seed();
                     manager.StartSeeding(sender as BackgroundWorker);
@@ -176,7 +176,7 @@ namespace EvlaVia.UI.Windows
                 {
                     EvlaViaMessageBox.Show("License is successfully activated.");
                 }
-                if (Type == ProgressBarType.SeedData)
+                if (Type == ProgressBarType.Seed)
                 {
                     this.Hide();
 

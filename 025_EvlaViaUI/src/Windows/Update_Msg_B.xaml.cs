@@ -131,7 +131,7 @@ namespace EvlaVia.UI.Windows
             if (rbAutoUpdater.IsChecked.Value)
             {
                 ProgressWindow form = new ProgressWindow();
-                form.Type = ProgressBarType.SoftwareUpdate;
+                form.Type = ProgressBarType.AutoUpdater;
                 form.ShowDialog();
             }
             else

@@ -3,6 +3,8 @@ namespace EvlaVia.Common.Enums
     public enum AutoShipmentFailedSource
     {
         ERP,
-        API
+        API,
+        NOTSTARTED,
+        FAILED_DSP_ADD
     }
 }

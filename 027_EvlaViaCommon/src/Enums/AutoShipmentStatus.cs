@@ -5,6 +5,8 @@ namespace EvlaVia.Common.Enums
         Failed,
         InProgress,
         Archive,
-        Shipped
+        Shipped,
+        Locked,
+        RETRIED
     }
 }

@@ -9,6 +9,7 @@ namespace EvlaVia.Common.Enums
         UpdateCustomerPC,
         ArchiveCurrentVersion,
         DeleteCurrentVersion,
-        CopyFolder
+        CopyFolder,
+        CopyNewVersion
     }
 }

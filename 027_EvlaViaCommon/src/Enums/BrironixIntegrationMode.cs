@@ -3,6 +3,9 @@ namespace EvlaVia.Common.Enums
     public enum BrironixIntegrationMode
     {
         Functions,
-        WebService
+        WebService,
+        SQL,
+        FileTransfer,
+        PackStation
     }
 }

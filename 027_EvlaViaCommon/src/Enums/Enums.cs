@@ -46,7 +46,48 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Post-SLC Documents Generation")]
 		PostSLCDocsGeneration = 16,
 		[System.ComponentModel.Description("Post Orders Load")]
-		PostOrdersLoad = 17
+		PostOrdersLoad = 17,
+		PreCarrier = 18,
+		PostCarrier = 19,
+		PostEODPersist = 20,
+		EODCarrier = 21,
+		PostCarrierERPResult = 22,
+		PackCheckConsolidateOrderNumberPath = 23,
+		PackCheckConsolidateOrderNumberResponsePath = 24,
+		PackConsolidateOrdersPath = 25,
+		PackConsolidateOrdersResponsePath = 26,
+		SelectOrder = 27,
+		AfterOrderSelected = 28,
+		PrePackageAddManifestAndWeightOnly = 29,
+		PostVoidPackedShipment = 30,
+		PreUnsealPackedShipment = 31,
+		PostUnsealPackedShipment = 32,
+		PostPackageAddManifestAndWeightOnly = 33,
+		PreCarrierApiRequest = 34,
+		BeforeCompletingShipRequest = 35,
+		BeforeSendingShipmentPurolator = 36,
+		BeforeSendingShipmentRedwood = 37,
+		PreCarrierApiShipment = 38,
+		BeforeCarrierSchema = 39,
+		EndRequest = 40,
+		IndependentThread = 41,
+		ProgramExit = 42,
+		BeforeReport = 43,
+		AfterReport = 44,
+		PreShip = 45,
+		PreCancel = 46,
+		PostCancel = 47,
+		ConfigOptions = 48,
+		GetOrderProgrammatically = 49,
+		AfterOrderDetailsProcessed = 50,
+		OnLoadMultipleOrders = 51,
+		OnExitMultipleOrders = 52,
+		UIStartUp = 53,
+		UIDispatcherBackgroundThread = 54,
+		UIIndependentBackgroundThread = 55,
+		UIClosing = 56,
+		BeforeVoidShip = 57,
+		AfterVoidShip = 58
 	}
 	public enum ApiCarriers
 	{
@@ -68,7 +109,8 @@ namespace EvlaVia.Common.Enums
 	public enum BackupType
 	{
 		Site = 0,
-		General = 1
+		General = 1,
+		Configurations = 2
 	}
 	public enum BanyanFreightPayTerms
 	{
@@ -76,7 +118,9 @@ namespace EvlaVia.Common.Enums
 	}
 	public enum BanyanShipmentMode
 	{
-		Integration, Logistics
+		Integration, Logistics,
+		Test,
+		Production
 	}
 	public enum BanyanStatus
 	{
@@ -92,7 +136,8 @@ namespace EvlaVia.Common.Enums
 	{
 		DivideEqually = 0,
 		TotalValueOnLastBox = 1,
-		OperatorAssignsValue = 2
+		OperatorAssignsValue = 2,
+		FromAccount = 3
 	}
 	public enum Carriers
 	{
@@ -111,7 +156,49 @@ namespace EvlaVia.Common.Enums
 		SwanLeapParcel = 12,
 		SpeeDee = 13,
 		FreightPOPLTL = 14,
-		FreightPOPParcel = 15
+		FreightPOPParcel = 15,
+		CustomPackage = 16,
+		OnTrac = 17,
+		GLS = 18,
+		TForce = 19,
+		UPSMI = 20,
+		FREIGHTQUOTE = 21,
+		AAACooper = 22,
+		LTL_FEDEX = 23,
+		USPSBusinessInternetOffice = 24,
+		USPSEndiciaDazzle = 25,
+		NoCarrier = 26,
+		BHDI = 27,
+		USPSBookingOnly = 28,
+		USPSLabelPrintingOnly = 29,
+		ExpeditedSolutions = 30,
+		BestWay = 31,
+		FreightPOP = 32,
+		CynezaEasyPost = 33,
+		CynezaSearsHomeLTL = 34,
+		CynezaULTL = 35,
+		CynezaMgLTL = 36,
+		CynezaFedExShipManager = 37,
+		EVLAVIA = 38,
+		SAIA = 39,
+		WESTERN = 40,
+		ODFL = 41,
+		USPS = 42,
+		DHLeCommerce = 43,
+		Redwood = 44,
+		USPSCMPP = 45,
+		Canpar = 46,
+		EXP = 47,
+		FDE = 48,
+		FDXG = 49,
+		FDXI = 50,
+		FDXE = 51,
+		UPSM = 52,
+		CAD = 53,
+		CAI = 54,
+		ABF = 55,
+		RoadRunner = 56,
+		YRC = 57
 	}
 	public enum ConfigFormulaType
 	{
@@ -125,7 +212,11 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Rate Shopping")]
 		RateShopping = 5,
 		[System.ComponentModel.Description("Static Values")]
-		StaticValues = 6
+		StaticValues = 6,
+		Output = 7,
+		ShipTo = 8,
+		Prn = 9,
+		SystemPrinters = 10
 	}
 	public enum ConsolidationFormulaType
 	{
@@ -136,7 +227,16 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Goods Consolidation")]
 		GoodsConsolidation = 2,
 		[System.ComponentModel.Description("Bulk Consolidation")]
-		BulkConsolidation = 3
+		BulkConsolidation = 3,
+		ExpressionLine = 4,
+		None = 5,
+		Order = 6,
+		Boolean = 7,
+		PackageCustomsValue = 8,
+		ShipPackage = 9,
+		Basic = 10,
+		ERPMapping = 11,
+		Labor = 12
 	}
 	public enum DHLFreightPayTerms
 	{
@@ -146,17 +246,20 @@ namespace EvlaVia.Common.Enums
 	{
 		Domestic = 0,
 		International = 1,
-		Combination = 2
+		Combination = 2,
+		All = 3
 	}
-	public enum DetailObjectType { OrderDetail, Parcel, InternationalGood }
+	public enum DetailObjectType { OrderDetail, Parcel, InternationalGood, ServiceMappingDetail, ShipToBatchDetail, UOMMappingDetail }
 	public enum DisplayMode { Tabular = 1, Box = 2 }
-	public enum EDILabelType { Case, Pallet }
+	public enum EDILabelType { Case, Pallet, BackOffice }
 	public enum ERPDataSourceType
 	{
 		ERP = 1,
 		SLC = 2,
 		PostTransaction = 3,
-		ERPApi = 4
+		ERPApi = 4,
+		SQLMountPath = 5,
+		Syspro = 6
 	}
 	public enum ERPName
 	{
@@ -170,7 +273,16 @@ namespace EvlaVia.Common.Enums
 		Syteline = 5,
 		Acclaim = 6,
 		[System.ComponentModel.Description("EVMETEC Cloud")]
-		P21Cloud = 7
+		P21Cloud = 7,
+		None = 8,
+		SytelineCloud = 9,
+		Generic = 10,
+		CentralManagerEmbedded = 11,
+		Lite = 12,
+		WebServices = 13,
+		MoverHub = 14,
+		JustWMS = 15,
+		Spruce = 16
 	}
 	public enum EmailTypes
 	{
@@ -190,28 +302,40 @@ namespace EvlaVia.Common.Enums
 	{
 		[System.ComponentModel.Description("Number of Packages")]
 		NumberOfPackages = 0,
-		Weight = 1
+		Weight = 1,
+		None = 2
 	}
 	public enum FormulaCategoryType
 	{
 		Standard = 0,
-		UserDefined = 1
+		UserDefined = 1,
+		Charge = 2,
+		Order = 3
 	}
 
-	public enum FormulaDocumentType { Variables, AdditionalScript }
+	public enum FormulaDocumentType { Variables, AdditionalScript, Utility, Folder }
 	public enum FormulaExecutionMthod { Thread, Task, Domain }
 
 	public enum FormulaType
 	{
 		Seeded = 0,
-		UserDefined = 1
+		UserDefined = 1,
+		Formula = 2,
+		Ship = 3,
+		Order = 4,
+		Boolean = 5,
+		Action = 6,
+		VSTO = 7,
+		Active = 8,
+		System = 9
 	}
 	public enum FreightPayTerms
 	{
 		Sender = 0,
 		Recipient = 1,
 		ThirdParty = 2,
-		Consignee = 3
+		Consignee = 3,
+		SpecificAccount = 4
 	}
 
 	public enum FreightPopShipmentMode
@@ -223,7 +347,8 @@ namespace EvlaVia.Common.Enums
 	public enum HoldStatusNotification
 	{
 		Warning = 0,
-		Rejection = 1
+		Rejection = 1,
+		WarningNotAllowingShipment = 2
 	}
 	public enum InvoiceNumberOptions
 	{
@@ -233,13 +358,16 @@ namespace EvlaVia.Common.Enums
 	public enum OrderMethod
 	{
 		Individual = 0,
-		Consolidated = 1
+		Consolidated = 1,
+		EnterpriseOrderDesk = 2
 	}
 	public enum OrderType
 	{
 		Single = 0,
 		Multiple = 1,
-		Combination = 2
+		Combination = 2,
+		All = 3,
+		Multi_Origin = 4
 	}
 	public enum PackSlipReportPrintEvent
 	{
@@ -251,7 +379,16 @@ namespace EvlaVia.Common.Enums
 		None = 0,
 		Cadacus = 1,
 		Translution = 2,
-		riteSCAN = 3
+		riteSCAN = 3,
+		DataScope = 4,
+		EDI = 5,
+		TranSend = 6,
+		SyteLineShipConnect = 7,
+		FellowesHmdWithTranSend = 8,
+		EvlaViaPackList = 9,
+		PackingProgram = 10,
+		EvlaViaPack = 11,
+		Full = 12
 	}
 	public enum PackingType { Parcel, Pallet }
 
@@ -266,7 +403,8 @@ namespace EvlaVia.Common.Enums
 	public enum ParcelType { FullBox, RemainderBox }
 	public enum ProductName
 	{
-		EvlaVia = 1
+		EvlaVia = 1,
+		EvlaViaForShipStation = 2
 	}
 	public enum ProgressBarType
 	{
@@ -274,14 +412,25 @@ namespace EvlaVia.Common.Enums
 		AutoUpdater = 1,
 		BulkShipment = 2,
 		CrossBorder = 3,
-		SLCDataMigration = 4
+		SLCDataMigration = 4,
+		Restore = 5,
+		ExtractBackups = 6,
+		ImportBackup = 7,
+		ProgramExit = 8,
+		UIClosing = 9
 	}
 	public enum PrinetraConfigMode
 	{
 		PickTicket = 0,
-		Transfer = 1
+		Transfer = 1,
+		CLIPPER = 2,
+		API = 3,
+		Version13 = 4,
+		SaleOrder = 5,
+		Rga = 6,
+		ProphetReleaseOne = 7
 	}
-	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3 }
+	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3, CustomerPC = 4 }
 	public enum PurolatorFreightPayTerms { Collect, Prepaid }
 	public enum PurolatorMode { Live, Sandbox }
 	public enum PurolatorStatus { Success, Warning, Error }
@@ -290,14 +439,19 @@ namespace EvlaVia.Common.Enums
 		Email = 0,
 		EmailPlusPDF = 1,
         PDF = 2,
-        Void = 3
+        Void = 3,
+        External_Report = 4,
+        Print = 5,
+        EmailAndPrint = 6
     }
 	public enum ReportType
 	{
 		ActiveReport = 0,
 		CrystalReport = 1,
 		File = 2,
-		SRS = 3
+		SRS = 3,
+		Direct = 4,
+		CrossBorderPackingList = 5
 	}
 	public enum ResourceType { Report = 1, CarrierMap = 2, Icon = 3, Image = 4, File = 5 }
 	public enum ReportTypeNew
@@ -314,11 +468,16 @@ namespace EvlaVia.Common.Enums
 	{
 		PACKINGSLIP = 0,
 		POSTTRANSACTION = 1,
-		ConsolidatedEmail = 2
+		ConsolidatedEmail = 2,
+		Document = 3,
+		SignCapture = 4,
+		EndOfDay = 5,
+		Order = 6,
+		Default = 7
 	}
 	public enum SLCEventType { Transaction = 1, Closeout = 2, ProcessDocument = 3 }
 
-	public enum SLCNewDatabaseName { EvlaViaCentralDB = 0 }
+	public enum SLCNewDatabaseName { EvlaViaCentralDB = 0, SLCLive = 1, DralaVo = 2 }
 
 	public enum SettingsType
 	{
@@ -334,10 +493,15 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Processing Formula")]
 		ProcessingFormula = 2,
 		[System.ComponentModel.Description("EOD Close-out")]
-		EODCloseout = 3
+		EODCloseout = 3,
+		ShipDocs = 4,
+		ShipmentHandlingUnit = 5,
+		PackingSlip = 6,
+		Import = 7,
+		PackageProperty = 8
 	}
 	[Serializable]
-	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3 }
+	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3, SytelineDatatable = 4, Item = 5, DataTable = 6, Source = 7, IN = 8, Array = 9, Table = 10, Observe = 11, MASTER_ORDER = 12, Brironix = 13, Header = 14, Package = 15, Prinetra = 16, Order = 17, UserDefined = 18, SINGLE_RECORD = 19, ORDER = 20, Database = 21, OrderHdrOutput = 22, ERPInvMaster = 23, Object = 24, Properties = 25, EvlaViaCentralDocument = 26, Primary = 27, SLCShipmentPackage = 28, Acclaim = 29, SHIPMENT_INFO = 30, Syspro = 31, SalesOrder = 32, Outbound = 33, SysproEntity = 34 }
 	public enum ShipRequestState
 	{
 		AfterInboundTransformation = 0,
@@ -347,7 +511,8 @@ namespace EvlaVia.Common.Enums
 	public enum ShipmentDataReportingType
 	{
 		Instructions = 0,
-		UserDefinedFields = 1
+		UserDefinedFields = 1,
+		Disabled = 2
 	}
 	public enum ShipmentStatus
 	{
@@ -358,21 +523,33 @@ namespace EvlaVia.Common.Enums
 		Voided = 4,
 		Returned = 5,
 		Pending = 6,
-		ReleaseInitiated = 7
+		ReleaseInitiated = 7,
+		Printed = 8,
+		Processed = 9,
+		Suspend = 10,
+		Invoiced = 11,
+		Shipping = 12
 	}
-	public enum ShipmentType { Freight, Parcel, Mail, Combination }
+	public enum ShipmentType { Freight, Parcel, Mail, Combination, All }
 	public enum SpreadChargesType
 	{
 		FreightChargesToParentOrder = 0,
 		DivideFreightChargesByOrder = 1,
 		DivideFreightChargesByWeight = 2,
-		DivideFreightChargesEqually = 3
+		DivideFreightChargesEqually = 3,
+		NoSpred = 4,
+		UserDefinedChild = 5
 	}
 	public enum SwanLeapCommodities
 	{
 		ClassNotAssignedByLineItem = 0,
 		ConsolidateByClass = 1,
-		OrderLineItems = 2
+		OrderLineItems = 2,
+		STUFFEDPALLETS = 3,
+		_100 = 4,
+		Unknown = 5,
+		CommoditiesAtHeader = 6,
+		UsePallet = 7
 	}
 	public enum SwanLeapPayTerms { prepaid, collect, third_party }
 	public enum SwanLeapShipmentMode
@@ -384,17 +561,35 @@ namespace EvlaVia.Common.Enums
 	{
 		Delivery = 0,
 		Dispatch = 1,
-		Return = 2
+		Return = 2,
+		OBO = 3,
+		Framework = 4,
+		MultiCo = 5,
+		SCMDatabase = 6,
+		OrderPack = 7,
+		Sales = 8,
+		Enabled = 9,
+		None = 10,
+		Custom = 11,
+		Datascope = 12,
+		Smp = 13,
+		Superv = 14,
+		Mfg = 15,
+		Mon = 16,
+		Orders = 17
 	}
-	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
-	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip }
-	public enum SytelinePickPackShip { Pick, Pack }
-	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }
+	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3, V1_EBus8a = 4, V1_EBus8b = 5, Brironix2020 = 6, Brironix2021 = 7, Brironix10 = 8, VersionEight_1 = 9, Pro_2_23_008 = 10, Pro_2_23_008_Plus = 11, SQL_80 = 12, SQL_80_UsingOLD = 13, X2Version = 14, PartnerVersion = 15, Pro = 16, ProCe = 17 }
+	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, Shipping, Shipment, PickTicket, TOPull, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
+	public enum SytelinePickPackShip { Pick, Pack, Ship, Shipment, WavePick, YES, PackStatus, JD_Edwards }
+	public enum SytelineVersions { Eight_Three = 0, Nine = 1, Ten = 2, v21X = 3, PickPackShip = 4, Linea6 = 5, SytelineCloud = 6, Branotor = 7, SL7 = 8, v60 = 9, FSMOnPrem = 10, UpToX3 = 11 }
 	public enum TaxableFreight
 	{
 		AdvancedGeocodes = 0,
 		GeoGraphicArea = 1,
-		BasicTaxSystem = 2
+		BasicTaxSystem = 2,
+		UseTaxAreaToDetermineTax = 3,
+		UseFormulaViaAdmnUSATax = 4,
+		UseFreightTaxableFromSettings = 5
 	}
 	public enum TriggerEvent
 	{
@@ -405,7 +600,19 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Email Consolidation")]
 		EmailConsolidation = 3,
 		[System.ComponentModel.Description("Log Viewer")]
-		LogViewer = 4
+		LogViewer = 4,
+		None = 5,
+		OnTransition = 6,
+		OnCall = 7,
+		Printing = 8,
+		Checkout = 9,
+		PackingSlip = 10,
+		End = 11,
+		Labels = 12,
+		Formula = 13,
+		LabelsCompleted = 14,
+		Manual = 15,
+		AfterPrinting = 16
 	}
 	public enum UPSFreightPayTerms
 	{
@@ -441,6 +648,7 @@ namespace EvlaVia.Common.Enums
 		CsvDataSource,
 		OdbcDataSource,
 		OleDBDataSource,
-		SqlDBDataSource
+		SqlDBDataSource,
+		EvlaVia_Database
 	}
 }

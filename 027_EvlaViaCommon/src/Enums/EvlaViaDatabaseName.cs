@@ -2,6 +2,8 @@ namespace EvlaVia.Common.Enums
 {
     public enum EvlaViaDatabaseName
     {
-        EvlaViaCentralDB
+        EvlaViaCentralDB,
+        EvlaViaConnect,
+        EvlaVia
     }
 }

@@ -4,6 +4,7 @@ namespace EvlaVia.Common.Enums
     {
         AutoShipping,
         UIShipping,
-        DisconnectedUIShipping
+        DisconnectedUIShipping,
+        Download
     }
 }

@@ -3,6 +3,7 @@ namespace EvlaVia.Common.Enums
     public enum FreightCharge
     {
         Order,
-        Shipment
+        Shipment,
+        ByShipment
     }
 }

@@ -3,6 +3,8 @@ namespace EvlaVia.Common.Enums
     public enum HIDScale
     {
         FairbanksScale21854,
-        MettlerToledoPS
+        MettlerToledoPS,
+        Edlund,
+        Optima
     }
 }

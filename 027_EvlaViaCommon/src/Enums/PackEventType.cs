@@ -6,6 +6,10 @@ namespace EvlaVia.Common.Enums
         CheckConsolidate,
         ConsolidateOrders,
         ProcessCarton,
-        PostShipment
+        PostShipment,
+        OrderLoaded,
+        ConsolidateLoaded,
+        PackSubmissionProcessed,
+        PackCartonSealingProcessed
     }
 }

@@ -6,6 +6,11 @@ namespace EvlaVia.Common.Enums
         UnSealCarton,
         PerformShipment,
         ResetShipment,
-        VoidShipment
+        VoidShipment,
+        PackingProcessed,
+        PackCancelRequested,
+        PackOrderVoided,
+        PackOrderUnsealed,
+        PackOrderSealed
     }
 }

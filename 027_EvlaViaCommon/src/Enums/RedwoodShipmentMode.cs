@@ -3,6 +3,7 @@ namespace EvlaVia.Common.Enums
     public enum RedwoodShipmentMode
     {
         Staging,
-        Live
+        Live,
+        LTL
     }
 }

@@ -3,6 +3,7 @@ namespace EvlaVia.Common.Enums
     public enum RiteScanDataSourceType
     {
         SQLite,
-        SQLServer
+        SQLServer,
+        Brironix
     }
 }

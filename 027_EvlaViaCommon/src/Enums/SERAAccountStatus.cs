@@ -8,6 +8,8 @@ namespace EvlaVia.Common.Enums
         Pending,
         Active,
         Expired,
-        Error
+        Error,
+        NotAuthorized,
+        Expiring
     }
 }

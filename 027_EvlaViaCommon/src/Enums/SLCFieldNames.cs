@@ -12,5 +12,11 @@ namespace EvlaVia.Common.Enums
         UPSMode,
         SytelineOAuthToken,
         EndiciaMode,
+        API_ACCESS_TOKEN,
+        CommMode,
+        Token,
+        IsAutomatedShipping,
+        UPSAPICredentials,
+        UserMode
     }
 }

@@ -11,8 +11,8 @@ namespace EvlaVia.Syspro.Library.Helpers
     {
         internal static Type GetSysproTableVersion()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.VersionSeven ||
-                Config.ERP.Syspro.Version == SysproVersions.VersionEight ||
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven ||
+                Config.ERP.Syspro.Version == SysproVersions.Eight ||
                 Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
                 return typeof(VersionSevenTableAttribute);
 
@@ -21,8 +21,8 @@ namespace EvlaVia.Syspro.Library.Helpers
 
         internal static Type GetSysproColumnVersion()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.VersionSeven ||
-                Config.ERP.Syspro.Version == SysproVersions.VersionEight ||
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven ||
+                Config.ERP.Syspro.Version == SysproVersions.Eight ||
                 Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
                 return typeof(VersionSevenColumnAttribute);
 

@@ -8,7 +8,7 @@ namespace EvlaVia.Syspro.Library.Helpers
     {
         public static string PadOrderId(string orderNumber)
         {
-            var padding = Config.ERP.Syspro.Version == SysproVersions.VersionSeven || Config.ERP.Syspro.Version == SysproVersions.VersionEight ? 15 : 6;
+            var padding = Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight ? 15 : 6;
             if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery &&
                 Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.OrderNumberCharacterPadding.Trim() != string.Empty)
             {
@@ -25,7 +25,7 @@ namespace EvlaVia.Syspro.Library.Helpers
 
         public static int GetPaddingNumber()
         {
-            var padding = Config.ERP.Syspro.Version == SysproVersions.VersionSeven || Config.ERP.Syspro.Version == SysproVersions.VersionEight ? 15 : 6;
+            var padding = Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight ? 15 : 6;
             if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery &&
                 Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.OrderNumberCharacterPadding.Trim() != string.Empty)
             {

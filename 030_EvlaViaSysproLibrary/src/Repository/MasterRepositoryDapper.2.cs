@@ -60,7 +60,7 @@ namespace EvlaVia.Syspro.Library.Repository {
 						arCustomer.SoldToAddr1 = masterCustomer.SoldToAddr1;
 						arCustomer.SoldToAddr2 = masterCustomer.SoldToAddr2;
 						arCustomer.SoldToAddr3 = masterCustomer.SoldToAddr3;
-						if (ERP.Syspro.Version == SysproVersions.v8 || ERP.Syspro.Version == SysproVersions.v7)
+						if (ERP.Syspro.Version == SysproVersions.Eight || ERP.Syspro.Version == SysproVersions.Seven)
 							arCustomer.SoldToAddr3Loc = masterCustomer.SoldToAddr3Loc;
 						arCustomer.SoldToAddr4 = masterCustomer.SoldToAddr4;
 						arCustomer.SoldToAddr5 = masterCustomer.SoldToAddr5;

@@ -165,7 +165,7 @@ namespace EvlaVia.Syspro.Library.Results
 
                     boxesAndWeight = string.Format("{0} {1} {4} {2} {3}", boxQty, boxQty == 1 ? "Box" : "Boxes", servNam, shipDate, carrier.Replace("'", "''"));
                     break;
-                case Carriers.Purolator:
+                case Carriers.Purolator_C:
                     boxesAndWeight = string.Format("{0} {1} {2} {3} {4}", boxQty, boxQty == 1 ? "Box" : "Boxes", carrier.Replace("_C", ""), serviceName.Replace("Purolator", ""), shipDate);
                     break;
                 case Carriers.AAACooper:

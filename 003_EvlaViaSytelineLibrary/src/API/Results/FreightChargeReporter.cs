@@ -64,7 +64,7 @@ public class FreightChargeReporter
         var freightCost = order.ErpFreightCost;
         if (order.IsParent)
         {
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.Parent.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 freightCost = shipRequest.ParentOrder.ErpFreightCost;
             }
@@ -77,7 +77,7 @@ public class FreightChargeReporter
 
         if (order.IsParent)
         {
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.Parent.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 freightCharge = shipRequest.ParentOrder.ErpFreightCharge;
 

@@ -31,7 +31,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                 this.shipResult = shipResult;
                 this.shipRequest = shipRequest;
                 var specificNotesToken = InsertSpecificNotes();
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackAndShip &&
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip &&
                         Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Ship)
                 {
                     var packs = packDetailRepositoryDapper.GetCoByShipmentId(order.OrderId);
@@ -225,13 +225,13 @@ namespace EvlaVia.Syteline.Library.API.Results
             dynamic dbData;
             switch (Config.ERP.Syteline.Mode)
             {
-                case SytelineConfigMode.Transfer:
+                case SytelineConfigMode.TRO:
 
                     var transferOrderRepository = new Library.Repository.TRO.TransferOrderRepositoryDapper();
                     dbData = transferOrderRepository.GetTransferByOrderId(orderId);
 
                     break;
-                case SytelineConfigMode.ServiceOrder:
+                case SytelineConfigMode.SRO:
                     var serviceOrderRepository = new Repository.SRO.ServiceOrderRepositoryDapper();
                     dbData = serviceOrderRepository.GetSROByOrderId(orderId);
 
@@ -239,7 +239,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                 default:
 
                     var refOrderId = "";
-                    if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackAndShip
+                    if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip
                         && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pack)
                     {
                         refOrderId = orderId.Split('-')[1];

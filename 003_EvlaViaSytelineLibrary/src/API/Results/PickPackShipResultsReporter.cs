@@ -29,13 +29,13 @@ namespace EvlaVia.Syteline.Library.API.Results
                 this.shipResult = shipResult;
                 this.shipRequest = shipRequest;
 
-                if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.PICK)
+                if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pick)
                 {
                     UpdateShipment(order);
                     UpdatePackagesWeight();
                     InsertCoShipLines(order);
                 }
-                else if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.PACK)
+                else if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pack)
                 {
                     decimal shipmentId = InsertShipment(order);
                     bool isUpdateCoShip = Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.IsUpdateCoShip_PickPackShip;
@@ -290,7 +290,7 @@ namespace EvlaVia.Syteline.Library.API.Results
 
         private void InsertCoShipLines(Order order, Boolean isUpdateCoShip = false, string shipmentId = null)
         {
-            if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.PACK)
+            if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pack)
             {
                 foreach (var detail in order.OrderDetails)
                 {
@@ -304,7 +304,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                     }
                 }
             }
-            else if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.PICK)
+            else if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pick)
             {
                 var pickListCoItems = new List<dynamic>();
 

@@ -77,7 +77,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
                 if (itemObject != null)
                 {
                     EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
-                    itemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9 ? "item_mst" : "item";
+                    itemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                     itemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemObject);
                     orderDetail.ERPEntities.Add(itemEntity);
                     orderDetail.TariffCode = itemObject.hts_code;
@@ -96,7 +96,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
                         //Add ItemCategory_ItemMst
                         EvlaViaEntity itemCategoryItemEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
-                        itemCategoryItemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9 ? "item_category_item_mst" : "item_category_item";
+                        itemCategoryItemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                         itemCategoryItemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategoryObject);
                         orderDetail.ERPEntities.Add(itemCategoryItemEntity);
                     }
@@ -105,13 +105,13 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
                 //Add co_ship_mst
                 EvlaViaEntity shipEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
-                shipEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9 ? "co_ship_mst" : "co_ship";
+                shipEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_ship_mst" : "co_ship";
                 shipEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coShip);
                 orderDetail.ERPEntities.Add(shipEntity);
 
                 //Add coitem
                 EvlaViaEntity orderDetailEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
-                orderDetailEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9 ? "coitem_mst" : "coitem";
+                orderDetailEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem";
                 orderDetailEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coItem);
                 orderDetail.ERPEntities.Add(orderDetailEntity);
 
@@ -129,7 +129,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string coShipMst = "";
             string coItemMst = "";
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 coShipMst = "co_ship_mst";
                 coItemMst = "coitem_mst";
@@ -179,7 +179,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string coShipMst = "";
             string coItemMst = "";
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 coShipMst = "co_ship_mst";
                 coItemMst = "coitem_mst";
@@ -224,7 +224,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             List<dynamic> coItemsList = new List<dynamic>();
             string mstTableName = "";
 
-            if(EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if(EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 mstTableName = "coitem_mst";
             }
@@ -248,7 +248,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string secondTable = "";
             string selectedColumnsSql = "";
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 mstTableName = "item_mst";
                 secondTable = "coitem_mst";
@@ -275,7 +275,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string mstTableName = "";
             string secondTable = "";
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 mstTableName = "coitem_mst";
                 secondTable = "item_category_item_mst";
@@ -299,7 +299,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string custItem = "";
             string tableName = "";
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableName = "itemcust_mst";
             }
@@ -321,7 +321,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             string customerPriceTable = "";
             decimal contPrice = 0;
 
-            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.SyteLine9)
+            if (EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 customerPriceTable = "itemcustprice_mst";
             }

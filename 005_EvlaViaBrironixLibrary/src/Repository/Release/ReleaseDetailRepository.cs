@@ -125,7 +125,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
             if (part != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "Part",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(part)
@@ -141,7 +141,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                 orderDetail.EvlaViaInvMaster = EvlaViaInvMaster;
             }
 
-            evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+            evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
             {
                 EntityName = "OrderRel",
                 EntityObject = DynamicEntityHelper.CreateEntityDapper(ordRelLine)
@@ -150,7 +150,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
             if (ordDetail != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderDtl",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(ordDetail)
@@ -184,7 +184,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
             if (obj != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderRel_UD",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(obj)
@@ -193,7 +193,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
             }
             if (part_UD != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "Part_UD",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(part_UD)
@@ -202,7 +202,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
             }
             if (orderDtl_UD != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ErpEntity)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderDtl_UD",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(orderDtl_UD)

@@ -80,7 +80,7 @@ namespace EvlaVia.Prinetra.Library.API.Models
         /// <returns>System.String: Access token</returns>
         internal static async Task<string> GetAccessToken(string baseUrl, string user, string password)
         {
-            return await GetAccessToken(baseUrl, user, password, "", P21ApiAuthMode.BasicCredentials);
+            return await GetAccessToken(baseUrl, user, password, "", P21ApiAuthMode.ApiUserLogin);
         }
 
         internal static async Task<string> GetAccessToken(

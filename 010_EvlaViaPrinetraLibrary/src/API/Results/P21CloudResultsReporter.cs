@@ -213,7 +213,7 @@ namespace EvlaVia.Prinetra.Library.API.Results
                 header.Rows.Add(headerRow);
                 transferTransaction.DataElements.Add(header);
 
-                if (Config.ERP.P21Cloud.OrderOptions.OrderProcessing.ShipmentDataReporting.Type == ShipmentDataReportingType.SpecialInstructions.ToString())
+                if (Config.ERP.P21Cloud.OrderOptions.OrderProcessing.ShipmentDataReporting.Type == ShipmentDataReportingType.Instructions.ToString())
                 {
                     var notes = new DataElement
                     {
@@ -345,7 +345,7 @@ namespace EvlaVia.Prinetra.Library.API.Results
                 string reportingType = Config.ERP.P21Cloud.OrderOptions.OrderProcessing.ShipmentDataReporting.Type;
                 LogHelper.LogMessage($"P21CloudResultsReporter.DoReportPickTicketResults: Start. Configured Type={reportingType}", "", "DoReportPickTicketResults");
 
-                if (reportingType == ShipmentDataReportingType.SpecialInstructions.ToString())
+                if (reportingType == ShipmentDataReportingType.Instructions.ToString())
                 {
                     messagingType = "ReportSpecialInstructions";
                     LogHelper.LogMessage($"P21CloudResultsReporter.DoReportPickTicketResults: Using Special Instructions reporting.", "", "DoReportPickTicketResults");

@@ -99,7 +99,7 @@ namespace EvlaVia.Prinetra.Library.Common.Results
             }
 
             string parcelString = shipResult.Parcels.Count > 1 ? " Parcels " : " Parcel ";
-            if (shipRequest.Carrier == Carriers.Purolator.ToString())
+            if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
             {
                 parcelString = $" {shipResult.ShipmentInformation.PackagingType}" + (shipResult.Parcels.Count > 1 ? "s" : "");
             }

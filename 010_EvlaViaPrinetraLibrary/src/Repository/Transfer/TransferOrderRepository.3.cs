@@ -26,7 +26,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
                 Name = pCustomer.name
             };
 
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.EntityFromERP)
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
             {
                 EntityName = "Customer",
                 EntityObject = DynamicEntityHelper.CreateEntityDapper(pCustomer)

@@ -48,12 +48,12 @@ namespace EvlaVia.Configuration.ERP.Generic
                 int value;
                 // Stored as the enum's integer, with SqlServer's number as the fallback. Text that
                 // does not parse, or an integer no member has, returns SqlServer.
-                if (int.TryParse(Config.GetKeyValue(DataSourceKindField, ((int)ERPDataSourceKind.SqlServer).ToString()), out value)
+                if (int.TryParse(Config.GetKeyValue(DataSourceKindField, ((int)ERPDataSourceKind.Database).ToString()), out value)
                     && Enum.IsDefined(typeof(ERPDataSourceKind), value))
                 {
                     return (ERPDataSourceKind)value;
                 }
-                return ERPDataSourceKind.SqlServer;
+                return ERPDataSourceKind.Database;
             }
             set
             {
@@ -210,7 +210,7 @@ namespace EvlaVia.Configuration.ERP.Generic
                     // The server field is returned as the complete OLE DB connection string.
                     return server;
 
-                case ERPDataSourceProvider.SQLite:
+                case ERPDataSourceProvider.Sqlite:
                     // The database name becomes the Data Source, the file SQLite opens.
                     return string.Format("Data Source={0};", database);
 

@@ -229,7 +229,7 @@ namespace EvlaVia.Configuration.ERP.P21Cloud
                 }
                 else
                 {
-                    return P21ApiAuthMode.OAuth;
+                    return P21ApiAuthMode.ConsumerKey;
                 }
             }
             set

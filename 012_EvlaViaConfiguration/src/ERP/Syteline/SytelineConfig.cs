@@ -70,12 +70,12 @@ namespace EvlaVia.Configuration.ERP.Syteline
             get
             {
                 SytelineVersions result;
-                if (Enum.TryParse(Config.GetKeyValue(this.sytelineVersion, SytelineVersions.Version9.ToString()), out result))
+                if (Enum.TryParse(Config.GetKeyValue(this.sytelineVersion, SytelineVersions.Nine.ToString()), out result))
                 {
                     return result;
                 }
 
-                return SytelineVersions.Version9;
+                return SytelineVersions.Nine;
             }
             set
             {
@@ -141,7 +141,7 @@ namespace EvlaVia.Configuration.ERP.Syteline
             entityBuilder.Provider = provider;
             entityBuilder.ProviderConnectionString = providerString;
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.Version9)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 entityBuilder.Metadata = "res://*/Version9.Entities.SytelineContext.csdl|res://*/Version9.Entities.SytelineContext.ssdl|res://*/Version9.Entities.SytelineContext.msl";
             }

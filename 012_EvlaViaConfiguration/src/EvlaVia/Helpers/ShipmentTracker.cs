@@ -43,11 +43,11 @@ namespace EvlaVia.Helpers
             {
                 trackingUrl = $"https://tools.usps.com/go/TrackConfirmAction.action?tLabels={trackingNumber}";
             }
-            else if (carrier.Contains(Carriers.PurolatorCourier.ToString().ToUpper()) || carrier.Contains(Carriers.PurolatorFreight.ToString().ToUpper()))
+            else if (carrier.Contains(Carriers.Purolator_C.ToString().ToUpper()) || carrier.Contains(Carriers.Purolator_U.ToString().ToUpper()))
             {
                 trackingUrl = $"http://www.purolator.com/purolator/ship-track/tracking-details.page?pin={trackingNumber}";
             }
-            else if (carrier.Contains(Carriers.DHLExpress.ToString().ToUpper()))
+            else if (carrier.Contains(Carriers.DHL.ToString().ToUpper()))
             {
                 trackingUrl = $"https://mydhl.express.dhl/us/en/tracking.html#/results?id={trackingNumber}";
             }

@@ -131,7 +131,7 @@ namespace EvlaVia.Configuration.Helpers.SLC
 
             string file = "";
             var reportType = EnumHelper.GetEnumByValue<ReportType>(packingSlipConfig.Type);
-            var isCrystalReport = packingSlipConfig.Type == ReportType.Crystal_Report.ToString();
+            var isCrystalReport = packingSlipConfig.Type == ReportType.CrystalReport.ToString();
             bool cleanUpAfterSending = false;
 
             if (externalProcessing)

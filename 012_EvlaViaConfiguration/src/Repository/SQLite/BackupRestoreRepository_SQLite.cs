@@ -362,23 +362,23 @@ namespace EvlaVia.Configuration.Repository.SQLite
                                 }
                                 else if (formulaCategory.CategoryName == "Freight Payment Terms")
                                 {
-                                    formulaCategory.CategoryName = ConfigFormulaType.FreightPaymentType.ToString();
+                                    formulaCategory.CategoryName = ConfigFormulaType.FreightPaymentTerms.ToString();
                                 }
                                 else if (formulaCategory.CategoryName == "Freight Charges")
                                 {
-                                    formulaCategory.CategoryName = ConfigFormulaType.FreightCharge.ToString();
+                                    formulaCategory.CategoryName = ConfigFormulaType.FreightCharges.ToString();
                                 }
                                 else if (formulaCategory.CategoryName == "Static Values")
                                 {
-                                    formulaCategory.CategoryName = ConfigFormulaType.StaticValue.ToString();
+                                    formulaCategory.CategoryName = ConfigFormulaType.StaticValues.ToString();
                                 }
                                 else if (formulaCategory.CategoryName == "Document Qualifier")
                                 {
-                                    formulaCategory.CategoryName = EvlaViaCentralFormulaType.Qualifier.ToString();
+                                    formulaCategory.CategoryName = EvlaViaCentralFormulaType.DocumentQualifier.ToString();
                                 }
                                 else if (formulaCategory.CategoryName == "Goods Consolidation")
                                 {
-                                    formulaCategory.CategoryName = ConsolidationFormulaType.Goods.ToString();
+                                    formulaCategory.CategoryName = ConsolidationFormulaType.GoodsConsolidation.ToString();
                                 }
                                 formula.FormulaCategoryType = formulaCategory.CategoryName;
                                 formula.FormulaCategory_Id = null;
@@ -426,7 +426,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                         }
                     }
                     context.EvlaViaSettings.AddRange(lstEvlaViaSetting);                    
-                    var backupPriErpDataSource = lstErpDataSource.FirstOrDefault(p => p.IsPrimary == true && p.DataSourceType == (int)ERPDataSourceType.SLCLive);
+                    var backupPriErpDataSource = lstErpDataSource.FirstOrDefault(p => p.IsPrimary == true && p.DataSourceType == (int)ERPDataSourceType.SLC);
                     //logic if backup connection is slc live     
                     if (backupPriErpDataSource != null)
                     {
@@ -458,7 +458,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                     {
                         if (item.TriggerEvent == "GenerateDoc")
                         {
-                            item.TriggerEvent = TriggerEvent.PrintDoc.ToString();
+                            item.TriggerEvent = TriggerEvent.Printing.ToString();
                         }
                     }
 
@@ -545,12 +545,12 @@ namespace EvlaVia.Configuration.Repository.SQLite
             }
             else if (isEndOfDay)
             {
-                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.SLCLive);
+                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.SLC);
                 erpDataSource.IsPrimary = true;
             }
             else if (isPostTransactionScript)
             {
-                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.PostTransactionScript);
+                erpDataSource.DataSourceType = Convert.ToInt32(ERPDataSourceType.PostTransaction);
                 erpDataSource.IsPrimary = false;
             }
         }

@@ -31,7 +31,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
 		}
 		public CarrierService_SQLite GetByServiceCode(string serviceCode, string carrier, string serviceType)
 		{
-            string combinationType = DestinationType.Both.ToString();
+            string combinationType = DestinationType.Combination.ToString();
 
             using (ConfigContext_SQLite _context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
 			{
@@ -56,7 +56,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
 		public List<CarrierService_SQLite> GetByCarrier(string carrierName, string originCountry,bool isInternational)
 		{
 			string domesticDestinationType = DestinationType.Domestic.ToString();
-			string combinationDestinationType = DestinationType.Both.ToString();
+			string combinationDestinationType = DestinationType.Combination.ToString();
 			string internationalDestinationType = DestinationType.International.ToString();
 			
 			using (ConfigContext_SQLite _context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))

@@ -200,19 +200,19 @@ namespace EvlaVia.Configuration.Repository.SQLite
                     ShipRequests = ShipRequests.Where(p => p.CustomerNumber.Contains(filters.CustomerNo));
                 }
 
-                if (filters.Destination != DestinationType.ALL)
+                if (filters.Destination != DestinationType.All)
                 {
                     var isInternational = filters.Destination == DestinationType.International;
                     ShipRequests = ShipRequests.Where(p => p.IsInternational == isInternational);
                 }
 
-                if (filters.OrderType != OrderType.ALL)
+                if (filters.OrderType != OrderType.All)
                 {
                     var isMultiOrder = filters.OrderType == OrderType.Multi_Origin;
                     ShipRequests = ShipRequests.Where(p => p.IsMultiOrder == isMultiOrder);
                 }
 
-                if (filters.Shipment != ShipmentType.ALL)
+                if (filters.Shipment != ShipmentType.All)
                 {
                     List<string> lstFreightCarriers = new List<string>();
                     lstFreightCarriers.Add(Carriers.CynezaSearsHomeLTL.ToString());

@@ -258,7 +258,7 @@ namespace EvlaVia.Library.Shippers.Banyan
             var baseUri = $"https://ws.{Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode}.banyantechnology.com";
 
             var rs = ApiClient.PostJson<LoadDetailsRequest, LoadDetailsResponse>(baseUri, "services/api/rest/getLoadDetails", request, "",
-                Common.Enums.Carriers.LTLBanyan.ToString()).Result;
+                Common.Enums.Carriers.Banyan.ToString()).Result;
 
             return rs;
         }

@@ -39,7 +39,7 @@ namespace EvlaVia.Library.Shippers.Purolator
             ShipResult sr = new ShipResult();
             string key = OrderNumber.TrimStart(new Char[] { '0' }) + "/" + Config.License.CustomerPC.AID + Config.DefaultSettings.TIDInitialised;
 
-            lstAccounts = apiAccountRepository.GetAll(EvlaVia.Common.Enums.Carriers.Purolator.ToString());
+            lstAccounts = apiAccountRepository.GetAll(EvlaVia.Common.Enums.Carriers.Purolator_C.ToString());
 
             if (lstAccounts.Count == 0) { return sr; }
 
@@ -60,7 +60,7 @@ namespace EvlaVia.Library.Shippers.Purolator
             dynamic purolatorCredentials;
             dynamic purolatorShippingServicesV3;
             dynamic orderResponseV3;
-            if (mode == PurolatorMode.Production.ToString())
+            if (mode == PurolatorMode.Live.ToString())
             {
                 purolatorCredentials = new EvlaVia.Library.PurolatorService.Live.CredentialInfo();
                 purolatorShippingServicesV3 = new EvlaVia.Library.PurolatorService.Live.ShippingServicesV3SoapClient("ShippingServicesV3Soap_Live");
@@ -84,7 +84,7 @@ namespace EvlaVia.Library.Shippers.Purolator
                 purolatorCredentials.ClientID = apiAccount.Custom1;
             orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(purolatorCredentials, key);
 
-            string resultsXML = (mode == PurolatorMode.Production.ToString()) ? Utils.SerializeObject(orderResponseV3, typeof(EvlaVia.Library.PurolatorService.Live.OrderResponseV3)) :
+            string resultsXML = (mode == PurolatorMode.Live.ToString()) ? Utils.SerializeObject(orderResponseV3, typeof(EvlaVia.Library.PurolatorService.Live.OrderResponseV3)) :
                 Utils.SerializeObject(orderResponseV3, typeof(EvlaVia.Library.PurolatorService.Sandbox.OrderResponseV3));
             LogHelper.LogMessage("Purolator responses for Order: " + key + "\n" + resultsXML, "", "GenerateShipResults");
 

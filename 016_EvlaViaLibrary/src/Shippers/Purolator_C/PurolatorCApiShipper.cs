@@ -36,7 +36,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
         {
             try
             {
-                shipRequest.Source = AutoShipmentFailedSource.ShippingAPI.ToString();
+                shipRequest.Source = AutoShipmentFailedSource.API.ToString();
                 shipResponse = new ShipResponseModel();
 
                 ShipFromModel shipFromAddressModel = new ShipFromModel();

@@ -159,7 +159,7 @@ namespace EvlaVia.Library.Shippers.Redwood
             {
                 DoNotConsolidateByClass(items);
             }
-            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.UseOrderDetailUnits.ToString())
+            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.OrderLineItems.ToString())
             {
                 ConsolidateByClass(items);
             }

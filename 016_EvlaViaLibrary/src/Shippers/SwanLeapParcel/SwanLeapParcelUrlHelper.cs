@@ -10,7 +10,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
         {
             get
             {
-                if (Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode == SwanLeapShipmentMode.Production.ToString())
+                if (Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode == SwanLeapShipmentMode.Live.ToString())
                 {
                     return ConfigurationManager.AppSettings["SwanLeapUrl"];
                 }

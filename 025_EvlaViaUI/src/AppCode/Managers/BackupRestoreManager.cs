@@ -124,7 +124,7 @@ namespace EvlaVia.UI.AppCode.Managers
 
             if (!IsCloudBackup)
             {
-                if (Config.License.ERPName == ERPName.Brironix.GetEnumDescription())
+                if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
                 {
                     if (Config.License.IntegrationMode == BrironixIntegrationMode.FileTransfer.ToString())
                     {
@@ -136,7 +136,7 @@ namespace EvlaVia.UI.AppCode.Managers
                             brironixWebServiceSetting.FileIN = Config.ERP.Brironix.FilePathIN;
                             brironixWebServiceSetting.FileOUT = Config.ERP.Brironix.FilePathOUT;
 
-                            if (Config.ERP.Brironix.Mode == BrironixMode.FileDrop.ToString())
+                            if (Config.ERP.Brironix.Mode == BrironixMode.FileTransfer.ToString())
                             {
                                 brironixWebServiceSetting.UseFileDropInterface = true;
                                 brironixWebServiceSetting.FileDropTimeoutSeconds = 300;

@@ -148,7 +148,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 internationalDocumentationTransformer = new UpsInternationalDocumentationTransformer();
                 internationalComplianceTransformer = new UPSInternationalComplianceTransformer();
             }
-            else if (shipRequest.Carrier == Carriers.Purolator.ToString())
+            else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
             {
                 /* Instantiate shipper */
                 shipper = !IsShipperInitialized(shipRequest) ? new PurolatorUShipper(shipRequest, dispatcher) : shipper;
@@ -293,7 +293,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 internationalDocumentationTransformer = new LTLInternationalDocumentationTransformer();
                 internationalComplianceTransformer = new LTLInternationalComplianceTransformer();
             }
-            else if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
+            else if (shipRequest.Carrier == Carriers.SpeeDee.ToString())
             {
                 shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow) : shipper;
                 asnTransformer = new SpeeDeePortalAsnTransformer();

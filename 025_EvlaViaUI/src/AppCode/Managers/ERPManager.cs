@@ -14,7 +14,7 @@ namespace EvlaVia.UI.AppCode.Managers
         PrinetraManager prinetraManager = new PrinetraManager();
         public void ShowWorkstationScreen()
         {
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 SysproWorkstationWindow sysproWorkstationWindow = new SysproWorkstationWindow();
                 sysproWorkstationWindow.Show();
@@ -24,7 +24,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 P21WorkstationWindow prinetraWorkstationWindow = new P21WorkstationWindow();
                 prinetraWorkstationWindow.Show();
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.PrinetraCloud))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.P21Cloud))
             {
                 P21CloudWorkstationWindow prinetraWorkstationWindow = new P21CloudWorkstationWindow();
                 prinetraWorkstationWindow.Show();
@@ -39,7 +39,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 AcclaimWorkstationWindow acclaimWorkstationWindow = new AcclaimWorkstationWindow();
                 acclaimWorkstationWindow.Show();
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Brironix))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 if (Config.License.IntegrationMode == BrironixIntegrationMode.WebService.ToString())
 				{
@@ -53,7 +53,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 }
             }
 
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineISL))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 SytelineWorkstationWindow sytelineWorkstationWindow = new SytelineWorkstationWindow();
                 sytelineWorkstationWindow.Show();
@@ -67,7 +67,7 @@ namespace EvlaVia.UI.AppCode.Managers
         }
         public void ShowWorkstationScreenDialog()
         {
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 SysproWorkstationWindow sysproWorkstationWindow = new SysproWorkstationWindow();
                 sysproWorkstationWindow.ShowDialog();
@@ -77,7 +77,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 P21WorkstationWindow prinetraWorkstationWindow = new P21WorkstationWindow();
                 prinetraWorkstationWindow.ShowDialog();
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.PrinetraCloud))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.P21Cloud))
             {
                 P21CloudWorkstationWindow prinetraWorkstationWindow = new P21CloudWorkstationWindow();
                 prinetraWorkstationWindow.Show();
@@ -92,7 +92,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 AcclaimWorkstationWindow acclaimWorkstationWindow = new AcclaimWorkstationWindow();
                 acclaimWorkstationWindow.ShowDialog();
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Brironix))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 if (Config.License.IntegrationMode == BrironixIntegrationMode.WebService.ToString())
                 {
@@ -106,7 +106,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 }
             }
 
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineISL))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 SytelineWorkstationWindow sytelineWorkstationWindow = new SytelineWorkstationWindow();
                 sytelineWorkstationWindow.Show();
@@ -116,7 +116,7 @@ namespace EvlaVia.UI.AppCode.Managers
 
         public void Startup()
         {
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 sysproManager.Warmup();
             }

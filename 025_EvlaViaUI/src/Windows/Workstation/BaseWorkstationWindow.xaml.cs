@@ -183,7 +183,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (!String.IsNullOrWhiteSpace(Config.License.CustomerPC.ConfigMode))
             {
-                if (Config.License.CustomerPC.ConfigMode == ConfigMode.None.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
                     tbHeading.Text = "Config Mode: " + Config.License.CompanyName;
                 }
@@ -199,7 +199,7 @@ namespace EvlaVia.UI.Windows.Workstation
                         tbHeading.Text = "Config Mode: Site";
                     }
                 }
-                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Pc.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
                     tbHeading.Text = "Config Mode: PC Specific";
                 }
@@ -223,7 +223,7 @@ namespace EvlaVia.UI.Windows.Workstation
             }
 
             // Display Syspro/Syteline button based on ERP
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 if (!Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.IsDynamicDocumentModeSwitching)
                 {
@@ -233,11 +233,11 @@ namespace EvlaVia.UI.Windows.Workstation
                 {
                     rdbtnDeliveryNote.Visibility = rdbtnDispatchNote.Visibility = lblDelivery.Visibility = lblDispatch.Visibility = Visibility.Visible;
 
-                    if (Config.ERP.Syspro.Mode == SysproConfigMode.DeliveryNote)
+                    if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery)
                     {
                         rdbtnDeliveryNote.IsChecked = true;
                     }
-                    else if (Config.ERP.Syspro.Mode == SysproConfigMode.DispatchNote)
+                    else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
                     {
                         rdbtnDispatchNote.IsChecked = true;
                     }
@@ -249,7 +249,7 @@ namespace EvlaVia.UI.Windows.Workstation
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
             {
-                var isSPSMode = Config.ERP.Syteline.Mode == SytelineConfigMode.Sps;
+                var isSPSMode = Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip;
                 lblPick.Visibility = rdbtnPick.Visibility = lblPack.Visibility = rdbtnPack.Visibility = Visibility.Hidden;
                 lblSRO.Visibility = rdbtnSRO.Visibility = lblTRO.Visibility = rdbtnTRO.Visibility = lblCO.Visibility = rdbtnCO.Visibility = Visibility.Hidden;
 
@@ -271,22 +271,22 @@ namespace EvlaVia.UI.Windows.Workstation
                     if (Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.IsDynamicDocumentModeSwitching)
                     {
                         lblSRO.Visibility = rdbtnSRO.Visibility = lblTRO.Visibility = rdbtnTRO.Visibility = lblCO.Visibility = rdbtnCO.Visibility = Visibility.Visible;
-                        if (Config.ERP.Syteline.Mode == SytelineConfigMode.Co)
+                        if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                         {
                             rdbtnCO.IsChecked = true;
                         }
-                        else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Sro)
+                        else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
                         {
                             rdbtnSRO.IsChecked = true;
                         }
-                        else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Tro)
+                        else if (Config.ERP.Syteline.Mode == SytelineConfigMode.TRO)
                         {
                             rdbtnTRO.IsChecked = true;
                         }
                     }
                 }
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.ProphetEnterprise) || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.ProphetEnterpriseXml))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Prinetra) || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Prinetra))
             {
                 if (!Config.ERP.Prinetra.OrderOptions.OrderProcessing.ShipmentProcessing.IsDynamicDocumentModeSwitching)
                 {
@@ -306,12 +306,12 @@ namespace EvlaVia.UI.Windows.Workstation
                     }
                 }
             }
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 lblOrderRelease.Visibility = txtOrderRelease.Visibility = Visibility.Visible;
             }
 
-            if (Config.License.ERPName != ERPName.Syspro.ToString())
+            if (Config.License.ERPName != ERPName.SYSPRO.ToString())
             {
                 rdbtnDeliveryNote.Visibility = rdbtnDispatchNote.Visibility = lblDelivery.Visibility = lblDispatch.Visibility = Visibility.Hidden;
             }
@@ -321,7 +321,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 lblSRO.Visibility = rdbtnSRO.Visibility = lblTRO.Visibility = rdbtnTRO.Visibility = lblCO.Visibility = rdbtnCO.Visibility = Visibility.Hidden;
             }
 
-            if (Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.ProphetEnterprise) && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.ProphetEnterpriseXml))
+            if (Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Prinetra) && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Prinetra))
             {
                 rdbtnP21PickTicket.Visibility = rdbtnP21Tro.Visibility = lblP21PickTicket.Visibility = lblP21Tro.Visibility = Visibility.Hidden;
             }
@@ -376,11 +376,11 @@ namespace EvlaVia.UI.Windows.Workstation
                 autoShippingManager.StopTimer();
             }
 
-            bool isERPIntegrationWithPacklink = Config.License.ERPName == ERPName.Syspro.ToString()
+            bool isERPIntegrationWithPacklink = Config.License.ERPName == ERPName.SYSPRO.ToString()
                 && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
 
             if (
-                   ((Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML)) && (Config.License.IntegrationMode == BrironixIntegrationMode.PackStation.ToString()))
+                   ((Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9)) && (Config.License.IntegrationMode == BrironixIntegrationMode.PackStation.ToString()))
                 || (isERPIntegrationWithPacklink)
                 )
             {
@@ -440,7 +440,7 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         private void LoadSettingsBasedOnIndicator()
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Pc.ToString()
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString()
                 && Config.LogLoadSetting != null)
             {
                 LogSettingRepository repo = new LogSettingRepository();
@@ -551,7 +551,7 @@ namespace EvlaVia.UI.Windows.Workstation
         private void RefreshFailedAutoShipmentsCountAndVisibilty()
         {
             FailedAutoShipRepository fr = new FailedAutoShipRepository();
-            int count = fr.GetByStatus(AutoShipmentStatus.FAILED.ToString());
+            int count = fr.GetByStatus(AutoShipmentStatus.Failed.ToString());
 
             btnFailedAutoShipments.Visibility = Visibility.Collapsed;
             if (count > 0)
@@ -564,9 +564,9 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString())
             {
-                bool IsConnectionMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.ConnectionMode.ToString();
-                bool IsDisconnectedMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedMode.ToString();
-                bool IsDisconnectedUIMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIMode.ToString();
+                bool IsConnectionMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString();
+                bool IsDisconnectedMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
+                bool IsDisconnectedUIMode = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
                 if (IsConnectionMode || IsDisconnectedMode)
                 {
@@ -688,7 +688,7 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
             {
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Sps)
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip)
                 {
                     if (Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pack)
                     {
@@ -796,10 +796,10 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         private void btnShip_Click(object sender, RoutedEventArgs e)
         {
-            bool isSysproErpImport = Config.License.ERPName == ERPName.Syspro.ToString();
+            bool isSysproErpImport = Config.License.ERPName == ERPName.SYSPRO.ToString();
             bool isPacklinkConfigured = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
             bool isPacklinkConfigured2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
-            bool isPacklinkConfigured2DisconnectedUI = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIMode.ToString();
+            bool isPacklinkConfigured2DisconnectedUI = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
             if (isSysproErpImport && isPacklinkConfigured)
             {
@@ -845,12 +845,12 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (rdbtnDeliveryNote.Visibility == Visibility.Visible)
             {
-                if (rdbtnDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DeliveryNote;
-                else if (rdbtnDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DispatchNote;
+                if (rdbtnDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Delivery;
+                else if (rdbtnDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Dispatch;
             }
 
             string orderId = txtOrderNumber.Text.Trim();
-            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML))
+            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 orderId = ComposeOrderReleaseNumber(orderId, txtOrderRelease.Text.Trim());
             }
@@ -917,7 +917,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 isShipped = shippingManager.Ship(shipRequest, cancelShipment, this, dispatcher);
                 if (isShipped)
                 {
-                    if (shipRequest.Carrier == Carriers.Purolator.ToString() || shipRequest.Carrier == Carriers.SpeeDee.ToString())
+                    if (shipRequest.Carrier == Carriers.Purolator_C.ToString() || shipRequest.Carrier == Carriers.SpeeDee.ToString())
                     {
                         ShowPurolatorButton();
                         EnabledDisabledControlsForPurolator(true);
@@ -950,7 +950,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     }));
                 }
 
-                if (!isShipped && Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML))
+                if (!isShipped && Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
                 {
                     if (Config.License.IntegrationMode == (BrironixIntegrationMode.PackStation.ToString()))
                     {
@@ -1021,21 +1021,21 @@ namespace EvlaVia.UI.Windows.Workstation
                 }));
             }
 
-            shipRequest.Status = ShipmentStatus.FAILED.ToString();
+            shipRequest.Status = ShipmentStatus.Failed.ToString();
         }
         private void FinalizeShipment()
         {
             shipRequestRepository.UpdateShipRequest(shipRequest);
             ResetControls();
-            bool isBrironixIntegrationMode = Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML)
+            bool isBrironixIntegrationMode = Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9)
                 && Config.License.IntegrationMode == (BrironixIntegrationMode.PackStation.ToString());
 
-            bool isERPIntegrationWithPacklink = Config.License.ERPName == ERPName.Syspro.ToString()
+            bool isERPIntegrationWithPacklink = Config.License.ERPName == ERPName.SYSPRO.ToString()
                 && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
 
             bool isERPIntegrationWithPacklink2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
-            bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.ConnectionMode.ToString();
-            bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedMode.ToString();
+            bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString();
+            bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
             if (isBrironixIntegrationMode || isERPIntegrationWithPacklink || (isERPIntegrationWithPacklink2 && (isERPIntegrationWithPacklinkConnection || isERPIntegrationWithPacklinkDisconnected)))
             {
@@ -1079,7 +1079,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (txtOrderNumber.Text.Trim() == string.Empty)
             {
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.DispatchNote)
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
                 {
                     EvlaViaMessageBox.Show("Please enter a dispatch number", "", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
@@ -1089,7 +1089,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 }
                 return true;
             }
-            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML))
+            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 if ((!txtOrderNumber.Text.Trim().Contains("-") && string.IsNullOrEmpty(txtOrderRelease.Text.Trim())))
                 {
@@ -1117,7 +1117,7 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         private void imgClose_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            bool isPacklink = Config.License.ERPName == ERPName.Syspro.ToString()
+            bool isPacklink = Config.License.ERPName == ERPName.SYSPRO.ToString()
                 && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
 
             if (Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.IsEnabled || isPacklink)
@@ -1268,7 +1268,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     upsScreenTwiddler.ResetCarrierApplication(Config.SystemSetup.AdminOptions.CarrierOptions.CloseImportBoxAfterReset);
                     LogHelper.LogMessage("Reset UPS Worldship ended.", "", "ResetAll");
                 }
-                else if (shipRequest.Carrier == Carriers.Purolator.ToString())
+                else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
                 {
                     PurolatorScreenSimulator purolatorScreenSimulator = new PurolatorScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI");
                     purolatorScreenSimulator.ResetCarrierApplication();
@@ -1284,7 +1284,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 {
                     ResetUsps();
                 }
-                else if (shipRequest.Carrier == Carriers.Dhl.ToString())
+                else if (shipRequest.Carrier == Carriers.DHL.ToString())
                 {
                     DhlScreenSimulator dhlScreenSimulator = new DhlScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI");
                     dhlScreenSimulator.ResetCarrierApplication();
@@ -1318,16 +1318,16 @@ namespace EvlaVia.UI.Windows.Workstation
                 ResetControls();
                 LogHelper.LogMessage("ResetControls is ended.", "", "ResetAll");
 
-                bool isBrironixIntegrationMode = Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML)
+                bool isBrironixIntegrationMode = Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9)
                                     && Config.License.IntegrationMode == (BrironixIntegrationMode.PackStation.ToString());
 
-                bool isPacklink = Config.License.ERPName == ERPName.Syspro.ToString()
+                bool isPacklink = Config.License.ERPName == ERPName.SYSPRO.ToString()
                     && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
                 bool isDatascopePacklink = Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsDatascopeAllowUIShipping;
 
                 bool isERPIntegrationWithPacklink2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
-                bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.ConnectionMode.ToString();
-                bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedMode.ToString();
+                bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString();
+                bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
                 if (isBrironixIntegrationMode)
                 {
@@ -1404,7 +1404,7 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             try
             {
-                if (shipRequest.Carrier == Carriers.Purolator.ToString())
+                if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
                 {
                     var purolatorXmlDB = new PurolatorUReader();
                     purolatorXmlDB.ReportResults(shipRequest);
@@ -1419,7 +1419,7 @@ namespace EvlaVia.UI.Windows.Workstation
             {
                 LogHelper.LogMessage("Transaction failed with following message : " + ex.Message + Environment.NewLine + ex.StackTrace);
                 EvlaViaMessageBox.Show("Transaction failed with following message : " + ex.Message);
-                shipRequest.Status = ShipmentStatus.FAILED.ToString();
+                shipRequest.Status = ShipmentStatus.Failed.ToString();
             }
             finally
             {
@@ -1533,7 +1533,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 }
 
                 shipRequest.Status = isShipped ?
-                    ShipmentStatus.SHIPPED.ToString() : ShipmentStatus.FAILED.ToString();
+                    ShipmentStatus.Completed.ToString() : ShipmentStatus.Failed.ToString();
             }
             catch (Exception ex)
             {
@@ -1571,12 +1571,12 @@ namespace EvlaVia.UI.Windows.Workstation
             if (rdbtnDeliveryNote.IsChecked.Value)
             {
                 lblDispatch.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Syspro.Mode = SysproConfigMode.DeliveryNote;
+                Config.ERP.Syspro.Mode = SysproConfigMode.Delivery;
             }
             else
             {
                 lblDelivery.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Syspro.Mode = SysproConfigMode.DispatchNote;
+                Config.ERP.Syspro.Mode = SysproConfigMode.Dispatch;
             }
             InitializeWorkstationScreen();
         }
@@ -1645,20 +1645,20 @@ namespace EvlaVia.UI.Windows.Workstation
             if (rdbtnSRO.IsChecked.Value)
             {
                 lblTRO.Foreground = lblCO.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Syteline.Mode = SytelineConfigMode.Sro;
-                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.Sro;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.SRO;
+                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.SRO;
             }
             else if (rdbtnTRO.IsChecked.Value)
             {
                 lblSRO.Foreground = lblCO.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Syteline.Mode = SytelineConfigMode.Tro;
-                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.Tro;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
+                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.TRO;
             }
             else if (rdbtnCO.IsChecked.Value)
             {
                 lblSRO.Foreground = lblTRO.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Syteline.Mode = SytelineConfigMode.Co;
-                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.Co;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.CO;
+                Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = SytelineConfigMode.CO;
             }
             InitializeWorkstationScreen();
         }
@@ -1720,7 +1720,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     txtBoxes.Focus();
                 }
 
-            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixXML))
+            if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.BrironixE9))
             {
                 txtOrderRelease.Text = "1";
             }
@@ -1839,7 +1839,7 @@ namespace EvlaVia.UI.Windows.Workstation
             try
             {
                 failedAutoShip.PCName = Config.License.City + ", " + Config.License.State;
-                failedAutoShip.Status = AutoShipmentStatus.PROCESSING.ToString();
+                failedAutoShip.Status = AutoShipmentStatus.InProgress.ToString();
                 failedAutoShipRepository.Update(failedAutoShip);
 
                 isShipped = shippingManager.Ship(shipRequest, cancelShipment, this, dispatcher);
@@ -1866,18 +1866,18 @@ namespace EvlaVia.UI.Windows.Workstation
             {
                 if (isShipped == true)
                 {
-                    failedAutoShip.Status = AutoShipmentStatus.SHIPPED.ToString();
+                    failedAutoShip.Status = AutoShipmentStatus.Shipped.ToString();
                 }
                 else
                 {
                     failedAutoShip.Attempts = failedAutoShip.Attempts + 1;
-                    failedAutoShip.Status = AutoShipmentStatus.FAILED.ToString();
+                    failedAutoShip.Status = AutoShipmentStatus.Failed.ToString();
                 }
                 failedAutoShip.UpdatedDate = DateTime.Now;
                 failedAutoShipRepository.Update(failedAutoShip);
                 if (isShipped == true)
                 {
-                    foreach (var item in failedAutoShipRepository.GetShipmentsByOrderNumber(failedAutoShip.OrderId, AutoShipmentStatus.FAILED.ToString()))
+                    foreach (var item in failedAutoShipRepository.GetShipmentsByOrderNumber(failedAutoShip.OrderId, AutoShipmentStatus.Failed.ToString()))
                     {
                         item.Status = AutoShipmentStatus.RETRIED.ToString();
                         item.UpdatedDate = DateTime.Now;

@@ -144,7 +144,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             #region Purolator
 
-            else if (shipRequest.Carrier == Carriers.PurolatorC.ToString())
+            else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
             {
                 bool flaUIFlag = Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI";
 
@@ -177,7 +177,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             #region USPSEndicia
 
-            else if (shipRequest.Carrier == Carriers.USPSEndicia.ToString())
+            else if (shipRequest.Carrier == Carriers.Endicia.ToString())
             {
                 var windowTitle = Config.Carrier.USPS.SpecialService.General.EndiciaWindowTitle;
                 UspsScreenSimulator screenSimulator = new EndiciaScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI, windowTitle);

@@ -824,7 +824,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
                 string token = (response.Message as EvlaVia.Common.Models.UPS.API.OAuthResponse).access_token;
 
-                string upsAccountNumber = CarrierUtility.GetAccountNumber(Carriers.UPS);
+                string upsAccountNumber = CarrierUtility.GetAccountNumber(EvlaVia.Common.Enums.Carriers.UPS);
 
                 Enum.TryParse(Config.SystemSetup.CarrierOptions.UPS.Mode, out Mode mode);
 
@@ -836,7 +836,7 @@ namespace EvlaVia.UI.Windows.Workstation
             {
                 string fedexAccountNumber = Config.SystemSetup.CarrierOptions.FedEx.ApiKey;
                 string fedexPassword = Config.SystemSetup.CarrierOptions.FedEx.Password;
-                string fedexKey = CarrierUtility.GetAccountNumber(Carriers.FedEx);
+                string fedexKey = CarrierUtility.GetAccountNumber(EvlaVia.Common.Enums.Carriers.FedEx);
                 Enum.TryParse(Config.SystemSetup.CarrierOptions.FedEx.Mode, out Mode mode);
 
                 string accessToken = CarrierUtility.GetFedexApiAccessToken(fedexAccountNumber, fedexPassword, mode);
@@ -903,7 +903,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     foreach (var item in rateResponse.Rates)
                     {
                         string serviceCode = item.ServiceCode;
-                        if (item.Carrier == Carriers.FedEx.ToString() && int.TryParse(serviceCode, out int code))
+                        if (item.Carrier == EvlaVia.Common.Enums.Carriers.FedEx.ToString() && int.TryParse(serviceCode, out int code))
                         {
                             serviceCode = code.ToString();
                         }

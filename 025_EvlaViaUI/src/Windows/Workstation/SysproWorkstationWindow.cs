@@ -46,7 +46,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
         protected override void InitializeWorkstationScreen()
         {
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.RMA)
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Return)
             {
                 lblOrderNumberHeading.Content = "RMA Number";
                 imgBulkShipping.Visibility = Visibility.Hidden;
@@ -68,13 +68,13 @@ namespace EvlaVia.UI.Windows.Workstation
         private void InitializePackingServices()
         {
             //EDi File
-            bool isEdi = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EdiFile.ToString();
+            bool isEdi = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EDI.ToString();
             //Translution/Cardinal Service        
-            bool isTranslution = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.TranslutionService.ToString();
+            bool isTranslution = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.Translution.ToString();
             //RiteScan Service
-            bool isRiteScan = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.RiteScanService.ToString();
+            bool isRiteScan = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.riteSCAN.ToString();
             //Data Scope File
-            bool isDataScope = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.DataScopeFile.ToString();
+            bool isDataScope = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.DataScope.ToString();
 
             InitializeEdi(isEdi);
 

@@ -33,15 +33,15 @@ namespace EvlaVia.UI.Windows.Workstation
 
         protected override void InitializeWorkstationScreen()
         {
-            if (Config.License.ERPName == ERPName.BrironixKineticSyteline.ToString() ||
-                Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineERP10))
+            if (Config.License.ERPName == ERPName.Syteline.ToString() ||
+                Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 lblOrderNumberHeading.Content = "Order Number";
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Transfer)
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.TRO)
                 {
                     lblOrderNumberHeading.Content = "Transfer Order Number";
                 }
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Service)
+                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
                 {
                     lblOrderNumberHeading.Content = "Service Order Number";
                 }
@@ -62,7 +62,7 @@ namespace EvlaVia.UI.Windows.Workstation
             if (IsInvalidInput()) return false;
             string orderId = txtOrderNumber.Text.Trim();
             List<string> orderIdList = new List<string>();
-            if(Config.ERP.Syteline.Mode == SytelineConfigMode.PickList && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pick)
+            if(Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pick)
             {
                 var ret = pickRepositoryDapper.GetPickListById(Convert.ToInt32(orderId));
                 if (ret == null)

@@ -51,7 +51,7 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 				// Starts from the fallback address and overwrites it only when Mode matches one of
 				// the two enum names.
 				string serviceLocation = "http://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
-				if (Mode == BanyanShipmentMode.Trial.ToString())
+				if (Mode == BanyanShipmentMode.Test.ToString())
 				{
 					serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
 				}else if (Mode == BanyanShipmentMode.Production.ToString())

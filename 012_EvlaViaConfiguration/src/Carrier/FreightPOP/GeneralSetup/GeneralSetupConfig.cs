@@ -121,7 +121,7 @@ namespace EvlaVia.Configuration.Carrier.FreightPOP.GeneralSetup
         {
             // The default is the enum member name, so an unset mode reads as "Test". Any text
             // saved through the setter is returned as is, even if it names no enum member.
-            get { return Configuration.GetKeyValue(ModePropName, Common.Enums.FreightPopShipmentMode.Test.ToString()); }
+            get { return Configuration.GetKeyValue(ModePropName, Common.Enums.FreightPopShipmentMode.Staging.ToString()); }
             set { Configuration.SetKeyValue(ModePropName, value); }
         }
 

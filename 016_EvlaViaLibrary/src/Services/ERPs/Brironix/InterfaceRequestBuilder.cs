@@ -831,7 +831,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
 
             if (brironixPayFlag == "CON" || brironixPayFlag == "FEDCOLL" || brironixPayFlag == "UPSCON")
             {
-                payFlag = FreightPayTerms.Shipper.ToString();
+                payFlag = FreightPayTerms.Sender.ToString();
             }
             else if (brironixPayFlag == "TP")
             {
@@ -839,7 +839,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
             }
             else if (brironixPayFlag == "FEDREC" || brironixPayFlag == "UPSFRCOL")
             {
-                payFlag = FreightPayTerms.Receiver.ToString();
+                payFlag = FreightPayTerms.Recipient.ToString();
             }
 
             return payFlag;

@@ -204,7 +204,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             {
                 DoNotConsolidateByClass(items);
             }
-            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ConplatedCommodities.ToString())
+            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ConsolidateByClass.ToString())
             {
                 ConsolidateByClass(items);
             }

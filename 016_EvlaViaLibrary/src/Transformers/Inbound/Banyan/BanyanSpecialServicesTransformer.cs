@@ -29,24 +29,24 @@ namespace EvlaVia.Library.Transformers.Inbound.Banyan
 		{
 			if (isConsignee)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.CONSIGNEE.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.REC.ToString();
 			}
 			else if (isThirdParty)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.THIRD_PARTY.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.TP.ToString();
 			}
 			else if (isBillRecipient)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.ACCRUED.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.CB.ToString();
 			}
 			else
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.PREPAID.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.SHP.ToString();
 			}
 
 			if (isFreeFreightTakesPrecedence && shipRequest.ShipmentInformation.IsFreeFreight)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.PREPAID.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = BanyanFreightPayTerms.SHP.ToString();
 			}
 		}
 		void PerformDeliveryAccessorials1Transformation()

@@ -43,20 +43,20 @@ namespace EvlaVia.Library.Transformers.Inbound.DHL
 		{
 			if (isThirdParty)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.THIRD_PARTY.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.T.ToString();
 			}
 			else if (isBillRecipient)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.CONSIGNEE.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.R.ToString();
 			}
 			else
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.SHIPPER.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.S.ToString();
 			}
 
 			if (isFreeFreightTakesPrecedence && shipRequest.ShipmentInformation.IsFreeFreight)
 			{
-				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.SHIPPER.ToString();
+				shipRequest.ShipmentInformation.CarrierFreightPayTerms = DHLFreightPayTerms.S.ToString();
 			}
 		}
 		void PerformDeclareValueTransformation()

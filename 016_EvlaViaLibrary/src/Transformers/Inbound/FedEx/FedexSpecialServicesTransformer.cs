@@ -110,7 +110,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
             if (isBillRecipient)
             {
                 shipRequest.ShipmentInformation.CarrierFreightPayTerms =
-                    Convert.ToInt32(FedExFreightPayTerms.Recipient).ToString();
+                    Convert.ToInt32(FedExFreightPayTerms.BillRecipient).ToString();
             }
             else if (isThirdParty)
             {
@@ -120,18 +120,18 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
             else if (isConsignee)
             {
                 shipRequest.ShipmentInformation.CarrierFreightPayTerms =
-                    Convert.ToInt32(FedExFreightPayTerms.Consignee).ToString();
+                    Convert.ToInt32(FedExFreightPayTerms.BillRecipient).ToString();
             }
             else
             {
                 shipRequest.ShipmentInformation.CarrierFreightPayTerms =
-                    Convert.ToInt32(FedExFreightPayTerms.Sender).ToString();
+                    Convert.ToInt32(FedExFreightPayTerms.BillSender).ToString();
             }
 
             if (isFreeFreightTakesPrecedence && shipRequest.ShipmentInformation.IsFreeFreight)
             {
                 shipRequest.ShipmentInformation.CarrierFreightPayTerms =
-                    Convert.ToInt32(FedExFreightPayTerms.Sender).ToString();
+                    Convert.ToInt32(FedExFreightPayTerms.BillSender).ToString();
             }
         }
 

@@ -101,7 +101,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
         {
             if (isBillRecipient)
             {
-                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.Recipient).ToString();
+                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.BillRecipient).ToString();
             }
             else if (isThirdParty)
             {
@@ -109,16 +109,16 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
             }
             else if (isConsignee)
             {
-                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.Consignee).ToString();
+                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.BillRecipient).ToString();
             }
             else
             {
-                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.Sender).ToString();
+                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.BillSender).ToString();
             }
 
             if(isFreeFreightTakesPrecedence && shipRequest.ShipmentInformation.IsFreeFreight)
             {
-                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.Sender).ToString();
+                shipRequest.ShipmentInformation.CarrierFreightPayTerms = Convert.ToInt32(FedExFreightPayTerms.BillSender).ToString();
             }
         }
 

@@ -26,7 +26,7 @@ namespace EvlaVia.Library.Transformers.Outbound.FedEx_EU
         {
             if (shipResult.ShipmentInformation.ShipperAccount == shipResult.ShipmentInformation.FreightPayAccount)
             {
-                shipResult.ShipmentInformation.FreightPayTerms = Common.Enums.FreightPayTerms.PREPAID.ToString();
+                shipResult.ShipmentInformation.FreightPayTerms = Common.Enums.FreightPayTerms.Sender.ToString();
             }
             else
             {

@@ -63,7 +63,7 @@ namespace EvlaVia.UI.AppCode.Managers.Syspro
                     string orderIdColumnName = "";
 
                     // Sqlite
-                    if (riteScanDataSourceType == RiteScanDataSourceType.Sqlite.ToString())
+                    if (riteScanDataSourceType == RiteScanDataSourceType.SQLite.ToString())
                     {
                         string boxTableName = isDeliveryConfig ? "SalesOrderBox" : "DispatchNoteBox";
                         string boxItemTableName = isDeliveryConfig ? "SalesOrderBoxItem" : "DispatchNoteBoxItem";

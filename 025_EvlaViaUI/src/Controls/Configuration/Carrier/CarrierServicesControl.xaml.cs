@@ -65,15 +65,15 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
             {
                 lblPageTitle.Content = CarrierName + " Carriers";
             }
-            else if (CarrierName == Carriers.Purolator_US.ToString())
+            else if (CarrierName == Carriers.Purolator_U.ToString())
             {
                 lblPageTitle.Content = "Purolator-US Services";
             }
-            else if (CarrierName == Carriers.Purolator_CAN.ToString())
+            else if (CarrierName == Carriers.Purolator_C.ToString())
             {
                 lblPageTitle.Content = "Purolator-CAN Services";
             }
-            else if (CarrierName == Carriers.SpeedeeComp.ToString())
+            else if (CarrierName == Carriers.SpeeDee.ToString())
             {
                 lblPageTitle.Content = "SpeeDee Portal Services";
             }
@@ -88,7 +88,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
                 PackageTypeColumn.Visibility = Visibility.Visible;
                 ServiceColumn.Width = ServiceColumn.Width.Value - (PackageTypeColumn.Width.Value - SatDeliveryColumn.Width.Value);
             }
-            else if (CarrierName == Carriers.UPS.ToString() || CarrierName == Carriers.DHL_Ecom.ToString() || CarrierName == Carriers.Purolator_CAN.ToString())
+            else if (CarrierName == Carriers.UPS.ToString() || CarrierName == Carriers.DHLeCommerce.ToString() || CarrierName == Carriers.Purolator_C.ToString())
             {
                 SatDeliveryColumn.Visibility = Visibility.Visible;
             }
@@ -141,7 +141,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
 
         private void CarriersControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.Advanced.ToString())
+            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode} Mode within this {EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                     return;

@@ -134,7 +134,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void btnSave_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Ask for confirmation if ConfigMode is not LOCAL before save changes
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 MessageBoxResult messageResult = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information);
 

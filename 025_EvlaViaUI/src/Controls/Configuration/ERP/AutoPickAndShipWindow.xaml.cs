@@ -43,7 +43,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void btnSave_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.CURRENT.ToString()) 
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString()) 
             {
                 if (WPF.UserControls.Prompts.EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using "+ Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine 
                     + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information)

@@ -75,7 +75,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void btnSave_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Station.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 string evlaViaMode = Config.License.CustomerPC.ConfigMode;
                 string message = "Any changes you make will apply to all PCs using " + evlaViaMode + " Mode within this " + evlaViaMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";

@@ -59,7 +59,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             lblPageTitle.Content = "Connections";
 
-            if (Config.License.ERPName == ERPName.Syspro.ToString() || Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.FoundationSL.EnumDescription())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString() || Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
             {
                 version.Visibility = Visibility.Visible;
                 spacer.Visibility = Visibility.Hidden;
@@ -74,7 +74,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void ConnectionStringControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Advance.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + System.Environment.NewLine + System.Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
                     return;
@@ -105,11 +105,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             else
                 LoadConnectionFromList();
 
-            if (Config.License.ERPName == ERPName.Syspro.ToString())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 cmbVersion.ItemsSource = Enum.GetValues(typeof(SysproVersions));
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString()  || Config.License.ERPName ==  ERPName.FoundationSL.EnumDescription() )
+            else if (Config.License.ERPName == ERPName.Syteline.ToString()  || Config.License.ERPName ==  ERPName.Syteline.EnumDescription() )
             {
                 cmbVersion.ItemsSource = Enum.GetValues(typeof(SytelineVersions));
             }
@@ -152,7 +152,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 cmbDatabaseName.Text = primaryDataSource.DatabaseName;
             }
 
-            if (primaryDataSource.Version == SytelineVersions.V10.ToString())
+            if (primaryDataSource.Version == SytelineVersions.Ten.ToString())
             {
                 txtSiteRef.Text = primaryDataSource.ERPCompany;
             }
@@ -209,13 +209,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     alias = txtAlias.Text;
                 });
 
-                if (Config.License.ERPName == ERPName.Syspro.ToString())
+                if (Config.License.ERPName == ERPName.SYSPRO.ToString())
                 {
                     //Not required to test connection in syspro, as db name choice available inright drop down 
                 }
-                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.FoundationSL.EnumDescription())
+                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
                 {
-                    if (sVersion == SytelineVersions.V10.ToString())
+                    if (sVersion == SytelineVersions.Ten.ToString())
                     {
                         if (!ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated, false))
                             return;
@@ -255,7 +255,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 primaryDataSource.Version = sVersion;
                 primaryDataSource.IsPrimary = true;
                 primaryDataSource.DataSourceType = (int)DatasourceType.Live;
-                if (Config.License.ERPName == ERPName.Syspro.ToString())
+                if (Config.License.ERPName == ERPName.SYSPRO.ToString())
                 {
                     SysproVersions versionOfSyspro;
                     if (Enum.TryParse(primaryDataSource.Version, out versionOfSyspro))
@@ -263,10 +263,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                         Config.ERP.Syspro.Version = versionOfSyspro;
                     }
                 }
-                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.FoundationSL.EnumDescription())
+                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
                 {
                     primaryDataSource.ERPCompany = "";
-                    if (sVersion == SytelineVersions.V10.ToString())
+                    if (sVersion == SytelineVersions.Ten.ToString())
                     {
                         primaryDataSource.ERPCompany = siteRef;
                     }
@@ -314,7 +314,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             // To handle site ref for syteline
             if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
-                if (cmbVersion.SelectedValue.ToString() == SytelineVersions.V10.ToString())
+                if (cmbVersion.SelectedValue.ToString() == SytelineVersions.Ten.ToString())
                 {
                     gridSiteRef.Visibility = Visibility.Visible;
                 }
@@ -680,13 +680,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                         }
                     });
 
-                    if (Config.License.ERPName == ERPName.Syspro.ToString())
+                    if (Config.License.ERPName == ERPName.SYSPRO.ToString())
                     {
                         //Not required to test connection in syspro, as db name choice available inright drop down                     
                     }
                     else if (Config.License.ERPName == ERPName.Syteline.ToString())
                     {
-                        if (sVersion == SytelineVersions.V10.ToString())
+                        if (sVersion == SytelineVersions.Ten.ToString())
                         {
                             if (!ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated))
                                 return;

@@ -69,7 +69,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void ConnectionStringControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show(
                          "Any changes you make will apply to all PCs using " +

@@ -66,7 +66,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void ConnectionStringControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.WSS.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}." + System.Environment.NewLine + System.Environment.NewLine
                  + "Do you want to continue?", "Confirm Changes",
@@ -700,7 +700,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     });
                     if (Config.License.ERPName == ERPName.Syteline.ToString())
                     {
-                        if (sytelineVersion == SytelineVersions.V10.ToString())
+                        if (sytelineVersion == SytelineVersions.Ten.ToString())
                         {
                             if (ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated) == false) return;
                         }

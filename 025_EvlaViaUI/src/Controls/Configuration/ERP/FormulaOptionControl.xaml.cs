@@ -66,7 +66,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void SaveSettings()
         {
             //Show notification if license is not 'Customer' pc 
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Customer.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 var message = "Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
                 var dialogResult = EvlaViaMessageBox.Show(message, "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information);
@@ -99,7 +99,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Customer.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 var message = "Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
                 var dialogResult = EvlaViaMessageBox.Show(message, "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information);

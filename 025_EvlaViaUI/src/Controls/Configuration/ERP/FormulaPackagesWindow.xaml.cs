@@ -455,7 +455,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private bool ConfirmConfigMode()
         {
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.SELF.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 return true;
             }

@@ -364,7 +364,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         /// </returns>
         private bool ConfirmConfigMode()
         {
-            if (Config.License.CustomerPC.ConfigMode == ConfigMode.Local.ToString())
+            if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
             {
                 return true;
             }

@@ -176,7 +176,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void InternationConfig_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (CustomerPC.ConfigMode != ConfigMode.Local.ToString())
+            if (CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 MessageBoxResult _continue = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + CustomerPC.ConfigMode + " Mode within this " + CustomerPC.ConfigMode + "."
                       + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);

@@ -704,7 +704,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
                     if (Config.License.ERPName == ERPName.Syteline.ToString())
                     {
-                        if (sytelineVersion == SytelineVersions.V9.ToString())
+                        if (sytelineVersion == SytelineVersions.Nine.ToString())
                         {
                             if (!ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated))
                             {

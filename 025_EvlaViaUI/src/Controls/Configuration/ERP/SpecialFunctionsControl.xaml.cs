@@ -50,7 +50,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             img.Visibility = System.Windows.Visibility.Visible;
             this.img.MouseDown += new System.Windows.Input.MouseButtonEventHandler(this.Img_MouseDown);
 
-            if (Config.License.ERPName == EnumHelper.GetEnumDescription(Common.Enums.ERPName.ProE))
+            if (Config.License.ERPName == EnumHelper.GetEnumDescription(Common.Enums.ERPName.Prinetra))
             {
                 this.lblBulkShipping.Visibility = this.spBulkShippingPanel.Visibility = System.Windows.Visibility.Hidden;
             }
@@ -198,16 +198,16 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         {
             List<string> entities = new List<string>();
 
-            if (Config.License.ERPName == Common.Enums.ERPName.Syspro.ToString())
+            if (Config.License.ERPName == Common.Enums.ERPName.SYSPRO.ToString())
             {
                 entities.Add("SorMaster");
                 entities.Add("SorMasterPlus");
                 entities.Add("MdnMaster");
                 entities.Add("MdnMasterPlus");
             }
-            else if (Config.License.ERPName == Common.Enums.ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.CloudSuiteIndustrial))
+            else if (Config.License.ERPName == Common.Enums.ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
-                if (Config.ERP.Syteline.Version == SytelineVersions.Syteline9)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     entities.Add("co_mst");
                     entities.Add("shipment_mst");
@@ -224,7 +224,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void SaveSettings()
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Enterprise.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Asterisk) != System.Windows.MessageBoxResult.Yes)
                     return;
@@ -316,7 +316,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Enterprise.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Asterisk) != System.Windows.MessageBoxResult.Yes)
                     return;
@@ -526,7 +526,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private bool IsConfigurationChangeAllowed()
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Enterprise.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Asterisk) != System.Windows.MessageBoxResult.Yes)
                     return false;

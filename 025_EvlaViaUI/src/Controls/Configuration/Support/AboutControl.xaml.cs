@@ -85,7 +85,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             lblSerialKey.Content = Config.License.SerialKey;
             lblERP.Content = Config.License.ERPName;
             
-            if (Config.License.ERPName == ERPName.SytelineErp.ToString())
+            if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
                 lblIntegration.Content = "Direct Database Query";
                 if(Config.ERP.Syspro.Version == SysproVersions.Brironix2020 ||
@@ -98,11 +98,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                     lblERP.Content += " 6";
                 }
             }
-            else if (Config.License.ERPName == ERPName.Syspro.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.SYSPRO.GetEnumDescription())
             {
                 lblIntegration.Content = "Web Services";
             }
-            else if (Config.License.ERPName == ERPName.Brironix.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
             {
                 lblIntegration.Content = "API";
             }

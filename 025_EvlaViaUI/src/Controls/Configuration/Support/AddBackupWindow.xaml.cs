@@ -40,7 +40,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         /// <param name="e">Event.</param>
         private void btnAddBackup_Click(object sender, RoutedEventArgs e)
         {
-            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.CustomerDefault.ToString())
+            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + " Mode within this " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 {

@@ -200,7 +200,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         {
             try
             {
-                if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.Workstation.ToString())
+                if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
                 {
                     // Confirmation for SERVER and WORKGROUP mode
                     if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + " Mode within this " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
@@ -228,7 +228,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
                 ProgressWindow dg1 = new ProgressWindow()
                 {
-                    Type = ProgressBarType.RestoreBackupDatabase,
+                    Type = ProgressBarType.Restore,
                     Custom1 = backup.Id.ToString(),
                     Custom2 = bool.FalseString
                 };
@@ -314,7 +314,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
         private void imgSiteRestore_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.Workstation.ToString())
+            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 // Confirmation for SERVER and WORKGROUP mode
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + " Mode within this " + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
@@ -344,7 +344,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             {
                 ProgressWindow dg1 = new ProgressWindow()
                 {
-                    Type = ProgressBarType.RestoreBackupDatabase,
+                    Type = ProgressBarType.Restore,
                     Custom1 = backup.Id.ToString(),
                     Custom2 = bool.TrueString
                 };

@@ -87,12 +87,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                         else if (rdbtnDestinationDomestic.IsChecked.Value)
                             filter.Destination = DestinationType.Domestic;
                         else if (rdbtnDestinationIntl.IsChecked.Value)
-                            filter.Destination = DestinationType.Intl;
+                            filter.Destination = DestinationType.International;
 
                         if (rdbtnShipmentAll.IsChecked.Value)
                             filter.Shipment = ShipmentType.All;
                         else if (rdbtnShipmentFreight.IsChecked.Value)
-                            filter.Shipment = ShipmentType.FreightLtl;
+                            filter.Shipment = ShipmentType.Freight;
                         else if (rdbtnShipmentSmParcel.IsChecked.Value)
                             filter.Shipment = ShipmentType.Parcel;
 
@@ -103,7 +103,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
                     if (filter.Carrier == "All Carriers")
                         filter.Carrier = "";
-                    else if (filter.Carrier == "USPS - " + Carriers.USPSCMPP.ToString() || filter.Carrier == "USPS - " + Carriers.USPSEndicia.ToString())
+                    else if (filter.Carrier == "USPS - " + Carriers.USPSCMPP.ToString() || filter.Carrier == "USPS - " + Carriers.Endicia.ToString())
                         filter.Carrier = filter.Carrier.Replace("USPS - ", "");
 
                     if (filter.Status == "All")

@@ -115,7 +115,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                 var distinctERPentities = erpEntities.Select(p => p.EntityName).Distinct().ToList();
                 foreach(var item in distinctERPentities)
                 {
-                    shipRequest.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERPEntity) {
+                    shipRequest.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) {
                         EntityName = item,
                     });
                 }
@@ -261,7 +261,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             btnReprintDocuments.IsEnabled = false;
             bool enableReprint = false;
             var isCarrierCanada = shipRequest.Carrier == Carriers.Canpar.ToString();
-            var isCarrierPurolator = shipRequest.Carrier == Carriers.PoC.ToString() || shipRequest.Carrier == Carriers.PurolatorC.ToString();
+            var isCarrierPurolator = shipRequest.Carrier == Carriers.Purolator_C.ToString() || shipRequest.Carrier == Carriers.Purolator_C.ToString();
             if (isCarrierPurolator || isCarrierCanada)
             {
                 enableReprint = true;
@@ -296,7 +296,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         private void ShowHideVoidButton()
         {
             btnVoidShipment.Visibility = Visibility.Hidden;
-            if (shipRequest.Status == ShipmentStatus.Success.ToString() && !shipRequest.IsVoid)
+            if (shipRequest.Status == ShipmentStatus.Completed.ToString() && !shipRequest.IsVoid)
             {
                 btnVoidShipment.Visibility = Visibility.Visible;
             }
@@ -799,7 +799,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
                 if (shipped)
                 {
-                    this.shipRequest.Status = ShipmentStatus.Success.ToString();
+                    this.shipRequest.Status = ShipmentStatus.Completed.ToString();
                 }
 
                 this.Dispatcher.Invoke(() =>

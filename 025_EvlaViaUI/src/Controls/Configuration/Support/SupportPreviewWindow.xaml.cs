@@ -99,18 +99,18 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 			lblERP.Content = "ERP: " + Config.License.ERPName;
 			lblIntegration.Content = "Integration: ";
 
-			if (Config.License.ERPName == EvlaVia.Common.Enums.ERPName.BrironixERP.ToString())
+			if (Config.License.ERPName == EvlaVia.Common.Enums.ERPName.BrironixE9.ToString())
 			{
 				lblIntegration.Content += "Direct Database query";
 				switch (Config.ERP.Syspro.Version)
 				{
-					case Common.Enums.SysproVersions.Syspro6:
+					case Common.Enums.SysproVersions.Six:
 						lblERP.Content += " 6";
 						break;
-					case Common.Enums.SysproVersions.Syspro7:
+					case Common.Enums.SysproVersions.Seven:
 						lblERP.Content += " 7";
 						break;
-					case Common.Enums.SysproVersions.Syspro8:
+					case Common.Enums.SysproVersions.Eight:
 						lblERP.Content += " 8";
 						break;
 				}

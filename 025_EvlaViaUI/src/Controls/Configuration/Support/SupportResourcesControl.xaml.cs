@@ -122,7 +122,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         {
             if (Config.License.ERPName == ERPName.None.ToString())
                 Process.Start("http://docs.vendor.example/docs/version/14#Shipment&Processing");
-            else if (Config.License.ERPName == ERPName.Brironix.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
                 Process.Start("http://docs.vendor.example/docs/version/17#Shipment&Processing");
         }
 
@@ -130,7 +130,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         {
             if (Config.License.ERPName == ERPName.None.ToString())
                 Process.Start("http://docs.vendor.example/docs/version/12#Home");
-            else if (Config.License.ERPName == ERPName.Brironix.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
                 Process.Start("http://docs.vendor.example/docs/version/18#Home");
         }
     }

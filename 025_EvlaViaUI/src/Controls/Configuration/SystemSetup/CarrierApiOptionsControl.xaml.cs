@@ -100,7 +100,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Custom.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "."
                     + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
@@ -138,11 +138,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 {
                     spGetAPIAccessToken.Visibility = Visibility.Visible;
                     imgUPSTokenDelete.Visibility = Visibility.Collapsed;
-                    if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Test.ToString())
+                    if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Demo.ToString())
                     {
                         rdUPSDemoAccessToken.IsChecked = true;
                     }
-                    else if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Production.ToString())
+                    else if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Live.ToString())
                     {
                         rdUPSLiveAccessToken.IsChecked = true;
                     }
@@ -156,11 +156,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                     var dt = Utils.ConvertUnixTimeStampToDateTime(ouathResponse.issued_at);
                     var ts = dt.AddSeconds(Convert.ToDouble(ouathResponse.expires_in)) - DateTime.Now;
                     lblExpriesIn.Content = ts.TotalMinutes.ToString("F0") + " mins";
-                    if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Test.ToString())
+                    if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Demo.ToString())
                     {
                         lblMode.Content = "Demo";
                     }
-                    else if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Production.ToString())
+                    else if (Config.SystemSetup.CarrierOptions.UPS.Mode == ApiMode.Live.ToString())
                     {
                         lblMode.Content = "Live";
                     }
@@ -234,11 +234,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             this.txtFedExApiKey.Text = Config.SystemSetup.CarrierOptions.FedEx.ApiKey;
             this.txtFedExSecret.Password = Config.SystemSetup.CarrierOptions.FedEx.Password;
-            if (Config.SystemSetup.CarrierOptions.FedEx.Mode == ApiMode.Test.ToString())
+            if (Config.SystemSetup.CarrierOptions.FedEx.Mode == ApiMode.Demo.ToString())
             {
                 this.rdFDemo.IsChecked = true;
             }
-            else if (Config.SystemSetup.CarrierOptions.FedEx.Mode == ApiMode.Production.ToString())
+            else if (Config.SystemSetup.CarrierOptions.FedEx.Mode == ApiMode.Live.ToString())
             {
                 this.rdFLive.IsChecked = true;
             }
@@ -246,11 +246,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             this.chkEnableFedex.IsChecked = Config.SystemSetup.CarrierOptions.FedEx.IsEnabled;
 
             this.txtConsumerKey.Text = Config.SystemSetup.CarrierOptions.USPS.UserId;
-            if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Test.ToString())
+            if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Demo.ToString())
             {
                 this.rdUSPSDemo.IsChecked = true;
             }
-            else if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Production.ToString())
+            else if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Live.ToString())
             {
                 this.rdUSPSLive.IsChecked = true;
             }
@@ -264,11 +264,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             this.txtPurolatorUserToken.Text = Config.SystemSetup.CarrierOptions.PurolatorC.UserToken;
             this.txtPurolatorPassword.Password = Config.SystemSetup.CarrierOptions.PurolatorC.Password;
 
-            if (Config.SystemSetup.CarrierOptions.PurolatorC.Mode == ApiMode.Test.ToString())
+            if (Config.SystemSetup.CarrierOptions.PurolatorC.Mode == ApiMode.Demo.ToString())
             {
                 this.rdPurolatorDemo.IsChecked = true;
             }
-            else if (Config.SystemSetup.CarrierOptions.PurolatorC.Mode == ApiMode.Production.ToString())
+            else if (Config.SystemSetup.CarrierOptions.PurolatorC.Mode == ApiMode.Live.ToString())
             {
                 this.rdPurolatorLive.IsChecked = true;
             }
@@ -286,13 +286,13 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             {
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
-                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Test.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Test.ToString());
+                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
-                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Production.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Production.ToString());
+                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Live.ToString());
                 }
             }
             
@@ -304,11 +304,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             
             if (rdFDemo.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.FedEx.Mode = ApiMode.Test.ToString();
+                Config.SystemSetup.CarrierOptions.FedEx.Mode = ApiMode.Demo.ToString();
             }
             else if (rdFLive.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.FedEx.Mode = ApiMode.Production.ToString();
+                Config.SystemSetup.CarrierOptions.FedEx.Mode = ApiMode.Live.ToString();
             }
             
             Config.SystemSetup.CarrierOptions.FedEx.IsEnabled = this.chkEnableFedex.IsChecked.Value;
@@ -319,11 +319,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (rdUSPSDemo.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Test.ToString();
+                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Demo.ToString();
             }
             else if (rdUSPSLive.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Production.ToString();
+                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Live.ToString();
             }
 
             Config.SystemSetup.CarrierOptions.USPS.IsEnabled = this.chkEnableUsps.IsChecked.Value;
@@ -335,11 +335,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (rdPurolatorDemo.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.PurolatorC.Mode = ApiMode.Test.ToString();
+                Config.SystemSetup.CarrierOptions.PurolatorC.Mode = ApiMode.Demo.ToString();
             }
             else if (rdPurolatorLive.IsChecked.Value)
             {
-                Config.SystemSetup.CarrierOptions.PurolatorC.Mode = ApiMode.Production.ToString();
+                Config.SystemSetup.CarrierOptions.PurolatorC.Mode = ApiMode.Live.ToString();
             }
 
             Config.SystemSetup.CarrierOptions.PurolatorC.IsEnabled = this.chkEnablePurolator.IsChecked.Value;
@@ -469,13 +469,13 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 SettingsHelper.SetFieldValue(SLCFieldNames.Token.ToString(), jsonResponse);
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
-                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Test.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Test.ToString());
+                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
-                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Production.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Production.ToString());
+                    Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Live.ToString());
                 }
                 this.LoadUPSCarrierApi();
                 this.browserWindow.Close();
@@ -484,7 +484,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            var mode = ApiMode.Test;
+            var mode = ApiMode.Demo;
 
             try
             {
@@ -492,7 +492,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 {
                     if (rdUPSLiveAccessToken.IsChecked.Value)
                     {
-                        mode = ApiMode.Production;
+                        mode = ApiMode.Live;
                     }
                 });
                 res = OAuthCarrierHelper.ValidateClient(mode);

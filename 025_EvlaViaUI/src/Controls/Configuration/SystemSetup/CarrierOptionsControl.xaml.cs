@@ -90,12 +90,12 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 chkStamps.Content = "USPS StampsDotcom";
             }
 
-            if (carriers.Contains($"USPS - {Carriers.Stamps.ToString()}") || carriers.Contains($"USPS - {Carriers.Endicia.ToString()}"))
+            if (carriers.Contains($"USPS - {Carriers.STAMPSDotCom.ToString()}") || carriers.Contains($"USPS - {Carriers.Endicia.ToString()}"))
             {
                 chkStamps.IsEnabled = true;
                 chkStamps.IsChecked = Config.SystemSetup.AdminOptions.AutoStartup.IsAutoStartUSPS;
             }
-            if (carriers.Contains(Carriers.Purolator.ToString()))
+            if (carriers.Contains(Carriers.Purolator_C.ToString()))
             {
                 chkPurolator.IsEnabled = true;
                 chkPurolator.IsChecked = Config.SystemSetup.AdminOptions.AutoStartup.IsAutoStartPurolator;
@@ -215,7 +215,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.SingleConfig.ToString() &&
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString() &&
                     EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
             {
                 return;

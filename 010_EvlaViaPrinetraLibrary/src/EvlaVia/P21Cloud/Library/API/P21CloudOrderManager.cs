@@ -36,7 +36,7 @@ namespace EvlaVia.P21Cloud.Library.API
 
         private Order ValidateOrder(Order order, Order parentOrder = null)
         {
-            if(Config.ERP.Prinetra.Mode != Common.Enums.PrinetraConfigMode.PICKTICKET)
+            if(Config.ERP.Prinetra.Mode != Common.Enums.PrinetraConfigMode.PickTicket)
             {
                 return order;
 

@@ -1,7 +1,7 @@
 /*
  * Holds PurolatorU API login and account settings as plain strings in Config, read fresh on each
  * get and written on each set. All of them fall back to an empty string except Mode, which falls
- * back to the text of PurolatorMode.Production. The password is stored and returned as given, with
+ * back to the text of PurolatorMode.Live. The password is stored and returned as given, with
  * no transformation in this class.
  */
 using EvlaVia.Common.Enums;
@@ -76,7 +76,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorU.GeneralSetup
             {
                 // The setter accepts any string, so Mode can hold text that is not a PurolatorMode
                 // name. Callers comparing it against that type must allow for this.
-                return Config.GetKeyValue(ModePropName, PurolatorMode.Production.ToString());
+                return Config.GetKeyValue(ModePropName, PurolatorMode.Live.ToString());
             }
 
             set

@@ -100,7 +100,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
 
             // Fire the postSelectOrder (AfterSelectOrder) formula hook before the
             // response is serialized and returned to the workstation client.
-            ActionFormulaHelper.Execute(ActionFormulaType.AfterSelectOrder, shipRequest, null);
+            ActionFormulaHelper.Execute(ActionFormulaType.AfterOrderSelected, shipRequest, null);
 
             result = JsonConvert.SerializeObject(selectOrderResponse, Formatting.None, new JsonSerializerSettings
             {

@@ -228,7 +228,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Banyan
         }
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Update.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
                 if (EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}" +
                    $".{Environment.NewLine}{Environment.NewLine}" +
                     "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)

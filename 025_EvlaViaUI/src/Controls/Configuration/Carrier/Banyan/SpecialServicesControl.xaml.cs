@@ -44,7 +44,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Banyan
 
         private void SpecialServices_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Control.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 {
@@ -99,7 +99,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Banyan
 
         private void LoadSettings()
         {
-            if (Config.License.ERPName != ERPName.Syspro.ToString())
+            if (Config.License.ERPName != ERPName.SYSPRO.ToString())
             {
                 gridEnableSalesOrderQuotation.Visibility = Visibility.Collapsed;
             }

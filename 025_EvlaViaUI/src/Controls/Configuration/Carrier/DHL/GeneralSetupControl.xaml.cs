@@ -110,7 +110,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.DHL
 
         void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.FormOnly.ToString())
+            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
                 {

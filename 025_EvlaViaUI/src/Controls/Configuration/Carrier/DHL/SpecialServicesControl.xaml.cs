@@ -38,7 +38,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.DHL
         private void SpecialServices_SaveClick(object sender, MouseButtonEventArgs e)
         {
             //popup a message box 
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString() && 
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString() && 
                 EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." +
                                         System.Environment.NewLine +
                                         System.Environment.NewLine + "Do you want to continue?"

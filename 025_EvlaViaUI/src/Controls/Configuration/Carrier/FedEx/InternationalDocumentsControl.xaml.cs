@@ -204,7 +204,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
 
         private void InternationDocuments_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Dynamic.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 var okToContinuePrompt = EvlaViaMessageBox.Show(
                     string.Concat("Any changes you make will apply to all PCs using ", Config.License.CustomerPC.ConfigMode,

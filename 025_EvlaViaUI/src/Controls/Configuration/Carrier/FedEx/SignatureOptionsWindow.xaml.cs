@@ -50,7 +50,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
         private void btnSave_MouseDown(object sender, MouseButtonEventArgs e)
         {
             string configMode = Config.License.CustomerPC.ConfigMode;
-            if (configMode != ConfigMode.Local.ToString()
+            if (configMode != ConfigMode.PC.ToString()
                 && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + configMode + " Mode within this " + configMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 return;
 

@@ -151,7 +151,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             txtBottomHeight.Text = Config.Carrier.FreightPop.GeneralSetup.APIOptions.BottomHeight;
             if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode == FreightPopShipmentMode.Live.ToString())
                 rdbtnLive.IsChecked = true;
-            else if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode == FreightPopShipmentMode.SandBox.ToString())
+            else if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode == FreightPopShipmentMode.Staging.ToString())
                 rdbtnSandbox.IsChecked = true;
             chkPrintBOL.IsChecked=Config.Carrier.FreightPop.GeneralSetup.APIOptions.IsPrintBOL;
             chkWaitForDispatch.IsChecked =Config.Carrier.FreightPop.GeneralSetup.APIOptions.IsWaitForDispatch;
@@ -186,7 +186,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
         }
         private void GeneralSetupControl_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != nameof(ConfigMode.SystemConfig))
+            if (Config.License.CustomerPC.ConfigMode != nameof(ConfigMode.PC))
             {
                 var messageBoxResult = EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}" +
                 "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
@@ -255,7 +255,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             if (rdbtnLive.IsChecked.Value)
                 Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode = FreightPopShipmentMode.Live.ToString();
             else
-                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode = FreightPopShipmentMode.SandBox.ToString();
+                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode = FreightPopShipmentMode.Staging.ToString();
             if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.UserName != oldUser || Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password != oldPass || Config.Carrier.FreightPop.GeneralSetup.APIOptions.Mode != oldMode)
             {
                 requestNewToken = true;
@@ -351,7 +351,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             FreightPopShipmentMode mode;
             try
             {
-                mode = FreightPopShipmentMode.SandBox;
+                mode = FreightPopShipmentMode.Staging;
                 user = "";
                 pass = "";
                 Dispatcher.Invoke((Action)(() =>
@@ -365,7 +365,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
                     else
                         pass = Expressions.FormulaHelper.GetStringResult(ctrlPassword.cmbVariable.GetValueFromSelectedHierarchy());
                     if (rdbtnSandbox.IsChecked.Value)
-                        mode = FreightPopShipmentMode.SandBox;
+                        mode = FreightPopShipmentMode.Staging;
                     else if (rdbtnLive.IsChecked.Value)
                         mode = FreightPopShipmentMode.Live;
                 })

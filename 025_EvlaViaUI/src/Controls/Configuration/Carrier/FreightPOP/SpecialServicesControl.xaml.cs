@@ -29,7 +29,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
 
         private void SpecialServices_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.Master.ToString())
+            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.PC.ToString())
             {
                 var result = WPF.UserControls.Prompts.EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                 if (result != MessageBoxResult.Yes)

@@ -176,7 +176,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Generic
         #region [ Events ]
         private void InternationDocuments_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Single.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                     return;
             if (!Config.IsConfigurationAccess)

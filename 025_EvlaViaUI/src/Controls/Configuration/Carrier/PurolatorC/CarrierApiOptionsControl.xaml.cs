@@ -48,7 +48,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.PurolatorC
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
             //License Mode
-            if (Config.License.CustomerPC.ConfigMode != EvlaVia.Common.Enums.ConfigMode.WorkStation.ToString())
+            if (Config.License.CustomerPC.ConfigMode != EvlaVia.Common.Enums.ConfigMode.PC.ToString())
             {
                 var result1 = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + System.Environment.NewLine + System.Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
 

@@ -61,7 +61,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDee
         /// <param name="e">The <see cref="MouseButtonEventArgs"/> instance containing the event data.</param>
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 MessageBoxResult result = EvlaViaMessageBox.Show(
                     string.Format("Any changes you make will apply to all PCs using {0} Mode within this {0}.{1}{1}Do you want to continue?",

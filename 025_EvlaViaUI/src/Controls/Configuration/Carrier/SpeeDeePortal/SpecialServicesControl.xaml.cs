@@ -39,7 +39,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDeePortal
 
         private void SpecialServices_SaveClick(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Single.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 string message = $"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}." +
                               Environment.NewLine + Environment.NewLine + "Do you want to continue?";

@@ -45,7 +45,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDeePortal
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Single.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 string message = $"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}." +
                               Environment.NewLine + Environment.NewLine + "Do you want to continue?";
@@ -139,7 +139,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDeePortal
             // general setup
             Config.SystemSetup.CarrierOptions.SpeeDeePortal.UserName = txtUserName.Text.Trim();
             Config.SystemSetup.CarrierOptions.SpeeDeePortal.Password = txtPassword.Password;
-            Config.SystemSetup.CarrierOptions.SpeeDeePortal.Mode = rdLive.IsChecked.Value ? ApiMode.Live.ToString() : ApiMode.Test.ToString();
+            Config.SystemSetup.CarrierOptions.SpeeDeePortal.Mode = rdLive.IsChecked.Value ? ApiMode.Live.ToString() : ApiMode.Demo.ToString();
             Config.SystemSetup.CarrierOptions.SpeeDeePortal.IsUtilityShutdown = chkUtilityShutdown.IsChecked.Value;
             Config.SystemSetup.CarrierOptions.SpeeDeePortal.IsStartWithEmptyPackageList = chkStartWithEmptyPackageList.IsChecked.GetValueOrDefault();
             Config.SystemSetup.CarrierOptions.SpeeDeePortal.LabelPrinter = cmbPrinter.SelectedValue?.ToString();

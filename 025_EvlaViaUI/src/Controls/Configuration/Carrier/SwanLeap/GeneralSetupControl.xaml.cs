@@ -131,11 +131,11 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
             chkPrintLabels.IsChecked = Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.IsPrintLabel;
             cmbQty.Text = Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.QtyPallet;
             chkOrderWeight.IsChecked = Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.IsUseOrderWeight;
-            if (Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.Individual.ToString())
+            if (Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.OrderLineItems.ToString())
             {
                 rdClassNotAssignedByLineItem.IsChecked = true;
             }
-            else if (Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.Consolidate.ToString())
+            else if (Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ConsolidateByClass.ToString())
             {
                 rdConsolidateByClass.IsChecked = true;
                 cbxConsolidationClass.SetSelectedItemFromValue(Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.ConsolidationClass);
@@ -150,7 +150,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
             {
                 rdbtnLive.IsChecked = true;
             }
-            else if (Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode == SwanLeapShipmentMode.Sandbox.ToString())
+            else if (Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode == SwanLeapShipmentMode.Test.ToString())
             {
                 rdbtnSandbox.IsChecked = true;
             }
@@ -194,7 +194,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
 
         void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.Session.ToString())
+            if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.PC.ToString())
             {
                 MessageBoxResult result = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + System.Environment.NewLine + System.Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                 if (result != MessageBoxResult.Yes)
@@ -251,11 +251,11 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
             Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.NMFCSubClass = cbxNMFC.GetValueFromSelectedHierarchy();            
             if ((bool)rdClassNotAssignedByLineItem.IsChecked)
             {
-                Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities = SwanLeapCommodities.Individual.ToString();
+                Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities = SwanLeapCommodities.OrderLineItems.ToString();
             }
             else if ((bool)rdConsolidateByClass.IsChecked)
             {
-                Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities = SwanLeapCommodities.Consolidate.ToString();
+                Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.LTLCommodities = SwanLeapCommodities.ConsolidateByClass.ToString();
                 Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.ConsolidationClass = cbxConsolidationClass.GetValueFromSelectedHierarchy();
             }
 
@@ -270,7 +270,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
             }
             else
             {
-                Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode = SwanLeapShipmentMode.Sandbox.ToString();
+                Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.Mode = SwanLeapShipmentMode.Test.ToString();
             }
             Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.IsHighlightSODirectedCarrier = (bool)chkHighlightSODirectedCarrier.IsChecked;
             Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.IsCreateLoadPendingStatus = (bool)chkCreateLoadPendingStatus.IsChecked;

@@ -188,7 +188,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 
     private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
     {
-      if (Config.License.CustomerPC.ConfigMode != Enums.ConfigMode.MachineLevel.ToString())
+      if (Config.License.CustomerPC.ConfigMode != Enums.ConfigMode.PC.ToString())
       {
         if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) !=MessageBoxResult.Yes)
         {

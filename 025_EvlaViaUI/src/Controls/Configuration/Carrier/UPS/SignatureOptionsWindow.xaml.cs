@@ -59,7 +59,7 @@ public partial class SignatureOptionsWindow : Window
 
 	private void btnSave_MouseDown(object sender, MouseButtonEventArgs e)
 	{
-		if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.Customer.ToString() &&
+		if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.PC.ToString() &&
 			EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode} Mode within this {EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode}." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
 		{
 			return;

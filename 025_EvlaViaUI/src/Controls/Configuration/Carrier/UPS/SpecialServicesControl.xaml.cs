@@ -92,7 +92,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 
 		void SpecialServices_SaveClick(object sender, MouseButtonEventArgs e)
 		{
-			if (Config.License.CustomerPC.ConfigMode != ConfigMode.User.ToString())
+			if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
 			{
 				string strText = "Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?";
 
@@ -123,9 +123,9 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 			{
 				string strCODTO = "";
 
-				if ((bool)UnsecuredDivideEqually.IsChecked) strCODTO = CODTermsOptions.DivideCODAmount.ToString();
-				else if ((bool)UnsecuredTotalValueOnLastBox.IsChecked) strCODTO = CODTermsOptions.TotalCODAmount.ToString();
-				else if ((bool)UnsecuredOperatorAssignValue.IsChecked) strCODTO = CODTermsOptions.SpecifyCODAmount.ToString();
+				if ((bool)UnsecuredDivideEqually.IsChecked) strCODTO = CODTermsOptions.DivideEqually.ToString();
+				else if ((bool)UnsecuredTotalValueOnLastBox.IsChecked) strCODTO = CODTermsOptions.TotalValueOnLastBox.ToString();
+				else if ((bool)UnsecuredOperatorAssignValue.IsChecked) strCODTO = CODTermsOptions.OperatorAssignsValue.ToString();
 
 				Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal = strCODTO;
 				Config.Carrier.UPS.SpecialService.CODTerms.IsUnsecuredStandardAddShippingCharges = (bool)chkUnsecuredShippingCharges.IsChecked;
@@ -136,9 +136,9 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 			{
 				string strCODTO = "";
 
-				if ((bool)SecuredDivideEqually.IsChecked) strCODTO = CODTermsOptions.DivideCODAmount.ToString();
-				else if ((bool)SecuredTotalValueOnLastBox.IsChecked) strCODTO = CODTermsOptions.TotalCODAmount.ToString();
-				else if ((bool)SecuredOperatorAssignValue.IsChecked) strCODTO = CODTermsOptions.SpecifyCODAmount.ToString();
+				if ((bool)SecuredDivideEqually.IsChecked) strCODTO = CODTermsOptions.DivideEqually.ToString();
+				else if ((bool)SecuredTotalValueOnLastBox.IsChecked) strCODTO = CODTermsOptions.TotalValueOnLastBox.ToString();
+				else if ((bool)SecuredOperatorAssignValue.IsChecked) strCODTO = CODTermsOptions.OperatorAssignsValue.ToString();
 
 				Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal = strCODTO;
 				Config.Carrier.UPS.SpecialService.CODTerms.IsSecuredStandardAddShippingCharges = (bool)chkSecuredShippingCharges.IsChecked;
@@ -208,18 +208,18 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 			this.cbxBillingAccount.SetSelectedItemFromValue(Config.Carrier.UPS.SpecialService.FreightPaymentTerms.BillingAccount);
 			this.cbxUnSecuredStandard.SetSelectedItemFromValue(Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandard);
 
-			if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.DivideCODAmount.ToString()) UnsecuredDivideEqually.IsChecked = true;
-			else if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.TotalCODAmount.ToString()) UnsecuredTotalValueOnLastBox.IsChecked = true;
-			else if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.SpecifyCODAmount.ToString()) UnsecuredOperatorAssignValue.IsChecked = true;
+			if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.DivideEqually.ToString()) UnsecuredDivideEqually.IsChecked = true;
+			else if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.TotalValueOnLastBox.ToString()) UnsecuredTotalValueOnLastBox.IsChecked = true;
+			else if (Config.Carrier.UPS.SpecialService.CODTerms.UnsecuredStandardVal == CODTermsOptions.OperatorAssignsValue.ToString()) UnsecuredOperatorAssignValue.IsChecked = true;
 			chkUnsecuredShippingCharges.IsChecked = Config.Carrier.UPS.SpecialService.CODTerms.IsUnsecuredStandardAddShippingCharges;
 			this.cbxCODAmount.SetSelectedItemFromValue(Config.Carrier.UPS.SpecialService.CODTerms.CODAmount);
 			UnSecuredStandard_OnTreeViewClicked(cbxUnSecuredStandard.ComboBox, null);
 
 			this.cbxSecuredCashierCheck.SetSelectedItemFromValue(Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheck);
 
-			if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.DivideCODAmount.ToString()) SecuredDivideEqually.IsChecked = true;
-			else if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.TotalCODAmount.ToString()) SecuredTotalValueOnLastBox.IsChecked = true;
-			else if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.SpecifyCODAmount.ToString()) SecuredOperatorAssignValue.IsChecked = true;
+			if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.DivideEqually.ToString()) SecuredDivideEqually.IsChecked = true;
+			else if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.TotalValueOnLastBox.ToString()) SecuredTotalValueOnLastBox.IsChecked = true;
+			else if (Config.Carrier.UPS.SpecialService.CODTerms.SecuredCashierCheckVal == CODTermsOptions.OperatorAssignsValue.ToString()) SecuredOperatorAssignValue.IsChecked = true;
 			chkSecuredShippingCharges.IsChecked = Config.Carrier.UPS.SpecialService.CODTerms.IsSecuredStandardAddShippingCharges;
 			this.cbxCODAmount.SetSelectedItemFromValue(Config.Carrier.UPS.SpecialService.CODTerms.CODAmount);
 			SecuredCashierCheck_OnTreeViewClicked(cbxSecuredCashierCheck.ComboBox, null);

@@ -107,7 +107,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.CustomerPC.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 return;
 
             if (!Config.IsConfigurationAccess)
@@ -128,9 +128,9 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
         private void LoadSettings()
         {
             txtConsumerKey.Text = Config.SystemSetup.CarrierOptions.USPS.UserId;
-            if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.DemoMode.ToString())
+            if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Demo.ToString())
                 rdUSPSDemo.IsChecked = true;
-            else if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.LiveMode.ToString())
+            else if (Config.SystemSetup.CarrierOptions.USPS.Mode == ApiMode.Live.ToString())
                 rdUSPSLive.IsChecked = true;
             chkEnableUsps.IsChecked = Config.SystemSetup.CarrierOptions.USPS.IsEnabled;
             txtUspsSecret.Password = Config.SystemSetup.CarrierOptions.USPS.Password;
@@ -143,9 +143,9 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
             Config.SystemSetup.CarrierOptions.USPS.Password = txtUspsSecret.Password;
             Config.SystemSetup.CarrierOptions.USPS.BaseUrl = txtBaseUrl.Text;
             if (rdUSPSDemo.IsChecked.Value)
-                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.DemoMode.ToString();
+                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Demo.ToString();
             else if (rdUSPSLive.IsChecked.Value)
-                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.LiveMode.ToString();
+                Config.SystemSetup.CarrierOptions.USPS.Mode = ApiMode.Live.ToString();
             Config.SystemSetup.CarrierOptions.USPS.IsEnabled = chkEnableUsps.IsChecked.Value;
 
             UpdateRolesList();
@@ -431,7 +431,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
                     var result = repository.GetAll();
                     if (renewExpiring)
                     {
-                        foreach (var account in result.Where(p => p.Status == SERAAccountStatus.Authorized.ToString() &&
+                        foreach (var account in result.Where(p => p.Status == SERAAccountStatus.Active.ToString() &&
                                                                   EndiciaTokenManager.IsExpiring(p)))
                         {
                             string ignoredError;

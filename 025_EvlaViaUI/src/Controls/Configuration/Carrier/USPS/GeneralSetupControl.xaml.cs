@@ -69,7 +69,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
             cbxPrintedMessage2.SetSelectedItemFromValue(Config.Carrier.USPS.SpecialService.General.EndiciaPrintedMessage2);
             cbxPrintedMessage3.SetSelectedItemFromValue(Config.Carrier.USPS.SpecialService.General.EndiciaPrintedMessage3);
 
-            if (Config.Carrier.USPS.SpecialService.General.CarrierApp == Carriers.Stamps.ToString())
+            if (Config.Carrier.USPS.SpecialService.General.CarrierApp == Carriers.STAMPSDotCom.ToString())
             {
                 rdStampsDotCom.IsChecked = true;
             }
@@ -86,7 +86,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.SingleScale.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 MessageBoxResult result = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information);
                 if (result != MessageBoxResult.Yes)
@@ -120,7 +120,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
 
             if (rdStampsDotCom.IsChecked.Value)
             {
-                Config.Carrier.USPS.SpecialService.General.CarrierApp = Carriers.Stamps.ToString();
+                Config.Carrier.USPS.SpecialService.General.CarrierApp = Carriers.STAMPSDotCom.ToString();
 
                 Config.Carrier.USPS.SpecialService.General.StampsWindowTitle = txtWindowTitle.Text;
                 Config.Carrier.USPS.SpecialService.General.StampsDotComPrintedMessage = cbxPrintedMessage.GetValueFromSelectedHierarchy();

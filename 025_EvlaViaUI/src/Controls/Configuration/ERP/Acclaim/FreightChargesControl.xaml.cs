@@ -81,7 +81,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
         /// <param name="e">The <see cref="MouseButtonEventArgs"/> instance containing the event data.</param>
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Profile.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + System.Environment.NewLine + System.Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
                 {
@@ -150,19 +150,19 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
                 EnabledDisabledHandlingChargesControls(false);
             }
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideByWeight.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByWeight.ToString())
             {
                 rdbtnDivideFreightChargesByWeight.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideEqually.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesEqually.ToString())
             {
                 rdbtnDivideFreightChargesEqually.IsChecked = true;
             }
@@ -213,19 +213,19 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             string strSpreadChargesType = "";
             if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
             {
-                strSpreadChargesType = SpreadChargesType.ApplyToParentOrder.ToString();
+                strSpreadChargesType = SpreadChargesType.FreightChargesToParentOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
             {
-                strSpreadChargesType = SpreadChargesType.DivideByOrderValue.ToString();
+                strSpreadChargesType = SpreadChargesType.DivideFreightChargesByOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
             {
-                strSpreadChargesType = SpreadChargesType.DivideByWeight.ToString();
+                strSpreadChargesType = SpreadChargesType.DivideFreightChargesByWeight.ToString();
             }
             else if (rdbtnDivideFreightChargesEqually.IsChecked.Value)
             {
-                strSpreadChargesType = SpreadChargesType.DivideEqually.ToString();
+                strSpreadChargesType = SpreadChargesType.DivideFreightChargesEqually.ToString();
             }
 
             Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType = strSpreadChargesType;

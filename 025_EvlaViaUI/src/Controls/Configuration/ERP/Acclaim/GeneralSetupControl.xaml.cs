@@ -88,11 +88,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
 
             rdSQLite.IsChecked = true;
 
-            if (packagingType == PackagingOptionType.Transend.ToString())
+            if (packagingType == PackagingOptionType.TranSend.ToString())
             {
-                cmbPackingType.Text = PackagingOptionType.Transend.GetEnumDescription();
+                cmbPackingType.Text = PackagingOptionType.TranSend.GetEnumDescription();
             }
-            else if (packagingType == PackagingOptionType.Datascope.ToString())
+            else if (packagingType == PackagingOptionType.DataScope.ToString())
             {
                 cmbPackingType.Text = "Datascope";
             }
@@ -121,7 +121,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
         {
             var packType = cmbPackingType.Text.ToLower();
 
-            var isTransend = packType == PackagingOptionType.Transend.GetEnumDescription().ToString().ToLower();
+            var isTransend = packType == PackagingOptionType.TranSend.GetEnumDescription().ToString().ToLower();
             var noPackType = packType == string.Empty;
 
             Config.ERP.OrderOptions.GeneralSetup.ShipTo.Contact = cbContact.GetValueFromSelectedHierarchy();
@@ -150,7 +150,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             }
             else if (isTransend)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.Transend.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.TranSend.ToString();
 
                 if (cmbShipmentMode.Text == "Auto Shipping") Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.AutoShipping.ToString();
                 else if (cmbShipmentMode.Text == "UI Shipping") Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UIShipping.ToString(); 
@@ -163,7 +163,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PCOnly.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}." + System.Environment.NewLine + System.Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo,
                     MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
@@ -202,15 +202,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             {
                 spCadacus.Visibility = Visibility.Visible;
             }
-            else if (cmbType == PackagingOptionType.RiteScan.ToString().ToLower())
+            else if (cmbType == PackagingOptionType.riteSCAN.ToString().ToLower())
             {
                 spRiteScan.Visibility = Visibility.Visible;
             }
-            else if (cmbType == PackagingOptionType.Datascope.ToString().ToLower())
+            else if (cmbType == PackagingOptionType.DataScope.ToString().ToLower())
             {
                 spDataScope.Visibility = Visibility.Visible;
             }
-            else if (cmbType == PackagingOptionType.Transend.GetEnumDescription().ToLower())
+            else if (cmbType == PackagingOptionType.TranSend.GetEnumDescription().ToLower())
             {
                 spTranSend.Visibility = Visibility.Visible;
             }

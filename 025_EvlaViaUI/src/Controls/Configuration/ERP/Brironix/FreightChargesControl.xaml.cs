@@ -80,9 +80,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             chkUpdateExistingOrderFreightCharge.IsChecked = Config.ERP.Brironix.FreightCharges.FreightLine.IsUpdateExisitngOrderFrieghtChargeIfOrderIsChosen;
 
             // No match leaves every spread option unchecked.
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == Common.Enums.SpreadChargesType.ApplyFreightChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == Common.Enums.SpreadChargesType.FreightChargesToParentOrder.ToString())
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == Common.Enums.SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == Common.Enums.SpreadChargesType.DivideFreightChargesByOrder.ToString())
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == Common.Enums.SpreadChargesType.DivideFreightChargesByWeight.ToString())
                 rdbtnDivideFreightChargesByWeight.IsChecked = true;
@@ -202,9 +202,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                 string spreadChargesType = "";
 
                 if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
-                    spreadChargesType = Common.Enums.SpreadChargesType.ApplyFreightChargesToParentOrder.ToString();
+                    spreadChargesType = Common.Enums.SpreadChargesType.FreightChargesToParentOrder.ToString();
                 else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
-                    spreadChargesType = Common.Enums.SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                    spreadChargesType = Common.Enums.SpreadChargesType.DivideFreightChargesByOrder.ToString();
                 else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
                     spreadChargesType = Common.Enums.SpreadChargesType.DivideFreightChargesByWeight.ToString();
                 else if (rdbtnDivideFreightChargesEqually.IsChecked.Value)

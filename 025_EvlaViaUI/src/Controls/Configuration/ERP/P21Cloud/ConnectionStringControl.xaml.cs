@@ -68,7 +68,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
 
         private void ConnectionStringControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Workstation.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
             {
                 return;
             }
@@ -203,7 +203,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                 bool isAlternativeDataSource = false, isFixed = false;
                 bool isAPIOnly = false;
                 string endPoint = "", username = "", password = "", consumerKey = "";
-                P21ApiAuthMode apiAuthMode = P21ApiAuthMode.Login;
+                P21ApiAuthMode apiAuthMode = P21ApiAuthMode.ApiUserLogin;
                 string databaseName = "", server = "", username2 = "", password2 = "", alias = "";  // ADD ALIAS
                 bool isInterativeAPI = false;
                 string interactiveAPI_P21URL = "", interactiveAPI_Username = "", interactiveAPI_Password = "";
@@ -215,7 +215,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                     username = this.txtUserName.Text;
                     password = this.txtPassword.Password;
                     consumerKey = this.txtConsumerKey.Password;
-                    apiAuthMode = this.rdbtnConsumerKey.IsChecked.GetValueOrDefault() ? P21ApiAuthMode.ConsumerKey : P21ApiAuthMode.Login;
+                    apiAuthMode = this.rdbtnConsumerKey.IsChecked.GetValueOrDefault() ? P21ApiAuthMode.ConsumerKey : P21ApiAuthMode.ApiUserLogin;
                     isAlternativeDataSource = (bool)this.chkAlternative.IsChecked;
                     isAPIOnly = this.chkAPI.IsChecked.Value;
                     alias = this.txtAlias.Text; // ADD Alias
@@ -280,7 +280,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                 obj.DatabaseName = databaseName;
                 obj.Alias = alias; //ADD ALIAS
                 obj.IsPrimary = true;
-                obj.DataSourceType = (int)ERPDataSourceType.Database;
+                obj.DataSourceType = (int)ERPDataSourceType.ERP;
 
                 // API Endpoint
                 obj.ApiHost = endPoint;
@@ -625,7 +625,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                                          {
                                              bool isWindowsAuthenticated = true, isAlternativeDataSource = false;
                                              string serverName = "", username = "", password = "", databaseName = "", consumerKey = "";
-                                             P21ApiAuthMode apiAuthMode = P21ApiAuthMode.Login;
+                                             P21ApiAuthMode apiAuthMode = P21ApiAuthMode.ApiUserLogin;
                                              this.Dispatcher.Invoke(new Action(() =>
                                              {
                                                  if (callBy == "primaryTestApi")
@@ -634,7 +634,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                                                      username = txtUserName.Text;
                                                      password = txtPassword.Password;
                                                      consumerKey = txtConsumerKey.Password;
-                                                     apiAuthMode = this.rdbtnConsumerKey.IsChecked.GetValueOrDefault() ? P21ApiAuthMode.ConsumerKey : P21ApiAuthMode.Login;
+                                                     apiAuthMode = this.rdbtnConsumerKey.IsChecked.GetValueOrDefault() ? P21ApiAuthMode.ConsumerKey : P21ApiAuthMode.ApiUserLogin;
                                                  }
                                                  else if (callBy == "primaryTest")
                                                  {
@@ -868,7 +868,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
             obj.DatabaseName = "";
             obj.IsWindowsAuthentication = true;
             obj.IsPrimary = false;
-            obj.DataSourceType = (int)ERPDataSourceType.Database;
+            obj.DataSourceType = (int)ERPDataSourceType.ERP;
             obj.ERPCompany = "";
 
             lstConnections.Add(obj);
@@ -957,7 +957,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
             var repo = new ERPDataSourceRepository();
             var obj = repo.GetPrimaryConnection2();
             obj.IsPrimary = false;
-            obj.DataSourceType = (int)ERPDataSourceType.Database;
+            obj.DataSourceType = (int)ERPDataSourceType.ERP;
             repo.Insert(obj);
 
             LoadSettings();

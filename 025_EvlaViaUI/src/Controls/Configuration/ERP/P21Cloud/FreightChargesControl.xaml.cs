@@ -56,7 +56,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
 
 		private void Img_MouseDown(object sender, MouseButtonEventArgs e)
 		{
-			if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.Enterprise.ToString())
+			if (Config.License.CustomerPC.ConfigMode != Common.Enums.ConfigMode.PC.ToString())
 			{
 				if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." +
 						 Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
@@ -120,19 +120,19 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
 				EnabledDisabledHandlingChargesControls(false);
 			}
 
-			if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyToParent.ToString())
+			if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
 			{
 				rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
 			}
-			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideByOrderValue.ToString())
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
 			{
 				rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
 			}
-			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideByWeight.ToString())
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByWeight.ToString())
 			{
 				rdbtnDivideFreightChargesByWeight.IsChecked = true;
 			}
-			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DevideEqually.ToString())
+			else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesEqually.ToString())
 			{
 				rdbtnDivideFreightChargesEqually.IsChecked = true;
 			}
@@ -181,19 +181,19 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
 			string type = "";
 			if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
 			{
-				type = SpreadChargesType.ApplyToParent.ToString();
+				type = SpreadChargesType.FreightChargesToParentOrder.ToString();
 			}
 			else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
 			{
-				type = SpreadChargesType.DevideByOrderValue.ToString();
+				type = SpreadChargesType.DivideFreightChargesByOrder.ToString();
 			}
 			else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
 			{
-				type = SpreadChargesType.DevideByWeight.ToString();
+				type = SpreadChargesType.DivideFreightChargesByWeight.ToString();
 			}
 			else if (rdbtnDivideFreightChargesEqually.IsChecked.Value)
 			{
-				type = SpreadChargesType.DevideEqually.ToString();
+				type = SpreadChargesType.DivideFreightChargesEqually.ToString();
 			}
 
 			Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType = type;

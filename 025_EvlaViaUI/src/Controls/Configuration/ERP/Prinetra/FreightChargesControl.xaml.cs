@@ -67,7 +67,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Store.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 {
@@ -126,11 +126,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
                 EnabledDisabledHandlingChargesControls(false);
             }
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
@@ -192,11 +192,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
             string spereadChargeType = "";
             if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
             {
-                spereadChargeType = SpreadChargesType.ApplyChargesToParentOrder.ToString();
+                spereadChargeType = SpreadChargesType.FreightChargesToParentOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
             {
-                spereadChargeType = SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                spereadChargeType = SpreadChargesType.DivideFreightChargesByOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
             {

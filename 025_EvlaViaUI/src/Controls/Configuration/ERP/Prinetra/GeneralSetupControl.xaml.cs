@@ -98,21 +98,21 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
 
             if (packagingType == PackagingOptionType.TranSend.ToString())
                 cmbPackingType.Text = EnumHelper.GetEnumDescription(PackagingOptionType.TranSend);
-            else if (packagingType == PackagingOptionType.Datascope.ToString())
+            else if (packagingType == PackagingOptionType.DataScope.ToString())
                 cmbPackingType.Text = "Datascope";
             else
                 cmbPackingType.Text = packagingType;
 
             cmbPackingType_SelectionChanged(null, null);
-            if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.Auto_Shipment.ToString())
+            if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.AutoShipping.ToString())
             {
                 cmbShipmentMode.Text = "Auto Shipping";
             }
-            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UI_Shipment.ToString())
+            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString())
             {
                 cmbShipmentMode.Text = "UI Shipping";
             }
-            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.Disconnected_UI_Shipment.ToString())
+            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString())
             {
                 cmbShipmentMode.Text = "Disconnected UI Shipping";
             }
@@ -159,15 +159,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
                 Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.TranSend.ToString();
                 if(this.cmbShipmentMode.Text == "Auto Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.Auto_Shipment.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.AutoShipping.ToString();
                 }
                 else if(this.cmbShipmentMode.Text == "UI Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UI_Shipment.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UIShipping.ToString();
                 }
                 else if (this.cmbShipmentMode.Text == "Disconnected UI Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.Disconnected_UI_Shipment.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
                 }
                 
             }
@@ -179,7 +179,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Central.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                     return;
@@ -213,9 +213,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
 
             if (packingType == PackagingOptionType.Cadacus.ToString().ToLower())
                 spCadacus.Visibility = System.Windows.Visibility.Visible;
-            else if (packingType == PackagingOptionType.RiteScan.ToString().ToLower())
+            else if (packingType == PackagingOptionType.riteSCAN.ToString().ToLower())
                 spRiteScan.Visibility = System.Windows.Visibility.Visible;
-            else if (packingType == PackagingOptionType.Datascope.ToString().ToLower())
+            else if (packingType == PackagingOptionType.DataScope.ToString().ToLower())
                 spDataScope.Visibility = System.Windows.Visibility.Visible;
             else if (packingType == EnumHelper.GetEnumDescription(PackagingOptionType.TranSend).ToLower())
                 spTranSend.Visibility = System.Windows.Visibility.Visible;

@@ -150,7 +150,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
         /// <param name="e"></param>
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString())
+            if(Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 var customMsg = EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                 if (customMsg != MessageBoxResult.Yes)

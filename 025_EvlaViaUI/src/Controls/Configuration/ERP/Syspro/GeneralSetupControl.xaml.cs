@@ -123,14 +123,14 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
 
             cmbPackingType_SelectionChanged(null, null);
 
-            if (Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsEDIShippingFilePolling || packagingType == PackagingOptionType.Cadatus.ToString())
+            if (Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsEDIShippingFilePolling || packagingType == PackagingOptionType.Cadacus.ToString())
                 txtFileLocation.Text = Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.FileLocation;
             else if (packagingType.ToLower() == PackagingOptionType.DataScope.ToString().ToLower())
             {
                 txtDataScopeFileLocation.Text = Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.FileLocation;
                 chkDatascopeAllowUIShip.IsChecked = Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsDatascopeAllowUIShipping;
             }
-            else if (packagingType == PackagingOptionType.RiteScan.ToString())
+            else if (packagingType == PackagingOptionType.riteSCAN.ToString())
             {
                 if (Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.RiteScanDataSourceType == RiteScanDataSourceType.Brironix.ToString())
                 {
@@ -156,10 +156,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
         {
             var packagingTypeNote = cmbPackingType.Text.ToLower();
             bool _isPackingTypeEmpty = packagingTypeNote == string.Empty;
-            bool _isCadatus = packagingTypeNote == PackagingOptionType.Cadatus.ToString().ToLower();
+            bool _isCadatus = packagingTypeNote == PackagingOptionType.Cadacus.ToString().ToLower();
             bool _isDataScope = packagingTypeNote == PackagingOptionType.DataScope.ToString().ToLower();
-            bool _isTranSend = packagingTypeNote == PackagingOptionType.Transend.ToString().ToLower();
-            bool _isRiteScan = packagingTypeNote == PackagingOptionType.RiteScan.ToString().ToLower();
+            bool _isTranSend = packagingTypeNote == PackagingOptionType.TranSend.ToString().ToLower();
+            bool _isRiteScan = packagingTypeNote == PackagingOptionType.riteSCAN.ToString().ToLower();
             bool _isEvlaViaShipConnect = packagingTypeNote == PackagingOptionType.SyteLineShipConnect.GetEnumDescription().ToString().ToLower();
 
             bool _isRiteScanSQLite = rdSQLite.IsChecked.GetValueOrDefault();
@@ -247,7 +247,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
             }
             else if (_isCadatus)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.Cadatus.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.Cadacus.ToString();
                 Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.FileLocation = txtFileLocation.Text;
                 Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsUseCadacusFileWeight = chkCadacusFileWeight.IsChecked.Value;
                 Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.CanWriteHeaderAndDetailLines = chkWriteHeaderAndDetailLines.IsChecked.Value;
@@ -260,11 +260,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
             }
             else if (_isTranSend)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.Transend.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.TranSend.ToString();
             }
             else if (_isRiteScan)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.RiteScan.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.riteSCAN.ToString();
                 if (_isRiteScanSQLServer)
                 {
                     Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.RiteScanDataSourceType = RiteScanDataSourceType.Brironix.ToString();
@@ -275,7 +275,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
                 }
                 else
                 {
-                    Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.RiteScanDataSourceType = RiteScanDataSourceType.RiteScanSQLite.ToString();
+                    Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.RiteScanDataSourceType = RiteScanDataSourceType.SQLite.ToString();
                     Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.RiteScanDBPath = txtDBPath.Text;
                 }
             }
@@ -302,7 +302,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Default.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 MessageBoxResult messageBoxResult = EvlaViaMessageBox.Show(string.Format("{0}{1} {2}{3}{4}{5}", "Any changes you make will apply to all PCs using ", Config.License.CustomerPC.ConfigMode, "Mode within this ", Config.License.CustomerPC.ConfigMode, ".", Environment.NewLine + Environment.NewLine + "Do you want to continue?"), "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
                 if (messageBoxResult != MessageBoxResult.Yes)
@@ -380,9 +380,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
 
             spCadacus.Visibility = spRiteScan.Visibility = spDataScope.Visibility = spTranSend.Visibility = Visibility.Collapsed;
 
-            if (packingValue == PackagingOptionType.Cadatus.ToString().ToLower())
+            if (packingValue == PackagingOptionType.Cadacus.ToString().ToLower())
                 spCadacus.Visibility = Visibility.Visible;
-            else if (packingValue == PackagingOptionType.RiteScan.ToString().ToLower())
+            else if (packingValue == PackagingOptionType.riteSCAN.ToString().ToLower())
                 spRiteScan.Visibility = Visibility.Visible;
             else if (packingValue == PackagingOptionType.DataScope.ToString().ToLower())
                 spDataScope.Visibility = Visibility.Visible;

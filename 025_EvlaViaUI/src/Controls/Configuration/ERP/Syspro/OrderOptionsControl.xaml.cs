@@ -33,13 +33,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
             cbxIf.Bind();
             cbShipCodeOverride.Bind();
 
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.DeliveryNote)
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery)
             {
                 rbDeliveryNote.IsChecked = true;
                 grid1.IsEnabled = grid2.IsEnabled = chkUpdateReqShipDateWithShipmentDate.IsEnabled = chkUpdateMLineShipDateInSorDetail.IsEnabled = chkUpdateEntInvoiceDateWithShipmentDate.IsEnabled = chkAllowShipmentProcessingFromStatus1.IsEnabled = chkAllowShipmentProcessingFromStatus3.IsEnabled = chkAllowShipmentProcessingFromStatus8.IsEnabled = true;
                 spDispatchNotes.IsEnabled = false;
             }
-            else if (Config.ERP.Syspro.Mode == SysproConfigMode.DispatchNote)
+            else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
             {
                 rbDispatchNote.IsChecked = true;
                 spDispatchNotes.IsEnabled = true;
@@ -93,8 +93,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
         /// </summary>
         private void SaveSettings()
         {
-            if (rbDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DeliveryNote;
-            else if (rbDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DispatchNote;
+            if (rbDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Delivery;
+            else if (rbDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Dispatch;
 
             if (rbWarning.IsChecked.Value) Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification = HoldStatusNotification.Warning.ToString();
             else if (rbRejection.IsChecked.Value) Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification = HoldStatusNotification.Rejection.ToString();
@@ -160,7 +160,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
         /// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs" /> instance containing the event data.</param>
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Local.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString() && EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
             {
                 return;
             }
@@ -193,8 +193,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs" /> instance containing the event data.</param>
         private void ShipmentMode_Checked(object sender, RoutedEventArgs e)
         {
-            if (rbDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DeliveryNote;
-            else if (rbDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.DispatchNote;
+            if (rbDeliveryNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Delivery;
+            else if (rbDispatchNote.IsChecked.Value) Config.ERP.Syspro.Mode = SysproConfigMode.Dispatch;
 
             LoadSettings();
         }

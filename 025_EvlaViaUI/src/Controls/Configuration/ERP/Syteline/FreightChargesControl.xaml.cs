@@ -61,7 +61,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Personal.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?",
         "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
@@ -131,11 +131,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
                 this.EnabledDisabledHandlingChargesControls(false);
             }
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyFreightChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
@@ -205,11 +205,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             string str = "";
             if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
             {
-                str = SpreadChargesType.ApplyFreightChargesToParentOrder.ToString();
+                str = SpreadChargesType.FreightChargesToParentOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
             {
-                str = SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                str = SpreadChargesType.DivideFreightChargesByOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
             {

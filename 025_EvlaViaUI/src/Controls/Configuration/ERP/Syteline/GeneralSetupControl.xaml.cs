@@ -87,7 +87,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             {
                 cmbPackingType.Text = PackagingOptionType.FellowesHmdWithTranSend.GetEnumDescription();
             }
-            else if(packingValue == PackagingOptionType.Datascope.ToString())
+            else if(packingValue == PackagingOptionType.DataScope.ToString())
             {
                 cmbPackingType.Text = "Datascope";
             }
@@ -105,7 +105,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             {
                 cmbShipmentMode.Text = "UI Shipping";
             }
-            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUI.ToString())
+            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString())
             {
                 cmbShipmentMode.Text = "Disconnected UI Shipping";
             }
@@ -155,7 +155,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
                 }
                 else if (cmbShipmentMode.Text == "Disconnected UI Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUI.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
                 }
             }
 
@@ -164,7 +164,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
 
         private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Single.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode +
                    " Mode within this " + Config.License.CustomerPC.ConfigMode + "." +
@@ -201,11 +201,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             {
                 spCadacus.Visibility = Visibility.Visible;
             }
-            else if (type == PackagingOptionType.RiteScan.ToString().ToLower())
+            else if (type == PackagingOptionType.riteSCAN.ToString().ToLower())
             {
                 spRiteScan.Visibility = Visibility.Visible;
             }
-            else if (type == PackagingOptionType.Datascope.ToString().ToLower())
+            else if (type == PackagingOptionType.DataScope.ToString().ToLower())
             {
                 spDataScope.Visibility = Visibility.Visible;
             }

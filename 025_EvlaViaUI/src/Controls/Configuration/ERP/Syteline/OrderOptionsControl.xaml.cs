@@ -173,15 +173,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             {
                 if (rbCO.IsChecked.Value)
                 {
-                    Config.ERP.Syteline.Mode = SytelineConfigMode.CustomerOrder;
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.CO;
                 }
                 else if (rbSRO.IsChecked.Value)
                 {
-                    Config.ERP.Syteline.Mode = SytelineConfigMode.ServiceRepairOrder;
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.SRO;
                 }
                 else
                 {
-                    Config.ERP.Syteline.Mode = SytelineConfigMode.TransferOrder;
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
                 }
             }
             Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.PickedStateIf = cbxPickedStateIf.GetValueFromSelectedHierarchy();
@@ -214,7 +214,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if(Config.License.CustomerPC.ConfigMode != ConfigMode.UNIVERSAL.ToString())
+            if(Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
                 {
@@ -304,15 +304,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.ShipmentOrderMode = Config.ERP.Syteline.Mode;
             if (rbCO.IsChecked.Value)
             {
-                Config.ERP.Syteline.Mode = SytelineConfigMode.CustomerOrder;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.CO;
             }
             else if (rbSRO.IsChecked.Value)
             {
-                Config.ERP.Syteline.Mode = SytelineConfigMode.ServiceRepairOrder;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.SRO;
             }
             else if (rbTRO.IsChecked.Value)
             {
-                Config.ERP.Syteline.Mode = SytelineConfigMode.TransferOrder;
+                Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
             }
             LoadSettings();
         }
@@ -345,11 +345,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
 
         private void SetShipmentDocumentMode()
         {
-            if (Config.ERP.Syteline.Mode == SytelineConfigMode.CustomerOrder)
+            if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
             {
                 rbCO.IsChecked = true;
             }
-            else if (Config.ERP.Syteline.Mode == SytelineConfigMode.ServiceRepairOrder)
+            else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
             {
                 rbSRO.IsChecked = true;
             }

@@ -61,7 +61,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
         private void ConnectionStringControl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Test.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine +
                    "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
@@ -223,7 +223,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 });
 
                 // Check sytline version and site ref
-                if (erpVersion == SytelineVersions.Syteline_Eight.ToString())
+                if (erpVersion == SytelineVersions.Eight_Three.ToString())
                 {
                     if (!ValidateSytelineSiteRef(server, username2, password2, databaseName, siteRef, isWindowsAuthenticated, false))
                     {
@@ -265,7 +265,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
                 item.Version = erpVersion;
                 item.ERPCompany = "";
-                if (erpVersion == SytelineVersions.Syteline_Eight.ToString())
+                if (erpVersion == SytelineVersions.Eight_Three.ToString())
                 {
                     item.ERPCompany = siteRef;
                 }

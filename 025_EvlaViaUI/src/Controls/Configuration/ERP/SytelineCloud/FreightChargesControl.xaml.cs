@@ -52,7 +52,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.General.ToString())
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 var messageBoxResult = EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine + Environment.NewLine}Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
 
@@ -114,11 +114,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 EnabledDisabledHandlingChargesControls(false);
             }
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyFreightChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
@@ -174,11 +174,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             var spreadChargesType = "";
             if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
             {
-                spreadChargesType = SpreadChargesType.ApplyFreightChargesToParentOrder.ToString();
+                spreadChargesType = SpreadChargesType.FreightChargesToParentOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
             {
-                spreadChargesType = SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                spreadChargesType = SpreadChargesType.DivideFreightChargesByOrder.ToString();
             }
             else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
             {

@@ -104,15 +104,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
             cmbPackingType_SelectionChanged(null, null);
 
-            if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.Auto.ToString())
+            if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.AutoShipping.ToString())
             {
                 cmbShipmentMode.Text = "Auto Shipping";
             }
-            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UI.ToString())
+            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString())
             {
                 cmbShipmentMode.Text = "UI Shipping";
             }
-            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUI.ToString())
+            else if (Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString())
             {
                 cmbShipmentMode.Text = "Disconnected UI Shipping";
             }
@@ -167,15 +167,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.EvlaViaPackList.ToString();
                 if (cmbShipmentMode.Text == "Auto Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.Auto.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.AutoShipping.ToString();
                 }
                 else if (cmbShipmentMode.Text == "UI Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UI.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UIShipping.ToString();
                 }
                 else if (cmbShipmentMode.Text == "Disconnected UI Shipping")
                 {
-                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUI.ToString();
+                    Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
                 }
 
             }
@@ -231,7 +231,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             {
                 spCadacus.Visibility = Visibility.Visible;
             }
-            else if (packingType == PackagingOptionType.RiteScan.ToString().ToLower())
+            else if (packingType == PackagingOptionType.riteSCAN.ToString().ToLower())
             {
                 spRiteScan.Visibility = Visibility.Visible;
             }

@@ -194,15 +194,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 			}
 			else if (rbCO.IsChecked.Value)
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.CustomerOrder; //Else Mode saved is CustomerOrderMode
+				Config.ERP.Syteline.Mode = SytelineConfigMode.CO; //Else Mode saved is CustomerOrderMode
 			}
 			else if (rbSRO.IsChecked.Value)
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.ServiceOrder;
+				Config.ERP.Syteline.Mode = SytelineConfigMode.SRO;
 			}
 			else
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.TransferOrder;
+				Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
 			}
 
 			Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.PickedStateIf = cbxPickedStateIf.GetValueFromSelectedHierarchy();
@@ -337,15 +337,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
 			if (rbCO.IsChecked.Value)
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.CustomerOrder;
+				Config.ERP.Syteline.Mode = SytelineConfigMode.CO;
 			}
 			else if (rbSRO.IsChecked.Value)
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.ServiceOrder;
+				Config.ERP.Syteline.Mode = SytelineConfigMode.SRO;
 			}
 			else if (rbTRO.IsChecked.Value)
 			{
-				Config.ERP.Syteline.Mode = SytelineConfigMode.TransferOrder;
+				Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
 			}
 			LoadSettings();
 		}
@@ -382,11 +382,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
 		void SetShipmentDocumentMode()
 		{
-			if (Config.ERP.Syteline.Mode == SytelineConfigMode.CustomerOrder)
+			if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
 			{
 				rbCO.IsChecked = true;
 			}
-			else if (Config.ERP.Syteline.Mode == SytelineConfigMode.ServiceOrder)
+			else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
 			{
 				rbSRO.IsChecked = true;
 			}

@@ -221,7 +221,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
         private void CustomFields_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Customer.ToString()
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString()
                 && EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
                 return;
 

@@ -43,7 +43,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         private List<EvlaVia.Configuration.Models.EvlaViaResourceMappingModel> lstEvlaViaResourceMapping = new List<EvlaVia.Configuration.Models.EvlaViaResourceMappingModel>();
         private int documentId = 0;
         private bool isInitiaze;
-        private string currentTab = SLCDocumentType.PackingSlip.ToString();
+        private string currentTab = SLCDocumentType.PACKINGSLIP.ToString();
         private PackingSlipReporter packingSlipReport = new PackingSlipReporter();
         EvlaVia.Configuration.Repository.FormulaRepository formulaRepository = new EvlaVia.Configuration.Repository.FormulaRepository();
         private bool isAllowNonSynchronizedSLCDB = false; 
@@ -180,7 +180,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
             // Processing Formula
             List<EvlaVia.Configuration.Entities.Formula> lstPSFormula = new List<EvlaVia.Configuration.Entities.Formula>();
-            lstPSFormula = this.formulaRepository.GetFormulas().Where(p => (p.DataType == typeof(void).Name) && (p.FormulaCategoryType == (EvlaViaCentralFormulaType.EndOfDay.ToString()))).ToList();
+            lstPSFormula = this.formulaRepository.GetFormulas().Where(p => (p.DataType == typeof(void).Name) && (p.FormulaCategoryType == (EvlaViaCentralFormulaType.EODCloseout.ToString()))).ToList();
             foreach (var formulaitem in lstPSFormula)
             {
                 formulaitem.Description = "Formula." + formulaitem.Name;
@@ -254,8 +254,8 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                         Output = "",
                         ProcessingFormula = "",
                         EmailTemplateId = -1,
-                        Type = ReportType.Crystal.ToString(),
-                        ReportingType = SLCDocumentType.PackingSlip.ToString(),
+                        Type = ReportType.CrystalReport.ToString(),
+                        ReportingType = SLCDocumentType.PACKINGSLIP.ToString(),
                         IsAllowReprint = false,
                         Visibility = Visibility.Hidden
                     });
@@ -388,11 +388,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             string reportType = "";
             if (this.rdbtnCrystal.IsChecked.Value)
             {
-                reportType = ReportType.Crystal.ToString();
+                reportType = ReportType.CrystalReport.ToString();
             }
             else if (this.rdbtnActive.IsChecked.Value)
             {
-                reportType = ReportType.Active.ToString();
+                reportType = ReportType.ActiveReport.ToString();
             }
             else if (this.rdbtnFile.IsChecked.Value)
             {
@@ -430,7 +430,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 }
 
                 var ext = Path.GetExtension(this.txtReportPath.Text).ToLower();
-                if (reportType == ReportType.Active.ToString())
+                if (reportType == ReportType.ActiveReport.ToString())
                 {
                     if ((ext != ".rdlx") && (ext != ".rpx"))
                     {
@@ -440,7 +440,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                         return serviceResponse;
                     }
                 }
-                else if (reportType == ReportType.Crystal.ToString())
+                else if (reportType == ReportType.CrystalReport.ToString())
                 {
                     if ((ext != ".rpt"))
                     {
@@ -563,7 +563,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
         private void imgDelete_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.Unified.ToString())
+            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " 
                     + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + " Mode within this " 
@@ -616,7 +616,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             EvlaVia.Configuration.Repository.CustomerReportingRepository repository = new EvlaVia.Configuration.Repository.CustomerReportingRepository();
             EvlaVia.Configuration.Entities.CustomerReporting customerReporting = new EvlaVia.Configuration.Entities.CustomerReporting();
             //******************************1. Reporting*************
-            if ((this.currentTab == SLCDocumentType.PackingSlip.ToString()))
+            if ((this.currentTab == SLCDocumentType.PACKINGSLIP.ToString()))
             {
                 customerReporting.TriggerEvent = this.cmbTriggerEvent.SelectedValue.ToString();
                 if (this.rdbtnIndividual.IsChecked.Value)
@@ -690,11 +690,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
             if (this.rdbtnCrystal.IsChecked.Value)
             {
-                customerReporting.Type = ReportType.Crystal.ToString();
+                customerReporting.Type = ReportType.CrystalReport.ToString();
             }
             else if (this.rdbtnActive.IsChecked.Value)
             {
-                customerReporting.Type = ReportType.Active.ToString();
+                customerReporting.Type = ReportType.ActiveReport.ToString();
             }
             else if (this.rdbtnFile.IsChecked.Value)
             {
@@ -728,7 +728,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 return;
             }
             
-            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.Unified.ToString())
+            if (EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
             {
                 if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " 
                     + EvlaVia.Configuration.Config.License.CustomerPC.ConfigMode + " Mode within this " 
@@ -768,7 +768,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             this.gridOrderMethod.Visibility = this.gridTriggerEvent.Visibility = this.imgParamter.Visibility  = Visibility.Collapsed;
             if (tab.Name == this.lblPackingSlip.Name)
             {
-                this.currentTab = SLCDocumentType.PackingSlip.ToString();
+                this.currentTab = SLCDocumentType.PACKINGSLIP.ToString();
                 tab.Background = new ImageBrush(new BitmapImage(new Uri("pack://application:,,,/EvlaVia.UI;component/Images/slc-transaction-tab-on.png")));
                 this.lblEndOfDay.Background = new ImageBrush(new BitmapImage(new Uri("pack://application:,,,/EvlaVia.UI;component/Images/slc-consolidated-emails-off.png")));
 
@@ -827,7 +827,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 var lstDocumentParameters = documentParameterRepository.GetByDocumentId(this.documentId);
                 if (lstDocumentParameters.Count > 0)
                 {
-                    ReportType reportType = ReportType.Crystal;
+                    ReportType reportType = ReportType.CrystalReport;
                     var ext = Path.GetExtension(newReportPath).ToLower();
                     if (this.rdbtnActive.IsChecked.Value)
                     {
@@ -839,7 +839,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                             return result;
                         }
 
-                        reportType = ReportType.Active;
+                        reportType = ReportType.ActiveReport;
                     }
                     else if (this.rdbtnCrystal.IsChecked.Value)
                     {
@@ -851,7 +851,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                             return result;
                         }
 
-                        reportType = ReportType.Crystal;
+                        reportType = ReportType.CrystalReport;
                     }
                     List <ReportParameter> lstReportParameters = reportsHelper.ReadReportParameters(reportType, newReportPath);
                     bool isSameParameter = true;
@@ -967,7 +967,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             }
 
             
-            ReportType reportType = ReportType.Crystal;
+            ReportType reportType = ReportType.CrystalReport;
             var ext = Path.GetExtension(this.txtReportPath.Text).ToLower();
             if (this.rdbtnActive.IsChecked.Value)
             {
@@ -978,7 +978,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                     return;
                 }
                
-                reportType = ReportType.Active;
+                reportType = ReportType.ActiveReport;
             }
             else if (this.rdbtnCrystal.IsChecked.Value)
             {
@@ -989,7 +989,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                     return;
                 }
                
-                reportType = ReportType.Crystal;
+                reportType = ReportType.CrystalReport;
             }
 
             string reportPath = this.txtReportPath.Text;
@@ -1030,7 +1030,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 return;
             }
 
-            if (this.currentTab == SLCDocumentType.PackingSlip.ToString())
+            if (this.currentTab == SLCDocumentType.PACKINGSLIP.ToString())
             {
                 this.cmbTriggerEvent.SelectedValue = customerReporting.TriggerEvent;
                 if (this.cmbTriggerEvent.SelectedValue == null)
@@ -1072,7 +1072,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
             if (output == "" || output == ReportingOutput.Email.ToString() || output == "Email+Print")
             {
-                if (currentTab == SLCDocumentType.PackingSlip.ToString())
+                if (currentTab == SLCDocumentType.PACKINGSLIP.ToString())
                 {
                     this.cmbEmailTemplates.SelectedValue = customerReporting.EmailTemplateId;
                 }
@@ -1111,11 +1111,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 this.rdbtnVoid.IsChecked = true;
             }
 
-            if (customerReporting.Type == ReportType.Crystal.ToString())
+            if (customerReporting.Type == ReportType.CrystalReport.ToString())
             {
                 this.rdbtnCrystal.IsChecked = true;
             }
-            else if (customerReporting.Type == ReportType.Active.ToString())
+            else if (customerReporting.Type == ReportType.ActiveReport.ToString())
             {
                 this.rdbtnActive.IsChecked = true;
             }
@@ -1204,7 +1204,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 return;
             }
 
-            ReportType reportType = ReportType.Crystal;
+            ReportType reportType = ReportType.CrystalReport;
             var ext = Path.GetExtension(this.txtReportPath.Text).ToLower();
             if (this.rdbtnActive.IsChecked.Value)
             {
@@ -1215,7 +1215,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                     return;
                 }
 
-                reportType = ReportType.Active;
+                reportType = ReportType.ActiveReport;
             }
             else if (this.rdbtnCrystal.IsChecked.Value)
             {
@@ -1226,7 +1226,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                     return;
                 }
 
-                reportType = ReportType.Crystal;
+                reportType = ReportType.CrystalReport;
             }
 
             string reportPath = this.txtReportPath.Text;

@@ -105,7 +105,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral {
                 return;
             }
 
-            if (Config.License.CustomerPC.ConfigMode != ConfigMode.Central.ToString()) {
+            if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString()) {
                 MessageBoxResult result = EvlaViaMessageBox.Show(
                     $"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} " +
                     $"Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}" +

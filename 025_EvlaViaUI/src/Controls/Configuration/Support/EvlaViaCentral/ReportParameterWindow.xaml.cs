@@ -240,7 +240,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 				return;
 			}
 
-			if (Config.License.CustomerPC.ConfigMode != ConfigMode.EVLAVIA_PC.ToString())
+			if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
 			{
 				if (EvlaViaMessageBox.Show($"Any changes you make will apply to all PCs using {Config.License.CustomerPC.ConfigMode} Mode within this {Config.License.CustomerPC.ConfigMode}.{Environment.NewLine}{Environment.NewLine}Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Information) != MessageBoxResult.Yes)
 					return;

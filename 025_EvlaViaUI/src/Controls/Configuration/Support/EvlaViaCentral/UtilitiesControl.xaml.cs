@@ -82,7 +82,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
     private void LoadSettings()
     {
       #region Load Closing Grid
-      var formulas = Config.FormulaList.Where(p => p.FormulaType == FormulaType.Formula.ToString() && (p.IsEnabled == null || p.IsEnabled == true) && p.FormulaCategoryType == EvlaViaCentralFormulaType.Closing.ToString() && p.DataType == typeof(List).Name).ToList();
+      var formulas = Config.FormulaList.Where(p => p.FormulaType == FormulaType.Formula.ToString() && (p.IsEnabled == null || p.IsEnabled == true) && p.FormulaCategoryType == EvlaViaCentralFormulaType.EODCloseout.ToString() && p.DataType == typeof(List).Name).ToList();
       long count = 0;
       count = formulas.Count;
 
@@ -100,7 +100,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
       #region Load Document Grid
       CustomerReportingRepository customerReportingRepository = new CustomerReportingRepository();
 
-      foreach (var customerReporting in customerReportingRepository.GetByTriggerEvent(TriggerEvent.After_EvlaViaCentral_Closing.ToString()).ToList())
+      foreach (var customerReporting in customerReportingRepository.GetByTriggerEvent(TriggerEvent.Closeout.ToString()).ToList())
       {
         lstDocuments.Add(new EvlaViaCentralDocument()
         {
@@ -141,7 +141,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
       cmbCloseoutFormulas.IsDisplayFormulaOnly = true;
       cmbCloseoutFormulas.FormulaReturnType = typeof(List);
       cmbCloseoutFormulas.IsDisplayStaticValues = false;
-      cmbCloseoutFormulas.FormulaCategoryType = EvlaViaCentralFormulaType.Closing.ToString();
+      cmbCloseoutFormulas.FormulaCategoryType = EvlaViaCentralFormulaType.EODCloseout.ToString();
       cmbCloseoutFormulas.Bind();
       #endregion
 
@@ -461,7 +461,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         var shipRequestInfo = new ShipRequest();
         shipRequestInfo.AddObjectAtCurrentIteration("EvlaViaCentralDocument", packingSlipConfig, EvlaViaEntityType.Object);
 
-        reporter.EmailAndPrintPackingSlipReport(TriggerEvent.After_EvlaViaCentral_Closing, new SLCShipmentInformation(), packingSlipConfig, shipRequestInfo, null);
+        reporter.EmailAndPrintPackingSlipReport(TriggerEvent.Closeout, new SLCShipmentInformation(), packingSlipConfig, shipRequestInfo, null);
       }
       catch (Exception ex)
       {

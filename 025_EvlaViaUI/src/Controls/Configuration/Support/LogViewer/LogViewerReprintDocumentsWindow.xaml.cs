@@ -52,7 +52,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             foreach (var doc in documents)
             {
                 string outputValue = doc.Output;
-                if (outputValue == ReportingOutput.Email_Print.ToString())
+                if (outputValue == ReportingOutput.EmailAndPrint.ToString())
                 {
                     outputValue = "Email+Print";
                 }
@@ -103,7 +103,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                         Output = "",
                         ProcessingFormula = "",
                         EmailTemplateId = -1,
-                        Type = ReportType.Crystal.ToString(),
+                        Type = ReportType.CrystalReport.ToString(),
                         ReportingType = SLCDocumentType.Order.ToString(),
                         IsAllowReprint = false,
                         Visibility = Visibility.Hidden,
@@ -166,7 +166,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                     }
                     else if (((CustomerReporting)doc).Output == "Email+Print")
                     {
-                        ((CustomerReporting)doc).Output = ReportingOutput.Email_Print.ToString();
+                        ((CustomerReporting)doc).Output = ReportingOutput.EmailAndPrint.ToString();
                     }
                     lstDocumentToReprint.Add(doc);
                 }
@@ -253,7 +253,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             reportParameters.Add(new ReportParameter { Name = "BulkShipmentId", Value = shipRequest.BulkShipmentId == null ? "" : shipRequest.BulkShipmentId });
             reportParameters.Add(new ReportParameter { Name = "ProgramName", Value = shipRequest.BulkShipmentProgram == null ? "" : shipRequest.BulkShipmentProgram });
 
-            reportsHelper.PrintAndExport(ReportType.ActiveReports, reportPath, printerName, reportParameters, 1, exportPath, "Post-BulkShipmentReport.pdf", connectionString, dataSourceType.EvlaVia_Database.ToString(), null, null, false);
+            reportsHelper.PrintAndExport(ReportType.ActiveReport, reportPath, printerName, reportParameters, 1, exportPath, "Post-BulkShipmentReport.pdf", connectionString, dataSourceType.EvlaVia_Database.ToString(), null, null, false);
         }
 
         private void rdbtn_Checked(object sender, RoutedEventArgs e)

@@ -53,7 +53,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorU
 
 		private void GeneralSetupControl_MouseDown(object sender, MouseButtonEventArgs e)
 		{
-			if (Config.License.CustomerPC.ConfigMode != ConfigMode.Standard.ToString())
+			if (Config.License.CustomerPC.ConfigMode != ConfigMode.PC.ToString())
 			{
 				if (EvlaViaMessageBox.Show("Any changes you make will apply to all PCs using " + Config.License.CustomerPC.ConfigMode + " Mode within this " + Config.License.CustomerPC.ConfigMode + "." + Environment.NewLine + Environment.NewLine + "Do you want to continue?", "Confirm Changes", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) != MessageBoxResult.Yes)
 				{
@@ -102,7 +102,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorU
 			cbxBillingAccount.SetSelectedItemFromValue(Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillingAccount);
 
 			var accountRepository = new ApiAccountRepository();
-			lstAccounts = accountRepository.GetAll(Carriers.Purolator.ToString());
+			lstAccounts = accountRepository.GetAll(Carriers.Purolator_C.ToString());
 			cmbAccountVariable.SetSelectedItemFromValue(Config.Carrier.Purolator.PurolatorU.GeneralSetup.APIOptions.AccountIndex);
 			if (lstAccounts.Count == 0)
 			{
@@ -368,7 +368,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorU
 			var account = new ApiAccount();
 			account.UserId = account.Password = account.Custom1 = account.Custom2 = "";
 			account.Id = 0;
-			account.Carrier = Carriers.Purolator.ToString();
+			account.Carrier = Carriers.Purolator_C.ToString();
 			account.Mode = "Sandbox";
 			lstAccounts.Add(account);
 		}

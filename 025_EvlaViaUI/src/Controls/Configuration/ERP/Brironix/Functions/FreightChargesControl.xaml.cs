@@ -77,11 +77,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions
 
             chkUpdateExistingOrderFreightCharge.IsChecked = Config.ERP.Brironix.FreightCharges.FreightLine.IsUpdateExisitngOrderFrieghtChargeIfOrderIsChosen;
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyFreightChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
@@ -196,11 +196,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions
                 var spreadChargesType = "";
                 if (rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
                 {
-                    spreadChargesType = SpreadChargesType.ApplyFreightChargesToParentOrder.ToString();
+                    spreadChargesType = SpreadChargesType.FreightChargesToParentOrder.ToString();
                 }
                 else if (rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
                 {
-                    spreadChargesType = SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                    spreadChargesType = SpreadChargesType.DivideFreightChargesByOrder.ToString();
                 }
                 else if (rdbtnDivideFreightChargesByWeight.IsChecked.Value)
                 {

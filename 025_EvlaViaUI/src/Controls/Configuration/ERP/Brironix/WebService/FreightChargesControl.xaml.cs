@@ -72,11 +72,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.WebService
             this.rbFreightCharge_Checked(null, null);
             this.chkUpdateExistingOrderFreightCharge.IsChecked = Config.ERP.Brironix.FreightCharges.FreightLine.IsUpdateExisitngOrderFrieghtChargeIfOrderIsChosen;
 
-            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.ApplyFreightChargesToParentOrder.ToString())
+            if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.FreightChargesToParentOrder.ToString())
             {
                 this.rdbtnApplyFreightChargesToParentOrder.IsChecked = true;
             }
-            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrderValue.ToString())
+            else if (Config.ERP.FreightCharges.MultiOrderShipmentsAndLineTypes.SpreadChargesType == SpreadChargesType.DivideFreightChargesByOrder.ToString())
             {
                 this.rdbtnDivideFreightChargesByOrderValue.IsChecked = true;
             }
@@ -173,11 +173,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.WebService
 
                 if (this.rdbtnApplyFreightChargesToParentOrder.IsChecked.Value)
                 {
-                    strSelectedSpreadChargesType = SpreadChargesType.ApplyFreightChargesToParentOrder.ToString();
+                    strSelectedSpreadChargesType = SpreadChargesType.FreightChargesToParentOrder.ToString();
                 }
                 else if (this.rdbtnDivideFreightChargesByOrderValue.IsChecked.Value)
                 {
-                    strSelectedSpreadChargesType = SpreadChargesType.DivideFreightChargesByOrderValue.ToString();
+                    strSelectedSpreadChargesType = SpreadChargesType.DivideFreightChargesByOrder.ToString();
                 }
                 else if (this.rdbtnDivideFreightChargesByWeight.IsChecked.Value)
                 {
