@@ -55,7 +55,7 @@ namespace EvlaVia.CarrierApi.Endicia
         {
             // Case-insensitive, so "live" or "LIVE" gives Live. A null, empty or unknown value
             // such as "prod" gives Test, which keeps an unclear setting on the test hosts.
-            return Enum.TryParse(account.Mode, true, out Mode mode) ? mode : Mode.Test;
+            return Enum.TryParse(account.Mode, true, out Mode mode) ? mode : Mode.Demo;
         }
 
         #endregion

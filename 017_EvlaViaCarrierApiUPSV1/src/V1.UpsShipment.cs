@@ -114,14 +114,14 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 root.ShipmentRequest.Shipment.PaymentInformation = new PaymentInformation();
                 root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge = new ShipmentCharge();
                 root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.Type = "01";
-                if (upsShipmentInformation.FreightPaymentType == FreightPaymentType.BillReceiver)
+                if (upsShipmentInformation.FreightPaymentType == FreightPaymentType.Recipient)
                 {
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillReceiver = new BillReceiver();
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillReceiver.AccountNumber = upsShipmentInformation.FreightPayAccount;
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillReceiver.Address = new BillReceiverAddress();
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillReceiver.Address.PostalCode = upsShipmentInformation.ReceiverPostalCode;
                 }
-                else if (upsShipmentInformation.FreightPaymentType == FreightPaymentType.BillThirdParty)
+                else if (upsShipmentInformation.FreightPaymentType == FreightPaymentType.ThirdParty)
                 {
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillThirdParty = new BillThirdParty();
                     root.ShipmentRequest.Shipment.PaymentInformation.ShipmentCharge.BillThirdParty.AccountNumber = upsShipmentInformation.FreightPayAccount;

@@ -436,9 +436,9 @@ namespace EvlaVia.CarrierApi.FedEx.V1
             request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber = new AccountNumber();
             request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber.value = _AccountNo;
 
-            if (fedexShipmentInformation.FreightPaymentType == FreightPaymentType.Recipient ||
-                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.ThirdParty ||
-                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.Collect)
+            if (fedexShipmentInformation.FreightPaymentType == FreightPaymentType.RECIPIENT ||
+                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.THIRD_PARTY ||
+                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.COLLECT)
             {
                 request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber.value = fedexShipmentInformation.FreightPaymentAccount;
             }

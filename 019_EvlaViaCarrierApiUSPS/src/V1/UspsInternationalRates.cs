@@ -90,7 +90,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             RateResponseModel rateResponse = new RateResponseModel();
             try
             {
-                rateResponse = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.Commercial, serviceCode);
+                rateResponse = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.COMMERCIAL, serviceCode);
                 if (!rateResponse.IsSuccess)
                 {
                     return rateResponse;
@@ -98,7 +98,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 else
                 {
                     GetServiceEstimate(rateResponse.Rates, fromAddress.PostalCode, toAddress.PostalCode, serviceCode);
-                    RateResponseModel rateResponse1 = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.Retail, serviceCode);
+                    RateResponseModel rateResponse1 = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.RETAIL, serviceCode);
                     if (!rateResponse1.IsSuccess && rateResponse1.Rates.Count == 0)
                     {
                         return rateResponse;

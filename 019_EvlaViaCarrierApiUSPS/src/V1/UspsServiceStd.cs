@@ -20,7 +20,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             //Save Base URL if not already stored
             if (string.IsNullOrEmpty(_BaseUrl))
             {
-                _BaseUrl = (mode == Mode.Production) ? _BaseUrlLive : _BaseUrlDemo;
+                _BaseUrl = (mode == Mode.Live) ? _BaseUrlLive : _BaseUrlDemo;
             }
         }
         public List<ServiceEstimate> GetServiceEstimates(string originZIPCode, string destinationZIPCode, string mailClass = null)

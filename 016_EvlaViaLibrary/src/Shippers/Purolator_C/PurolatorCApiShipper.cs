@@ -116,7 +116,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 string shippingKey = Config.SystemSetup.CarrierOptions.PurolatorC.ApiKey;
                 string password = Config.SystemSetup.CarrierOptions.PurolatorC.Password;
                 string accountNumber = "9999999999";
-                Mode mode = Enum.TryParse<Mode>(Config.SystemSetup.CarrierOptions.PurolatorC.Mode, out var res) ? res : Mode.Test;
+                Mode mode = Enum.TryParse<Mode>(Config.SystemSetup.CarrierOptions.PurolatorC.Mode, out var res) ? res : Mode.Demo;
 
                 var purolatorShipApi = new PurolatorShipApi(shippingKey: shippingKey, password: password, mode: mode, accountNumber: accountNumber);
 

@@ -19,6 +19,8 @@ namespace EvlaVia.CarrierApi.Common.Enums.USPS {
         USPS_GROUND_ADVANTAGE,
         USPS_GROUND_ADVANTAGE_MACHINEABLE_SINGLE_PIECE,
         USPS_RETAIL_GROUND,
-        ALL
+        ALL,
+        [Description("USPS_GROUND_ADVANTAGE")]
+        USPS_GROUND_ADVANTAGE_REQUESTED
     }
 }

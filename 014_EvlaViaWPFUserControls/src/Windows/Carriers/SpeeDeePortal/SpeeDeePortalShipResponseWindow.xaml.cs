@@ -178,7 +178,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
 
             var options = Configuration.Config.SystemSetup.CarrierOptions.SpeeDeePortal;
             _isUtilityShutdown = options.IsUtilityShutdown;
-            var mode = options.Mode == Mode.Live.ToString() ? Mode.Live : Mode.Beta;
+            var mode = options.Mode == Mode.Live.ToString() ? Mode.Live : Mode.Demo;
             _api = new SpeeDeePortalApi(options.UserName, options.Password, mode, "");
 
             // The service list for the Service dropdown - SpeeDee's own names.

@@ -59,7 +59,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             lblPageTitle.Content = "Connections";
 
-            if (Config.License.ERPName == ERPName.SYSPRO.ToString() || Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
+            if (Config.License.ERPName == ERPName.SYSPRO.ToString() || Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
                 version.Visibility = Visibility.Visible;
                 spacer.Visibility = Visibility.Hidden;
@@ -109,7 +109,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             {
                 cmbVersion.ItemsSource = Enum.GetValues(typeof(SysproVersions));
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString()  || Config.License.ERPName ==  ERPName.Syteline.EnumDescription() )
+            else if (Config.License.ERPName == ERPName.Syteline.ToString()  || Config.License.ERPName ==  ERPName.Syteline.GetEnumDescription() )
             {
                 cmbVersion.ItemsSource = Enum.GetValues(typeof(SytelineVersions));
             }
@@ -213,7 +213,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 {
                     //Not required to test connection in syspro, as db name choice available inright drop down 
                 }
-                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
+                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
                 {
                     if (sVersion == SytelineVersions.Ten.ToString())
                     {
@@ -263,7 +263,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                         Config.ERP.Syspro.Version = versionOfSyspro;
                     }
                 }
-                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.EnumDescription())
+                else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
                 {
                     primaryDataSource.ERPCompany = "";
                     if (sVersion == SytelineVersions.Ten.ToString())

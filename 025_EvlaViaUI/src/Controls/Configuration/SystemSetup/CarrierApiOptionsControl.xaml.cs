@@ -202,8 +202,8 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
         private void GetRefreshToken_DoWork(object sender, DoWorkEventArgs e)
         {
             Mode mode;
-            var endpoint = (Enum.TryParse(Config.SystemSetup.CarrierOptions.UPS.Mode, out mode) ? (int)mode : (int)Mode.Test)
-                == (int)Mode.Production ? "https://onlinetools.ups.com" : "https://wwwcie.ups.com";
+            var endpoint = (Enum.TryParse(Config.SystemSetup.CarrierOptions.UPS.Mode, out mode) ? (int)mode : (int)Mode.Demo)
+                == (int)Mode.Live ? "https://onlinetools.ups.com" : "https://wwwcie.ups.com";
             var httpClient = new HttpClient();
             httpClient.Options.Authorization = HttpClientAuthorization.Basic;
             httpClient.Options.MediaType = "application/x-www-form-urlencoded";
@@ -358,7 +358,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void imgTestFedex_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            var mode = this.rdFLive.IsChecked.Value ? Mode.Production : Mode.Test;
+            var mode = this.rdFLive.IsChecked.Value ? Mode.Live : Mode.Demo;
 
             FedexOauthApi fedExOauthApi = new FedexOauthApi(this.txtFedExApiKey.Text, this.txtFedExSecret.Password, mode);
 
@@ -391,7 +391,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void imgTestUsps_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            var mode = this.rdUSPSLive.IsChecked.Value ? Mode.Production : Mode.Test;
+            var mode = this.rdUSPSLive.IsChecked.Value ? Mode.Live : Mode.Demo;
 
             UspsOauth oAuthApi = new UspsOauth(this.txtConsumerKey.Text, this.txtUspsSecret.Password, mode);
 

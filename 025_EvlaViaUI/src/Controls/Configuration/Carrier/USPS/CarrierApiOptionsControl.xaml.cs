@@ -171,7 +171,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
 
         private void imgTestUsps_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            Mode mode = rdUSPSLive.IsChecked.Value ? Mode.Live : Mode.Test;
+            Mode mode = rdUSPSLive.IsChecked.Value ? Mode.Live : Mode.Demo;
             var oAuthApi = new UspsOauth(txtConsumerKey.Text, txtUspsSecret.Password, mode, txtBaseUrl.Text);
             
             var worker = new System.ComponentModel.BackgroundWorker();

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace EvlaVia.CarrierApi.Common.Enums {
+namespace EvlaVia.Common.Enums {
     public static class EnumHelper {
         public static Dictionary<string, string> LoadEnumTypes(Type type) {
             var mylist = new Dictionary<string, string>();
@@ -39,7 +39,7 @@ namespace EvlaVia.CarrierApi.Common.Enums {
             return (T)Enum.Parse(typeof(T), value);
         }
 
-        public static string GetEnumDescription(System.Enum value) {
+        public static string GetEnumDescription(this System.Enum value) {
             Attribute[] attributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false) as Attribute[];
             if (attributes != null && attributes.Length > 0)
                 return (attributes[0] as DescriptionAttribute).Description;
