@@ -13,9 +13,9 @@ namespace EvlaVia.Helpers
     {
         private static readonly object fileLock = new object();
 
-        public static void LogMessage(string message, string fileName = "", [CallerMemberName] string methodName = "")
+        public static void LogMessage(string message, string fileName = "", [CallerMemberName] string source = "")
         {
-            LoggingHelper.LogMessage(message, fileName, methodName);
+            LoggingHelper.LogMessage(message, fileName, source);
         }
 
         public static void CarrierApiLogMessage(string message)
