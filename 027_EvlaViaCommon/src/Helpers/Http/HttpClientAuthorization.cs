@@ -4,6 +4,11 @@ namespace EvlaVia.Common.Helpers.Http
     {
         None = 0,
         Basic = 1,
-        Bearer = 2
+        Bearer = 2,
+        Jwt = 3,
+        Oauth20 = 4,
+        Oauth2 = 5,
+        ClientCredentials = 6,
+        Header = 7
     }
 }
