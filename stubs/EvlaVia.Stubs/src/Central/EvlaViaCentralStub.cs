@@ -1,0 +1,106 @@
+// Stand-in of the EvlaViaCentral web API (licence server and central services), on 127.0.0.1.
+// Licence activation and validation are always refused: no serial key is accepted and no licence is made.
+// The other routes work on what they receive: data sources, sites, PC settings and PC updates are kept in
+// memory, notifications are recorded, and each answer returns what was stored.
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+
+namespace EvlaVia.Stubs.Central
+{
+    public class EvlaViaCentralStub : StubServer
+    {
+        public const string Refusal = "The serial key is not valid.";
+
+        private readonly object sync = new object();
+        private int nextId;
+
+        public List<JObject> DataSources { get; } = new List<JObject>();
+        public List<JObject> Sites { get; } = new List<JObject>();
+        public List<JObject> CustomerPCs { get; } = new List<JObject>();
+        public List<JObject> CustomerPCUpdates { get; } = new List<JObject>();
+        public List<JObject> CustomerPCUpdateDetails { get; } = new List<JObject>();
+        public List<JObject> Notifications { get; } = new List<JObject>();
+
+        protected override void Handle(HttpListenerContext ctx, string body)
+        {
+            string route = ctx.Request.Url.AbsolutePath.Trim('/');
+            JObject request = (string.IsNullOrWhiteSpace(body) ? null : JToken.Parse(body)) as JObject ?? new JObject();
+
+            lock (sync)
+            {
+                switch (route)
+                {
+                    case "api/LicenseApi/ActivateLicense":
+                    case "api/LicenseApi/ValidateLicense":
+                    case "api/LicenseApi/ActivateCustomerLicense":
+                    case "api/LicenseApi/ActivateSitePC":
+                        Answer(ctx, false, Refusal);
+                        return;
+                    case "api/LicenseApi/GetActiveCustomers":
+                    case "api/LicenseApi/GetCustomerGroups":
+                        Answer(ctx, true, "[]");
+                        return;
+                    case "api/LicenseApi/RegisterSite":
+                        var site = Store(Sites, (JObject)request["CustomerSite"], "CustomerSiteId");
+                        var pc = (JObject)request["CustomerPC"];
+                        pc["CustomerSiteId"] = site["CustomerSiteId"];
+                        Answer(ctx, true, Store(CustomerPCs, pc, "Id"));
+                        return;
+                    case "api/LicenseApi/SaveEvlaViaDataSource":
+                        DataSources.RemoveAll(p => (int?)p["CustomerId"] == (int?)request["CustomerId"] && (bool?)p["IsPrimary"] == (bool?)request["IsPrimary"]);
+                        DataSources.Add(request);
+                        Answer(ctx, true, request);
+                        return;
+                    case "api/LicenseApi/SaveConfigMode":
+                    case "api/LicenseApi/UpdateCustomerPCOffline":
+                        Answer(ctx, true, Replace(CustomerPCs, request));
+                        return;
+                    case "api/CustomerPCUpdateApi/CreateDetail":
+                        Answer(ctx, true, Store(CustomerPCUpdateDetails, request, "Id"));
+                        return;
+                    case "api/CustomerPCUpdateApi/CustomerPCUpdate":
+                        Answer(ctx, true, Replace(CustomerPCUpdates, request));
+                        return;
+                    default:
+                        Reply(ctx, 404, "text/plain", "No route " + route);
+                        return;
+                }
+            }
+        }
+
+        // Adds a record under a new id (kept when the record already has one).
+        private JObject Store(List<JObject> list, JObject record, string idName)
+        {
+            if ((long?)record[idName] == null || (long)record[idName] == 0)
+            {
+                record[idName] = ++nextId;
+            }
+            list.Add(record);
+            return record;
+        }
+
+        // Merges the received fields into the record of the same Id, or adds it.
+        private static JObject Replace(List<JObject> list, JObject record)
+        {
+            var stored = list.FirstOrDefault(p => (long?)p["Id"] == (long?)record["Id"]);
+            if (stored == null)
+            {
+                list.Add(stored = new JObject());
+            }
+            stored.Merge(record);
+            return stored;
+        }
+
+        private static void Answer(HttpListenerContext ctx, bool isSucceeded, object message)
+        {
+            ReplyJson(ctx, 200, new JObject
+            {
+                ["IsSucceeded"] = isSucceeded,
+                ["Message"] = message as string ?? JsonConvert.SerializeObject(message)
+            });
+        }
+    }
+}
