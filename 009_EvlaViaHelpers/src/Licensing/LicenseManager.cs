@@ -1,16 +1,12 @@
-using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
 using EvlaVia.Common.Models.Licensing;
-using Newtonsoft.Json;
 using System;
-using System.Configuration;
 
 namespace EvlaVia.Helpers.Licensing
 {
     /// <summary>
-    /// Client of the licence routes of the EvlaViaCentral web API (app setting EvlaViaCentralURL).
-    /// The server answers a ServiceResponse; for the licence calls its Message is the licence as JSON LicenseConfig.
-    /// A server that cannot be reached throws.
+    /// Client of the licence routes of the EvlaViaCentral web API (app setting EvlaViaCentralURL). For the licence
+    /// calls the answer's Message is the licence as JSON LicenseConfig. A server that cannot be reached throws.
     /// </summary>
     public class LicenseManager
     {
@@ -82,13 +78,7 @@ namespace EvlaVia.Helpers.Licensing
 
         private static ServiceResponse Post(string method, object request)
         {
-            var response = new HttpClient().PostJson(ConfigurationManager.AppSettings["EvlaViaCentralURL"], Route + method, request);
-            if (!response.IsSucceeded)
-            {
-                return response;
-            }
-
-            return JsonConvert.DeserializeObject<ServiceResponse>(response.Message.ToString());
+            return ApiHelper.Post(null, Route + method, request);
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in of the EvlaViaCentral web API (licence server and central services), on 127.0.0.1.
 // Licence activation and validation are always refused: no serial key is accepted and no licence is made.
 // The other routes work on what they receive: data sources, sites, PC settings and PC updates are kept in
-// memory, notifications are recorded, and each answer returns what was stored.
+// memory, notifications are recorded, and each answer returns what was stored. Sign-in (user credentials,
+// Entra) is refused; HTML blocks, backups and releases are never uploaded here, so none is found.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace EvlaVia.Stubs.Central
         public List<JObject> CustomerPCs { get; } = new List<JObject>();
         public List<JObject> CustomerPCUpdates { get; } = new List<JObject>();
         public List<JObject> CustomerPCUpdateDetails { get; } = new List<JObject>();
+        public List<JObject> SLCERPDataSources { get; } = new List<JObject>();
         public List<JObject> Notifications { get; } = new List<JObject>();
 
         protected override void Handle(HttpListenerContext ctx, string body)
@@ -57,6 +59,35 @@ namespace EvlaVia.Stubs.Central
                     case "api/LicenseApi/SaveConfigMode":
                     case "api/LicenseApi/UpdateCustomerPCOffline":
                         Answer(ctx, true, Replace(CustomerPCs, request));
+                        return;
+                    case "api/UserApi/ValidateCredentials":
+                        Answer(ctx, false, "Invalid credentials");
+                        return;
+                    case "api/EntraApi/GetEntraConfig":
+                        Answer(ctx, false, "Entra sign-in is not configured.");
+                        return;
+                    case "api/CustomerApi/AddCustomerSLCERPDataSource":
+                        SLCERPDataSources.RemoveAll(p => (int?)p["CustomerId"] == (int?)request["CustomerId"]);
+                        SLCERPDataSources.Add(request);
+                        Answer(ctx, true, request);
+                        return;
+                    case "api/CustomerApi/GetCustomerSLCERPDataSource":
+                        var customerId = ctx.Request.QueryString["customerId"];
+                        Answer(ctx, true, SLCERPDataSources.FirstOrDefault(p => (string)p["CustomerId"] == customerId));
+                        return;
+                    case "api/NotificationApi/SendShipmentNotification":
+                    case "api/NotificationApi/SendConsolidationShipmentNotification":
+                        Notifications.Add(request);
+                        Answer(ctx, true, "Notification queued.");
+                        return;
+                    case "api/HtmlBlockApi/GetHtmlBlock":
+                        Answer(ctx, false, "No HTML block " + ctx.Request.QueryString["blockName"]);
+                        return;
+                    case "api/BackupApi/DownloadConfigurationSettings":
+                        Answer(ctx, false, "No backup " + ctx.Request.QueryString["backupId"]);
+                        return;
+                    case "api/AutoUpdaterApi/GetLatestRelease":
+                        Answer(ctx, false, "No release is published.");
                         return;
                     case "api/CustomerPCUpdateApi/CreateDetail":
                         Answer(ctx, true, Store(CustomerPCUpdateDetails, request, "Id"));
@@ -99,7 +130,7 @@ namespace EvlaVia.Stubs.Central
             ReplyJson(ctx, 200, new JObject
             {
                 ["IsSucceeded"] = isSucceeded,
-                ["Message"] = message as string ?? JsonConvert.SerializeObject(message)
+                ["Message"] = message == null ? null : message as string ?? JsonConvert.SerializeObject(message)
             });
         }
     }
