@@ -1,0 +1,13 @@
+/*
+ * The format an EvlaViaTextBox checks its text against.
+ */
+namespace EvlaVia.WPF.UserControls.Prompts.Controls
+{
+    public enum EvlaViaTextBoxType
+    {
+        String,
+        Decimal,
+        Integer,
+        Date
+    }
+}
