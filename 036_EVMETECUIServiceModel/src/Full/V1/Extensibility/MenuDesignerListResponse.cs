@@ -1,3 +1,5 @@
+using EVMETEC.UI.Service.Model.Common.V1;
+
 namespace EVMETEC.UI.Service.Model.Full.V1.Extensibility
 {
     public class MenuDesignerListResponse
@@ -5,6 +7,6 @@ namespace EVMETEC.UI.Service.Model.Full.V1.Extensibility
         public string Type { get; set; }
         public bool EnableNew { get; set; }
         public bool AddUsers { get; set; }
-        public ValueList Result { get; set; }
+        public DataValueList Result { get; set; }
     }
 }
