@@ -2,7 +2,6 @@ using Microsoft.Extensions.Configuration;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
-using EVMETEC.Common.DataBase;
 
 namespace EVMETEC.Common.Config
 {
@@ -16,12 +15,12 @@ namespace EVMETEC.Common.Config
     {
         public string GetValue(string name)
         {
-            return ConfigurationManager.AppSettings[name];
+            return System.Configuration.ConfigurationManager.AppSettings[name];
         }
 
         public void SetValue(string name, string value)
         {
-            ConfigurationManager.AppSettings[name] = value;
+            System.Configuration.ConfigurationManager.AppSettings[name] = value;
         }
     }
 
@@ -82,7 +81,7 @@ namespace EVMETEC.Common.Config
             }
 
             // Stored as "App:<key>".
-            foreach (var key in ConfigurationManager.AppSettings.AllKeys)
+            foreach (var key in System.Configuration.ConfigurationManager.AppSettings.AllKeys)
             {
                 Data.Add($"App:{key}", System.Configuration.ConfigurationManager.AppSettings[key]);
             }

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using EVMETEC.Common.DataBase;
 
 namespace EVMETEC.Common.Config
 {

@@ -1,4 +1,3 @@
-using EVMETEC.Common.DataBase;
 
 namespace EVMETEC.Common.Diagnostics
 {

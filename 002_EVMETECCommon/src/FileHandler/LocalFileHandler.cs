@@ -39,7 +39,7 @@ namespace EVMETEC.Common.FileHandler
 
                 var folderName = typeof(LocalFileHandler).Name;
 
-                var result = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), companyName ?? "Brironix", productName ?? "EVMETEC-SOA", folderName);
+                var result = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), companyName ?? "Brironix", productName ?? "EVMETEC-SOA", folderName);
                 return result;
             }
         }

@@ -163,7 +163,7 @@ namespace EVMETEC.Common.FileHandler
             var lastModified = GetFirstDescendantValue(prop, ns + "getlastmodified");
             var isCollection = GetFirstDescendantValue(prop, ns + "iscollection", "0") == "1";
 
-            var details = new FileDetails(isCollection ? FileResourceKind.Directory : FileResourceKind.File)
+            var details = new FileDetails(isCollection ? FileResourceKind.Folder : FileResourceKind.File)
             {
                 Path = hrefUri.AbsolutePath,
                 Name = name,

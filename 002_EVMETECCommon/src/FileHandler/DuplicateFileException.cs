@@ -1,0 +1,7 @@
+namespace EVMETEC.Common.FileHandler
+{
+    public class DuplicateFileException : FileHandlerException
+    {
+        public DuplicateFileException(string message) : base(message) { }
+    }
+}
