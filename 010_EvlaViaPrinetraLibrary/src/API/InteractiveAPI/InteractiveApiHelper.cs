@@ -25,7 +25,7 @@ namespace EvlaVia.Prinetra.Library.API.InteractiveAPI
 
                 // Change the key field value
                 var result = window.ChangeData(interactiveWindow.TabName, interactiveWindow.KeyFieldName, interactiveWindow.KeyFieldValue);
-                if(result.Status != EVMETEC.UI.Service.Model.Interactive.V2.ResultStatus.Succeeded)
+                if(result.Status != EVMETEC.UI.Service.Model.Interactive.V2.ResultStatus.Success)
                 {
                     LogHelper.LogMessage($"{result.Messages?.Count} Error Messages");
                     throw new System.Exception(result.Messages?[0].ToString());

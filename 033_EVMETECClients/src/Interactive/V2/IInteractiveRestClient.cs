@@ -5,11 +5,6 @@ using EVMETEC.UI.Service.Model.Common.V1;
 using EVMETEC.UI.Service.Model.Common.V2;
 using EVMETEC.UI.Service.Model.Interactive.V2;
 using System.Net.Http;
-using EVMETEC.UI.Service.Model.Interactive.V2.Alerts;
-using EVMETEC.UI.Service.Model.Interactive.V2.Buttons;
-using EVMETEC.UI.Service.Model.Interactive.V2.Tabs;
-using EVMETEC.UI.Service.Model.Interactive.V2.Grids.Grid;
-using WindowConfirmationResponse = EVMETEC.UI.Service.Model.Interactive.V2.Alerts.WindowConfirmationResponse;
 
 namespace EVMETEC.Clients.Interactive.V2
 {

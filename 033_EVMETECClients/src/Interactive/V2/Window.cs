@@ -35,7 +35,7 @@ namespace EVMETEC.Clients.Interactive.V2
         public Result AddRow(string datawindowName, string fieldName, string value)
         {
             var result = AddRow(datawindowName);
-            if (result.Status != ResultStatus.Succeeded) 
+            if (result.Status != ResultStatus.Success) 
                 return result;
 
             return ChangeData(new ChangeRequests() { List = { new ChangeRequest() { DatawindowName = datawindowName, FieldName = fieldName, Value = value } } });
@@ -44,7 +44,7 @@ namespace EVMETEC.Clients.Interactive.V2
         public Result AddRow(string datawindowName, ChangeRequests requests)
         {
             var result = AddRow(datawindowName);
-            if (result.Status != ResultStatus.Succeeded) 
+            if (result.Status != ResultStatus.Success) 
                 return result;
 
             if (requests.WindowId == Guid.Empty) 
