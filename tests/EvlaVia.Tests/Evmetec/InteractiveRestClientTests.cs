@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Authentication;
+using EVMETEC.Clients.Interactive.V2;
+using EVMETEC.UI.Service.Model.Interactive.V2;
+using EvlaVia.Stubs.Evmetec;
+using Xunit;
+
+namespace EvlaVia.Tests.Evmetec
+{
+    public class InteractiveRestClientTests
+    {
+        // The calls of 010 InteractiveApiHelper.UpdateWindow, with the window P21CloudResultsReporter fills for a pick ticket.
+        private static void UpdateShippingWindow(string url, string user, string password, string pickTicketNo, params (string Tab, string Field, string Value, bool Append)[] changes)
+        {
+            Window window = null;
+            InteractiveRestClient client = null;
+            try
+            {
+                client = new InteractiveRestClient(url, user, password);
+                client.StartSession();
+                window = client.OpenWindow("Shipping");
+                window.SelectTab("Shipment");
+                var result = window.ChangeData("Shipment", "pick_ticket_no", pickTicketNo);
+                if (result.Status != ResultStatus.Success)
+                    throw new Exception(result.Messages?[0].ToString());
+
+                var tabData = window.GetState().Data[0];
+                foreach (var change in changes)
+                {
+                    int i = Array.IndexOf(tabData.Columns, change.Field);
+                    string value = change.Append && i >= 0 && !string.IsNullOrWhiteSpace(tabData.Data[0][i])
+                        ? tabData.Data[0][i] + Environment.NewLine + change.Value : change.Value;
+                    window.ChangeData(change.Tab, change.Field, value);
+                }
+                window.SaveData();
+            }
+            finally
+            {
+                window?.Close();
+                client?.EndSession();
+            }
+        }
+
+        private static Dictionary<string, string> ReadTab(Window window, string tab)
+        {
+            window.SelectTab(tab);
+            var data = window.GetState().Data[0];
+            return data.Columns.Select((c, i) => (c, data.Data[0][i])).ToDictionary(f => f.c, f => f.Item2);
+        }
+
+        [Fact]
+        public void PickTicketResultsAreWrittenToTheShippingWindow()
+        {
+            using (var stub = new EvmetecInteractiveStub("api", "pw"))
+            {
+                stub.Start();
+                stub.AddRecord("Shipping", "Shipment", new Dictionary<string, string> { ["pick_ticket_no"] = "1001", ["tracking_no"] = "", ["instructions"] = "Dock 4" });
+
+                UpdateShippingWindow(stub.BaseUrl, "api", "pw", "1001",
+                    ("Shipment", "tracking_no", "1Z999", false),
+                    ("Shipment", "instructions", "Shipped via UPS", true),
+                    ("Shipment", "create_invoice", "true", false),
+                    ("Out Freight", "freight_out", "12.50", false));
+
+                var client = new InteractiveRestClient(stub.BaseUrl, "api", "pw");
+                client.StartSession();
+                var window = client.OpenWindow("Shipping");
+                Assert.Equal(ResultStatus.Success, window.ChangeData("Shipment", "pick_ticket_no", "1001").Status);
+                var shipment = ReadTab(window, "Shipment");
+                Assert.Equal("1Z999", shipment["tracking_no"]);
+                Assert.Equal("Dock 4" + Environment.NewLine + "Shipped via UPS", shipment["instructions"]);
+                Assert.Equal("true", shipment["create_invoice"]);
+                Assert.Equal("12.50", ReadTab(window, "Out Freight")["freight_out"]);
+                window.Close();
+                client.EndSession();
+            }
+        }
+
+        [Fact]
+        public void RefusedLoginThrowsBeforeAnyWindowOpens()
+        {
+            using (var stub = new EvmetecInteractiveStub("api", "pw"))
+            {
+                stub.Start();
+                var ex = Assert.Throws<AuthenticationException>(() => UpdateShippingWindow(stub.BaseUrl, "api", "wrong", "1001"));
+                Assert.Contains("Invalid user name or password", ex.Message);
+            }
+        }
+    }
+}
