@@ -28,12 +28,4 @@ namespace EVMETEC.UI.Service.Model.Interactive.V2
         public string[] Columns { get; set; }
         public List<string[]> Data { get; set; } = new List<string[]>();
     }
-
-    public class BatchRequest
-    {
-    }
-
-    public class BatchResult
-    {
-    }
 }

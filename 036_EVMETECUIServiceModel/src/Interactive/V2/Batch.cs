@@ -1,0 +1,10 @@
+namespace EVMETEC.UI.Service.Model.Interactive.V2
+{
+    public class BatchRequest
+    {
+    }
+
+    public class BatchResult
+    {
+    }
+}
