@@ -11,6 +11,7 @@ namespace EvlaVia.Stubs
         {
             { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
+            { "evmetec", () => new Evmetec.EvmetecInteractiveStub() },
         };
 
         public static int Main(string[] args)
