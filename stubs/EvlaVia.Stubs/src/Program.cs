@@ -9,6 +9,7 @@ namespace EvlaVia.Stubs
         // One line a stand-in: its name on the command line, and how to make it.
         private static readonly Dictionary<string, Func<StubServer>> Servers = new Dictionary<string, Func<StubServer>>(StringComparer.OrdinalIgnoreCase)
         {
+            { "UPS", () => new Carriers.UPS.UpsStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 
