@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Rate
+{
+    public class Address
+    {
+        public List<string> AddressLine { get; set; }
+        public string City { get; set; }
+        public string StateProvinceCode { get; set; }
+        public string PostalCode { get; set; }
+        public string CountryCode { get; set; }
+        public string ResidentialAddressIndicator { get; set; }
+    }
+}

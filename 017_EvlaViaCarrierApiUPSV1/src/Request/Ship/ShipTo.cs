@@ -1,0 +1,11 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Ship
+{
+    public class ShipTo
+    {
+        public string Name { get; set; }
+        public string AttentionName { get; set; }
+        public Phone Phone { get; set; }
+        public string EMailAddress { get; set; }
+        public Address Address { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvlaVia.CarrierApi.UPS.V1.Request.Ship
+{
+    public class SoldTo
+    {
+        public string Name { get; set; }
+        public string AttentionName { get; set; }
+        public Phone Phone { get; set; }
+        public Address Address { get; set; }
+    }
+}
