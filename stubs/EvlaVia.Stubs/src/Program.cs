@@ -10,6 +10,7 @@ namespace EvlaVia.Stubs
         private static readonly Dictionary<string, Func<StubServer>> Servers = new Dictionary<string, Func<StubServer>>(StringComparer.OrdinalIgnoreCase)
         {
             { "UPS", () => new Carriers.UPS.UpsStub() },
+            { "USPS", () => new Carriers.USPS.UspsStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 
