@@ -1,7 +1,6 @@
 using EvlaVia.CarrierApi.Common;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Helpers;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Configuration;
 using EvlaVia.CarrierApi.Common.Models;
 

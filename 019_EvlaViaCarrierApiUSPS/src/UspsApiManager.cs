@@ -24,7 +24,7 @@ namespace EvlaVia.CarrierApi.USPS
 			RateResponseModel rateResponse = new RateResponseModel();
 			if (FromAddress.CountryCodeIso == ToAddress.CountryCodeIso)
 			{
-				UspsRates uspsRates = new UspsRates(accessToken, mode);
+				V1.UspsRates uspsRates = new V1.UspsRates(accessToken, mode);
 				rateResponse = uspsRates.GetRates(FromAddress, ToAddress, Boxes, Service);
 			}
 			else

@@ -3,7 +3,6 @@ using EvlaVia.CarrierApi.Common;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.USPS.V1.Response.Address;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
 using System;

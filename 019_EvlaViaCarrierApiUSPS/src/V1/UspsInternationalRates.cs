@@ -8,7 +8,6 @@ using EvlaVia.CarrierApi.USPS.V1.Request.InternationalRate;
 using EvlaVia.CarrierApi.USPS.V1.Response.Rate;
 using EvlaVia.CarrierApi.USPS.V1.Response.ServiceStd;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
 using EvlaVia.Helpers.Serialization;

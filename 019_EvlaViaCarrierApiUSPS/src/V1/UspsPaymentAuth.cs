@@ -3,6 +3,7 @@ using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.USPS.Models;
 using EvlaVia.CarrierApi.USPS.V1.Request.Payment;
 using EvlaVia.CarrierApi.USPS.V1.Response.Payment;
+using Role = EvlaVia.CarrierApi.USPS.V1.Request.Payment.Role;
 using EvlaVia.Common.Helpers;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;

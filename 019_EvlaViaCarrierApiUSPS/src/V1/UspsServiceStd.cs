@@ -2,7 +2,6 @@ using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.USPS.V1.Response.ServiceStd;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
-using EvlaVia.Configuration.USPS;
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -20,7 +19,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             //Save Base URL if not already stored
             if (string.IsNullOrEmpty(_BaseUrl))
             {
-                _BaseUrl = (mode == Mode.Production) ? _BaseUrlLive : _BaseUrlDemo;
+                _BaseUrl = (mode == Mode.Live) ? _BaseUrlLive : _BaseUrlDemo;
             }
         }
         public List<ServiceEstimate> GetServiceEstimates(string originZIPCode, string destinationZIPCode, string mailClass = null)
