@@ -38,7 +38,7 @@ namespace EvlaVia.CarrierApi.SpeeDeePortal
             }
             else
             {
-                BaseUrl = mode == Mode.Production
+                BaseUrl = mode == Mode.Live
                     ? "https://speedee.dsapp.io/integration"
                     : "https://speedeetest.dsapp.io/integration";
             }
