@@ -11,6 +11,7 @@ namespace EvlaVia.Stubs
         {
             { "UPS", () => new Carriers.UPS.UpsStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
+            { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
