@@ -1,0 +1,6 @@
+namespace EvlaVia.CarrierApi.DhlEcommerce.Models
+{
+    public class ShipperAddress : ConsigneeAddress
+    {
+    }
+}
