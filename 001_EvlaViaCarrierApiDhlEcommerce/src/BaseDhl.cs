@@ -1,3 +1,5 @@
+using System.Configuration;
+
 namespace EvlaVia.CarrierApi.DhlEcommerce
 {
     public abstract class BaseDhl
@@ -8,8 +10,9 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
         protected string _AccessToken;
         public BaseDhl()
         {
-            _BaseUrlDemo = "https://api-sandbox.dhlecs.com";
-            _BaseUrlLive = "https://api.dhlecs.com";
+            // The appSettings keys DhlEcommerce_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
+            _BaseUrlDemo = ConfigurationManager.AppSettings["DhlEcommerce_BaseUrlDemo"] ?? "https://api-sandbox.dhlecs.com";
+            _BaseUrlLive = ConfigurationManager.AppSettings["DhlEcommerce_BaseUrlLive"] ?? "https://api.dhlecs.com";
         }
 
     }

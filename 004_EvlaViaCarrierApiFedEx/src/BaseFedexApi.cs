@@ -1,3 +1,4 @@
+using System.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using EvlaVia.CarrierApi.Common.Enums;
@@ -36,8 +37,9 @@ namespace EvlaVia.CarrierApi.FedEx
 
         private void InitializeAbstractClass()
         {
-            _BaseUrlDemo = "https://apis-sandbox.fedex.com";
-            _BaseUrlLive = "https://apis.fedex.com";
+            // The appSettings keys FedEx_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
+            _BaseUrlDemo = ConfigurationManager.AppSettings["FedEx_BaseUrlDemo"] ?? "https://apis-sandbox.fedex.com";
+            _BaseUrlLive = ConfigurationManager.AppSettings["FedEx_BaseUrlLive"] ?? "https://apis.fedex.com";
         }
 
     }

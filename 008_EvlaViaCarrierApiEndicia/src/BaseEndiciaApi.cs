@@ -3,6 +3,7 @@
  * the fixed test and live hosts. This base constructor sets the host URLs first; subclasses then
  * fill the fields they need in their own constructors and pick a host by Mode.
  */
+using System.Configuration;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Helpers;
 
@@ -49,10 +50,11 @@ namespace EvlaVia.CarrierApi.Endicia
         private void InitializeAbstractClass()
         {
             // The subclasses use the test hosts for every Mode other than Live.
-            _BaseUrlDemo = "https://api.testing.stampsendicia.com";
-            _BaseUrlLive = "https://api.stampsendicia.com";
-            _SigninUrlDemo = "https://signin.testing.stampsendicia.com";
-            _SigninUrlLive = "https://signin.stampsendicia.com";
+            // The appSettings keys Endicia_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
+            _BaseUrlDemo = ConfigurationManager.AppSettings["Endicia_BaseUrlDemo"] ?? "https://api.testing.stampsendicia.com";
+            _BaseUrlLive = ConfigurationManager.AppSettings["Endicia_BaseUrlLive"] ?? "https://api.stampsendicia.com";
+            _SigninUrlDemo = ConfigurationManager.AppSettings["Endicia_SigninUrlDemo"] ?? "https://signin.testing.stampsendicia.com";
+            _SigninUrlLive = ConfigurationManager.AppSettings["Endicia_SigninUrlLive"] ?? "https://signin.stampsendicia.com";
         }
         #endregion
     }

@@ -1,3 +1,4 @@
+using System.Configuration;
 using EvlaVia.CarrierApi.Common.Enums;
 
 namespace EvlaVia.CarrierApi.UPS.V1
@@ -20,8 +21,9 @@ namespace EvlaVia.CarrierApi.UPS.V1
 
         private void InitializeAbstractClass()
         {
-            _BaseUrlDemo = "https://wwwcie.ups.com";
-            _BaseUrlLive = "https://onlinetools.ups.com";
+            // The appSettings keys UPS_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
+            _BaseUrlDemo = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"] ?? "https://wwwcie.ups.com";
+            _BaseUrlLive = ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com";
             _BaseWeightUnit = "LBS";
             _BaseDimensionUnit = "IN";
         }
