@@ -11,7 +11,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using EvlaVia.CarrierApi.Common;
-using EvlaVia.CarrierApi.Common.DataLayer;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Helpers;
 using EvlaVia.CarrierApi.Endicia.V1;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Newtonsoft.Json;
-using EvlaVia.CarrierApi.Common.DataLayer;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Helpers;
 using EvlaVia.Common.Helpers.Http;

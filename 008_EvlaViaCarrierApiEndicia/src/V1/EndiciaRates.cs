@@ -6,7 +6,6 @@
  * ParseRateResponse turns the reply into RateModel items and drops some service types. Failures
  * are reported in the returned model rather than thrown.
  */
-using EvlaVia.CarrierApi.Common.DataLayer;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.Endicia.V1.Response.Rate;
