@@ -12,6 +12,7 @@ using EvlaVia.Helpers.Serialization;
 using Newtonsoft.Json;
 using AddressRequestRoot = EvlaVia.CarrierApi.UPS.V1.Request.Address.AddressRequestRoot;
 using AddressResponseRoot = EvlaVia.CarrierApi.UPS.V1.Response.Address.AddressResponseRoot;
+using AddressKeyFormat = EvlaVia.CarrierApi.UPS.V1.Request.Address.AddressKeyFormat;
 
 namespace EvlaVia.CarrierApi.UPS.V1
 {
