@@ -2,7 +2,6 @@ using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.USPS.V1.Response.ServiceStd;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
-using EvlaVia.Configuration.USPS;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -12,6 +12,11 @@ namespace EvlaVia.Stubs
             { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
             { "evmetec", () => new Evmetec.EvmetecInteractiveStub() },
+            { "UPS", () => new Carriers.UPS.UpsStub() },
+            { "USPS", () => new Carriers.USPS.UspsStub() },
+            { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
+            { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
+            { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 
         public static int Main(string[] args)
