@@ -390,7 +390,7 @@ namespace EvlaVia.Formulas.Core
                             typeof(SLC.Library.Repository.ShipmentInformationRepository),
                             typeof(Syspro.Library.SysproManager),
                             typeof(Syteline.Library.SytelineOrderManager),
-                            typeof(WPF.UserControls.CircularProgressBar),
+                            WpfAnchor(() => typeof(WPF.UserControls.CircularProgressBar)),
 
                             //evlaVia library refs
                             typeof(ReportType),
@@ -418,8 +418,8 @@ namespace EvlaVia.Formulas.Core
                             typeof(System.Net.Http.HttpClient),
                             typeof(System.ComponentModel.TypeConverter),
                             typeof(System.Windows.Forms.Form),
-                            typeof(System.Windows.Controls.TextBox),
-                            typeof(System.Windows.Application),
+                            WpfAnchor(() => typeof(System.Windows.Controls.TextBox)),
+                            WpfAnchor(() => typeof(System.Windows.Application)),
                             typeof(System.Drawing.Bitmap),
                             typeof(System.Xml.Formatting),
                             typeof(System.Xml.Linq.Extensions),
@@ -434,17 +434,23 @@ namespace EvlaVia.Formulas.Core
 
                             //PresentationFramework refs
                             typeof(System.Drawing.Printing.PaperSource),
-                            typeof(System.Windows.Threading.DispatcherObject),
-                            typeof(System.Windows.UIElement),
+                            WpfAnchor(() => typeof(System.Windows.Threading.DispatcherObject)),
+                            WpfAnchor(() => typeof(System.Windows.UIElement)),
 
                             //Other
                             typeof(System.ServiceModel.BasicHttpBinding),
                             typeof(System.Drawing.Printing.PrintDocument),
                             typeof(AutoMapper.Configuration.MappingExpression),
                             typeof(Newtonsoft.Json.JsonSerializer),
-                            typeof(Microsoft.Web.WebView2.Wpf.WebView2),
+                            WpfAnchor(() => typeof(Microsoft.Web.WebView2.Wpf.WebView2)),
                             typeof(Microsoft.Web.WebView2.Core.CoreWebView2),
                         };
+
+        // A WPF anchor loads on its own: where WPF is absent (Mono) it is left out (null), on Windows it is kept.
+        private static Type WpfAnchor(Func<Type> anchor)
+        {
+            try { return anchor(); } catch { return null; }
+        }
 
         private static volatile Lazy<MetadataReference[]> _references = new Lazy<MetadataReference[]>(CreateAssemblyReferences);
 
@@ -516,7 +522,7 @@ namespace EvlaVia.Formulas.Core
 
             foreach (Type type in AnchorTypes)
             {
-                AddReferenceFromAssembly(type.GetTypeInfo().Assembly, ref set);
+                AddReferenceFromAssembly(type?.GetTypeInfo().Assembly, ref set);
             }
 
             var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;

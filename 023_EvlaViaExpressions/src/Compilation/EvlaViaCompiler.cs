@@ -167,14 +167,14 @@ namespace EvlaVia.Formulas
                 MetadataReference.CreateFromFile(typeof(System.Data.SQLite.SQLiteConnection).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.ComponentModel.TypeConverter).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Windows.Forms.Form).Assembly.Location),
-                MetadataReference.CreateFromFile(typeof(System.Windows.Controls.TextBox).Assembly.Location),
-                MetadataReference.CreateFromFile(typeof(System.Windows.Application).Assembly.Location),
+                WpfReference(() => typeof(System.Windows.Controls.TextBox)),
+                WpfReference(() => typeof(System.Windows.Application)),
                 MetadataReference.CreateFromFile(typeof(System.Drawing.Bitmap).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Xml.Formatting).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(Interaction).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Xml.Linq.Extensions).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Data.DataColumn).Assembly.Location),
-                MetadataReference.CreateFromFile(typeof(EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox).Assembly.Location),
+                WpfReference(() => typeof(EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox)),
                 MetadataReference.CreateFromFile(typeof(System.Configuration.Configuration).Assembly.Location),
 
                 MetadataReference.CreateFromFile(typeof(System.Reflection.AmbiguousMatchException).Assembly.Location),
@@ -184,13 +184,19 @@ namespace EvlaVia.Formulas
                 MetadataReference.CreateFromFile(typeof(System.IO.Compression.ZipFile).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Drawing.Printing.PaperSource).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(EvlaVia.Configuration.Entities.Parcel).Assembly.Location),
-                MetadataReference.CreateFromFile(typeof(System.Windows.Threading.DispatcherObject).Assembly.Location),
-                MetadataReference.CreateFromFile(typeof(System.Windows.UIElement).Assembly.Location),
+                WpfReference(() => typeof(System.Windows.Threading.DispatcherObject)),
+                WpfReference(() => typeof(System.Windows.UIElement)),
                 MetadataReference.CreateFromFile(typeof(System.ServiceModel.BasicHttpBinding).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(System.Drawing.Printing.PrintDocument).Assembly.Location),
                 MetadataReference.CreateFromFile(typeof(AutoMapper.Configuration.MappingExpression).Assembly.Location),
             };
-            return reference;
+            return reference.Where(p => p != null).ToArray();
+        }
+
+        // A WPF reference loads on its own: where WPF is absent (Mono) it is left out (null), on Windows it is kept.
+        private static MetadataReference WpfReference(Func<Type> anchor)
+        {
+            try { return MetadataReference.CreateFromFile(anchor().Assembly.Location); } catch { return null; }
         }
         private void CompileAndLoadAssembly()
         {

@@ -41,14 +41,14 @@ namespace EvlaVia.Expressions.CrossDomainScripting
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Data.SqlClient.SqlConnection).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.ComponentModel.TypeConverter).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Windows.Forms.Form).Assembly);
-                scriptOptions = scriptOptions.AddReferences(typeof(System.Windows.Controls.TextBox).Assembly);
-                scriptOptions = scriptOptions.AddReferences(typeof(System.Windows.Thickness).Assembly);
+                scriptOptions = scriptOptions.AddReferences(WpfAnchor(() => typeof(System.Windows.Controls.TextBox)));
+                scriptOptions = scriptOptions.AddReferences(WpfAnchor(() => typeof(System.Windows.Thickness)));
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Drawing.Bitmap).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Xml.Formatting).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(Microsoft.VisualBasic.Interaction).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Xml.Linq.Extensions).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Data.DataColumn).Assembly);
-                scriptOptions = scriptOptions.AddReferences(typeof(EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox).Assembly);
+                scriptOptions = scriptOptions.AddReferences(WpfAnchor(() => typeof(EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox)));
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Configuration.Configuration).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Reflection.Assembly).Assembly);
                 scriptOptions = scriptOptions.AddReferences(typeof(System.Security.SecurityState).Assembly);
@@ -102,6 +102,12 @@ namespace EvlaVia.Expressions.CrossDomainScripting
                 LogHelper.LogMessage(ex.ToString(), string.Empty, "ExecuteCode");
                 return ex.Message;
             }
+        }
+
+        // A WPF reference loads on its own: where WPF is absent (Mono) it is left out, on Windows it is kept.
+        private static System.Reflection.Assembly[] WpfAnchor(Func<Type> anchor)
+        {
+            try { return new[] { anchor().Assembly }; } catch { return new System.Reflection.Assembly[0]; }
         }
     }
 
