@@ -22,9 +22,9 @@ namespace EvlaVia.Formulas.Core
 
         public List<FormulaDiagnostic> Diagnostics { get; set; } = new List<FormulaDiagnostic>();
 
-        public int ErrorCount { get { return Diagnostics.Count(p => p.Severity == ErrorSeverity.ERROR); } }
+        public int ErrorCount { get { return Diagnostics.Count(p => p.Severity == ErrorSeverity.Error); } }
 
-        public int WarningCount { get { return Diagnostics.Count(p => p.Severity == ErrorSeverity.WARNING); } }
+        public int WarningCount { get { return Diagnostics.Count(p => p.Severity == ErrorSeverity.Warning); } }
 
         public bool HasErrors { get { return ErrorCount > 0; } }
 
@@ -34,7 +34,7 @@ namespace EvlaVia.Formulas.Core
             get
             {
                 IEnumerable<string> lines = Diagnostics
-                    .Where(p => p.Severity == ErrorSeverity.ERROR)
+                    .Where(p => p.Severity == ErrorSeverity.Error)
                     .Select(p => p.Code + ": " + p.Description);
 
                 return string.Join(System.Environment.NewLine, lines);

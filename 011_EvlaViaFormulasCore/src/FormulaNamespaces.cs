@@ -1,4 +1,3 @@
-using EvlaVia.Compilers.CSharpOld;
 using EvlaVia.Helpers;
 using System;
 using System.Collections.Generic;
