@@ -63,6 +63,39 @@ namespace EvlaVia.Common.Models.Redwood
         public string Text { get; set; }
     }
 
+    [XmlRoot(ElementName = "primaryReference")]
+    public class PrimaryReference
+    {
+        [XmlAttribute(AttributeName = "type")]
+        public string Type { get; set; }
+
+        [XmlText]
+        public string Text { get; set; }
+    }
+
+    public class Location
+    {
+        [XmlAttribute("locationCode")]
+        public string LocationCode { get; set; }
+
+        [XmlAttribute("locationType")]
+        public string LocationType { get; set; }
+
+        public string Name { get; set; }
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string PostalCode { get; set; }
+        public string Country { get; set; }
+        public ContactInformation ContactInformation { get; set; } = new ContactInformation();
+    }
+
+    public class Stop : Location
+    {
+        public Dates Dates { get; set; }
+    }
+
     public class Dates
     {
         public string earliest { get; set; }
@@ -147,6 +180,18 @@ namespace EvlaVia.Common.Models.Redwood
     {
         [XmlElement("dimension")]
         public List<Dimension> Dimension { get; set; } = new List<Dimension>();
+    }
+
+    public class Dimension
+    {
+        [XmlAttribute("type")]
+        public string Type { get; set; }
+
+        [XmlAttribute("uom")]
+        public string Uom { get; set; }
+
+        [XmlText]
+        public int Value { get; set; }
     }
 
 

@@ -42,5 +42,15 @@ namespace EvlaVia.Common.Models.Redwood
         public List<ReferenceNumber> ReferenceNumber { get; set; }
     }
 
+    [XmlRoot(ElementName = "ReferenceNumber")]
+    public class ReferenceNumber
+    {
+        [XmlAttribute(AttributeName = "type")]
+        public string Type { get; set; }
+
+        [XmlText]
+        public string Text { get; set; }
+    }
+
 
 }
