@@ -27,4 +27,11 @@ namespace EvlaVia.CarrierApi.Amazon.Models
         public string unitOfMeasure { get; set; }
         public string value { get; set; }
     }
+    public class Dimensions
+    {
+        public string length { get; set; }
+        public string width { get; set; }
+        public string height { get; set; }
+        public string unitOfMeasure { get; set; }
+    }
 }
