@@ -13,7 +13,7 @@ using System.Windows.Threading;
 using SytelineCloudResults = EvlaVia.Syteline.Library.API.Results;
 
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Enums.Carriers;
+using static EvlaVia.Common.Enums.Carriers;
 
 namespace EvlaVia.Library.Results
 {

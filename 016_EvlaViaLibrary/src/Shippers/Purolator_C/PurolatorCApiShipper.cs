@@ -5,7 +5,7 @@ using EvlaVia.CarrierApi.Common.Enums.Fedex;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.PurolatorC.ShipWebReference;
 using EvlaVia.CarrierApi.PurolatorC.V1;
-using EvlaVia.Common.Enums.FormulaType;
+using static EvlaVia.Common.Enums.FormulaType;
 using EvlaVia.Common.Models;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;

@@ -254,7 +254,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 primaryDataSource.Alias = alias;
                 primaryDataSource.Version = sVersion;
                 primaryDataSource.IsPrimary = true;
-                primaryDataSource.DataSourceType = (int)DatasourceType.Live;
+                primaryDataSource.DataSourceType = (int)ERPDataSourceType.ERP;
                 if (Config.License.ERPName == ERPName.SYSPRO.ToString())
                 {
                     SysproVersions versionOfSyspro;
@@ -810,7 +810,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             txtAlternatePassword.Password = pwd;
             txtAlternateAlias.Text = connection.Alias;
 
-            if (connection.DataSourceType == (int)DatasourceType.ScriptProcessing)
+            if (connection.DataSourceType == (int)ERPDataSourceType.PostTransaction)
             {
                 chkPostTransactionScriptDatasource.IsChecked = true;
             }
@@ -820,7 +820,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
 
 
-            if (connection.DataSourceType == (int)DatasourceType.Live)
+            if (connection.DataSourceType == (int)ERPDataSourceType.ERP)
             {
                 rbtnERPName.IsChecked = true;
             }
@@ -857,7 +857,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             connection.DatabaseName = "";
             connection.IsWindowsAuthentication = true;
             connection.IsPrimary = false;
-            connection.DataSourceType = (int)DatasourceType.Live;
+            connection.DataSourceType = (int)ERPDataSourceType.ERP;
             connection.ERPCompany = "";
             connection.Alias = "";
 
@@ -884,11 +884,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             if ((bool)chkPostTransactionScriptDatasource.IsChecked)
             {
-                connection.DataSourceType = (int)DatasourceType.ScriptProcessing;
+                connection.DataSourceType = (int)ERPDataSourceType.PostTransaction;
             }
             else if ((bool)rbtnERPName.IsChecked)
             {
-                connection.DataSourceType = (int)DatasourceType.Live;
+                connection.DataSourceType = (int)ERPDataSourceType.ERP;
             }
 
 
@@ -979,7 +979,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             ERPDataSource primaryDataSource = dataSourceRepo.GetPrimaryConnection();
 
             primaryDataSource.IsPrimary = false;
-            primaryDataSource.DataSourceType = (int)DatasourceType.Live;
+            primaryDataSource.DataSourceType = (int)ERPDataSourceType.ERP;
             dataSourceRepo.Insert(primaryDataSource);
 
             LoadSettings();
@@ -1009,11 +1009,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             var connectionCurrent = lstConnections[currentIndex];
 
             connectionPrimary.IsPrimary = false;
-            connectionPrimary.DataSourceType = (int)DatasourceType.ScriptProcessing;
+            connectionPrimary.DataSourceType = (int)ERPDataSourceType.PostTransaction;
             dataSourceRepo.Update(connectionPrimary);
 
             connectionCurrent.IsPrimary = true;
-            connectionCurrent.DataSourceType = (int)DatasourceType.Live;
+            connectionCurrent.DataSourceType = (int)ERPDataSourceType.ERP;
             dataSourceRepo.Update(connectionCurrent);
 
             LoadSettings();

@@ -180,7 +180,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 dataSource.IsFixed = true;
                 dataSource.DatabaseName = databaseName;
                 dataSource.IsPrimary = true;
-                dataSource.DataSourceType = (int)DataSourceType.SLC;
+                dataSource.DataSourceType = (int)ERPDataSourceType.SLC;
                 if (timeout != string.Empty)
                 {
                     if (Int32.TryParse(timeout, out Int32 iValue))
@@ -230,7 +230,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     dataSource.IsFixed = isFixedTest;
                     dataSource.DatabaseName = databaseNameTest;
                     dataSource.IsPrimary = false;
-                    dataSource.DataSourceType = (int)DataSourceType.SLC;
+                    dataSource.DataSourceType = (int)ERPDataSourceType.SLC;
 
                     if (isAdd)
                     {
@@ -828,7 +828,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             dataSourceAlt.IsFixed = false;
             dataSourceAlt.DatabaseName = dataSource.DatabaseName;
             dataSourceAlt.IsPrimary = false;
-            dataSourceAlt.DataSourceType = (int)DataSourceType.SLC;
+            dataSourceAlt.DataSourceType = (int)ERPDataSourceType.SLC;
 
             if (isAdd)
             {

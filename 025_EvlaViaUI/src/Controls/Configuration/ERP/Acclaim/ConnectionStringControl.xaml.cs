@@ -210,7 +210,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
                 primaryDataSource.IsFixed = isFixed;
                 primaryDataSource.DatabaseName = databaseName;
                 primaryDataSource.IsPrimary = true;
-                primaryDataSource.DataSourceType = (int)DataSourceType.Multi_Tenants;
+                primaryDataSource.DataSourceType = (int)ERPDataSourceType.ERP;
                 if (isInsert)
                 {
                     _dataSourceRepo.Insert(primaryDataSource);
@@ -533,7 +533,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
                 pass = EncryptionHelper.Decrypt(connectionInfo.Password.Replace("enc_", ""));
             }
             this.txtAlternatePassword.Password = pass;
-            if (connectionInfo.DataSourceType == (int)DataSourceType.Post_Transaction_Script_Datasource)
+            if (connectionInfo.DataSourceType == (int)ERPDataSourceType.PostTransaction)
             {
                 chkPostTransactionScriptDatasource.IsChecked = true;
             }
@@ -589,7 +589,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             connectionInfo.Password = "enc_" + EncryptionHelper.Encrypt(txtAlternatePassword.Password);
             if (chkPostTransactionScriptDatasource.IsChecked.Value)
             {
-                connectionInfo.DataSourceType = (int)DataSourceType.Post_Transaction_Script_Datasource;
+                connectionInfo.DataSourceType = (int)ERPDataSourceType.PostTransaction;
             }
             if (rdbtnAlternateFixed.IsChecked.Value)
             {

@@ -218,7 +218,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                 dataSource.Alias = alias;
                 dataSource.IsRW = isRW;
                 dataSource.IsPrimary = true;
-                dataSource.DataSourceType = (int)DataConnectionType.ERP;
+                dataSource.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
                 dataSource.ApiHost = host;
                 dataSource.AppServer = appServer;
                 dataSource.ApiCompany = company;
@@ -650,7 +650,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
             ds.DatabaseName = "";
             ds.IsWindowsAuthentication = true;
             ds.IsPrimary = false;
-            ds.DataSourceType = (int)DataConnectionType.ERP;
+            ds.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             ds.ERPCompany = "";
             ds.ApiHost = "";
             ds.AppServer = "";
@@ -676,7 +676,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
             }
             ds.UserId = this.txtAlternateUserName.Text;
             ds.Password = "enc_" + EncryptionHelper.Encrypt(this.txtAlternatePassword.Password);
-            ds.DataSourceType = (int)DataConnectionType.ERP;
+            ds.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             if (rdbtnAlternateFixed.IsChecked.Value) {
                 ds.IsFixed = true;
                 ds.DatabaseName = this.txtAlternateDatabaseName.Text;
@@ -731,7 +731,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
             var connectionRepo = new ERPDataSourceRepository();
             var dataSource = connectionRepo.GetPrimaryConnection2();
             dataSource.IsPrimary = false;
-            dataSource.DataSourceType = (int)DataConnectionType.ERP;
+            dataSource.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             connectionRepo.Insert(dataSource);
             LoadSettings();
             chkAlternative_Click(null, null);
