@@ -2,7 +2,6 @@ using EvlaVia.Common.Enums;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 
 namespace EvlaVia.Helpers.Reports
 {
@@ -32,17 +31,10 @@ namespace EvlaVia.Helpers.Reports
     /// </summary>
     public class ReportsHelper
     {
+        /// <summary>Prints a finished document file through the program Windows registers for it.</summary>
         public void PrintFileToPrinter(string filePath, string printerName)
         {
-            var startInfo = new ProcessStartInfo(filePath)
-            {
-                Verb = "printto",
-                Arguments = "\"" + printerName + "\"",
-                UseShellExecute = true,
-                CreateNoWindow = true,
-                WindowStyle = ProcessWindowStyle.Hidden
-            };
-            using (Process.Start(startInfo)) { }
+            Printing.PrinterHelper.SendPdfToPrinter_V2(filePath, printerName);
         }
 
         public bool IsCrystalReportInstalled()
