@@ -11,7 +11,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using EvlaVia.CarrierApi.Common;
-using EvlaVia.CarrierApi.Common.DataLayer;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Helpers;
 using EvlaVia.CarrierApi.Endicia.V1;
@@ -55,7 +54,7 @@ namespace EvlaVia.CarrierApi.Endicia
         {
             // Case-insensitive, so "live" or "LIVE" gives Live. A null, empty or unknown value
             // such as "prod" gives Test, which keeps an unclear setting on the test hosts.
-            return Enum.TryParse(account.Mode, true, out Mode mode) ? mode : Mode.Test;
+            return Enum.TryParse(account.Mode, true, out Mode mode) ? mode : Mode.Demo;
         }
 
         #endregion
@@ -240,7 +239,7 @@ namespace EvlaVia.CarrierApi.Endicia
             // if neither is Authorized, 1 wins.
             SERAAccount authorized = accounts
                 .Where(m => !string.IsNullOrWhiteSpace(m.AccessToken))
-                .OrderByDescending(m => m.Status == SERAAccountStatus.Authorized.ToString())
+                .OrderByDescending(m => m.Status == SERAAccountStatus.Active.ToString())
                 .ThenBy(m => m.Id)
                 .FirstOrDefault();
 
@@ -392,7 +391,7 @@ namespace EvlaVia.CarrierApi.Endicia
             account.IssuedAt = issuedAt;
             account.ExpiresAt = seconds.HasValue ? issuedAt.AddSeconds(seconds.Value) : issuedAt;
             account.LastRefreshedAt = DateTime.UtcNow;
-            account.Status = SERAAccountStatus.Authorized.ToString();
+            account.Status = SERAAccountStatus.Active.ToString();
             account.LastError = null;
         }
 
