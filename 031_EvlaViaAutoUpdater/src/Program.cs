@@ -329,7 +329,7 @@ namespace EvlaVia.AutoUpdater
             var model = new CustomerPCUpdateDetailModel
             {
                 CustomerPCUpdate_Id = customerPcUpdateId,
-                Action = AutoUpdaterSteps.CopyNewVersion.ToString(),
+                Action = AutoUpdaterSteps.CopyFolder.ToString(),
                 StartedAt = DateTime.Now
             };
 
