@@ -76,7 +76,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
             lstShipPackageResponse = new List<ShipPackageResponseModel>();
 
             shipResponse.IsSuccess = false;
-            shipResponse.Carrier = Carriers.Fedex.ToString();
+            shipResponse.Carrier = Carriers.FedEx.ToString();
             string jsonRequest = "";
 
             try
@@ -175,7 +175,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
         {
             shipResponse = new ShipResponseModel();
             shipResponse.IsSuccess = false;
-            shipResponse.Carrier = Carriers.Fedex.ToString();
+            shipResponse.Carrier = Carriers.FedEx.ToString();
             string jsonRequest = "";
 
             try
@@ -436,9 +436,9 @@ namespace EvlaVia.CarrierApi.FedEx.V1
             request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber = new AccountNumber();
             request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber.value = _AccountNo;
 
-            if (fedexShipmentInformation.FreightPaymentType == FreightPaymentType.Recipient ||
-                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.ThirdParty ||
-                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.Collect)
+            if (fedexShipmentInformation.FreightPaymentType == FreightPaymentType.RECIPIENT ||
+                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.THIRD_PARTY ||
+                fedexShipmentInformation.FreightPaymentType == FreightPaymentType.COLLECT)
             {
                 request.requestedShipment.shippingChargesPayment.payor.responsibleParty.accountNumber.value = fedexShipmentInformation.FreightPaymentAccount;
             }

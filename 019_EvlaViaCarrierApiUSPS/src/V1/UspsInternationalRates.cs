@@ -8,7 +8,6 @@ using EvlaVia.CarrierApi.USPS.V1.Request.InternationalRate;
 using EvlaVia.CarrierApi.USPS.V1.Response.Rate;
 using EvlaVia.CarrierApi.USPS.V1.Response.ServiceStd;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
 using EvlaVia.Helpers.Serialization;
@@ -90,7 +89,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             RateResponseModel rateResponse = new RateResponseModel();
             try
             {
-                rateResponse = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.Commercial, serviceCode);
+                rateResponse = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.COMMERCIAL, serviceCode);
                 if (!rateResponse.IsSuccess)
                 {
                     return rateResponse;
@@ -98,7 +97,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 else
                 {
                     GetServiceEstimate(rateResponse.Rates, fromAddress.PostalCode, toAddress.PostalCode, serviceCode);
-                    RateResponseModel rateResponse1 = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.Retail, serviceCode);
+                    RateResponseModel rateResponse1 = GetPackageRatesByPriceType(fromAddress, toAddress, box, PriceType.RETAIL, serviceCode);
                     if (!rateResponse1.IsSuccess && rateResponse1.Rates.Count == 0)
                     {
                         return rateResponse;
@@ -128,7 +127,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
             RateResponseModel rateResponse = new RateResponseModel();
             List<RateModel> rates = new List<RateModel>();
             rateResponse.IsSuccess = false;
-            rateResponse.Carrier = Carriers.USPS.ToString();
+            rateResponse.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
 
             try
             {
@@ -245,7 +244,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     continue;
 
                 RateModel rateModel = new RateModel();
-                rateModel.Carrier = Carriers.USPS.ToString();
+                rateModel.Carrier = EvlaVia.CarrierApi.Common.Enums.Carriers.USPS.ToString();
                 rateModel.Service = rateResponse.rates[0].description;
                 rateModel.ServiceCode = rateResponse.rates[0].mailClass;
                 rateModel.Rate = rateResponse.totalBasePrice.ToString("0.00");
