@@ -5,6 +5,7 @@ using Xunit;
 
 namespace EvlaVia.Tests.Licensing
 {
+    [Collection("LicenceFile")]
     public class LicenseActivationTests
     {
         // LicenseActivationManager.ActivateLicense calls ValidateLicense(serial, version) (ActivationWindow: ActivateLicense(serial));
