@@ -12,11 +12,12 @@ using Microsoft.Win32;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.AppData;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Helpers.Printing;
 using EvlaVia.WPF.UserControls.Prompts;
+using EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal;
 
 namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
 {
@@ -25,6 +26,8 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
         private EvlaViaConfigurationViewModel _viewModel;
 
         public ShipResult shipResult = new ShipResult();
+
+        private const string ErrorsHeading = "Purolator Errors";
 
         public PurolatorCShipResponseWindow(EvlaVia.Configuration.Entities.ShipRequest shipRequest)
         {
@@ -84,7 +87,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
                     Taxes.Content = "CAD 0.00/-";
                     Total.Content = "CAD 0.00/-";
 
-                    var errorsWindow = new PurolatorCErrorResponseWindow(answer.Errors);
+                    var errorsWindow = new SpeeDeePortalErrorResponseWindow(answer.Errors, ErrorsHeading);
                     errorsWindow.ShowDialog();
                 }
             }
@@ -103,7 +106,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
             var response = _viewModel.ShipAndPrintRequest();
             if (response.IsSuccess)
             {
-                var labelItems = new List<LabelRowItem>();
+                var labelItems = new List<SpeeDeePortalLabelRowItem>();
                 foreach (var shipPackageResponse in response.ShipPackageResponse)
                 {
                     _viewModel.UpdateParcelTrackingNumber(shipPackageResponse.SequenceNumber, shipPackageResponse.TrackingNumber);
@@ -121,9 +124,9 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
 
                     File.WriteAllBytes(tempFilePath, shipPackageResponse.ShippingLabel);
 
-                    labelItems.Add(new LabelRowItem
+                    labelItems.Add(new SpeeDeePortalLabelRowItem
                     {
-                        SequenceNumber = shipPackageResponse.SequenceNumber,
+                        SequenceNumber = int.Parse(shipPackageResponse.SequenceNumber),
                         TrackingNumber = shipPackageResponse.TrackingNumber,
                         FilePath = tempFilePath,
                         RawBytes = shipPackageResponse.ShippingLabel,
@@ -161,7 +164,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
 
                 if (printErrors.Count > 0)
                 {
-                    new PurolatorCErrorResponseWindow(printErrors).ShowDialog();
+                    new SpeeDeePortalErrorResponseWindow(printErrors, ErrorsHeading).ShowDialog();
                 }
 
                 // A DataTemplate is needed to display the events in the LabelListControl
@@ -191,7 +194,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
                 Pin.Content = "XXXXXXXXXXXX";
                 Status.Content = $"Status: Drafting In Process...";
 
-                var errorsWindow = new PurolatorCErrorResponseWindow(response.Errors);
+                var errorsWindow = new SpeeDeePortalErrorResponseWindow(response.Errors, ErrorsHeading);
                 errorsWindow.ShowDialog();
             }
 
@@ -237,7 +240,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
         private void SaveLabel_Click(object sender, RoutedEventArgs e)
         {
             var button = sender as Button;
-            var item = button.DataContext as LabelRowItem;
+            var item = button.DataContext as SpeeDeePortalLabelRowItem;
 
             string[] temp = item.FilePath.Split('\\');
             var saveFileDialog = new SaveFileDialog
@@ -261,7 +264,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
                 catch (Exception ex)
                 {
                     button.Background = Brushes.Red;
-                    var errorsWindow = new PurolatorCErrorResponseWindow(new List<ErrorModel> { new ErrorModel { Code = ex.HResult.ToString(), Description = ex.Message, AdditionalInformation = ex.HelpLink } });
+                    var errorsWindow = new SpeeDeePortalErrorResponseWindow(new List<ErrorModel> { new ErrorModel { Code = ex.HResult.ToString(), Description = ex.Message, AdditionalInformation = ex.HelpLink } }, ErrorsHeading);
                     errorsWindow.ShowDialog();
                 }
             }

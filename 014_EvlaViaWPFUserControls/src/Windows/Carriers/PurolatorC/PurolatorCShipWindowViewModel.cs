@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.PurolatorC;
+using EvlaVia.CarrierApi.PurolatorC.ShipWebReference;
 using System;
 using EvlaVia.Common;
+using EvlaVia.Common.Enums;
 
 namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
 {
@@ -34,7 +36,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
                 ServiceType = MapDefaultService(shipmentInformation.ServiceCode),
                 ServiceCode = shipmentInformation.ServiceCode,
                 FreightPaymentAccount = shipmentInformation.FreightPayAccount,
-                FreightPaymentType = (EFreightPaymentTerms)shipmentInformation.FreightPayTerms,
+                FreightPaymentType = (FreightPaymentType)(Enum.TryParse(shipmentInformation.FreightPayTerms, out FreightPayTerms terms) ? terms : FreightPayTerms.Sender),
                 NumberOfParcels = shipmentInformation.NumberOfParcels.Value,
                 IsSaturdayDelStr = shipmentInformation.IsSaturdayDel,
                 IsSaturdayPickupStr = shipmentInformation.IsSaturdayPickup,
