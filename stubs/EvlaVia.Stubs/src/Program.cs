@@ -9,7 +9,14 @@ namespace EvlaVia.Stubs
         // One line a stand-in: its name on the command line, and how to make it.
         private static readonly Dictionary<string, Func<StubServer>> Servers = new Dictionary<string, Func<StubServer>>(StringComparer.OrdinalIgnoreCase)
         {
+            { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
+            { "evmetec", () => new Evmetec.EvmetecInteractiveStub() },
+            { "UPS", () => new Carriers.UPS.UpsStub() },
+            { "USPS", () => new Carriers.USPS.UspsStub() },
+            { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
+            { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
+            { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 
         public static int Main(string[] args)
