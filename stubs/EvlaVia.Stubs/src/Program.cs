@@ -11,7 +11,7 @@ namespace EvlaVia.Stubs
         {
             { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
-            { "evmetec", () => new Evmetec.EvmetecInteractiveStub() },
+            { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
             { "UPS", () => new Carriers.UPS.UpsStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
