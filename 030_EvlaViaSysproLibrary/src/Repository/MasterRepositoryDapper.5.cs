@@ -22,8 +22,6 @@ namespace EvlaVia.Syspro.Library.Repository
         {
         }
 
-        protected internal abstract void Update(string orderId, decimal nextDetailLine, bool isUpdateStatus, ShipRequest shipRequest, ShipResult shipResult);
-       
         internal void UpdateOrder(string orderId, decimal nextDetailLine, ShipRequest shipRequest, ShipResult shipResult)
         {
             bool updateStatus = true;

@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 {
-    internal class PickTicketRepository : OrderRepository
+    internal partial class PickTicketRepository : OrderRepository
     {
         #region general load methods
         internal override EvlaVia.Configuration.Entities.Order LoadByPickTicket(decimal number)

@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace EvlaVia.Prinetra.Library.Repository.Transfer
 {
-    internal class TransferOrderRepository : OrderRepository
+    internal partial class TransferOrderRepository : OrderRepository
     {
         #region Methods
 

@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 {
-    public class PickRepositoryDapper : OrderRepositoryDapper
+    public partial class PickRepositoryDapper : OrderRepositoryDapper
     {
         internal override Order LoadBySalesOrder(string orderId)
         {
