@@ -185,20 +185,19 @@ namespace EvlaVia.Configuration
             setting.Key = key;
             if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.OBO) setting.Value = value;
-                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Framework) setting.AltValue1 = value;
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery) setting.Value = value;
+                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Soap) setting.Value = value;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.OBO) setting.Value = value;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Framework) setting.AltValue1 = value;
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO) setting.Value = value;
+                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.API) setting.Value = value;
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket) setting.Value = value;
                 else setting.AltValue1 = value;
             }
             else

@@ -17,8 +17,8 @@ namespace EvlaVia.Configuration
         {
             using (EvlaViaDBContext context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                string formulaCategory = Enums.FormulaCategoryType.Charge.ToString();
-                string formulaType = Enums.FormulaType.Ship.ToString();
+                string formulaCategory = Enums.FormulaCategoryType.UserDefined.ToString();
+                string formulaType = Enums.FormulaType.UserDefined.ToString();
 
                 if (isDeleteExistingSettings)
                 {
@@ -631,7 +631,7 @@ namespace EvlaVia.Configuration
                     }
                 }
 
-                List<long> eRPDataSourceIdList = eRPDataSourceList.Select(p => p.Id).ToList();
+                List<long> eRPDataSourceIdList = eRPDataSourceList.Select(p => (long)p.Id).ToList();
                 context.ERPDataSources.AddRange(eRPDataSourceList);
 
                 foreach (AutoPickAndShip item in autoPickAndShips)

@@ -1,4 +1,3 @@
-using AutoMapper;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -8,37 +7,27 @@ using System.Text;
 using EvlaVia.Common.Models;
 using System.Data.Entity.Infrastructure.Interception;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Configuration.Repository.Interfaces;
 using EvlaVia.Configuration.Entities;
 using System.Security.Cryptography;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Reflection.Emit;
-using EvlaVia.Common.Models.ERP;
 using System.Data.Entity.Validation;
 using EvlaViaDynaChangeRules.Models;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Common.Models.Licensing;
 using EvlaVia.Common.Enums;
 using EvlaVia.Helpers;
 using System.Security.AccessControl;
 using Microsoft.AspNet.SignalR.Client;
-using EvlaVia.Common.Models.Operations;
-using EvlaVia.Helpers.ConfigFeatureManagement;
 using System.Linq.Dynamic.Core;
 using System.Data.Common;
-using EvlaVia.Common.Enums.Operations;
 using Microsoft.Data.SqlClient.Server;
 using System.Security.Permissions;
-using EvlaVia.Common.Enums.Licensing;
 using System.ComponentModel;
 using SQLite.CodeFirst;
-using EvlaVia.Common.Enums.EOD;
 using System.Diagnostics.Eventing.Reader;
-using EvlaVia.Common.Enums.Challenge;
 using System.Runtime.Remoting.Services;
-using EvlaVia.Helpers.Edi;
 
 namespace EvlaVia.Configuration
 {

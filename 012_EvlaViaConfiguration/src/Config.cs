@@ -7,7 +7,6 @@ using System.Threading;
 using Microsoft.AspNet.SignalR.Client;
 using EvlaVia.Common.Enums;
 using EvlaVia.Common.Models.Licensing;
-using EvlaVia.Common.Models.Web;
 using EvlaVia.Configuration.Cache;
 using EvlaVia.Configuration.Carrier;
 using EvlaVia.Configuration.Entities;
@@ -294,11 +293,11 @@ namespace EvlaVia.Configuration
 
             if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.MultiCo)
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
                 {
                     return settingItem.AltValue1 ?? defaultValue;
                 }
-                else if (Config.ERP.Syspro.Mode == SysproConfigMode.SCMDatabase)
+                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Return)
                 {
                     return settingItem.AltValue2 ?? defaultValue;
                 }
@@ -309,15 +308,11 @@ namespace EvlaVia.Configuration
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.UserDefined)
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                 {
                     return settingItem.Value ?? defaultValue;
                 }
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.MultiCompany)
-                {
-                    return settingItem.Value ?? defaultValue;
-                }
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.DynamicDataset)
+                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
                 {
                     return settingItem.AltValue1 ?? defaultValue;
                 }
@@ -328,7 +323,7 @@ namespace EvlaVia.Configuration
             }
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Version13)
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {
                     return settingItem.Value ?? defaultValue;
                 }
@@ -358,27 +353,25 @@ namespace EvlaVia.Configuration
             // holds the value. An empty target column yields the default value.
             if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.MultiCo)
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue1) ? settingItem.AltValue1 : defaultValue;
-                else if (Config.ERP.Syspro.Mode == SysproConfigMode.SCMDatabase)
+                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Return)
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue2) ? settingItem.AltValue2 : defaultValue;
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.MultiCompany)
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.DynamicDataset)
+                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO)
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue1) ? settingItem.AltValue1 : defaultValue;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.UserDefined)
-                    return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue2) ? settingItem.AltValue2 : defaultValue;
             }
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Version13)
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                     return settingItem.Value ?? defaultValue;
                 else
                     return settingItem.AltValue1 ?? defaultValue;

@@ -1,11 +1,9 @@
 using System;
 using EvlaVia.Common.Models;
-using EvlaVia.Common.Messaging;
 using EvlaVia.Helpers;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Common.Models.Licensing;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Configuration.Repository.Interfaces;
 using EvlaVia.Common.Enums;
 namespace EvlaVia.Configuration
 {

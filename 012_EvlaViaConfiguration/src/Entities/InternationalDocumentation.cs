@@ -1,4 +1,3 @@
-using EvlaVia.Configuration.Repositories;
 using SQLite.CodeFirst;
 using System;
 using System.ComponentModel;

@@ -1,5 +1,3 @@
-using EvlaVia.Common.Attributes;
-using EvlaVia.Common.Constants;
 using EvlaVia.Common.Enums;
 using EvlaVia.Common.Models;
 using System;

@@ -406,5 +406,6 @@ namespace EvlaVia.Configuration.Entities
         /// </summary>
         [StringLength(20)]
         public string ERPShipmentId { get; set; }
+        public string State { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace EvlaVia.Configuration.Entities
     [System.ComponentModel.DataAnnotations.Schema.Table("ShipFrom")]
     public class ShipFrom : ExpandableObjectConverter
     {
-        [System.ComponentModel.DataAnnotations.Key, SQLite.CodeFirst.Autoincrement]
+        [System.ComponentModel.DataAnnotations.Key, global::SQLite.CodeFirst.Autoincrement]
         public long Id { get; set; }
         public long? ShipRequest_Id { get; set; }
         [System.ComponentModel.DataAnnotations.MaxLength(500)]

@@ -1,5 +1,6 @@
 using EvlaVia.Common.Enums;
 using System;
+using EvlaVia.Configuration.Entities.Partials.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -112,7 +113,7 @@ namespace EvlaVia.Configuration.Entities
             }
         }
        
-        public void AddObjectAtCurrentIteration(string entityName, object entity, EvlaViaEntityType type)
+        public void AddObjectAtCurrentIteration(string entityName, object entity, EvlaViaEntityType type = EvlaViaEntityType.EvlaVia)
         {
             foreach (EvlaViaEntity evlaViaentity in this.ERPEntities.Where(p => p.EntityName == entityName).ToList())
             {

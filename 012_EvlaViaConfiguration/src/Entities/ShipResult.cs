@@ -1,5 +1,6 @@
 using EvlaVia.Configuration.Entities.Partials.Extensions;
 using System;
+using EvlaVia.Configuration.Entities.Partials.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel;
 

@@ -8,7 +8,7 @@ using SLCEmailDetail = EvlaVia.Configuration.Entities.SLCEmailDetail;
 using SLCShipmentPackage = EvlaVia.Configuration.Entities.SLCShipmentPackage;
 using System;
 using EvlaVia.Common.Models.EOD;
-using Microsoft.Extensions.Logging.Abstractions;
+using AutoMapper.Configuration;
 using Order = EvlaVia.Configuration.Entities.Order;
 using Parcel = EvlaVia.Configuration.Entities.Parcel;
 
@@ -409,7 +409,7 @@ namespace EvlaVia.Configuration.Mappers
             config.CreateMap<EvlaVia.Configuration.Entities.Importer, EvlaVia.Configuration.Entities.SQLite.Importer_SQLite>()
                 .ReverseMap();
 
-            Configuration = new MapperConfiguration(config, NullLoggerFactory.Instance);
+            Configuration = new MapperConfiguration(config);
         }
 
         private static DateTime ConvertToDateTime(DateTime? dateTime)

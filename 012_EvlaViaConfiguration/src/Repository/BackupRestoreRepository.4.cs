@@ -1,11 +1,7 @@
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Configuration.Models;
-using EvlaVia.Install;
 using EvlaVia.Common.Enums;
-using EvlaVia.Helpers.Models;
-using EvlaVia.Helpers.ServiceCalls;
-using EvlaVia.Helpers.Utils;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

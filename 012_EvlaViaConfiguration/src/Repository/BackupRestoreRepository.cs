@@ -8,7 +8,6 @@ using EvlaVia.Common.Enums;
 using System.Data;
 using System.Data.SQLite;
 using System.Data.SqlClient;
-using EvlaVia.Configuration.Entities.ERP;
 using EvlaVia.Common;
 using Microsoft.Data.SqlClient;
 
@@ -78,7 +77,7 @@ namespace EvlaVia.Configuration.Repository
                 packages = PopulateTable(backupData, new Package().GetType(), "Package").Cast<Package>().ToList();
                 profiles = PopulateTable(backupData, new Profile().GetType(), "Profile").Cast<Profile>().ToList();
                 slcSettings = PopulateTable(backupData, new EvlaViaSetting().GetType(), "EvlaViaSetting").Cast<EvlaViaSetting>().ToList();
-                erpDataSources = PopulateTable(backupData, new ERPDataSource().GetType(), "ERPDataSource,SysproConnection").Cast<ERPDataSource>().Where(s => s.Type_Id == (int)DataSourceType.ERP).ToList();
+                erpDataSources = PopulateTable(backupData, new ERPDataSource().GetType(), "ERPDataSource,SysproConnection").Cast<ERPDataSource>().Where(s => s.Type_Id == (int)ERPDataSourceType.ERP).ToList();
                 tabSettings = PopulateTable(backupData, new TabSetting().GetType(), "TabSetting").Cast<TabSetting>().ToList();
                 autoPickAndShips = PopulateTable(backupData, new AutoPickAndShip().GetType(), "AutoPickAndShip").Cast<AutoPickAndShip>().ToList();
                 customerReportings = PopulateTable(backupData, new CustomerReporting().GetType(), "CustomerReporting").Cast<CustomerReporting>().ToList();
@@ -257,7 +256,7 @@ namespace EvlaVia.Configuration.Repository
 
                     foreach (var erpCountryCode in erpCountryCodes)
                     {
-                        if (existingRecords.Count(x => x.CountryName.ToLower().Trim() == erpCountryCode.CountryName.ToLower().Trim() && x.ERPCountryCode == erpCountryCode.ERPCountryCode && x.CountryISOCode.ToLower() == erpCountryCode.CountryISOCode) == 0)
+                        if (existingRecords.Count(x => x.CountryName.ToLower().Trim() == erpCountryCode.CountryName.ToLower().Trim() && x.ERPCountryName == erpCountryCode.ERPCountryName && x.CountryISOCode.ToLower() == erpCountryCode.CountryISOCode) == 0)
                         {
                             erpCountryCode.PCId = null;
                             erpCountryCode.SiteId = null;
@@ -667,7 +666,7 @@ namespace EvlaVia.Configuration.Repository
                         erpDataSource.CreatedByPC = erpDataSource.UpdatedByPC = Config.License.CustomerPC.Id;
                     }
 
-                    var oldIds = erpDataSources.Select(s => s.Id).ToList();
+                    var oldIds = erpDataSources.Select(s => (long)s.Id).ToList();
 
                     context.ERPDataSources.AddRange(erpDataSources);
                     context.TabSettings.AddRange(tabSettings);

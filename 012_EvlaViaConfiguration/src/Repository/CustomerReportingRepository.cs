@@ -14,21 +14,21 @@ namespace EvlaVia.Configuration.Repository
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = entities.CustomerReportings.Select(item => item);
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReporting = query.FirstOrDefault(p => p.Id == documentId);
@@ -41,21 +41,21 @@ namespace EvlaVia.Configuration.Repository
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = entities.CustomerReportings.Select(item => item);
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReporting = query.ToList();
@@ -68,21 +68,21 @@ namespace EvlaVia.Configuration.Repository
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = entities.CustomerReportings.Select(item => item);
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReporting = query.Where(p => p.ReportingType == type).ToList();
@@ -95,21 +95,21 @@ namespace EvlaVia.Configuration.Repository
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = entities.CustomerReportings.Select(item => item);
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReporting = query.Where(p => p.TriggerEvent == triggerEvent).ToList();
@@ -122,21 +122,21 @@ namespace EvlaVia.Configuration.Repository
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var query = entities.CustomerReportings.Select(item => item);
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReporting = query.Where(p => p.ReportingType == SLCDocumentType.Document.ToString()
@@ -187,21 +187,21 @@ namespace EvlaVia.Configuration.Repository
                         }).ToList()
                     });
 
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    query = query.Where(p => p.PCId == Common.Config.License.CustomerPC.Id);
+                    query = query.Where(p => p.PCId == Config.License.CustomerPC.Id);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    query = query.Where(p => p.SiteId == Common.Config.License.CustomerPC.CustomerSiteId);
+                    query = query.Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    query = query.Where(p => p.CompanyId == Common.Config.License.CompanyId);
+                    query = query.Where(p => p.CompanyId == Config.License.CompanyId);
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    query = query.Where(p => p.GroupId == Common.Config.License.CustomerPC.GroupId);
+                    query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
                 var customerReportings = query.ToList();
@@ -238,25 +238,25 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var entities = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    customerReporting.PCId = Common.Config.License.CustomerPC.Id;
+                    customerReporting.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    customerReporting.SiteId = Common.Config.License.CustomerPC.CustomerSiteId;
+                    customerReporting.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    customerReporting.CompanyId = Common.Config.License.CompanyId;
+                    customerReporting.CompanyId = Config.License.CompanyId;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    customerReporting.GroupId = Common.Config.License.CustomerPC.GroupId;
+                    customerReporting.GroupId = Config.License.CustomerPC.GroupId;
                 }
 
                 customerReporting.CreatedDate = customerReporting.UpdatedDate = System.DateTime.UtcNow;
-                customerReporting.CreatedByPC = customerReporting.UpdatedByPC = Common.Config.License.CustomerPC.Id;
+                customerReporting.CreatedByPC = customerReporting.UpdatedByPC = Config.License.CustomerPC.Id;
 
                 entities.CustomerReportings.Add(customerReporting);
                 entities.SaveChanges();
@@ -291,25 +291,25 @@ namespace EvlaVia.Configuration.Repository
                 existingItem.IsAllowReprint = customerReporting.IsAllowReprint;
 
                 // Set PC/Site/Company/Group based on mode
-                if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                 {
-                    existingItem.PCId = Common.Config.License.CustomerPC.Id;
+                    existingItem.PCId = Config.License.CustomerPC.Id;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                 {
-                    existingItem.SiteId = Common.Config.License.CustomerPC.CustomerSiteId;
+                    existingItem.SiteId = Config.License.CustomerPC.CustomerSiteId;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                 {
-                    existingItem.CompanyId = Common.Config.License.CompanyId;
+                    existingItem.CompanyId = Config.License.CompanyId;
                 }
-                else if (Common.Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                 {
-                    existingItem.GroupId = Common.Config.License.CustomerPC.GroupId;
+                    existingItem.GroupId = Config.License.CustomerPC.GroupId;
                 }
 
                 // Always update these tracking fields
-                existingItem.UpdatedByPC = Common.Config.License.CustomerPC.Id;
+                existingItem.UpdatedByPC = Config.License.CustomerPC.Id;
                 existingItem.UpdatedDate = System.DateTime.UtcNow;
 
                 entities.SaveChanges();

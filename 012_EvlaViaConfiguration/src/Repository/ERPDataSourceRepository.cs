@@ -90,7 +90,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.P21Cloud) && Config.ERP.P21Cloud.IsAPIsOnly)
+                if (Config.License.ERPName == ERPName.P21Cloud.GetEnumDescription() && Config.ERP.P21Cloud.IsAPIsOnly)
                     return GetPrimaryApiConnection();
 
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))

@@ -10,7 +10,7 @@ namespace EvlaVia.Configuration.Repository
     {
         public Folder GetByPK(long Id)
         {
-            using (var _dbContext = new EvlaViaDBContext(Helpers.ConnectionString.EvlaViaDB))
+            using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
 
                 var q = from item in _dbContext.Folders select item;
@@ -38,7 +38,7 @@ namespace EvlaVia.Configuration.Repository
 
         public List<Folder> GetAll()
         {
-            using (var _dbContext = new EvlaViaDBContext(Helpers.ConnectionString.EvlaViaDB))
+            using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var q = from item in _dbContext.Folders select item;
                 if (Configuration.Config.License.CustomerPC.ConfigMode == Common.Enums.ConfigMode.PC.ToString())
@@ -65,7 +65,7 @@ namespace EvlaVia.Configuration.Repository
 
         public void Insert(Folder folder)
         {
-            using (var _dbContext = new EvlaViaDBContext(Helpers.ConnectionString.EvlaViaDB))
+            using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 int existingMaxId = 0;
                 if (_dbContext.Folders.Count() != 0)
@@ -100,7 +100,7 @@ namespace EvlaVia.Configuration.Repository
 
         public void Update(Folder evlaViaClass)
         {
-            using (var _dbContext = new EvlaViaDBContext(Helpers.ConnectionString.EvlaViaDB))
+            using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var exist = _dbContext.Folders.FirstOrDefault(p => p.Id == evlaViaClass.Id);
                 if (exist != null)
@@ -133,7 +133,7 @@ namespace EvlaVia.Configuration.Repository
 
         public bool Delete(long Id)
         {
-            using (var _dbContext = new EvlaViaDBContext(Helpers.ConnectionString.EvlaViaDB))
+            using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
 
                 var exist = _dbContext.Folders.FirstOrDefault(p => p.Id == Id);

@@ -1,7 +1,7 @@
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using System.Linq;
-using static EvlaVia.Configuration.Entities.EvlaViaDB;
+using EvlaVia.Configuration.Entities.EvlaViaDB;
 
 namespace EvlaVia.Configuration.Repository
 {

@@ -5,7 +5,6 @@ using EvlaVia.Configuration.Entities.EvlaViaDB;
 using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Models;
-using EvlaVia.Configuration.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,6 +1,4 @@
-using EvlaVia.Common.Constants;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Model;
 using EvlaVia.Configuration.Entities;
 using System;
 using System.Collections.Generic;

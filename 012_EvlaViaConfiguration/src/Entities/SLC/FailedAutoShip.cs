@@ -1,6 +1,6 @@
 using System;
 
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     /// <summary>
     /// FailedAutoShip

@@ -1,4 +1,4 @@
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     public class SLASN
     {
@@ -64,5 +64,6 @@ namespace EvlaVia.Configuration.Entities.SLC
         public string NotifyTelephone5 { get; set; }
 
         public virtual SLCShipmentInformation SLCShipmentInformation { get; set; }
+        public long? ShipRequest_Id { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     public class SLCEmailDetail
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     public class SLCEvent
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     public class SLCEventDocument
     {

@@ -1,4 +1,4 @@
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     using System;
     
@@ -66,5 +66,6 @@ namespace EvlaVia.Configuration.Entities.SLC
         public string NotifyBrokerContact { get; set; }
     
         public virtual SLCShipmentInformation SLCShipmentInformation { get; set; }
+        public long? ShipRequest_Id { get; set; }
     }
 }

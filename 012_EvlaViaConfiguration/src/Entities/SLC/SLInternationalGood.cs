@@ -1,4 +1,4 @@
-namespace EvlaVia.Configuration.Entities.SLC
+namespace EvlaVia.Configuration.Entities
 {
     using System;
     
@@ -61,5 +61,6 @@ namespace EvlaVia.Configuration.Entities.SLC
         public string UserField1 { get; set; }
     
         public virtual SLCShipmentInformation SLCShipmentInformation { get; set; }
+        public long? ShipRequest_Id { get; set; }
     }
 }

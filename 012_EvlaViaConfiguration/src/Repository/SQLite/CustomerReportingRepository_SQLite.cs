@@ -1,7 +1,6 @@
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Helpers;
-using EvlaVia.Helpers.Functions;
 using EvlaViaDynaChangeRules.Models;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Data.Entity.Validation;
 using System.Linq;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.ConfigurationService;
 using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Configuration.Models;
 
@@ -491,7 +490,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
 
                 foreach (var parcel in parcels) {
                     parcel.ShipRequest_Id = Convert.ToInt32(shipRequestId);
-                    parcel.State = EvlaViaTransformationCase.AfterInboundTransformation.ToString();
+                    parcel.State = ShipRequestState.AfterInboundTransformation.ToString();
                 }
 
                 var shipmentInformationDB = context.ShipmentInformations.FirstOrDefault(p => p.ShipRequest_Id == shipRequestId);

@@ -24,7 +24,7 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
 
         public string ElectronicCOD
         {
-            get { return Config.GetKeyValue(ElectronicCODPropName); }
+            get { return Config.GetKeyValue(ElectronicCODPropName, ""); }
             set { Config.SetKeyValue(ElectronicCODPropName, value); }
         }
 
@@ -46,7 +46,7 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
 
         public string UnsecuredStandard
         {
-            get { return Config.GetKeyValue(UnsecuredStandardPropName); }
+            get { return Config.GetKeyValue(UnsecuredStandardPropName, ""); }
             set { Config.SetKeyValue(UnsecuredStandardPropName, value); }
         }
 
@@ -68,7 +68,7 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
 
         public string SecuredCashierCheck
         {
-            get { return Config.GetKeyValue(SecuredCashierCheckPropName); }
+            get { return Config.GetKeyValue(SecuredCashierCheckPropName, ""); }
             set { Config.SetKeyValue(SecuredCashierCheckPropName, value); }
         }
 
@@ -93,7 +93,7 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
         /// </summary>
         public string CODAmount
         {
-            get { return Config.GetKeyValue(CODAmountPropName); }
+            get { return Config.GetKeyValue(CODAmountPropName, ""); }
             set { Config.SetKeyValue(CODAmountPropName, value); }
         }
     }

@@ -17,19 +17,19 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
         /// </summary>
         public string InsureShipmentIf
         {
-            get { return Config.GetKeyValue(InsureShipmentIfPropName); }
+            get { return Config.GetKeyValue(InsureShipmentIfPropName, ""); }
             set { Config.SetKeyValue(InsureShipmentIfPropName, value); }
         }
 
         public string InsuranceAmount
         {
-            get { return Config.GetKeyValue(InsuranceAmountPropName); }
+            get { return Config.GetKeyValue(InsuranceAmountPropName, ""); }
             set { Config.SetKeyValue(InsuranceAmountPropName, value); }
         }
 
         public string UseAlternateInsurerIf
         {
-            get { return Config.GetKeyValue(UseAlternateInsurerIfPropName); }
+            get { return Config.GetKeyValue(UseAlternateInsurerIfPropName, ""); }
             set { Config.SetKeyValue(UseAlternateInsurerIfPropName, value); }
         }
 
@@ -38,7 +38,7 @@ namespace EvlaVia.Configuration.Carrier.FedEx.SpecialServices
         /// </summary>
         public string AlternateInsuranceFee
         {
-            get { return Config.GetKeyValue(AlternateInsuranceFeePropName); }
+            get { return Config.GetKeyValue(AlternateInsuranceFeePropName, ""); }
             set { Config.SetKeyValue(AlternateInsuranceFeePropName, value); }
         }
     }

@@ -52,13 +52,13 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
 
         public string TermsOfSale
         {
-            get { return Config.GetKeyValue(TermsOfSalePropName); }
+            get { return Config.GetKeyValue(TermsOfSalePropName, ""); }
             set { Config.SetKeyValue(TermsOfSalePropName, value); }
         }
 
         public string CurrencyCode
         {
-            get { return Config.GetKeyValue(CurrencyCodePropName); }
+            get { return Config.GetKeyValue(CurrencyCodePropName, ""); }
             set { Config.SetKeyValue(CurrencyCodePropName, value); }
         }
 
@@ -67,7 +67,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string BillDutyTaxTo
         {
-            get { return Config.GetKeyValue(BillDutyToShipperIfPropName); }
+            get { return Config.GetKeyValue(BillDutyToShipperIfPropName, ""); }
             set { Config.SetKeyValue(BillDutyToShipperIfPropName, value); }
         }
         /// <summary>
@@ -76,7 +76,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string DescOfGoods
         {
-            get { return Config.GetKeyValue(DescOfGoodsPropName); }
+            get { return Config.GetKeyValue(DescOfGoodsPropName, ""); }
             set { Config.SetKeyValue(DescOfGoodsPropName, value); }
         }
     }

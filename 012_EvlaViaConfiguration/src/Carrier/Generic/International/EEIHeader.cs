@@ -21,7 +21,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
 
         public string AdditionalComments
         {
-            get { return Config.GetKeyValue(AdditionalCommentsPropName); }
+            get { return Config.GetKeyValue(AdditionalCommentsPropName, ""); }
             set { Config.SetKeyValue(AdditionalCommentsPropName, value); }
         }
 
@@ -31,13 +31,13 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string FillingMethod
         {
-            get { return Config.GetKeyValue(FillingMethodPropName); }
+            get { return Config.GetKeyValue(FillingMethodPropName, ""); }
             set { Config.SetKeyValue(FillingMethodPropName, value); }
         }
 
         public string PartiesToTransaction
         {
-            get { return Config.GetKeyValue(PartiesToTransactionPropName); }
+            get { return Config.GetKeyValue(PartiesToTransactionPropName, ""); }
             set { Config.SetKeyValue(PartiesToTransactionPropName, value); }
         }
 
@@ -59,7 +59,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
 
         public string UltimateConsigneeType
         {
-            get { return Config.GetKeyValue(UltimateConsigneeTypePropName); }
+            get { return Config.GetKeyValue(UltimateConsigneeTypePropName, ""); }
             set { Config.SetKeyValue(UltimateConsigneeTypePropName, value); }
         }
 

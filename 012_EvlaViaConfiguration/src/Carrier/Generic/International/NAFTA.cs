@@ -18,7 +18,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string ProduceNAFTAIf
         {
-            get { return Config.GetKeyValue(ProduceNAFTAIfPropName); }
+            get { return Config.GetKeyValue(ProduceNAFTAIfPropName, ""); }
             set { Config.SetKeyValue(ProduceNAFTAIfPropName, value); }
         }
 
@@ -27,25 +27,25 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string GoodsQualifyForNAFTAIf
         {
-            get { return Config.GetKeyValue(GoodsQualifyForNAFTAIfPropName); }
+            get { return Config.GetKeyValue(GoodsQualifyForNAFTAIfPropName, ""); }
             set { Config.SetKeyValue(GoodsQualifyForNAFTAIfPropName, value); }
         }
 
         public string ProducerDocument
         {
-            get { return Config.GetKeyValue(ProducerDocumentPropName); }
+            get { return Config.GetKeyValue(ProducerDocumentPropName, ""); }
             set { Config.SetKeyValue(ProducerDocumentPropName, value); }
         }
 
         public string ProducerCode
         {
-            get { return Config.GetKeyValue(ProducerCodePropName); }
+            get { return Config.GetKeyValue(ProducerCodePropName, ""); }
             set { Config.SetKeyValue(ProducerCodePropName, value); }
         }
 
         public string PreferenceCriterion
         {
-            get { return Config.GetKeyValue(PreferenceCriterionPropName); }
+            get { return Config.GetKeyValue(PreferenceCriterionPropName, ""); }
             set { Config.SetKeyValue(PreferenceCriterionPropName, value); }
         }
     }

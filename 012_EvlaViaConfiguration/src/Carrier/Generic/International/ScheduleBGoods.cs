@@ -21,7 +21,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
 
         public string ScheduleBNumber
         {
-            get { return Config.GetKeyValue(ScheduleBNumberPropName); }
+            get { return Config.GetKeyValue(ScheduleBNumberPropName, ""); }
             set { Config.SetKeyValue(ScheduleBNumberPropName, value); }
         }
 
@@ -30,7 +30,7 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         /// </summary>
         public string GrossWeight
         {
-            get { return Config.GetKeyValue(GrossWeightPropName); }
+            get { return Config.GetKeyValue(GrossWeightPropName, ""); }
             set { Config.SetKeyValue(GrossWeightPropName, value); }
         }
 
@@ -42,12 +42,12 @@ namespace EvlaVia.Configuration.Carrier.Generic.International
         }
         public string Units
         {
-            get { return Config.GetKeyValue(UnitsPropName); }
+            get { return Config.GetKeyValue(UnitsPropName, ""); }
             set { Config.SetKeyValue(UnitsPropName, value); }
         }
         public string UOM
         {
-            get { return Config.GetKeyValue(UOMPropName); }
+            get { return Config.GetKeyValue(UOMPropName, ""); }
             set { Config.SetKeyValue(UOMPropName, value); }
         }
 

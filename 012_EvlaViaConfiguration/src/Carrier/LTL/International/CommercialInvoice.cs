@@ -52,13 +52,13 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
 
         public string TermsOfSale
         {
-            get { return Config.GetKeyValue(TermsOfSalePropName); }
+            get { return Config.GetKeyValue(TermsOfSalePropName, ""); }
             set { Config.SetKeyValue(TermsOfSalePropName, value); }
         }
 
         public string CurrencyCode
         {
-            get { return Config.GetKeyValue(CurrencyCodePropName); }
+            get { return Config.GetKeyValue(CurrencyCodePropName, ""); }
             set { Config.SetKeyValue(CurrencyCodePropName, value); }
         }
 
@@ -68,13 +68,13 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
         /// </summary>
         public string BillDutyTaxTo
         {
-            get { return Config.GetKeyValue(BillDutyToShipperIfPropName); }
+            get { return Config.GetKeyValue(BillDutyToShipperIfPropName, ""); }
             set { Config.SetKeyValue(BillDutyToShipperIfPropName, value); }
         }
 
         public string AdditionalComments
         {
-            get { return Config.GetKeyValue(AdditionalCommentsPropName); }
+            get { return Config.GetKeyValue(AdditionalCommentsPropName, ""); }
             set { Config.SetKeyValue(AdditionalCommentsPropName, value); }
         }
     }

@@ -18,25 +18,25 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
         /// </summary>
         public string ProduceNAFTAIf
         {
-            get { return Config.GetKeyValue(ProduceNAFTAIfPropName); }
+            get { return Config.GetKeyValue(ProduceNAFTAIfPropName, ""); }
             set { Config.SetKeyValue(ProduceNAFTAIfPropName, value); }
         }
 
         public string GoodsQualifyForNAFTAIf
         {
-            get { return Config.GetKeyValue(GoodsQualifyForNAFTAIfPropName); }
+            get { return Config.GetKeyValue(GoodsQualifyForNAFTAIfPropName, ""); }
             set { Config.SetKeyValue(GoodsQualifyForNAFTAIfPropName, value); }
         }
 
         public string ProducerDocument
         {
-            get { return Config.GetKeyValue(ProducerDocumentPropName); }
+            get { return Config.GetKeyValue(ProducerDocumentPropName, ""); }
             set { Config.SetKeyValue(ProducerDocumentPropName, value); }
         }
 
         public string ProducerCode
         {
-            get { return Config.GetKeyValue(ProducerCodePropName); }
+            get { return Config.GetKeyValue(ProducerCodePropName, ""); }
             set { Config.SetKeyValue(ProducerCodePropName, value); }
         }
 
@@ -45,7 +45,7 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
         /// </summary>
         public string PreferenceCriterion
         {
-            get { return Config.GetKeyValue(PreferenceCriterionPropName); }
+            get { return Config.GetKeyValue(PreferenceCriterionPropName, ""); }
             set { Config.SetKeyValue(PreferenceCriterionPropName, value); }
         }
     }

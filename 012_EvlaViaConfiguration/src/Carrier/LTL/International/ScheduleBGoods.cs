@@ -19,7 +19,7 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
 
         public string ScheduleBNumber
 		{
-			get { return Config.GetKeyValue(ScheduleBNumberPropName); }
+			get { return Config.GetKeyValue(ScheduleBNumberPropName, ""); }
 			set { Config.SetKeyValue(ScheduleBNumberPropName, value); }
 		}
 
@@ -28,7 +28,7 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
 		/// </summary>
 		public string GrossWeight
 		{
-			get { return Config.GetKeyValue(GrossWeightPropName); }
+			get { return Config.GetKeyValue(GrossWeightPropName, ""); }
 			set { Config.SetKeyValue(GrossWeightPropName, value); }
 		}
 
@@ -40,12 +40,12 @@ namespace EvlaVia.Configuration.Carrier.LTL.International
 		}
         public string Units
         {
-            get { return Config.GetKeyValue(UnitsPropName); }
+            get { return Config.GetKeyValue(UnitsPropName, ""); }
             set { Config.SetKeyValue(UnitsPropName, value); }
         }
         public string UOM
         {
-            get { return Config.GetKeyValue(UOMPropName); }
+            get { return Config.GetKeyValue(UOMPropName, ""); }
             set { Config.SetKeyValue(UOMPropName, value); }
         }
     }

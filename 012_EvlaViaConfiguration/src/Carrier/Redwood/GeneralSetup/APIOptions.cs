@@ -26,9 +26,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         
         public string FTPProtocol
         {
-            get => Config.GetKeyValue(this.ProtocolPropName, Default: "");
+            get => Config.GetKeyValue(this.ProtocolPropName, "");
 
-            set => Config.SetKeyValue(this.ProtocolPropName, value, Production: false);
+            set => Config.SetKeyValue(this.ProtocolPropName, value, false);
 
         }
 
@@ -40,9 +40,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string FTPServer
         {
-            get => Config.GetKeyValue(this.FTPServerPropName, Default: "");
+            get => Config.GetKeyValue(this.FTPServerPropName, "");
 
-            set => Config.SetKeyValue(this.FTPServerPropName, value, Production: false);
+            set => Config.SetKeyValue(this.FTPServerPropName, value, false);
         }
 
         #endregion
@@ -57,9 +57,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string FTPort
         {
-            get => Config.GetKeyValue(this.FTPortPropName, Default: "");
+            get => Config.GetKeyValue(this.FTPortPropName, "");
 
-            set => Config.SetKeyValue(this.FTPortPropName, value, Production: false);
+            set => Config.SetKeyValue(this.FTPortPropName, value, false);
         }
 
         #endregion
@@ -70,9 +70,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string FTPUsername
         {
-            get => Config.GetKeyValue(this.FTPUsernamePropName, Default: "");
+            get => Config.GetKeyValue(this.FTPUsernamePropName, "");
 
-            set => Config.SetKeyValue(this.FTPUsernamePropName, value, Production: false);
+            set => Config.SetKeyValue(this.FTPUsernamePropName, value, false);
         }
 
         #endregion
@@ -87,9 +87,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string FTPassword
         {
-            get => Config.GetKeyValue(this.FTPasswordPropName, Default: "");
+            get => Config.GetKeyValue(this.FTPasswordPropName, "");
 
-            set => Config.SetKeyValue(this.FTPasswordPropName, value, Production: false);
+            set => Config.SetKeyValue(this.FTPasswordPropName, value, false);
         }
 
         #endregion
@@ -100,9 +100,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string FTPDirectory
         {
-            get => Config.GetKeyValue(this.FTPDirectoryPropName, Default: "");
+            get => Config.GetKeyValue(this.FTPDirectoryPropName, "");
 
-            set => Config.SetKeyValue(this.FTPDirectoryPropName, value, Production: false);
+            set => Config.SetKeyValue(this.FTPDirectoryPropName, value, false);
         }
 
         #endregion
@@ -124,7 +124,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsFixedUserNamePropName, Default: "true");
+                var value = Config.GetKeyValue(this.IsFixedUserNamePropName, "true");
 
                 // A stored null, empty or whitespace value still reads false here, even though the
                 // Default is "true".
@@ -141,7 +141,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedUserNamePropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedUserNamePropName, value.ToString(), false);
         }
         #endregion
 
@@ -155,9 +155,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string UserName
         {
-            get => Config.GetKeyValue(this.UserNamePropName, Default: "");
+            get => Config.GetKeyValue(this.UserNamePropName, "");
 
-            set => Config.SetKeyValue(this.UserNamePropName, value, Production: false);
+            set => Config.SetKeyValue(this.UserNamePropName, value, false);
         }
 
         #endregion
@@ -172,7 +172,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             {
                 // Also passes "true" as its Default, so like IsFixedUserName it reads true
                 // whenever the store hands back that default.
-                var value = Config.GetKeyValue(this.IsFixedPasswordPropName, Default: "true");
+                var value = Config.GetKeyValue(this.IsFixedPasswordPropName, "true");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -187,7 +187,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedPasswordPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedPasswordPropName, value.ToString(), false);
         }
 
         #endregion
@@ -201,9 +201,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string Password
         {
-            get => Config.GetKeyValue(this.PasswordPropName, Default: "");
+            get => Config.GetKeyValue(this.PasswordPropName, "");
 
-            set => Config.SetKeyValue(this.PasswordPropName, value, Production: false);
+            set => Config.SetKeyValue(this.PasswordPropName, value, false);
         }
         #endregion
 
@@ -217,9 +217,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string EquipmentType
         {
-            get => Config.GetKeyValue(this.EquipmentTypePropName, Default: "");
+            get => Config.GetKeyValue(this.EquipmentTypePropName, "");
 
-            set => Config.SetKeyValue(this.EquipmentTypePropName, value, Production: false);
+            set => Config.SetKeyValue(this.EquipmentTypePropName, value, false);
         }
 
         #endregion
@@ -230,9 +230,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string PackageType
         {
-            get => Config.GetKeyValue(this.PackageTypePropName, Default: "");
+            get => Config.GetKeyValue(this.PackageTypePropName, "");
 
-            set => Config.SetKeyValue(this.PackageTypePropName, value, Production: false);
+            set => Config.SetKeyValue(this.PackageTypePropName, value, false);
         }
 
         #endregion
@@ -248,7 +248,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             // handle bad input.
             get => Config.GetKeyValue(this.ZoomPropName, "90");
 
-            set => Config.SetKeyValue(this.ZoomPropName, value, Production: false);
+            set => Config.SetKeyValue(this.ZoomPropName, value, false);
         }
 
         #endregion
@@ -262,7 +262,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             // Falls back to "100" the same way as Zoom and is likewise returned as text.
             get => Config.GetKeyValue(this.BottomHeightPropName, "100");
 
-            set => Config.SetKeyValue(this.BottomHeightPropName, value, Production: false);
+            set => Config.SetKeyValue(this.BottomHeightPropName, value, false);
         }
 
         #endregion
@@ -278,7 +278,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             // text; the mode is stored as text, so any string can be saved.
             get => Config.GetKeyValue(this.ModePropName, nameof(RedwoodShipmentMode.LTL));
 
-            set => Config.SetKeyValue(this.ModePropName, value, Production: false);
+            set => Config.SetKeyValue(this.ModePropName, value, false);
         }
 
         #endregion
@@ -291,9 +291,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             // APIKey and ProcessId are plain text with an empty Default, so an empty result is
             // what an unset value looks like to callers.
-            get => Config.GetKeyValue(this.APIKeyPropName, Default: "");
+            get => Config.GetKeyValue(this.APIKeyPropName, "");
 
-            set => Config.SetKeyValue(this.APIKeyPropName, value, Production: false);
+            set => Config.SetKeyValue(this.APIKeyPropName, value, false);
         }
 
         #endregion
@@ -304,9 +304,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string ProcessId
         {
-            get => Config.GetKeyValue(this.ProcessIdPropName, Default: "");
+            get => Config.GetKeyValue(this.ProcessIdPropName, "");
 
-            set => Config.SetKeyValue(this.ProcessIdPropName, value, Production: false);
+            set => Config.SetKeyValue(this.ProcessIdPropName, value, false);
         }
 
         #endregion
@@ -321,7 +321,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             {
                 // With the empty Default an unset flag reads false; a saved "False" lowercases to
                 // "false", fails the check and also reads false.
-                var value = Config.GetKeyValue(this.IsHighlightSODirectedCarrierPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsHighlightSODirectedCarrierPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -336,7 +336,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsHighlightSODirectedCarrierPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsHighlightSODirectedCarrierPropName, value.ToString(), false);
         }
 
         #endregion
@@ -349,7 +349,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsCreateLoadPendingStatusPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsCreateLoadPendingStatusPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -364,7 +364,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsCreateLoadPendingStatusPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsCreateLoadPendingStatusPropName, value.ToString(), false);
         }
 
         #endregion
@@ -377,7 +377,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsPrintBOLPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsPrintBOLPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -392,7 +392,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsPrintBOLPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsPrintBOLPropName, value.ToString(), false);
         }
 
         #endregion
@@ -409,7 +409,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsDisplayLineItemsPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsDisplayLineItemsPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -424,7 +424,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsDisplayLineItemsPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsDisplayLineItemsPropName, value.ToString(), false);
         }
 
         #endregion
@@ -439,7 +439,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             {
                 // Only an exact "true" after lowercasing counts: " true" with a space or "yes"
                 // reads false, because nothing trims the text or maps other spellings.
-                var value = Config.GetKeyValue(this.IsWaitForDispatchPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsWaitForDispatchPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -454,7 +454,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsWaitForDispatchPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsWaitForDispatchPropName, value.ToString(), false);
         }
 
         #endregion
@@ -468,9 +468,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string Sec
         {
-            get => Config.GetKeyValue(this.SecPropName, Default: "");
+            get => Config.GetKeyValue(this.SecPropName, "");
 
-            set => Config.SetKeyValue(this.SecPropName, value, Production: false);
+            set => Config.SetKeyValue(this.SecPropName, value, false);
         }
 
         #endregion
@@ -487,7 +487,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsExpandOriginPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsExpandOriginPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -504,7 +504,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
             // Writes "True" or "False", which the getter's lowercase comparison reads back
             // unchanged.
-            set => Config.SetKeyValue(this.IsExpandOriginPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsExpandOriginPropName, value.ToString(), false);
         }
 
         #endregion
@@ -517,7 +517,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsExpandDestinationPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsExpandDestinationPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -532,7 +532,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsExpandDestinationPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsExpandDestinationPropName, value.ToString(), false);
         }
 
         #endregion

@@ -16,9 +16,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string Name
         {
-            get => Config.GetKeyValue(this.NamePropName, Default: "");
+            get => Config.GetKeyValue(this.NamePropName, "");
 
-            set => Config.SetKeyValue(this.NamePropName, value, Production: false);
+            set => Config.SetKeyValue(this.NamePropName, value, false);
         }
 
         #endregion
@@ -31,9 +31,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string OpeningTime
         {
-            get => Config.GetKeyValue(this.OpeningTimePropName, Default: "");
+            get => Config.GetKeyValue(this.OpeningTimePropName, "");
 
-            set => Config.SetKeyValue(this.OpeningTimePropName, value, Production: false);
+            set => Config.SetKeyValue(this.OpeningTimePropName, value, false);
         }
 
         #endregion
@@ -44,9 +44,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string ClosingTime
         {
-            get => Config.GetKeyValue(this.ClosingTimePropName, Default: "");
+            get => Config.GetKeyValue(this.ClosingTimePropName, "");
 
-            set => Config.SetKeyValue(this.ClosingTimePropName, value, Production: false);
+            set => Config.SetKeyValue(this.ClosingTimePropName, value, false);
         }
 
         #endregion
@@ -57,9 +57,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string PickUpTime
         {
-            get => Config.GetKeyValue(this.PickUpTimePropName, Default: "");
+            get => Config.GetKeyValue(this.PickUpTimePropName, "");
 
-            set => Config.SetKeyValue(this.PickUpTimePropName, value, Production: false);
+            set => Config.SetKeyValue(this.PickUpTimePropName, value, false);
         }
 
         #endregion

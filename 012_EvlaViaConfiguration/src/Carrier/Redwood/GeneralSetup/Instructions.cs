@@ -22,7 +22,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsFixedHandlingPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedHandlingPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -37,7 +37,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedHandlingPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedHandlingPropName, value.ToString(), false);
 
         }
 
@@ -53,9 +53,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string Handling
         {
-            get => Config.GetKeyValue(this.HandlingPropName, Default: "");
+            get => Config.GetKeyValue(this.HandlingPropName, "");
 
-            set => Config.SetKeyValue(this.HandlingPropName, value, Production: false);
+            set => Config.SetKeyValue(this.HandlingPropName, value, false);
 
         }
 
@@ -71,7 +71,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
             {
                 // Worked case: a saved "TRUE" lowercases to "true" and reads true, while "on" or
                 // "1" reads false.
-                var value = Config.GetKeyValue(this.IsFixedDeliveryPropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedDeliveryPropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -86,7 +86,7 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedDeliveryPropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedDeliveryPropName, value.ToString(), false);
 
         }
 
@@ -98,9 +98,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.GeneralSetup
 
         public string Delivery
         {
-            get => Config.GetKeyValue(this.DeliveryPropName, Default: "");
+            get => Config.GetKeyValue(this.DeliveryPropName, "");
 
-            set => Config.SetKeyValue(this.DeliveryPropName, value, Production: false);
+            set => Config.SetKeyValue(this.DeliveryPropName, value, false);
 
         }
 

@@ -21,9 +21,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string ResidentialDeliveryIf
         {
-            get => Config.GetKeyValue(this.ResidentialDeliveryIfPropName, Default: "");
+            get => Config.GetKeyValue(this.ResidentialDeliveryIfPropName, "");
 
-            set => Config.SetKeyValue(this.ResidentialDeliveryIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.ResidentialDeliveryIfPropName, value, false);
         }
 
         #endregion
@@ -34,9 +34,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string InsideDeliveryIf
         {
-            get => Config.GetKeyValue(this.InsideDeliveryIfPropName, Default: "");
+            get => Config.GetKeyValue(this.InsideDeliveryIfPropName, "");
 
-            set => Config.SetKeyValue(this.InsideDeliveryIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.InsideDeliveryIfPropName, value, false);
         }
 
         #endregion
@@ -47,9 +47,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string LiftgateDeliveryIf
         {
-            get => Config.GetKeyValue(this.LiftgateDeliveryIfPropName, Default: "");
+            get => Config.GetKeyValue(this.LiftgateDeliveryIfPropName, "");
 
-            set => Config.SetKeyValue(this.LiftgateDeliveryIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.LiftgateDeliveryIfPropName, value, false);
         }
 
         #endregion
@@ -60,9 +60,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string LimitedAccessDeliveryIf
         {
-            get => Config.GetKeyValue(this.LimitedAccessDeliveryIfPropName, Default: "");
+            get => Config.GetKeyValue(this.LimitedAccessDeliveryIfPropName, "");
 
-            set => Config.SetKeyValue(this.LimitedAccessDeliveryIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.LimitedAccessDeliveryIfPropName, value, false);
         }
 
         #endregion
@@ -73,9 +73,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string AppointmentRequiredIf
         {
-            get => Config.GetKeyValue(this.AppointmentRequiredIfPropName, Default: "");
+            get => Config.GetKeyValue(this.AppointmentRequiredIfPropName, "");
 
-            set => Config.SetKeyValue(this.AppointmentRequiredIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.AppointmentRequiredIfPropName, value, false);
         }
 
         #endregion
@@ -90,9 +90,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string SortSegregateIf
         {
-            get => Config.GetKeyValue(this.SortSegregateIfPropName, Default: "");
+            get => Config.GetKeyValue(this.SortSegregateIfPropName, "");
 
-            set => Config.SetKeyValue(this.SortSegregateIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.SortSegregateIfPropName, value, false);
         }
 
         #endregion
@@ -103,9 +103,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string ExhibitionSitesDeliveryIf
         {
-            get => Config.GetKeyValue(this.ExhibitionSitesDeliveryIfPropName, Default: "");
+            get => Config.GetKeyValue(this.ExhibitionSitesDeliveryIfPropName, "");
 
-            set => Config.SetKeyValue(this.ExhibitionSitesDeliveryIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.ExhibitionSitesDeliveryIfPropName, value, false);
         }
 
         #endregion
@@ -120,9 +120,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string FreezableIf
         {
-            get => Config.GetKeyValue(this.FreezableIfPropName, Default: "");
+            get => Config.GetKeyValue(this.FreezableIfPropName, "");
 
-            set => Config.SetKeyValue(this.FreezableIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.FreezableIfPropName, value, false);
         }
 
         #endregion

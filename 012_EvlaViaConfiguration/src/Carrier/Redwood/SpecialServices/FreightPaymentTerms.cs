@@ -16,9 +16,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string BillRecipientIf
         {
-            get => Config.GetKeyValue(this.BillRecipientIfPropName, Default: "");
+            get => Config.GetKeyValue(this.BillRecipientIfPropName, "");
 
-            set => Config.SetKeyValue(this.BillRecipientIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.BillRecipientIfPropName, value, false);
         }
 
         #endregion
@@ -32,9 +32,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Bill3rdPartyIf
         {
-            get => Config.GetKeyValue(this.Bill3rdPartyIfPropName, Default: "");
+            get => Config.GetKeyValue(this.Bill3rdPartyIfPropName, "");
 
-            set => Config.SetKeyValue(this.Bill3rdPartyIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.Bill3rdPartyIfPropName, value, false);
         }
 
         #endregion
@@ -45,9 +45,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string BillConsigneeIf
         {
-            get => Config.GetKeyValue(this.BillConsigneeIfPropName, Default: "");
+            get => Config.GetKeyValue(this.BillConsigneeIfPropName, "");
 
-            set => Config.SetKeyValue(this.BillConsigneeIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.BillConsigneeIfPropName, value, false);
         }
 
         #endregion

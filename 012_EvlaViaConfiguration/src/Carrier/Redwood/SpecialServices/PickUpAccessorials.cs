@@ -19,9 +19,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference1
         {
-            get => Config.GetKeyValue(this.Reference1PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference1PropName, "");
 
-            set => Config.SetKeyValue(this.Reference1PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference1PropName, value, false);
         }
 
         #endregion
@@ -32,9 +32,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference2
         {
-            get => Config.GetKeyValue(this.Reference2PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference2PropName, "");
 
-            set => Config.SetKeyValue(this.Reference2PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference2PropName, value, false);
         }
 
         #endregion
@@ -45,9 +45,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference3
         {
-            get => Config.GetKeyValue(this.Reference3PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference3PropName, "");
 
-            set => Config.SetKeyValue(this.Reference3PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference3PropName, value, false);
         }
 
         #endregion
@@ -58,9 +58,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference4
         {
-            get => Config.GetKeyValue(this.Reference4PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference4PropName, "");
 
-            set => Config.SetKeyValue(this.Reference4PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference4PropName, value, false);
         }
 
         #endregion
@@ -71,9 +71,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference5
         {
-            get => Config.GetKeyValue(this.Reference5PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference5PropName, "");
 
-            set => Config.SetKeyValue(this.Reference5PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference5PropName, value, false);
         }
 
         #endregion
@@ -88,9 +88,9 @@ namespace EvlaVia.Configuration.Carrier.Redwood.SpecialServices
 
         public string Reference6
         {
-            get => Config.GetKeyValue(this.Reference6PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference6PropName, "");
 
-            set => Config.SetKeyValue(this.Reference6PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference6PropName, value, false);
         }
 
         #endregion

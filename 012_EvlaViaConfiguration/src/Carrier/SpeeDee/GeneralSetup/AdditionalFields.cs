@@ -21,7 +21,7 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
                 // Worked cases: stored "True" lowercases to "true" and reads true, and "TRUE" does
                 // too; "yes", "1" or " true" with a leading space all read false, because nothing
                 // trims the text or accepts other spellings.
-                var value = Config.GetKeyValue(this.IsFixedReference1PropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedReference1PropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -38,7 +38,7 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
 
             // Writes "True" or "False", so a flag saved through this setter always parses back to
             // the same bool.
-            set => Config.SetKeyValue(this.IsFixedReference1PropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedReference1PropName, value.ToString(), false);
         }
 
         /// <summary>
@@ -49,9 +49,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
 
         public string Reference1
         {
-            get => Config.GetKeyValue(this.Reference1PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference1PropName, "");
 
-            set => Config.SetKeyValue(this.Reference1PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference1PropName, value, false);
         }
 
         #endregion
@@ -68,7 +68,7 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsFixedReference2PropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedReference2PropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -83,16 +83,16 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedReference2PropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedReference2PropName, value.ToString(), false);
         }
 
         private string Reference2PropName = "SpeeDeeGeneralSetupAdditionalFieldsReference2";
 
         public string Reference2
         {
-            get => Config.GetKeyValue(this.Reference2PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference2PropName, "");
 
-            set => Config.SetKeyValue(this.Reference2PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference2PropName, value, false);
         }
 
         #endregion
@@ -105,7 +105,7 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsFixedReference3PropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedReference3PropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -120,16 +120,16 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedReference3PropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedReference3PropName, value.ToString(), false);
         }
 
         private string Reference3PropName = "SpeeDeeGeneralSetupAdditionalFieldsReference3";
 
         public string Reference3
         {
-            get => Config.GetKeyValue(this.Reference3PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference3PropName, "");
 
-            set => Config.SetKeyValue(this.Reference3PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference3PropName, value, false);
         }
 
         #endregion
@@ -142,7 +142,7 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
         {
             get
             {
-                var value = Config.GetKeyValue(this.IsFixedReference4PropName, Default: "");
+                var value = Config.GetKeyValue(this.IsFixedReference4PropName, "");
 
                 if (string.IsNullOrWhiteSpace(value))
                 {
@@ -157,16 +157,16 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.GeneralSetup
                 return false;
             }
 
-            set => Config.SetKeyValue(this.IsFixedReference4PropName, value.ToString(), Production: false);
+            set => Config.SetKeyValue(this.IsFixedReference4PropName, value.ToString(), false);
         }
 
         private string Reference4PropName = "SpeeDeeGeneralSetupAdditionalFieldsReference4";
 
         public string Reference4
         {
-            get => Config.GetKeyValue(this.Reference4PropName, Default: "");
+            get => Config.GetKeyValue(this.Reference4PropName, "");
 
-            set => Config.SetKeyValue(this.Reference4PropName, value, Production: false);
+            set => Config.SetKeyValue(this.Reference4PropName, value, false);
         }
 
         #endregion

@@ -24,9 +24,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string InsureShipmentIf
         {
-            get => Config.GetKeyValue(this.InsureShipmentIfPropName, Default: "");
+            get => Config.GetKeyValue(this.InsureShipmentIfPropName, "");
 
-            set => Config.SetKeyValue(this.InsureShipmentIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.InsureShipmentIfPropName, value, false);
         }
 
         #endregion
@@ -41,9 +41,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string InsureAmount
         {
-            get => Config.GetKeyValue(this.InsureAmountPropName, Default: "");
+            get => Config.GetKeyValue(this.InsureAmountPropName, "");
 
-            set => Config.SetKeyValue(this.InsureAmountPropName, value, Production: false);
+            set => Config.SetKeyValue(this.InsureAmountPropName, value, false);
         }
 
         #endregion
@@ -54,9 +54,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string CODIf
         {
-            get => Config.GetKeyValue(this.CODIfPropName, Default: "");
+            get => Config.GetKeyValue(this.CODIfPropName, "");
 
-            set => Config.SetKeyValue(this.CODIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.CODIfPropName, value, false);
         }
 
         #endregion
@@ -67,9 +67,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string SecuredCODIf
         {
-            get => Config.GetKeyValue(this.SecuredCODIfPropName, Default: "");
+            get => Config.GetKeyValue(this.SecuredCODIfPropName, "");
 
-            set => Config.SetKeyValue(this.SecuredCODIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.SecuredCODIfPropName, value, false);
         }
 
         #endregion
@@ -84,9 +84,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string CODAmount
         {
-            get => Config.GetKeyValue(this.CODAmountPropName, Default: "");
+            get => Config.GetKeyValue(this.CODAmountPropName, "");
 
-            set => Config.SetKeyValue(this.CODAmountPropName, value, Production: false);
+            set => Config.SetKeyValue(this.CODAmountPropName, value, false);
         }
 
         #endregion
@@ -97,9 +97,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string IndirectDeliverySignatureIf
         {
-            get => Config.GetKeyValue(this.IndirectDeliverySignatureIfPropName, Default: "");
+            get => Config.GetKeyValue(this.IndirectDeliverySignatureIfPropName, "");
 
-            set => Config.SetKeyValue(this.IndirectDeliverySignatureIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.IndirectDeliverySignatureIfPropName, value, false);
         }
 
         #endregion
@@ -110,9 +110,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string DirectDeliverySignatureIf
         {
-            get => Config.GetKeyValue(this.DirectDeliverySignatureIfPropName, Default: "");
+            get => Config.GetKeyValue(this.DirectDeliverySignatureIfPropName, "");
 
-            set => Config.SetKeyValue(this.DirectDeliverySignatureIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.DirectDeliverySignatureIfPropName, value, false);
         }
 
         #endregion
@@ -123,9 +123,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string AdultSignatureRequiredIf
         {
-            get => Config.GetKeyValue(this.AdultSignatureRequiredIfPropName, Default: "");
+            get => Config.GetKeyValue(this.AdultSignatureRequiredIfPropName, "");
 
-            set => Config.SetKeyValue(this.AdultSignatureRequiredIfPropName, value, Production: false);
+            set => Config.SetKeyValue(this.AdultSignatureRequiredIfPropName, value, false);
         }
 
         #endregion
@@ -140,9 +140,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string SpeeDeeWindowTitle
         {
-            get => Config.GetKeyValue(this.SpeeDeeWindowTitlePropName, Default: "");
+            get => Config.GetKeyValue(this.SpeeDeeWindowTitlePropName, "");
 
-            set => Config.SetKeyValue(this.SpeeDeeWindowTitlePropName, value, Production: false);
+            set => Config.SetKeyValue(this.SpeeDeeWindowTitlePropName, value, false);
         }
 
         #endregion
@@ -153,9 +153,9 @@ namespace EvlaVia.Configuration.Carrier.SpeeDee.SpecialServices
 
         public string SpeeDeeDatabaseDirPath
         {
-            get => Config.GetKeyValue(this.SpeeDeeDatabaseDirPathPropName, Default: "");
+            get => Config.GetKeyValue(this.SpeeDeeDatabaseDirPathPropName, "");
 
-            set => Config.SetKeyValue(this.SpeeDeeDatabaseDirPathPropName, value, Production: false);
+            set => Config.SetKeyValue(this.SpeeDeeDatabaseDirPathPropName, value, false);
         }
 
         #endregion

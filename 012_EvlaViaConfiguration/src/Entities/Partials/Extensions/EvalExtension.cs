@@ -1,5 +1,6 @@
 using EvlaVia.Common.Enums;
 using System;
+using EvlaVia.Configuration.Entities.Partials.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

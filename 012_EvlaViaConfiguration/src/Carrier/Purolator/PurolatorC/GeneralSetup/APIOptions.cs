@@ -30,25 +30,25 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string UserID
 		{
-			get { return Config.GetKeyValue(UserIDPropName); }
+			get { return Config.GetKeyValue(UserIDPropName, ""); }
 			set { Config.SetKeyValue(UserIDPropName, value); }
 		}
 
 		public string Password
 		{
-			get { return Config.GetKeyValue(PasswordPropName); }
+			get { return Config.GetKeyValue(PasswordPropName, ""); }
 			set { Config.SetKeyValue(PasswordPropName, value); }
 		}
 
 		public string ServerIp
 		{
-			get { return Config.GetKeyValue(ServerIpPropName); }
+			get { return Config.GetKeyValue(ServerIpPropName, ""); }
 			set { Config.SetKeyValue(ServerIpPropName, value); }
 		}
 
 		public string SFCustNum
 		{
-			get { return Config.GetKeyValue(SFCustNumPropName); }
+			get { return Config.GetKeyValue(SFCustNumPropName, ""); }
 			set { Config.SetKeyValue(SFCustNumPropName, value); }
 		}
 
@@ -103,25 +103,25 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string FtpHost
 		{
-			get { return Config.GetKeyValue(FtpHostPropName); }
+			get { return Config.GetKeyValue(FtpHostPropName, ""); }
 			set { Config.SetKeyValue(FtpHostPropName, value); }
 		}
 
 		public string FtpUserName
 		{
-			get { return Config.GetKeyValue(FtpUserNamePropName); }
+			get { return Config.GetKeyValue(FtpUserNamePropName, ""); }
 			set { Config.SetKeyValue(FtpUserNamePropName, value); }
 		}
 
 		public string FtpPassword
 		{
-			get { return Config.GetKeyValue(FtpPasswordPropName); }
+			get { return Config.GetKeyValue(FtpPasswordPropName, ""); }
 			set { Config.SetKeyValue(FtpPasswordPropName, value); }
 		}
 
 		public string FtpDirectoryPath
 		{
-			get { return Config.GetKeyValue(FtpDirectoryPathPropName); }
+			get { return Config.GetKeyValue(FtpDirectoryPathPropName, ""); }
 			set { Config.SetKeyValue(FtpDirectoryPathPropName, value); }
 		}
 	}

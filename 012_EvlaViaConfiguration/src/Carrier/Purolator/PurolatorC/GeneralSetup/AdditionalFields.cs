@@ -53,7 +53,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 		/// </summary>
 		public string Reference1
 		{
-			get { return Config.GetKeyValue(Reference1PropName); }
+			get { return Config.GetKeyValue(Reference1PropName, ""); }
 			set { Config.SetKeyValue(Reference1PropName, value); }
 		}
 
@@ -74,7 +74,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string Reference2
 		{
-			get { return Config.GetKeyValue(Reference2PropName); }
+			get { return Config.GetKeyValue(Reference2PropName, ""); }
 			set { Config.SetKeyValue(Reference2PropName, value); }
 		}
 
@@ -92,7 +92,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string Reference3
 		{
-			get { return Config.GetKeyValue(Reference3PropName); }
+			get { return Config.GetKeyValue(Reference3PropName, ""); }
 			set { Config.SetKeyValue(Reference3PropName, value); }
 		}
 
@@ -110,7 +110,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string Reference4
 		{
-			get { return Config.GetKeyValue(Reference4PropName); }
+			get { return Config.GetKeyValue(Reference4PropName, ""); }
 			set { Config.SetKeyValue(Reference4PropName, value); }
 		}
 
@@ -128,7 +128,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string Reference5
 		{
-			get { return Config.GetKeyValue(Reference5PropName); }
+			get { return Config.GetKeyValue(Reference5PropName, ""); }
 			set { Config.SetKeyValue(Reference5PropName, value); }
 		}
 
@@ -149,7 +149,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 
 		public string CostCenter
 		{
-			get { return Config.GetKeyValue(CostCenterPropName); }
+			get { return Config.GetKeyValue(CostCenterPropName, ""); }
 			set { Config.SetKeyValue(CostCenterPropName, value); }
 		}
 
@@ -175,7 +175,7 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorC.GeneralSetup
 		/// </summary>
 		public string Notes
 		{
-			get { return Config.GetKeyValue(NotesPropName); }
+			get { return Config.GetKeyValue(NotesPropName, ""); }
 			set { Config.SetKeyValue(NotesPropName, value); }
 		}
 	}

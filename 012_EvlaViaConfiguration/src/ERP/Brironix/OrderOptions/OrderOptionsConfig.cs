@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration.ERP.Brironix.OrderOptions.OrderProcessing;
+
+namespace EvlaVia.Configuration.ERP.Brironix.OrderOptions
+{
+    public partial class OrderOptionsConfig
+    {
+        public OrderOptionsConfig()
+        {
+            OrderProcessing = new OrderProcessingConfig();
+        }
+
+        public OrderProcessingConfig OrderProcessing { get; set; }
+    }
+}

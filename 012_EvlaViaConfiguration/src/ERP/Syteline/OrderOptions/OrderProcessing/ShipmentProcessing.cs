@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using EvlaVia.Common.Enums;
+
+namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
+{
+    public partial class ShipmentProcessing
+    {
+        public bool IsAllowParentModeSwitching
+        {
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingIsAllowParentModeSwitching", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingIsAllowParentModeSwitching", value.ToString(), false); }
+        }
+
+        public bool IsDynamicDocumentModeSwitching
+        {
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingIsDynamicDocumentModeSwitching", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingIsDynamicDocumentModeSwitching", value.ToString(), false); }
+        }
+
+        public string OrderLength
+        {
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", ""); }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", value, false); }
+        }
+
+        public string ShipmentOrderMode
+        {
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""); }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value, false); }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace EvlaVia.Configuration.Entities
+{
+    [Table("RateShopPackageType")]
+    public class RateShopPackageType : ConfigBaseEntity
+    {
+        [Key]
+        public int Id { get; set; }
+        public string ShortcutKey { get; set; }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using SQLite.CodeFirst;
+
+namespace EvlaVia.Configuration.Entities.SQLite
+{
+    [Table("FromAddress")]
+    public class FromAddress_SQLite
+    {
+        [Key, Autoincrement]
+        public long Id { get; set; }
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string City { get; set; }
+        public string CompanyName { get; set; }
+        public string Contact { get; set; }
+        public string CountryName { get; set; }
+        public string Email { get; set; }
+        public string Ext { get; set; }
+        [NotMapped]
+        public ICollection<FromAddCarrierAcct_SQLite> FromAddCarrierAccts { get; set; }
+        public bool IsPrimary { get; set; }
+        public string Name { get; set; }
+        public string Phone { get; set; }
+        public string PostalCode { get; set; }
+        public string State { get; set; }
+        public string TaxId { get; set; }
+    }
+}

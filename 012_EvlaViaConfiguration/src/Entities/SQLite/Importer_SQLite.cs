@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using SQLite.CodeFirst;
+
+namespace EvlaVia.Configuration.Entities.SQLite
+{
+    [Table("Importer")]
+    public class Importer_SQLite
+    {
+        [Key, Autoincrement]
+        public long Id { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace EvlaVia.Configuration.Models
+{
+    public class ERPCurrencyModel
+    {
+        public string ERPCurrency { get; set; }
+        public int Id { get; set; }
+    }
+}

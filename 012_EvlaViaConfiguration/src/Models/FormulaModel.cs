@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using EvlaVia.Configuration.Entities;
+
+namespace EvlaVia.Configuration.Models
+{
+    public class FormulaModel
+    {
+        public string CategoryName { get; set; }
+        public string DataType { get; set; }
+        public string Description { get; set; }
+        public string DetailObjectType { get; set; }
+        public int? FormulaCategory_Id { get; set; }
+        public List<FormulaDocument> FormulaDocuments { get; set; }
+        public string FormulaText { get; set; }
+        public string FormulaType { get; set; }
+        public int Id { get; set; }
+        public bool IsEnabled { get; set; }
+        public bool IsEvlaVia { get; set; }
+        public string Name { get; set; }
+    }
+}

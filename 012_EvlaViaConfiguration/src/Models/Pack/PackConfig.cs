@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace EvlaVia.Configuration.Models.Pack
+{
+    public class PackConfig
+    {
+    }
+}
