@@ -1,7 +1,6 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Models;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Configuration.Util;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
 using EvlaVia.Syteline.Library.Repository.CO;

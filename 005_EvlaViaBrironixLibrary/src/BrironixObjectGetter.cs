@@ -1,4 +1,4 @@
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
 using EvlaVia.Helpers.Dynamic;

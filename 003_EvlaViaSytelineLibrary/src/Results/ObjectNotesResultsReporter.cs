@@ -1,16 +1,13 @@
 using EvlaVia.Common;
-using EvlaVia.Common.CarrierService;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Entity.Dynamic.CoShipAuto.V97;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;
 using EvlaVia.Syteline.Library.Models;
 using EvlaVia.Syteline.Library.Repository;
 using EvlaVia.Syteline.Library.Repository.CO;
 using EvlaVia.Syteline.Library.Repository.PickPackShip.Pack;
-using EvlaVia.Syteline.Library.Repository.PickPackShip.ShipOrder;
 using EvlaVia.Syteline.Library.Repository.SRO;
 using EvlaVia.Syteline.Library.Repository.TRO;
 using System;

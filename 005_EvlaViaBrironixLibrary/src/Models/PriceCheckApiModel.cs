@@ -1,4 +1,3 @@
-using EvlaVia.Common.Parser.Xml;
 
 namespace EvlaVia.Brironix.Library.Models
 {

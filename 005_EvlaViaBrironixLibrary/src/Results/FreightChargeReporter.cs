@@ -8,7 +8,6 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Brironix.Library.Repository;
 using EvlaVia.Helpers;
 using EvlaVia.Configuration;
-using static EvlaVia.Expressions.FormulaHelper;
 using EvlaVia.WPF.UserControls.Prompts;
 
 namespace EvlaVia.Brironix.Library.Results

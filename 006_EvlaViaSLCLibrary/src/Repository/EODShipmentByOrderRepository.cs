@@ -4,7 +4,7 @@ using System.Linq;
 using EvlaVia.SLC.Library.Abstraction;
 using EvlaVia.Configuration.Entities.SLC;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Helpers;
 using EvlaVia.Configuration.Mappers;

@@ -1,12 +1,10 @@
 namespace EvlaVia.SLC.Library.Repository
 {
-    using EvlaVia.Common.Utility;
     using AutoMapper;
     using EvlaVia.Common;
     using EvlaVia.Common.Models.FreightPop.GetShipment;
     using EvlaVia.Configuration;
     using EvlaVia.Configuration.Entities;
-    using EvlaVia.Configuration.Entities.ConfigurationDBModels;
     using EvlaVia.Configuration.Entities.Models;
     using EvlaVia.Configuration.Entities.SLC;
     using EvlaVia.Configuration.Mappers;

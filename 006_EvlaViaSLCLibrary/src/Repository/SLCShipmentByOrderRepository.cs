@@ -5,7 +5,7 @@ using System.Linq;
 using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
-using EvlaVia.Configuration.Enums;
+using static EvlaVia.Configuration.Enums;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Helpers;
 using EvlaVia.Syspro.Library.EOD;

@@ -10,7 +10,6 @@ using EvlaVia.Configuration.Models;
 using EvlaVia.SLC.Library.Abstraction;
 using EvlaVia.SLC.Library.Repository.Internal;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Configuration.Models.Pack.Requests;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,6 +1,5 @@
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Prinetra.Library.Repository;
-using EvlaVia.Prinetra.Models;
 using System.Net.Http;
 
 namespace EvlaVia.Prinetra.Library.Results

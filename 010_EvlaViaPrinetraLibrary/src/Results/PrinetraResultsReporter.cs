@@ -13,16 +13,8 @@ using EvlaVia.Prinetra.Library.Common.Results;
 using EvlaVia.Prinetra.Library.Repository;
 using EvlaVia.Prinetra.Library.Repository.PickTicket;
 using EvlaVia.Prinetra.Library.Repository.Transfer;
-using EvlaVia.Prinetra.Library.Utility;
-using EvlaVia.Prinetra.Models;
-using EVMETEC.Clients.Diagnostics;
-using EVMETEC.Clients.Locking;
 using EVMETEC.UI.Service.Model;
-using EVMETEC.UI.Service.Model.OrderMgmtEntry;
-using EVMETEC.UI.Service.Model.ShipRequest;
 using EVMETEC;
-using EVMETEC.UI.Service.Model.ShipReview;
-using EVMETEC.UI.Service.Model.OrderMgmtEntry.Exception;
 
 namespace EvlaVia.Prinetra.Library.Results
 {

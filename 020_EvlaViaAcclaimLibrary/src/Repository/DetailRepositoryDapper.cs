@@ -5,7 +5,7 @@ using EvlaVia.Acclaim.Library.Repository;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Helpers.Dynamic;
 using Dapper;
 using System.Data;

@@ -1,19 +1,9 @@
 using PlatformProvider = EvlaVia.Configuration.Config;
-using EvlaVia.Logging;
-using static EvlaVia.Common.Enums;
-using static EvlaVia.Helpers.StringHandler;
+using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using Dapper;
-using EvlaVia.Common.Extensions;
 using System.Linq;
-using Response = EvlaVia.Configuration.Response;
-using DbManager = EvlaVia.Configuration.DatabaseManager;
 using EvlaVia.Helpers;
-using EvlaVia.Configuration.Exceptions;
-using Log = EvlaVia.Logging.Logger;
-using static EvlaVia.Configuration.Constants;
-using static EvlaVia.Configuration.Constants.Queries.SysproQueries;
-using static EvlaVia.Configuration.Constants.Queries.SysproQueries.BusinessObjectQueries;
 #if netFramework
 using System.Data.SqlClient;
 using System.Data.SqlTypes;

@@ -1,15 +1,10 @@
 using Dapper;
-using EvlaVia.Syspro.Library.i.Data;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Syspro.Library.i.Helpers;
 using EvlaVia.Syspro.Library.Helpers;
-using EvlaVia.Entity.Dynamic.Shared.Entities;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Helpers;
 using EvlaVia.Expressions;
-using EvlaVia.Syspro.Library.t;
-using EvlaVia.Expressions.Models;
 
 namespace EvlaVia.Syspro.Library.Repository
 {

@@ -2,10 +2,8 @@ using System;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
 using EvlaVia.Common;
-using EvlaVia.Common.Managers;
 using Dapper;
 using EvlaVia.Entity.Dynamic;
-using EvlaVia.Common.Entities;
 using Newtonsoft.Json;
 
 namespace EvlaVia.Syspro.Library.Repository

@@ -1,10 +1,7 @@
 using Dapper;
 using Newtonsoft.Json;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Common;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Nav;
-using EvlaVia.Entities;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;
 using EvlaVia.Syspro.Library.Helpers;

@@ -1,6 +1,5 @@
 using Dapper;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Common;
 using EvlaVia.Syspro.Library.Models;
 using System.Collections.Generic;
 using System.Data.SqlClient;

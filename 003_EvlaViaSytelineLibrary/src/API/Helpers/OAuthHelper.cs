@@ -1,6 +1,3 @@
-using EvlaVia.Common.API;
-using EvlaVia.Common.Log;
-using EvlaVia.Configuration.Read;
 
 namespace EvlaVia.Syteline.Library.API.Helpers
 {

@@ -5,8 +5,6 @@ using Newtonsoft.Json;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Entity.Dynamic;
-using EvlaVia.Expressions.Collections;
-using EvlaVia.Expressions.Entities;
 using EvlaVia.Helpers;
 using EvlaVia.Syteline.Library.API.Helpers;
 using EvlaVia.Syteline.Library.API.Models;

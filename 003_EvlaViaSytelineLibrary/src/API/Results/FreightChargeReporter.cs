@@ -2,8 +2,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Entity.Dynamic;
-using EvlaVia.Expressions.Collections;
-using EvlaVia.Expressions.Entities;
 using EvlaVia.Helpers;
 using EvlaVia.Syteline.Library.API.Repository;
 using System;

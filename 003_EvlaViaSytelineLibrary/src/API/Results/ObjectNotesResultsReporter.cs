@@ -7,7 +7,6 @@ using EvlaVia.Expressions;
 using EvlaVia.Helpers;
 using EvlaVia.Syteline.Library.API.Helpers;
 using EvlaVia.Syteline.Library.API.Models.Update;
-using EvlaVia.Syteline.Library.Modules;
 using System;
 using System.Collections.Generic;
 using System.Linq;

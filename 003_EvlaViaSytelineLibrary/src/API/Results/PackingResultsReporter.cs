@@ -4,7 +4,6 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Entity.Dynamic;
 using EvlaVia.Helpers;
 using EvlaVia.Syteline.Library.API.Helpers;
-using EvlaVia.Syteline.Library.API.Models.Create;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using Dapper;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
-using EvlaVia.Configuration.Helpers.SQL;
 using EvlaVia.Entity.Dynamic;
 using EvlaVia.Common.Enums;
 using EvlaVia.Helpers;

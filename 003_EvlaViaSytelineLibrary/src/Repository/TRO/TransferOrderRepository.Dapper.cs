@@ -1,11 +1,9 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
-using EvlaVia.Configuration.Interfaces;
 using EvlaVia.Common.Enums;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Helpers.Extensions;
 using EvlaVia.Syteline.Library.Helpers;
 using Dapper;
 using System.Data.SqlClient;
@@ -13,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using EvlaVia.Common.Exceptions;
 
 namespace EvlaVia.Syteline.Library.Repository.TRO
 {

@@ -3,11 +3,7 @@ using System.Configuration;
 using System.Linq;
 using EvlaVia.Common;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Repository.Interface;
 using EvlaVia.Brironix.Datasets;
-using EvlaVia.Brironix.Datasets.Release;
-using EvlaVia.Brironix.Library.Base;
-using EvlaVia.Brironix.Library.Repository.Interface;
 using EvlaVia.Helpers;
 
 

@@ -1,6 +1,4 @@
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Core.Repository;
-using EvlaVia.Data;
 using EvlaVia.Brironix.Datasets;
 using EvlaVia.Helpers;
 

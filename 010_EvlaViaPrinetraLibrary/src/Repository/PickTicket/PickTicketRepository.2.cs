@@ -1,21 +1,13 @@
 using System.Dynamic;
 using System.Linq;
-using EvlaVia.Abstraction.Entities;
 using EvlaVia.Common;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Models;
 using EvlaVia.Expressions;
-using EvlaVia.Expressions.Factories;
 using EvlaVia.Helpers;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Abstraction.Logging;
 using EvlaVia.Prinetra.Library.Entities;
-using EvlaVia.Prinetra.Library.Enums;
 using EvlaVia.Prinetra.Library.Models;
-using EvlaVia.Prinetra.Library.Options;
-using EvlaVia.Prinetra.Library.Parsers;
-using EvlaVia.Prinetra.Library.Queries;
-using EvlaVia.Prinetra.Library.Repository.EventStructure;
 using System.Data.SqlClient;
 using Dapper;
 

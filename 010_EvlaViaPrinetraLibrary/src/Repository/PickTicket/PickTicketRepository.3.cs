@@ -8,17 +8,11 @@ using EvlaVia.Common;
 using EvlaVia.Common.Enums;
 using Newtonsoft.Json;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Entities.ServiceEntities.Requests;
 using EvlaVia.Helpers;
 using Dapper;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.EntityModel;
 using EvlaVia.Prinetra.Library.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
-using EVMETEC.Clients.V1.Data.BuySide;
-using static EvlaVia.Prinetra.Library.EntityModel.POTypes;
-using EvlaVia.Helpers.DynamicChangeRules;
-using EvlaVia.Common.Services;
 using EvlaViaDynaChangeRules.Models;
 using EvlaVia.Prinetra.Library.Entities;
 

@@ -1,7 +1,5 @@
 using Dapper;
 using EvlaVia.Common;
-using EvlaVia.Common.Entities.ERPDefinition;
-using EvlaVia.Common.Entities.Settings;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;

@@ -7,24 +7,9 @@ using Dapper;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Managers;
-using EvlaVia.Exceptions;
 using EvlaVia.Expressions;
-using EvlaVia.Expressions.Builders;
-using EvlaVia.Expressions.Repository.Query;
-using EvlaVia.Expressions.Repository.Request;
-using EvlaVia.Expressions.Repository.Response;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Interface.Models;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Facades.Prinetra;
-using EvlaVia.Prinetra.Library.Repository.ACH;
-using EvlaVia.Prinetra.Library.Repository.BillOfLading;
-using EvlaVia.Prinetra.Library.Repository.CountryOfOrigin;
-using EvlaVia.Prinetra.Library.Repository.OEHeader;
-using EvlaVia.Prinetra.Library.Repository.Product;
-using EvlaVia.Prinetra.Library.Repository.PurchaseOrder;
-using EvlaVia.Prinetra.Library.Repository.Shipping;
 
 namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 {

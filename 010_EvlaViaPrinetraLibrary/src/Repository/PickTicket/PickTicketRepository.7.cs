@@ -1,32 +1,19 @@
-using EvlaVia.BusinessLog.Repository;
 using System;
 using System.Data.SqlClient;
-using EvlaVia.Prinetra.Library.Repository.Utility;
-using EvlaVia.Prinetra.Library.Constants;
+using static EvlaVia.Prinetra.Library.Constants;
 using EvlaVia.Prinetra.Library.Entities;
-using EvlaVia.Prinetra.Library.CONFIG.Prinetra;
 using EvlaVia.Common;
-using EvlaVia.Prinetra.Library.Repository.CommonUtility;
-using EvlaVia.Prinetra.Clients;
-using EvlaVia.ServiceResult;
 using System.Linq.Expressions;
 using EvlaVia.Configuration.Entities;
 using System.Linq;
-using EvlaVia.Prinetra.Library.Foundations;
-using EvlaVia.Prinetra.Library.ModelsExtension;
 using EvlaViaDynaChangeRules.Models;
-using static EvlaViaDynaChangeRules.Models.CompanyOptionEnums;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using EvlaVia.Configuration;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
-using EvlaVia.Helpers.String;
-using EvlaVia.Common.ERP;
-using EvlaVia.Common.ERP.SupportingFiles;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Configuration.Enums;
-using EvlaVia.Common.SupportingFiles;
+using static EvlaVia.Configuration.Enums;
 namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 {
     partial class PickTicketRepository : OrderRepository

@@ -1,9 +1,7 @@
 using Dapper;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Architecture.Model;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Extensions;
 using EvlaVia.Helpers.Dynamic;
 using EvlaVia.Prinetra.Library.Abstraction;
 using System.Collections.Generic;

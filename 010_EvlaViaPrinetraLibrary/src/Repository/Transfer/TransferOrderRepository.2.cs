@@ -1,18 +1,13 @@
 using Dapper;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Interfaces;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Expressions.EntityModels;
-using EvlaVia.Expressions.Enums;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.EVMETEC.Extensions.Models;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Cryptography;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Parameter;
 
 namespace EvlaVia.Prinetra.Library.Repository.Transfer;
 

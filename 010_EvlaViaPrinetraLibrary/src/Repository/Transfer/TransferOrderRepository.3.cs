@@ -2,7 +2,6 @@ using Dapper;
 using EvlaVia.Helpers.Dynamic;
 using EvlaVia.Prinetra.Library.Abstraction;
 using EvlaVia.Prinetra.Library.Helpers;
-using Infos = EvlaVia.Prinetra.Library.Models.Infos;
 using System.Dynamic;
 using System.Linq.Expressions;
 using EvlaVia.Common.Enums;

@@ -9,9 +9,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Repository.Sales;
-using EvlaVia.Configuration.Abstraction.System;
-using EvlaVia.Helpers.Repository;
 using EvlaVia.Common.Helpers;
 using EvlaVia.Helpers.Serialization;
 using EvlaVia.Helpers.Dynamic;

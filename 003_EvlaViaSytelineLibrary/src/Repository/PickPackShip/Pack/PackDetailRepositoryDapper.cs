@@ -1,6 +1,5 @@
 using Dapper;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Dapper;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Helpers.Dynamic;
