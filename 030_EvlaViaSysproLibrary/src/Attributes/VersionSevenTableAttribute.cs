@@ -6,7 +6,7 @@ namespace EvlaVia.Syspro.Library.Attributes
     {
         #region Public methods
 
-        public VersionSevenTableAttribute(string tableName, bool isAutoNumber) : base(tableName, isAutoNumber) { }
+        public VersionSevenTableAttribute(string tableName, bool isAutoNumber = false) : base(tableName, isAutoNumber) { }
 
         #endregion Public methods
     }

@@ -6,7 +6,7 @@ namespace EvlaVia.Syspro.Library.Attributes
     {
         #region Public methods
 
-        public VersionSixTableAttribute(string tableName, bool isAutoNumber) : base(tableName, isAutoNumber) { }
+        public VersionSixTableAttribute(string tableName, bool isAutoNumber = false) : base(tableName, isAutoNumber) { }
 
         #endregion Public methods
     }
