@@ -15,7 +15,7 @@ namespace EvlaVia.Syteline.Library.API
         {
             var sytelineConfig = EvlaVia.Configuration.Config.ERP.Syteline;
 
-            if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.Shipping )
+            if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.CO )
             {
                 // PPS
                 if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.Pack)

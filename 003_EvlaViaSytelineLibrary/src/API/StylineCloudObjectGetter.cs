@@ -23,7 +23,7 @@ namespace EvlaVia.Syteline.Library.API
             {
                 return lstAllSytelineEntities;
             }
-            if (Config.ERP.Syteline.Version == SytelineVersions.v21X)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 sqlAllTables = $@"select top 1 * from custaddr_mst;select top 1 * from customer_mst;" +
                                 "select top 1 * from co_mst;" +
@@ -58,7 +58,7 @@ namespace EvlaVia.Syteline.Library.API
             {
                 return lstAllSytelineEntities;
             }
-            if (Config.ERP.Syteline.Version == SytelineVersions.v21X)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 ds.Tables[0].TableName = "custaddr_mst";
                 ds.Tables[1].TableName = "customer_mst";
@@ -106,7 +106,7 @@ namespace EvlaVia.Syteline.Library.API
             AddSytelineEntity(ds.Tables[6].TableName, ds.Tables[6], ref lstAllSytelineEntities);
             AddSytelineEntity(ds.Tables[7].TableName, ds.Tables[7], ref lstAllSytelineEntities);
             AddSytelineEntity(ds.Tables[9].TableName, ds.Tables[9], ref lstAllSytelineEntities);
-            if (Config.ERP.Syteline.Version == SytelineVersions.v21X)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 AddSytelineEntity(ds.Tables[8].TableName, ds.Tables[8], ref lstAllSytelineEntities);
                 AddSytelineEntity(ds.Tables[10].TableName, ds.Tables[10], ref lstAllSytelineEntities, false);
@@ -117,7 +117,7 @@ namespace EvlaVia.Syteline.Library.API
                 AddSytelineEntity(ds.Tables[10].TableName, ds.Tables[10], ref lstAllSytelineEntities);
             }
             AddSytelineEntity(ds.Tables[11].TableName, ds.Tables[11], ref lstAllSytelineEntities);
-            if (Config.ERP.Syteline.Version == SytelineVersions.v21X)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 AddSytelineEntity(ds.Tables[12].TableName, ds.Tables[12], ref lstAllSytelineEntities);
                 AddSytelineEntity(ds.Tables[13].TableName, ds.Tables[13], ref lstAllSytelineEntities);

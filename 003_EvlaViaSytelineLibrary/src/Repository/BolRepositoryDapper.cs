@@ -21,7 +21,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new Database(conn);
-                if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(conn);
                 }
@@ -34,7 +34,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new Database(conn);
-                if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(conn);
                 }
@@ -46,7 +46,7 @@ namespace EvlaVia.Syteline.Library.Repository
         {
             decimal result; string query = "";
             object parameters = null;
-            if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 String siteref = SytelineHelper.GetSiteRef();
                 query = "Select MAX(KeyId) From NextKeys_mst Where TableColumnName = 'bol.bol_num' and SiteRef = @SiteRef";

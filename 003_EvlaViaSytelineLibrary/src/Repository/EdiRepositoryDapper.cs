@@ -22,7 +22,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new Database(conn);
-                if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(conn);
                 }
@@ -35,7 +35,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new Database(conn);
-                if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(conn);
                 }
@@ -46,7 +46,7 @@ namespace EvlaVia.Syteline.Library.Repository
         internal short GetGen_Asn(string orderId)
         {
             short result = 0; string query = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.PickPackShip)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 query = @"Select gen_asn From cust_tp_mst ctp inner join co_mst o on ctp.site_ref = o.site_ref and ctp.cust_num = o.cust_num and ctp.cust_seq = o.cust_seq Where o.co_num = @co_num";
             else
                 query = @"Select gen_asn From cust_tp ctp inner join co o on ctp.cust_num = o.cust_num and ctp.cust_seq = o.cust_seq Where o.co_num = @co_num";

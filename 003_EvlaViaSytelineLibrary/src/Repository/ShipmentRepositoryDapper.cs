@@ -24,7 +24,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
-                if(Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if(Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }
@@ -37,7 +37,7 @@ namespace EvlaVia.Syteline.Library.Repository
         {
             decimal result = 0;
             var query = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 query = "select Ident_Current('shipment_mst')";
             }
@@ -68,7 +68,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }
@@ -84,7 +84,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }
@@ -97,7 +97,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }
@@ -112,7 +112,7 @@ namespace EvlaVia.Syteline.Library.Repository
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
                 string condition = $"shipment_id = {shipmentPackage.shipment_id} and package_id = {shipmentPackage.package_id}";
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                     condition = $"{condition} and site_ref = '{shipmentPackage.site_ref?.Replace("'", "''")}'";
@@ -127,7 +127,7 @@ namespace EvlaVia.Syteline.Library.Repository
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new EvlaVia.Entity.Dynamic.Database(connection);
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }

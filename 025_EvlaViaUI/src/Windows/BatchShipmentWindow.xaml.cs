@@ -223,7 +223,7 @@ namespace EvlaVia.UI.Windows
 
             shipRequest.Parcels.Reverse();
 
-            var packageEntityName = (EvlaVia.Configuration.Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten) ? "shipment_package_mst" : "shipment_package";
+            var packageEntityName = (EvlaVia.Configuration.Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine) ? "shipment_package_mst" : "shipment_package";
 
             int i1 = 0;
             foreach (Order order in shipRequest.Orders)

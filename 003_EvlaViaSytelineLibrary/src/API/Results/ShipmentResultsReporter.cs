@@ -131,7 +131,7 @@ namespace EvlaVia.Syteline.Library.API.Results
             int shipmentLine = 1;
             foreach (OrderDetail od in order.OrderDetails)
             {
-                string entityName = Config.ERP.Syteline.Version == SytelineVersions.Ten ? "co_ship_mst" : "co_ship";
+                string entityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_ship_mst" : "co_ship";
                 var erpEntity = od.ERPEntities.FirstOrDefault(p => p.EntityName == entityName);
                 var entityObject = erpEntity?.EntityObject;
                 if (entityObject == null)

@@ -34,23 +34,23 @@ namespace EvlaVia.Syteline.Library.API.Results
 
                 var isInsertDataCollection = Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.isInsertDataCollection;
 
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Shipment
-                  || Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket
-                  || Config.ERP.Syteline.Mode == SytelineConfigMode.TOPull
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO
+                  || Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip
+                  || Config.ERP.Syteline.Mode == SytelineConfigMode.TRO
                   || Config.ERP.Syteline.Mode == SytelineConfigMode.BinTransfer
                   )
                 {
                     freightChargeReporter.Report(shipRequest, shipResult, orderRepository);
                 }
 
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Shipment)
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                 {
                     shipmentResultsReporter.Report(shipRequest, shipResult);
                 }
 
                 foreach (var order in shipRequest.Orders)
                 {
-                    if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket)
+                    if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip)
                     {
                         pickPackShipResultsReporter.Report(order, shipRequest, shipResult);
                     }
@@ -64,19 +64,19 @@ namespace EvlaVia.Syteline.Library.API.Results
                     //Dccos & DcTrans
                     if (isInsertDataCollection)
                     {
-                        if (Config.ERP.Syteline.Mode == SytelineConfigMode.Shipment 
-                            || Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket)
+                        if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO 
+                            || Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip)
                         {
                             dccoResultReporter.Report(order, shipResult);
                         }
-                        else if(Config.ERP.Syteline.Mode == SytelineConfigMode.TOPull)
+                        else if(Config.ERP.Syteline.Mode == SytelineConfigMode.TRO)
                         {
                             dctransResultReporter.Report(order, shipResult);
                         }
                     }
                 }
 
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip
                     && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pick)
                 {
                     decimal totalOrderWeight = 0;

@@ -33,7 +33,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
             order.SalesOrder = orderId;
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (IDbConnection db = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
                 {
@@ -169,27 +169,27 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
             order.ERPEntities = new List<EvlaViaEntity>();
             var entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
-            entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Ten ? "co_mst" : "co";
+            entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_mst" : "co";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coMst);
             order.ERPEntities.Add(entity);
             if (custAddr != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Ten ? "custaddr_mst" : "custaddr";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(custAddr);
                 order.ERPEntities.Add(entity);
             }
             if (customerMst != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Ten ? "customer_mst" : "customer";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(customerMst);
                 order.ERPEntities.Add(entity);
             }
             if (shipCode != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Ten ? "shipcode_mst" : "shipcode";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode);
                 order.ERPEntities.Add(entity);
             }
@@ -223,7 +223,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             using (SqlConnection conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var database = new EvlaVia.Entity.Dynamic.Database(conn);
-                if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(conn);
                 }
@@ -234,7 +234,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
         {
             dynamic coMst = null;
             string queryCO = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 queryCO = "Select * From co_mst where co_num = @co_num";
             }
@@ -253,7 +253,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
         {
             dynamic coMst = null;
             string queryCO = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 queryCO = "Select cad.* From custaddr_mst cad inner join co_mst co on cad.cust_num = co.cust_num and cad.cust_seq = co.cust_seq where co.co_num = @co_num";
             }
@@ -274,7 +274,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
         {
             var _list = new List<dynamic>();
             string tblName = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tblName = "shipment_mst";
             }

@@ -66,7 +66,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
                 if (itemDynamic != null)
                 {
                     EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
-                    itemEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SL7 ? "item_mst" : "item";
+                    itemEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                     itemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemDynamic);
                     orderDetail.ERPEntities.Add(itemEntity);
                     orderDetail.TariffCode = itemDynamic.hts_code;
@@ -82,7 +82,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
                         evlaViaInvMaster.PartCategory = itemCatDynamic.item_category;
 
                         EvlaViaEntity itemCatEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
-                        itemCatEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SL7 ? "item_category_item_mst" : "item_category_item";
+                        itemCatEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                         itemCatEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCatDynamic);
                         orderDetail.ERPEntities.Add(itemCatEntity);
                     }
@@ -90,7 +90,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
                     orderDetail.EvlaViaInvMaster = evlaViaInvMaster;
                 }
                 EvlaViaEntity itemTransEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
-                itemTransEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SL7 ? "fs_sro_matl_mst" : "fs_sro_matl";
+                itemTransEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "fs_sro_matl_mst" : "fs_sro_matl";
                 itemTransEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemDetail);
                 orderDetail.ERPEntities.Add(itemTransEntity);
 
@@ -103,7 +103,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
         {
             List<dynamic> lstTransType = new List<dynamic>();
             string tableTransType = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableTransType = "fs_sro_matl_mst"; 
             }
@@ -123,7 +123,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
         {
             var partNumber = "";
             string tableName = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableName = "itemcust_mst";
             }
@@ -142,7 +142,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
         {
             decimal altPrice;
             string tableName = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableName = "itemcustprice_mst";
             }
@@ -164,7 +164,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             string tableItem = "";
             string tableSROLn = "";
             string tableItemInfo = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableItem = "item_mst";
                 tableSROLn = "fs_sro_line_mst";
@@ -189,7 +189,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             List<dynamic> lstItem = new List<dynamic>();
             string tableSROLn = "";
             string tableItemCategory = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tableSROLn = "fs_sro_line_mst";
                 tableItemCategory = "item_category_item_mst";

@@ -38,7 +38,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             var utilizeMasterAccount = Config.ERP.Syspro.OrderOptions.GeneralSetup.BillThirdPartyAddress.IsUtilizeMasterAccount;
 
             // Load from syteline
-            if (Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (IDbConnection db = new System.Data.SqlClient.SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
                 {
@@ -163,14 +163,14 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             order.ERPEntities = new List<EvlaViaEntity>();
 
             var entity = new EvlaViaEntity(EvlaViaEntityType.Table);
-            entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem ? "fs_sro_mst" : "fs_sro";
+            entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "fs_sro_mst" : "fs_sro";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(sro);
             order.ERPEntities.Add(entity);
 
             if (soldcust != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.Table);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem ? "custaddr_mst" : "custaddr";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(soldcust);
                 order.ERPEntities.Add(entity);
             }
@@ -178,7 +178,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             if (customer != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.Table);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem ? "customer_mst" : "customer";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(customer);
                 order.ERPEntities.Add(entity);
             }
@@ -187,7 +187,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             if (shipCode != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.Table);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem ? "shipcode_mst" : "shipcode";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode);
                 order.ERPEntities.Add(entity);
             }
@@ -195,7 +195,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             if (shipto != null)
             {
                 entity = new EvlaViaEntity(EvlaViaEntityType.Table);
-                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem ? "shipto_mst" : "shipto";
+                entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipto_mst" : "shipto";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipto);
                 order.ERPEntities.Add(entity);
             }
@@ -233,7 +233,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             {
                 var dataEntity = new Database(db);
 
-                if (Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                     SytelineHelper.SetSiteRef(db);
 
                 dataEntity.Update(sroMst, sroMstType, sroMstProp);
@@ -246,7 +246,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
             dynamic? sro = null;
             string sroQueryString = "";
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.FSMOnPrem)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 sroQueryString = "Select * From fs_sro_mst where sro_num = @sro_num";
             }

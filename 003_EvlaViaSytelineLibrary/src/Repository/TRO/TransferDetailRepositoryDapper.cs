@@ -83,18 +83,18 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
                 {
                     EvlaViaEntity tariffEntity = new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP);
 
-                    tariffEntity.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten ? "item_mst" : "item";
+                    tariffEntity.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine ? "item_mst" : "item";
                     tariffEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
 
                     obj.ERPEntities.Add(tariffEntity);
 
-                    obj.TariffCode = Convert.ToString(Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten ? item.hts_code : item.comm_code);
+                    obj.TariffCode = Convert.ToString(Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine ? item.hts_code : item.comm_code);
                     obj.PartDesc = Convert.ToString(item.description);
 
                     EvlaViaInvMaster invMaster = new EvlaViaInvMaster();
                     invMaster.StockCode = Convert.ToString(item.item);
                     invMaster.Description = Convert.ToString(item.description);
-                    invMaster.CountryOfOrigin = Convert.ToString(Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten ? item.country : item.Uf_itemMaster_CountryOrigin);
+                    invMaster.CountryOfOrigin = Convert.ToString(Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine ? item.country : item.Uf_itemMaster_CountryOrigin);
 
                     dynamic itemCategory = itemCategoriedList.FirstOrDefault(p => (p.item == obj.PartNumber));
 
@@ -104,7 +104,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
 
                         EvlaVia.Configuration.Entities.EvlaViaEntity e = new EvlaVia.Configuration.Entities.EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP);
 
-                        e.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten ? "item_category_item_mst" : "item_category_item";
+                        e.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                         e.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategory);
 
                         obj.ERPEntities.Add(e);
@@ -115,7 +115,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
 
                 EvlaVia.Configuration.Entities.EvlaViaEntity entity = new EvlaVia.Configuration.Entities.EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP);
 
-                entity.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten ? "trnitem_mst" : "trnitem";
+                entity.EntityName = Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine ? "trnitem_mst" : "trnitem";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(dt);
 
                 obj.ERPEntities.Add(entity);
@@ -131,7 +131,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             List<dynamic> Details = new List<dynamic>();
             string tableName = "";
 
-            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine)
             {
                 tableName = "trnitem_mst";
             }
@@ -155,7 +155,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             string customerPartNumber = "";
             string tableName = "";
 
-            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine)
             {
                 tableName = "itemcust_mst";
             }
@@ -179,7 +179,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             decimal price;
             string tableName = "";
 
-            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine)
             {
                 tableName = "itemcustprice_mst";
             }
@@ -205,7 +205,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             string trnItemMst = "";
             string select = "";
 
-            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine)
             {
                 itemTable = "item_mst";
                 trnItemMst = "trnitem_mst";
@@ -234,7 +234,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             string trnItemMst = "";
             string itemCategoryItemMst = "";
 
-            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Ten)
+            if (Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine)
             {
                 trnItemMst = "trnitem_mst";
                 itemCategoryItemMst = "item_category_item_mst";

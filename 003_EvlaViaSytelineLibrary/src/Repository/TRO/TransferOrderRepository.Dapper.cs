@@ -31,7 +31,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
 
             #region Transfer Info
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.UpToX3)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (IDbConnection db = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
                 {
@@ -176,7 +176,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             #region Transfer Entity
             var eTransferOrder = new EvlaViaEntity(EvlaViaEntityType.Observe);
             eTransferOrder.EntityObject = DynamicEntityHelper.CreateEntityDapper(transferOrder);
-            eTransferOrder.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "transfer_mst" : "transfer";
+            eTransferOrder.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "transfer_mst" : "transfer";
             shipOrder.ERPEntities.Add(eTransferOrder);
             #endregion
 
@@ -185,7 +185,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             {
                 var eFromWarehouse = new EvlaViaEntity(EvlaViaEntityType.Observe);
                 eFromWarehouse.EntityObject = DynamicEntityHelper.CreateEntityDapper(fromWarehouse);
-                eFromWarehouse.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "whse_mst" : "whse";
+                eFromWarehouse.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "whse_mst" : "whse";
                 shipOrder.ERPEntities.Add(eFromWarehouse);
             }
             #endregion
@@ -195,7 +195,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             {
                 var eShipVia = new EvlaViaEntity(EvlaViaEntityType.Observe);
                 eShipVia.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipVia);
-                eShipVia.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "shipcode_mst" : "shipcode";
+                eShipVia.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 shipOrder.ERPEntities.Add(eShipVia);
             }
             #endregion
@@ -230,7 +230,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
         {
             dynamic transfer = null;
             string sql = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.UpToX3)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 sql = "Select * From transfer_mst where trn_num = @trn_num";
             }

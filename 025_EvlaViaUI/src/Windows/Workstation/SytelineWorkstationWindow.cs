@@ -62,7 +62,7 @@ namespace EvlaVia.UI.Windows.Workstation
             if (IsInvalidInput()) return false;
             string orderId = txtOrderNumber.Text.Trim();
             List<string> orderIdList = new List<string>();
-            if(Config.ERP.Syteline.Mode == SytelineConfigMode.PickTicket && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pick)
+            if(Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Pick)
             {
                 var ret = pickRepositoryDapper.GetPickListById(Convert.ToInt32(orderId));
                 if (ret == null)

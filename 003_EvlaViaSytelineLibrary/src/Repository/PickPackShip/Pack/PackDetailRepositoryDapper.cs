@@ -74,16 +74,16 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                     if (item != null)
                     {
                         se = new EvlaViaEntity(EvlaViaEntityType.Source);
-                        se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? "item_mst" : "item";
+                        se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                         se.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                         orderDetail.ERPEntities.Add(se);
 
-                        orderDetail.TariffCode = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? item.hts_code : item.comm_code;
+                        orderDetail.TariffCode = Config.ERP.Syteline.Version == SytelineVersions.Nine ? item.hts_code : item.comm_code;
 
                         var invMaster = new EvlaViaInvMaster();
                         invMaster.StockCode = item.item;
                         invMaster.Description = item.description;
-                        invMaster.CountryOfOrigin = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? item.country : item.Uf_itemMaster_CountryOrigin;
+                        invMaster.CountryOfOrigin = Config.ERP.Syteline.Version == SytelineVersions.Nine ? item.country : item.Uf_itemMaster_CountryOrigin;
 
                         //Obtenemos el modelo items_category/ItemClass
                         var itemCategory = itemsCategory.FirstOrDefault(p => p.item == orderDetail.PartNumber);
@@ -91,7 +91,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                         {
                             invMaster.PartCategory = itemCategory.item_category;
                             se = new EvlaViaEntity(EvlaViaEntityType.Source);
-                            se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? "item_category_item_mst" : "item_category_item";
+                            se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                             se.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategory);
                             orderDetail.ERPEntities.Add(se);
                         }
@@ -100,12 +100,12 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
 
 
                     se = new EvlaViaEntity(EvlaViaEntityType.Source);
-                    se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? "coitem_mst" : "coitem";
+                    se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem";
                     se.EntityObject = DynamicEntityHelper.CreateEntityDapper(matchingLine);
                     orderDetail.ERPEntities.Add(se);
 
                     se = new EvlaViaEntity(EvlaViaEntityType.Source);
-                    se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Linea6 ? "pick_list_ref_mst" : "pick_list_ref";
+                    se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_ref_mst" : "pick_list_ref";
                     se.EntityObject = DynamicEntityHelper.CreateEntityDapper(pickListRef);
                     orderDetail.ERPEntities.Add(se);
                     orderDetails.Add(orderDetail);
@@ -118,7 +118,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             List<dynamic> items = new List<dynamic>();
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 var siteRef = SytelineHelper.GetSiteRef();
 
@@ -144,7 +144,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             List<dynamic> items = new List<dynamic>();
             string tblCoItem = "", tblPickList = "", tblShipmentLine = "", filter = "", siteRef = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tblCoItem = "coitem_mst";
                 tblPickList = "pick_list_ref_mst";
@@ -176,7 +176,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             List<dynamic> packageItems = new List<dynamic>();
             string tblCoItem = "", tblPickList = "", tblShipmentLine = "", tblShipmentSeq = "", filter = "", siteRef = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tblCoItem = "coitem_mst";
                 tblPickList = "pick_list_ref_mst";
@@ -211,7 +211,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             List<dynamic> items = new List<dynamic>();
             string selectedFields = "", tblItems = "", tblCoItem = "", tblPickList = "", tblShipmentLine = "", tblShipmentSeq = "", filter = "", siteRef = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 selectedFields = "It.item, It.description, It.country, It.hts_code ";
                 tblItems = "item_mst";
@@ -252,7 +252,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             List<dynamic> items = new List<dynamic>();
             string tblItems = "", tblItemCategory = "", tblCoItem = "", tblPickList = "", tblShipmentLine = "", tblShipmentSeq = "", filter = "", siteRef = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tblItems = "item_mst";
                 tblItemCategory = "item_category_item_mst";
@@ -295,7 +295,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             decimal priceValue;
             string tblItemCustPrice = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tblItemCustPrice = "itemcustprice_mst";
             }
@@ -317,7 +317,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             try
             {
                 string tblRef = "", tblLine = "", tblCo = "";
-                if (Config.ERP.Syteline.Version == SytelineVersions.Linea6)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     tblRef = "pick_list_ref_mst";
                     tblLine = "shipment_line_mst";

@@ -40,7 +40,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             string errorMessage = $"Shipment record not found for Order: {packOrder.SalesOrder}";
             string shippedErrorMessage = $"Shipment Id {packOrder.SalesOrder} has already shipped.";
             
-            if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (IDbConnection db = new SqlConnection(((DbHelper)Config.ERP.Syteline).GetADONetConnectionString()))
                 {
@@ -196,14 +196,14 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
 
             packOrder.ERPEntities = new List<EvlaViaEntity>();
             EvlaViaEntity erpEntityShipment = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-            erpEntityShipment.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "shipment_mst" : "shipment";
+            erpEntityShipment.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipment_mst" : "shipment";
             erpEntityShipment.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipment);
             packOrder.ERPEntities.Add(erpEntityShipment);
 
             if (customerAddr != null)
             {
                 EvlaViaEntity erpEntityCustAddr = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityCustAddr.EntityName= Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "custaddr_mst" : "custaddr";
+                erpEntityCustAddr.EntityName= Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr";
                 erpEntityCustAddr.EntityObject = DynamicEntityHelper.CreateEntityDapper(customerAddr);
                 packOrder.ERPEntities.Add(erpEntityCustAddr);
             }
@@ -211,7 +211,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             if (soldAddr != null)
             {
                 EvlaViaEntity erpEntityCustomer = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityCustomer.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "customer_mst" : "customer";
+                erpEntityCustomer.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer";
                 erpEntityCustomer.EntityObject = DynamicEntityHelper.CreateEntityDapper(soldAddr);
                 packOrder.ERPEntities.Add(erpEntityCustomer);
             }
@@ -219,7 +219,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             if (shipCode != null)
             {
                 EvlaViaEntity erpEntityShipCode = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityShipCode.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "shipcode_mst" : "shipcode";
+                erpEntityShipCode.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 erpEntityShipCode.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode);
                 packOrder.ERPEntities.Add(erpEntityShipCode);
             }
@@ -227,7 +227,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             foreach (dynamic item in coList)
             {
                 EvlaViaEntity erpEntityCO = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityCO.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "co_mst" : "co";
+                erpEntityCO.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_mst" : "co";
                 erpEntityCO.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                 packOrder.ERPEntities.Add(erpEntityCO);
             }
@@ -235,7 +235,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             foreach (dynamic item in linesList)
             {
                 EvlaViaEntity erpEntityLine = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityLine.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "shipment_line_mst" : "shipment_line";
+                erpEntityLine.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipment_line_mst" : "shipment_line";
                 erpEntityLine.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                 packOrder.ERPEntities.Add(erpEntityLine);
             }
@@ -243,7 +243,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             foreach (dynamic item in seqList)
             {
                 EvlaViaEntity erpEntitySeq = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntitySeq.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "shipment_seq_mst" : "shipment_seq";
+                erpEntitySeq.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipment_seq_mst" : "shipment_seq";
                 erpEntitySeq.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                 packOrder.ERPEntities.Add(erpEntitySeq);
             }
@@ -251,7 +251,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             foreach (dynamic item in pickList)
             {
                 EvlaViaEntity erpEntityPick = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityPick.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "pick_list_mst" : "pick_list";
+                erpEntityPick.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_mst" : "pick_list";
                 erpEntityPick.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                 packOrder.ERPEntities.Add(erpEntityPick);
             }
@@ -259,7 +259,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             foreach (dynamic item in packList)
             {
                 EvlaViaEntity erpEntityPack = new EvlaViaEntity(EvlaViaEntityType.Dynamic);
-                erpEntityPack.EntityName = Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud ? "shipment_package_mst" : "shipment_package";
+                erpEntityPack.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipment_package_mst" : "shipment_package";
                 erpEntityPack.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                 packOrder.ERPEntities.Add(erpEntityPack);
             }
@@ -271,7 +271,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         private List<dynamic> GetShipmentPackages(string shipmentId)
         {
             List<dynamic> packList = new List<dynamic>();
-            if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 string siteRef = SytelineHelper.GetSiteRef();
                 using (IDbConnection db = new SqlConnection(((DbHelper)Config.ERP.Syteline).GetADONetConnectionString()))
@@ -295,7 +295,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         private List<dynamic> GetPackageTypes()
         {
             List<dynamic> packTypes = new List<dynamic>();
-            if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 string siteRef = SytelineHelper.GetSiteRef();
                 using (IDbConnection db = new SqlConnection(((DbHelper)Config.ERP.Syteline).GetADONetConnectionString()))
@@ -334,7 +334,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             using (SqlConnection con = new SqlConnection(((DbHelper)Config.ERP.Syteline).GetADONetConnectionString()))
             {
                 Database db = new Database(con);
-                if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(con);
                 }
@@ -362,7 +362,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             string refTable = "";
             string pickListSql = "";
             string siteRef = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 refTable = "pick_list_ref_mst";
                 pickListSql = "shipment_line_mst";
@@ -386,7 +386,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
         {
             dynamic custAddr = null;
             string query = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.SytelineCloud)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 query = "Select cad.* From custaddr_mst cad inner join co_mst co on cad.cust_num = co.cust_num and cad.cust_seq = co.cust_seq where co.co_num = @co_num";
             }

@@ -79,16 +79,16 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
                     {
                         orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
                         {
-                            EntityName = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? "item_mst" : "item",
+                            EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item",
                             EntityObject = DynamicEntityHelper.CreateEntityDapper(item)
                         });
 
-                        orderDetail.TariffCode = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? item.hts_code : item.comm_code;
+                        orderDetail.TariffCode = Config.ERP.Syteline.Version == SytelineVersions.Nine ? item.hts_code : item.comm_code;
 
                         orderDetail.EvlaViaInvMaster = new EvlaViaInvMaster();
                         orderDetail.EvlaViaInvMaster.StockCode = item.item;
                         orderDetail.EvlaViaInvMaster.Description = item.description;
-                        orderDetail.EvlaViaInvMaster.CountryOfOrigin = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? item.country : item.Uf_itemMaster_CountryOrigin;
+                        orderDetail.EvlaViaInvMaster.CountryOfOrigin = Config.ERP.Syteline.Version == SytelineVersions.Nine ? item.country : item.Uf_itemMaster_CountryOrigin;
 
                         var itemCategory = lstItemsCategory.FirstOrDefault(p => p.item == orderDetail.PartNumber);
                         if (itemCategory != null)
@@ -97,7 +97,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
                             orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
                             {
-                                EntityName = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? "item_category_item_mst" : "item_category_item",
+                                EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item",
                                 EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategory)
                             });
                         }
@@ -105,13 +105,13 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
                     orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
                     {
-                        EntityName = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? "coitem_mst" : "coitem",
+                        EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(coItem)
                     });
 
                     orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
                     {
-                        EntityName = Config.ERP.Syteline.Version == SytelineVersions.Branotor ? "pick_list_ref_mst" : "pick_list_ref",
+                        EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_ref_mst" : "pick_list_ref",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(pickListRef)
                     });
 
@@ -124,7 +124,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
         private void LoadSytelineTableNames()
         {
-            if (Config.ERP.Syteline.Version == SytelineVersions.Branotor)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 tablePickListRef = "pick_list_ref_mst";
                 tableCoItem = "coitem_mst";
@@ -180,7 +180,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             string conditions = "";
             string siteRef = null;
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.Branotor)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 fields = "It.item, It.description, It.country, It.hts_code ";
 

@@ -79,7 +79,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
                 return null;
             }
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 strSQL = "Select DISTINCT ref_num from pick_list_ref_mst where pick_list_id = @pick_list_id";
             }
@@ -106,7 +106,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             dynamic picklistDetails;
             string strSQL = "";
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 strSQL = "Select * From pick_list_mst where pick_list_id = @pick_list_id";             
             }
@@ -155,7 +155,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             using (var con = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
                 var db = new Database(con);
-                if (Config.ERP.Syteline.Version == SytelineVersions.SL7)
+                if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(con);
                 }

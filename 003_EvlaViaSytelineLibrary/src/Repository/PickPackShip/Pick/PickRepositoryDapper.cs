@@ -55,7 +55,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
             #region Load Co [CO_MST]
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.v60)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (var readAndWriteDbConnection = new SqlConnection(((EvlaVia.Configuration.Helpers.DbHelper)Config.ERP.Syteline).GetADONetConnectionString()))
                 {
@@ -240,14 +240,14 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
             var pickListDbEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
             {
-                EntityName = Config.ERP.Syteline.Version == SytelineVersions.v60 ? "pick_list_mst" : "pick_list",
+                EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_mst" : "pick_list",
                 EntityObject = DynamicEntityHelper.CreateEntityDapper(pickListRec)
             };
             orderEntity.ERPEntities.Add(pickListDbEntity);
 
             var coDbEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
             {
-                EntityName = Config.ERP.Syteline.Version == SytelineVersions.v60 ? "co_mst" : "co",
+                EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_mst" : "co",
                 EntityObject = DynamicEntityHelper.CreateEntityDapper(coRec)
             };
             orderEntity.ERPEntities.Add(coDbEntity);
@@ -256,7 +256,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             {
                 var custAddrDbEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
-                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.v60 ? "custaddr_mst" : "custaddr",
+                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(custAddr)
                 };
                 orderEntity.ERPEntities.Add(custAddrDbEntity);
@@ -266,7 +266,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             {
                 var custDbEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
-                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.v60 ? "customer_mst" : "customer",
+                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(custRec)
                 };
                 orderEntity.ERPEntities.Add(custDbEntity);
@@ -276,7 +276,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
             {
                 var shipCodeDbEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
-                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.v60 ? "shipcode_mst" : "shipcode",
+                    EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode)
                 };
                 orderEntity.ERPEntities.Add(shipCodeDbEntity);

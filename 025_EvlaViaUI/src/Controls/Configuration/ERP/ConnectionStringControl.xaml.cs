@@ -152,7 +152,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 cmbDatabaseName.Text = primaryDataSource.DatabaseName;
             }
 
-            if (primaryDataSource.Version == SytelineVersions.Ten.ToString())
+            if (primaryDataSource.Version == SytelineVersions.Nine.ToString())
             {
                 txtSiteRef.Text = primaryDataSource.ERPCompany;
             }
@@ -215,7 +215,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 }
                 else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
                 {
-                    if (sVersion == SytelineVersions.Ten.ToString())
+                    if (sVersion == SytelineVersions.Nine.ToString())
                     {
                         if (!ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated, false))
                             return;
@@ -266,7 +266,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
                 {
                     primaryDataSource.ERPCompany = "";
-                    if (sVersion == SytelineVersions.Ten.ToString())
+                    if (sVersion == SytelineVersions.Nine.ToString())
                     {
                         primaryDataSource.ERPCompany = siteRef;
                     }
@@ -314,7 +314,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             // To handle site ref for syteline
             if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
-                if (cmbVersion.SelectedValue.ToString() == SytelineVersions.Ten.ToString())
+                if (cmbVersion.SelectedValue.ToString() == SytelineVersions.Nine.ToString())
                 {
                     gridSiteRef.Visibility = Visibility.Visible;
                 }
@@ -686,7 +686,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     }
                     else if (Config.License.ERPName == ERPName.Syteline.ToString())
                     {
-                        if (sVersion == SytelineVersions.Ten.ToString())
+                        if (sVersion == SytelineVersions.Nine.ToString())
                         {
                             if (!ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated))
                                 return;

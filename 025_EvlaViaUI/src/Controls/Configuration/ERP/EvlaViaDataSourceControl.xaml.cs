@@ -700,7 +700,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     });
                     if (Config.License.ERPName == ERPName.Syteline.ToString())
                     {
-                        if (sytelineVersion == SytelineVersions.Ten.ToString())
+                        if (sytelineVersion == SytelineVersions.Nine.ToString())
                         {
                             if (ValidateSytelineSiteRef(serverName, username, password, databaseName, siteRef, isWindowsAuthenticated) == false) return;
                         }
