@@ -54,7 +54,7 @@ namespace EvlaVia.Configuration
 
         public static string[] DispatchNotes()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.V1_EBus8a || Config.ERP.Syspro.Version == SysproVersions.V1_EBus8b)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return new[] { "", "MdnMaster.CustomerName", "MdnMaster.Customer", "MdnMaster.Area", "MdnMaster.ShippingInstrs", "MdnMaster.SpecialInstrs",
                         "MdnMaster.InvTermsOverride", "MdnMaster.DispatchName", "MdnMaster.CustomerPoNumber", "MdnMaster.OrderType", "MdnMaster.DispatchCustName",
@@ -83,7 +83,7 @@ namespace EvlaVia.Configuration
 
         public static string[] DispatchNotesAddress()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.V1_EBus8a || Config.ERP.Syspro.Version == SysproVersions.V1_EBus8b)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return new[] { "","MdnMaster.DispatchAddress1", "MdnMaster.DispatchAddress2",  "MdnMaster.DispatchAddress3", "MdnMaster.DispatchAddrLoc",
                         "MdnMaster.DispatchAddress4",  "MdnMaster.DispatchAddress5"     };
@@ -97,7 +97,7 @@ namespace EvlaVia.Configuration
 
         public static string[] DeliveryNotes()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.V1_EBus8a || Config.ERP.Syspro.Version == SysproVersions.V1_EBus8b)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return new[] { "", "SorMaster.Area", "SorMaster.ShippingInstrs", "SorMaster.SpecialInstrs", "SorMaster.InvTermsOverride",
                     "SorMaster.CustomerPoNumber", "SorMaster.OrderType", "SorMaster.Customer", "SorMaster.CustomerName", "SorMaster.ShipAddress1",
@@ -123,7 +123,7 @@ namespace EvlaVia.Configuration
 
         public static string[] DeliveryNotesAddress()
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.V1_EBus8a || Config.ERP.Syspro.Version == SysproVersions.V1_EBus8b)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return new[] { "", "SorMaster.ShipAddress1", "SorMaster.ShipAddress2", "SorMaster.ShipAddress3", "SorMaster.ShipAddress3Loc",
                     "SorMaster.ShipAddress4", "SorMaster.ShipAddress5"};

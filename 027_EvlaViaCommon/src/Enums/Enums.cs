@@ -578,7 +578,7 @@ namespace EvlaVia.Common.Enums
 		Mon = 16,
 		Orders = 17
 	}
-	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3, V1_EBus8a = 4, V1_EBus8b = 5, Brironix2020 = 6, Brironix2021 = 7, Brironix10 = 8, VersionEight_1 = 9, Pro_2_23_008 = 10, Pro_2_23_008_Plus = 11, SQL_80 = 12, SQL_80_UsingOLD = 13, X2Version = 14, PartnerVersion = 15, Pro = 16, ProCe = 17 }
+	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
 	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
 	public enum SytelinePickPackShip { Pick, Pack, Ship, Shipment, WavePick, YES, PackStatus, JD_Edwards }
 	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }

@@ -13,7 +13,7 @@ namespace EvlaVia.Syspro.Library.Helpers
         {
             if (Config.ERP.Syspro.Version == SysproVersions.Seven ||
                 Config.ERP.Syspro.Version == SysproVersions.Eight ||
-                Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
+                Config.ERP.Syspro.Version == SysproVersions.Eight)
                 return typeof(VersionSevenTableAttribute);
 
             return typeof(VersionSixTableAttribute);
@@ -23,7 +23,7 @@ namespace EvlaVia.Syspro.Library.Helpers
         {
             if (Config.ERP.Syspro.Version == SysproVersions.Seven ||
                 Config.ERP.Syspro.Version == SysproVersions.Eight ||
-                Config.ERP.Syspro.Version == SysproVersions.VersionEight_1)
+                Config.ERP.Syspro.Version == SysproVersions.Eight)
                 return typeof(VersionSevenColumnAttribute);
 
             return typeof(VersionSixColumnAttribute);

@@ -39,8 +39,8 @@ namespace EvlaVia.Syspro.Library.Repository
 
                 string columnName = "FieldName";
 
-                if (Config.ERP.Syspro.Version == SysproVersions.Pro_2_23_008 ||
-                    Config.ERP.Syspro.Version == SysproVersions.Pro_2_23_008_Plus)
+                if (Config.ERP.Syspro.Version == SysproVersions.Seven ||
+                    Config.ERP.Syspro.Version == SysproVersions.Eight)
                 {
                     columnName = "ColumnName";
                 }

@@ -35,7 +35,7 @@ namespace EvlaVia.Syspro.Library.Repository
 			shippingInstrs = sp1 ?? "";
 			shippingInstrs = string.IsNullOrWhiteSpace(shippingInstrs) ? "" : shippingInstrs.Trim();
 
-			if (PlatformProvider.ERP.Syspro.Version == SysproVersions.SQL_80 || PlatformProvider.ERP.Syspro.Version == SysproVersions.SQL_80_UsingOLD)
+			if (PlatformProvider.ERP.Syspro.Version == SysproVersions.Seven || PlatformProvider.ERP.Syspro.Version == SysproVersions.Eight)
 			{
 				var sp2 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Superv
 					? mdnMaster.ShippingInstrsCod

@@ -53,8 +53,8 @@ namespace EvlaVia.Syspro.Library.Repository
                         arCustomer.SoldToAddr1 = arMasterCustomer.SoldToAddr1;
                         arCustomer.SoldToAddr2 = arMasterCustomer.SoldToAddr2;
                         arCustomer.SoldToAddr3 = arMasterCustomer.SoldToAddr3;
-                        if (Config.ERP.Syspro.Version == Common.Enums.SysproVersions.X2Version ||
-                            Config.ERP.Syspro.Version == Common.Enums.SysproVersions.PartnerVersion)
+                        if (Config.ERP.Syspro.Version == Common.Enums.SysproVersions.Seven ||
+                            Config.ERP.Syspro.Version == Common.Enums.SysproVersions.Eight)
                             arCustomer.SoldToAddr3Loc = arMasterCustomer.SoldToAddr3Loc;
                         arCustomer.SoldToAddr4 = arMasterCustomer.SoldToAddr4;
                         arCustomer.SoldToAddr5 = arMasterCustomer.SoldToAddr5;

@@ -16,7 +16,7 @@ namespace EvlaVia.Syspro.Library.Repository
         SqlClientHelper sqlClientHelper = new SqlClientHelper(Config.ERP.Syspro.GetADONetConnectionString());
         internal List<EvlaViaEntity> GetAll(string orderId, string salesOrder, string customerId, string multiShipCode)
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.Pro || Config.ERP.Syspro.Version == SysproVersions.ProCe)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return admFormDataRepository.GetAllPlusEntities(orderId, salesOrder, customerId, multiShipCode);
             }
@@ -27,7 +27,7 @@ namespace EvlaVia.Syspro.Library.Repository
         }
         internal EvlaViaEntity GetInvMasterPlus(string stockCode)
         {
-            if (Config.ERP.Syspro.Version == SysproVersions.Pro || Config.ERP.Syspro.Version == SysproVersions.ProCe)
+            if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
             {
                 return null;
             }

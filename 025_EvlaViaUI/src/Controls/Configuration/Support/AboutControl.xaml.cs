@@ -88,12 +88,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
                 lblIntegration.Content = "Direct Database Query";
-                if(Config.ERP.Syspro.Version == SysproVersions.Brironix2020 ||
-                    Config.ERP.Syspro.Version == SysproVersions.Brironix2021)
+                if(Config.ERP.Syspro.Version == SysproVersions.Seven ||
+                    Config.ERP.Syspro.Version == SysproVersions.Eight)
                 {
                     lblERP.Content += " 7";
                 }
-                else if(Config.ERP.Syspro.Version == SysproVersions.Brironix10)
+                else if(Config.ERP.Syspro.Version == SysproVersions.Six)
                 {
                     lblERP.Content += " 6";
                 }
