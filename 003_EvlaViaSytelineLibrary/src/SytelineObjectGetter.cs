@@ -140,12 +140,12 @@ namespace EvlaVia.Syteline.Library
 
         private void AddSytelineEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            var entity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.MASTER_ORDER);
+            var entity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.ERP);
             entity.EntityName = entityName;
             dynamic entityObj = new Expando();
             CreateProperties(entityObj, dt);
             entity.EntityObject = entityObj;
-            entity.EntityType = Common.Enums.EvlaViaEntityType.MASTER_ORDER;
+            entity.EntityType = Common.Enums.EvlaViaEntityType.ERP;
             entity.IsDefaultDisplay = isDefaultDisplay;
             lstEntity.Add(entity);
         }

@@ -110,7 +110,7 @@ namespace EvlaVia.Brironix.Library
 
         private void AddWebServiceEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Brironix);
+            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
             dynamic eo = new Expando();
             CreateProperties(eo, dt);
@@ -121,12 +121,12 @@ namespace EvlaVia.Brironix.Library
 
         private void AddERPEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Brironix);
+            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
             dynamic eo = new Expando();
             CreateProperties(eo, dt);
             evlaViaEntity.EntityObject = eo;
-            evlaViaEntity.EntityType = EvlaViaEntityType.Brironix;
+            evlaViaEntity.EntityType = EvlaViaEntityType.ERP;
             evlaViaEntity.IsDefaultDisplay = isDefaultDisplay;
             lstEntity.Add(evlaViaEntity);
         }

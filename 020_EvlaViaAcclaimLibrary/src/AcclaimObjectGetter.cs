@@ -69,14 +69,14 @@ namespace EvlaVia.Acclaim.Library
 
         private void AddAcclaimEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.Acclaim);
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
             dynamic entity = new Expando();
 
             CreateProperties(entity, dt);
 
             evlaViaEntity.EntityObject = entity;
-            evlaViaEntity.EntityType = Common.Enums.EvlaViaEntityType.Acclaim;
+            evlaViaEntity.EntityType = Common.Enums.EvlaViaEntityType.ERP;
             evlaViaEntity.IsDefaultDisplay = isDefaultDisplay;
             lstEntity.Add(evlaViaEntity);
         }

@@ -89,24 +89,24 @@ namespace EvlaVia.Syspro.Library
 
         private void AddSysproEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.SysproEntity);
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
             dynamic dynEntity = new Expando();
             this.CreateProperties(dynEntity, dt);
             evlaViaEntity.EntityObject = dynEntity;
-            evlaViaEntity.EntityType = EvlaViaEntityType.SysproEntity;
+            evlaViaEntity.EntityType = EvlaViaEntityType.ERP;
             evlaViaEntity.IsDefaultDisplay = isDefaultDisplay;
             lstEntity.Add(evlaViaEntity);
         }
 
         private void AddPlusEntity(string entityName, string formType, List<CustomFormField> lstFields, ref List<EvlaViaEntity> lstPlusEntity, bool isDefaultDisplay = true)
         {
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.SysproEntity);
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
             dynamic dynEntity = new Expando();
             CreateProperties(dynEntity, formType, lstFields);
             evlaViaEntity.EntityObject = dynEntity;
-            evlaViaEntity.EntityType = EvlaViaEntityType.SysproEntity;
+            evlaViaEntity.EntityType = EvlaViaEntityType.ERP;
             evlaViaEntity.IsDefaultDisplay = isDefaultDisplay;
             lstPlusEntity.Add(evlaViaEntity);
         }

@@ -127,12 +127,12 @@ namespace EvlaVia.Syteline.Library.API
 
         private void AddSytelineEntity(string entityName, DataTable dt, ref List<EvlaViaEntity> lstEntity, bool isDefaultDisplay = true)
         {
-            EvlaViaEntity entityTran = new EvlaViaEntity(EvlaViaEntityType.SytelineDatatable);
+            EvlaViaEntity entityTran = new EvlaViaEntity(EvlaViaEntityType.ERP);
             entityTran.EntityName = entityName;
             dynamic docTransferObj = new Expando();
             this.CreateProperties(docTransferObj, dt);
             entityTran.EntityObject = docTransferObj;
-            entityTran.EntityType = EvlaViaEntityType.SytelineDatatable;
+            entityTran.EntityType = EvlaViaEntityType.ERP;
             entityTran.IsDefaultDisplay = isDefaultDisplay;
             lstEntity.Add(entityTran);
         }

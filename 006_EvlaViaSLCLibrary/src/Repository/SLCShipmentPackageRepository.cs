@@ -291,7 +291,7 @@ namespace EvlaVia.SLC.Library.Repository
         {
             try
             {
-                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.Package);
+                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLC);
 
                 if (caseType.ToLower() == "carton")
                 {
@@ -393,7 +393,7 @@ namespace EvlaVia.SLC.Library.Repository
                         slcShipmentPackage.CaseNumber = caseNumbers[sequence].ToString();
                         slcShipmentPackage.CaseSeqNumber = sequence + 1;
 
-                        shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.Package);
+                        shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLC);
 
                         slcShipmentPackage.UCCId = CustomFieldHelper.GetCustomFieldValue("SLCShipmentPackage", "UCCID", shipRequest, shipResult, lstEODCustomField);
                         slcShipmentPackage.Custom1 = CustomFieldHelper.GetCustomFieldValue("SLCShipmentPackage", "Custom1", shipRequest, shipResult, lstEODCustomField);

@@ -80,7 +80,7 @@ namespace EvlaVia.Library.Objects
 
             foreach (EvlaViaEntity evlaViaEntity in entities)
             {
-                if (evlaViaEntity.EntityType == EvlaViaEntityType.Properties)
+                if (evlaViaEntity.EntityType == EvlaViaEntityType.Dynamic)
                     foreach (dynamic result in evlaViaEntity.EntityObject.GetProperties())
                         evlaViaEntity.EntityProperties.Add(new EntityProperty { EntityName = evlaViaEntity.EntityName, PropertyName = result.Key,
                             PropertyType = ((object)result.Value).GetType() });

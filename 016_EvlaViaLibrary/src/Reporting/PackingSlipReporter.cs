@@ -92,7 +92,7 @@ namespace EvlaVia.Library.Reporting
                 // delivery is skipped.
                 shipRequest.AddObjectAtCurrentIteration(
                     EntityName.EvlaViaCentralDocument.ToString(), packingSlipConfig,
-                    EvlaViaEntityType.EvlaViaCentralDocument);
+                    EvlaViaEntityType.EvlaVia);
                 FormulaHelper.GetStringResult(packingSlipConfig.ProcessingFormula, shipRequest, shipResult);
             }
             else if (isPrint)
@@ -155,7 +155,7 @@ namespace EvlaVia.Library.Reporting
                 // delivery is skipped.
                 shipRequest.AddObjectAtCurrentIteration(
                     EntityName.EvlaViaCentralDocument.ToString(), packingSlipConfig,
-                    EvlaViaEntityType.EvlaViaCentralDocument);
+                    EvlaViaEntityType.EvlaVia);
                 FormulaHelper.GetStringResult(packingSlipConfig.ProcessingFormula, shipRequest, shipResult);
             }
             else

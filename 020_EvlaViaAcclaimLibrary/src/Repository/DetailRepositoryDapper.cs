@@ -81,25 +81,25 @@ namespace EvlaVia.Acclaim.Library.Repository
                             invMaster.StockCode = record.ITEM_CODE;
                             invMaster.Description = record.DESC1;
                             orderDetail.EvlaViaInvMaster = invMaster;
-                            var entityInfo = new EvlaViaEntity(EvlaViaEntityType.Order);
+                            var entityInfo = new EvlaViaEntity(EvlaViaEntityType.ERP);
                             entityInfo.EntityName = "item";
                             entityInfo.EntityObject = DynamicEntityHelper.CreateEntityDapper(record);
                             orderDetail.ERPEntities.Add(entityInfo);
                         }
-                        var entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.Order);
+                        var entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         entityInfoSales.EntityName = "ord_ship";
                         entityInfoSales.EntityObject = DynamicEntityHelper.CreateEntityDapper(ordShip);
                         orderDetail.ERPEntities.Add(entityInfoSales);
                         if (newOrderLine != null)
                         {
-                            entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.Order);
+                            entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.ERP);
                             entityInfoSales.EntityName = "ord_line";
                             entityInfoSales.EntityObject = DynamicEntityHelper.CreateEntityDapper(newOrderLine);
                             orderDetail.ERPEntities.Add(entityInfoSales);
                         }
                         if (newOrderDes != null)
                         {
-                            entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.Order);
+                            entityInfoSales = new EvlaViaEntity(EvlaViaEntityType.ERP);
                             entityInfoSales.EntityName = "ord_desc";
                             entityInfoSales.EntityObject = DynamicEntityHelper.CreateEntityDapper(newOrderDes);
                             orderDetail.ERPEntities.Add(entityInfoSales);

@@ -138,7 +138,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             order.OrdTotalGoodsCost = order.OrderDetails.Select((OrderDetail p) => p.TotalLineCost).Sum();
             order.OrderWeight = CalcOrderWeight(order);
             order.ERPEntities = new List<EvlaViaEntity>();
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
             {
                 EntityName = "shp_con",
                 EntityObject = DynamicEntityHelper.CreateEntityDapper(shpConOrder)
@@ -146,7 +146,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             order.ERPEntities.Add(evlaViaEntity);
             if (orderRow != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "order",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(orderRow)
@@ -155,7 +155,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             }
             if (ord2Row != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "ord_2",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(ord2Row)
@@ -164,7 +164,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             }
             if (ordAuxRow != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "ord_aux",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(ordAuxRow)
@@ -173,7 +173,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             }
             if (customerRow != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "customer",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(customerRow)
@@ -182,7 +182,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             }
             if (custShipRow != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "custship",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(custShipRow)
@@ -191,7 +191,7 @@ namespace EvlaVia.Acclaim.Library.Repository
             }
             if (custAuxRow != null)
             {
-                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Order)
+                evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "cust_aux",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(custAuxRow)

@@ -501,7 +501,7 @@ namespace EvlaVia.Common.Enums
 		PackageProperty = 8
 	}
 	[Serializable]
-	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3, SytelineDatatable = 4, Item = 5, DataTable = 6, Source = 7, IN = 8, Array = 9, Table = 10, Observe = 11, MASTER_ORDER = 12, Brironix = 13, Header = 14, Package = 15, Prinetra = 16, Order = 17, UserDefined = 18, SINGLE_RECORD = 19, ORDER = 20, Database = 21, OrderHdrOutput = 22, ERPInvMaster = 23, Object = 24, Properties = 25, EvlaViaCentralDocument = 26, Primary = 27, SLCShipmentPackage = 28, Acclaim = 29, SHIPMENT_INFO = 30, Syspro = 31, SalesOrder = 32, Outbound = 33, SysproEntity = 34 }
+	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3 }
 	public enum ShipRequestState
 	{
 		AfterInboundTransformation = 0,

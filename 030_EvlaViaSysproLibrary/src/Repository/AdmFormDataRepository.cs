@@ -78,7 +78,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 return null;
             }
 
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Syspro);
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = "InvMasterPlus";
 
             dynamic dynamicEntity = new Expando();
@@ -91,7 +91,7 @@ namespace EvlaVia.Syspro.Library.Repository
 
         private void AddPlusEntity(string entityName, string formType, System.Data.DataTable dtAdmFormData, ref List<EvlaViaEntity> lstPlusEntity)
         {
-            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Syspro);
+            EvlaViaEntity evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName;
 
             dynamic dynamicEntity = new Expando();

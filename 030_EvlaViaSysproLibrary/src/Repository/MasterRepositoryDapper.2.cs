@@ -167,18 +167,18 @@ namespace EvlaVia.Syspro.Library.Repository {
 
 			//Metafields
 			order.ERPEntities = new List<EvlaViaEntity>();
-			var entity = new EvlaViaEntity(EvlaViaEntityType.SalesOrder);
+			var entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
 			entity.EntityName = "SorMaster";
 			entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(sorMaster);
 			order.ERPEntities.Add(entity);
-			entity = new EvlaViaEntity(EvlaViaEntityType.SalesOrder);
+			entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
 			entity.EntityName = "ArCustomer";
 			entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(arCustomer);
 			order.ERPEntities.Add(entity);
 
 			if (mdnMaster != null)
 			{
-				entity = new EvlaViaEntity(EvlaViaEntityType.SalesOrder);
+				entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
 				entity.EntityName = "MdnMaster";
 				entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(mdnMaster);
 				order.ERPEntities.Add(entity);

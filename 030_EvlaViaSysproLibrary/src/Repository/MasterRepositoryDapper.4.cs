@@ -76,7 +76,7 @@ namespace EvlaVia.Syspro.Library.Repository
                     continue;
                 orderDetail.ShipQty = Convert.ToString(shipQty);
 
-                EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.Syspro);
+                EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.Mon)
                 {
                     entity.EntityName = "SorDetailBin";
@@ -137,7 +137,7 @@ namespace EvlaVia.Syspro.Library.Repository
                     };
                     orderDetail.ItemCustom1 = invMasterRow.UserField1;
 
-                    EvlaViaEntity invMasterEntity = new EvlaViaEntity(EvlaViaEntityType.Syspro);
+                    EvlaViaEntity invMasterEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     invMasterEntity.EntityName = "InvMaster";
                     invMasterEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(invMasterRow);
                     orderDetail.ERPEntities.Add(invMasterEntity);
@@ -148,7 +148,7 @@ namespace EvlaVia.Syspro.Library.Repository
 
                 }
 
-                EvlaViaEntity salesOrderLineEntity = new EvlaViaEntity(EvlaViaEntityType.Syspro);
+                EvlaViaEntity salesOrderLineEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 if (Config.ERP.Syspro.Mode == SysproConfigMode.Mon)
                 {
                     salesOrderLineEntity.EntityName = "SorDetail";

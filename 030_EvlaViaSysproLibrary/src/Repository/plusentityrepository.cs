@@ -69,7 +69,7 @@ namespace EvlaVia.Syspro.Library.Repository
         }
         internal EvlaViaEntity GetPlusEntity(string entityName, string sql)
         {
-            var plusEntity = new EvlaViaEntity(EvlaViaEntityType.Outbound);
+            var plusEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             plusEntity.EntityName = entityName;
             dynamic dynamicEntity = new Expando();
             var dt = sqlClientHelper.GetDataTable(sql);

@@ -76,7 +76,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
                 //Add TariffCode to orderDetail.
                 if (itemObject != null)
                 {
-                    EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
+                    EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     itemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                     itemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemObject);
                     orderDetail.ERPEntities.Add(itemEntity);
@@ -95,7 +95,7 @@ namespace EvlaVia.Syteline.Library.Repository.CO
                         evlaViaInvMaster.PartCategory = itemCategoryObject.item_category;
 
                         //Add ItemCategory_ItemMst
-                        EvlaViaEntity itemCategoryItemEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
+                        EvlaViaEntity itemCategoryItemEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         itemCategoryItemEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                         itemCategoryItemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategoryObject);
                         orderDetail.ERPEntities.Add(itemCategoryItemEntity);
@@ -104,13 +104,13 @@ namespace EvlaVia.Syteline.Library.Repository.CO
                 }
 
                 //Add co_ship_mst
-                EvlaViaEntity shipEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
+                EvlaViaEntity shipEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 shipEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_ship_mst" : "co_ship";
                 shipEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coShip);
                 orderDetail.ERPEntities.Add(shipEntity);
 
                 //Add coitem
-                EvlaViaEntity orderDetailEntity = new EvlaViaEntity(EvlaViaEntityType.Item);
+                EvlaViaEntity orderDetailEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 orderDetailEntity.EntityName = EvlaVia.Configuration.Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem";
                 orderDetailEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coItem);
                 orderDetail.ERPEntities.Add(orderDetailEntity);

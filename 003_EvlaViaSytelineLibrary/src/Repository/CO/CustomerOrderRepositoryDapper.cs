@@ -168,27 +168,27 @@ namespace EvlaVia.Syteline.Library.Repository.CO
             order.OrderWeight = CalcOrderWeight(order);
 
             order.ERPEntities = new List<EvlaViaEntity>();
-            var entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
+            var entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "co_mst" : "co";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(coMst);
             order.ERPEntities.Add(entity);
             if (custAddr != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(custAddr);
                 order.ERPEntities.Add(entity);
             }
             if (customerMst != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(customerMst);
                 order.ERPEntities.Add(entity);
             }
             if (shipCode != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.DataTable);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode);
                 order.ERPEntities.Add(entity);

@@ -65,7 +65,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
                 var itemDynamic = lstItem.FirstOrDefault(p => p.item == orderDetail.PartNumber);
                 if (itemDynamic != null)
                 {
-                    EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
+                    EvlaViaEntity itemEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     itemEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                     itemEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemDynamic);
                     orderDetail.ERPEntities.Add(itemEntity);
@@ -81,7 +81,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
                     {
                         evlaViaInvMaster.PartCategory = itemCatDynamic.item_category;
 
-                        EvlaViaEntity itemCatEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
+                        EvlaViaEntity itemCatEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         itemCatEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                         itemCatEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCatDynamic);
                         orderDetail.ERPEntities.Add(itemCatEntity);
@@ -89,7 +89,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
                     orderDetail.EvlaViaInvMaster = evlaViaInvMaster;
                 }
-                EvlaViaEntity itemTransEntity = new EvlaViaEntity(EvlaViaEntityType.Array);
+                EvlaViaEntity itemTransEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 itemTransEntity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "fs_sro_matl_mst" : "fs_sro_matl";
                 itemTransEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemDetail);
                 orderDetail.ERPEntities.Add(itemTransEntity);

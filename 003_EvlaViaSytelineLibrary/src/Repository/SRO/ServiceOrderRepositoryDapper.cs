@@ -162,14 +162,14 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
             order.ERPEntities = new List<EvlaViaEntity>();
 
-            var entity = new EvlaViaEntity(EvlaViaEntityType.Table);
+            var entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "fs_sro_mst" : "fs_sro";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(sro);
             order.ERPEntities.Add(entity);
 
             if (soldcust != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.Table);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "custaddr_mst" : "custaddr";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(soldcust);
                 order.ERPEntities.Add(entity);
@@ -177,7 +177,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
             if (customer != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.Table);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "customer_mst" : "customer";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(customer);
                 order.ERPEntities.Add(entity);
@@ -186,7 +186,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
             if (shipCode != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.Table);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipCode);
                 order.ERPEntities.Add(entity);
@@ -194,7 +194,7 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
             if (shipto != null)
             {
-                entity = new EvlaViaEntity(EvlaViaEntityType.Table);
+                entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 entity.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipto_mst" : "shipto";
                 entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipto);
                 order.ERPEntities.Add(entity);

@@ -174,7 +174,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             shipOrder.ERPEntities = new List<EvlaViaEntity>();
 
             #region Transfer Entity
-            var eTransferOrder = new EvlaViaEntity(EvlaViaEntityType.Observe);
+            var eTransferOrder = new EvlaViaEntity(EvlaViaEntityType.ERP);
             eTransferOrder.EntityObject = DynamicEntityHelper.CreateEntityDapper(transferOrder);
             eTransferOrder.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "transfer_mst" : "transfer";
             shipOrder.ERPEntities.Add(eTransferOrder);
@@ -183,7 +183,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             #region From
             if (fromWarehouse != null)
             {
-                var eFromWarehouse = new EvlaViaEntity(EvlaViaEntityType.Observe);
+                var eFromWarehouse = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 eFromWarehouse.EntityObject = DynamicEntityHelper.CreateEntityDapper(fromWarehouse);
                 eFromWarehouse.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "whse_mst" : "whse";
                 shipOrder.ERPEntities.Add(eFromWarehouse);
@@ -193,7 +193,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             #region shipVia
             if (shipVia != null)
             {
-                var eShipVia = new EvlaViaEntity(EvlaViaEntityType.Observe);
+                var eShipVia = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 eShipVia.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipVia);
                 eShipVia.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 shipOrder.ERPEntities.Add(eShipVia);

@@ -44,62 +44,62 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                             udShipVia = con.Query<dynamic>("Select * From " + dbOwner + "ShipVia_UD where ForeignSysRowID = @foreignSysRowID", new { foreignSysRowID = shipVia.SysRowID }).FirstOrDefault();
                     }
                     order.ERPEntities = new List<EvlaViaEntity>();
-                    var EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                    var EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     EvlaViaEntity.EntityName = "OrderRel_Header";
                     EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(ordRel);
                     order.ERPEntities.Add(EvlaViaEntity);
                     if (ord != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "OrderHed";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(ord);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (customer != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "Customer";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(customer);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (shipTo != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "ShipTo";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipTo);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (shipVia != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "ShipVia";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipVia);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (udOrd != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "OrderHed_UD";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(udOrd);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (udCustomer != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "Customer_UD";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(udCustomer);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (udShipTo != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "ShipTo_UD";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(udShipTo);
                         order.ERPEntities.Add(EvlaViaEntity);
                     }
                     if (udShipVia != null)
                     {
-                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Header);
+                        EvlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         EvlaViaEntity.EntityName = "ShipVia_UD";
                         EvlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDapper(udShipVia);
                         order.ERPEntities.Add(EvlaViaEntity);

@@ -72,7 +72,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
             order.CustomerNumber = customer.CustomerId.ToString();
             order.ShipCustomerName = customer.CustomerName;
             order.Customer= new Configuration.Entities.Customer { Name = customer.CustomerName };
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "Customer", EntityObject = customer });
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "Customer", EntityObject = customer });
             if (customer.UserDefinedFields != null)
             {
                 dynamic ExpObject = JsonConvert.DeserializeObject<ExpandoObject>(customer.UserDefinedFields.ToString(), new ExpandoObjectConverter());
@@ -107,7 +107,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
                     orderDetail.Length = invMaster.length;
                     orderDetail.Height = invMaster.height;
                     orderDetail.EvlaViaInvMaster = new EvlaViaInvMaster { StockCode = invMaster.item_id, Description = invMaster.item_desc };
-                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "InvMaster", EntityObject = invMaster });
+                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "InvMaster", EntityObject = invMaster });
 
                     var invMasterExtended = await p21CloudClient.GetExtendedObject<InvMasterEntity>("api/inventory/parts/" + invMaster.item_id, true);
                     if (invMasterExtended.UserDefinedFields != null)
@@ -135,8 +135,8 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
                 PerformOrderDetailCalculations(orderDetail, detail, oeLine);
                 orderDetail.IsCommodity = true;
                 order.OrderDetails.Add(orderDetail);
-                orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "PickTicketDetail", EntityObject = detail });
-                orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "HeaderLine", EntityObject = oeLine });
+                orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "PickTicketDetail", EntityObject = detail });
+                orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "HeaderLine", EntityObject = oeLine });
                 var total = Convert.ToDecimal(oeLine.UnitPrice) * Convert.ToDecimal(oeLine.UnitQuantity);
                 order.OrderedValue += total;
 
@@ -215,13 +215,13 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
             order.OrdTotalGoodsCharge = order.OrderDetails.Sum(p => p.TotalLineCharge);
             order.OrdTotalInvoiceCharge = order.OrderDetails.Sum(p => p.TotalLineCharge);
             order.OrdTotalGoodsCost = order.OrderDetails.Select(p => p.TotalLineCost).Sum();
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "PickTicket", EntityObject = pickTicket });
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "OrderHeader", EntityObject = oeHeader });
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "PickTicket", EntityObject = pickTicket });
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "OrderHeader", EntityObject = oeHeader });
             if (!string.IsNullOrWhiteSpace(oeHeader.ContactId))
             {
                 var contact = await p21CloudClient.GetDataObject<DataContacts>(typeof(evmetec_view_contact), "evmetec_view_contacts", "id", "'" + oeHeader.ContactId.Replace("'", "''") + "'");
                 var contactEntity = contact.Value.FirstOrDefault();
-                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.Prinetra) { EntityName = "Contact", EntityObject = contactEntity });
+                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "Contact", EntityObject = contactEntity });
             }
 
             order.IsAllowShipment = true;

@@ -33,7 +33,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>("select * from oe_hdr_ud where order_no = @orderNo", new { orderNo }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "oe_hdr_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "oe_hdr_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
 
@@ -42,7 +42,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>("select * from customer_ud where customer_id = @customerId", new { customerId }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "customer_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "customer_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
 
@@ -54,7 +54,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>(sqlCommand, new { customerId, company_Id }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "ship_to_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "ship_to_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
         }
@@ -73,7 +73,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 CustomerType = pCustomer.ar_batch_type
             };
 
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "Customer", EntityObject = DynamicEntityHelper.CreateEntityDapper(pCustomer) });
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "Customer", EntityObject = DynamicEntityHelper.CreateEntityDapper(pCustomer) });
 
 
         }

@@ -57,7 +57,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                         CountryOfOrigin = inventoryMaster.country_of_origin_code,                     
                     };
 
-                    EvlaViaEntity inventoryMasterSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                    EvlaViaEntity inventoryMasterSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                     {
                         EntityName = "InvMaster",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(inventoryMaster)
@@ -71,7 +71,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                     dynamic inventoryMasterUD = connection.Query<dynamic>($"select * from inv_mast_ud where inv_mast_uid = {inventoryMasterUid}").FirstOrDefault();
                     if(inventoryMasterUD != null)
                     {
-                        EvlaViaEntity inventoryMasterUDSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                        EvlaViaEntity inventoryMasterUDSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                         {
                             EntityName = "inv_mast_ud",
                             EntityObject = DynamicEntityHelper.CreateEntityDapper(inventoryMasterUD)
@@ -84,7 +84,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 if (inventoryMasterTrade != null)
                 {
                     orderDetail.TariffCode = inventoryMasterTrade.export_tariff_number;
-                    EvlaViaEntity inventoryMasterTradeSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                    EvlaViaEntity inventoryMasterTradeSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                     {
                         EntityName = "inv_mast_trade",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(inventoryMasterTrade)
@@ -114,7 +114,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
                 order.OrderDetails.Add(orderDetail);
 
-                EvlaViaEntity pickTicketDetailSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                EvlaViaEntity pickTicketDetailSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "PickTicketDetail",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(pickTicketDetail)
@@ -122,7 +122,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
                 orderDetail.ERPEntities.Add(pickTicketDetailSL);
 
-                EvlaViaEntity headerLineSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                EvlaViaEntity headerLineSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "HeaderLine",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(oeLine)
@@ -135,7 +135,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                     dynamic oeLineUD = connection.Query<dynamic>("select * from oe_line_ud where order_no = @orderNo and line_no = @oeLineNo", new { orderNo, oeLineNo }).FirstOrDefault();
                     if (oeLineUD != null)
                     {
-                        EvlaViaEntity oeLineUDSL = new EvlaViaEntity(EvlaViaEntityType.SINGLE_RECORD)
+                        EvlaViaEntity oeLineUDSL = new EvlaViaEntity(EvlaViaEntityType.ERP)
                         {
                             EntityName = "oe_line_ud",
                             EntityObject = DynamicEntityHelper.CreateEntityDapper(oeLineUD)

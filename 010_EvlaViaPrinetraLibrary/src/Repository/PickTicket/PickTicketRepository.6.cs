@@ -102,12 +102,12 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
             order.OrdTotalInvoiceCharge = order.OrderDetails.Sum(p => p.TotalLineCharge);
             order.OrdTotalGoodsCost = order.OrderDetails.Select(p => p.TotalLineCost).Sum();
 
-            var pickTicketEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+            var pickTicketEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             pickTicketEntity.EntityName = "PickTicket";
             pickTicketEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(pickTicket));
             order.ERPEntities.Add(pickTicketEntity);
 
-            var oeHdrEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+            var oeHdrEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             oeHdrEntity.EntityName = "OrderHeader";
             oeHdrEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(oeHeader));
             order.ERPEntities.Add(oeHdrEntity);
@@ -115,7 +115,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
             if (oeHeader.contact_id != null)
             {
                 var contactData = connection.Query<dynamic>("select * from contacts where id = @contactId", new { contactId = (object)oeHeader.contact_id }).FirstOrDefault();
-                var contactEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+                var contactEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 contactEntity.EntityName = "Contact";
                 contactEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(contactData));
                 order.ERPEntities.Add(contactEntity);

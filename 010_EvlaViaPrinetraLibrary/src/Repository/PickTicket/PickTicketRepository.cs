@@ -81,7 +81,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
             foreach (var item in freightCodes)
             {
-                EvlaViaEntity po = new EvlaViaEntity(EvlaViaEntityType.Database)
+                EvlaViaEntity po = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "FreightCode",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(item)

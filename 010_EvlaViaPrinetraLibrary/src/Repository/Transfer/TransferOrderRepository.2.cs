@@ -33,7 +33,7 @@ internal partial class TransferOrderRepository : OrderRepository
                 order.SoldStateProv = address.mail_state;
                 order.SoldCountryName = address.mail_country;
                 order.SoldPostalCode = address.mail_postal_code;
-                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.OrderHdrOutput)
+                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "Address",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(address),

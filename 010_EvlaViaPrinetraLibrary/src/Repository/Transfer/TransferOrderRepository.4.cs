@@ -54,7 +54,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
                     orderDetail.EvlaViaInvMaster = evlaViaInvMaster;
 
                     //Get temp inv master record as entity.
-                    EvlaViaEntity invMasterdynEntity = new EvlaViaEntity(EvlaViaEntityType.ERPInvMaster)
+                    EvlaViaEntity invMasterdynEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                     {
                         EntityName = "InvMaster",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(invMastLineItem)
@@ -69,7 +69,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
 
                     if (invMastudLineItem != null)
                     {
-                        EvlaViaEntity invMasterudtdynEntity = new EvlaViaEntity(EvlaViaEntityType.ERPInvMaster)
+                        EvlaViaEntity invMasterudtdynEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                         {
                             EntityName = "inv_mast_ud",
                             EntityObject = DynamicEntityHelper.CreateEntityDapper(invMastudLineItem)
@@ -98,7 +98,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
 
 
                 //Added to support sales line export in dynamics using order detail dyn enity.
-                EvlaViaEntity transferOrderDynEntity = new EvlaViaEntity(EvlaViaEntityType.ERPInvMaster)
+                EvlaViaEntity transferOrderDynEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "TransferLine",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(item)

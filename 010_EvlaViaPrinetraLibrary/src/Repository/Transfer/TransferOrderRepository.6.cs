@@ -51,7 +51,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
             order.OrdTotalGoodsCost = order.OrderDetails.Select(p => p.TotalLineCost).Sum();
 
 
-            EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.Object);
+            EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             entity.EntityName = "transfer";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(transfer);
             order.ERPEntities.Add(entity);

@@ -73,7 +73,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                     var item = items.FirstOrDefault(p => p.item == orderDetail.PartNumber);
                     if (item != null)
                     {
-                        se = new EvlaViaEntity(EvlaViaEntityType.Source);
+                        se = new EvlaViaEntity(EvlaViaEntityType.ERP);
                         se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item";
                         se.EntityObject = DynamicEntityHelper.CreateEntityDapper(item);
                         orderDetail.ERPEntities.Add(se);
@@ -90,7 +90,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                         if (itemCategory != null)
                         {
                             invMaster.PartCategory = itemCategory.item_category;
-                            se = new EvlaViaEntity(EvlaViaEntityType.Source);
+                            se = new EvlaViaEntity(EvlaViaEntityType.ERP);
                             se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item";
                             se.EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategory);
                             orderDetail.ERPEntities.Add(se);
@@ -99,12 +99,12 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                     }
 
 
-                    se = new EvlaViaEntity(EvlaViaEntityType.Source);
+                    se = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem";
                     se.EntityObject = DynamicEntityHelper.CreateEntityDapper(matchingLine);
                     orderDetail.ERPEntities.Add(se);
 
-                    se = new EvlaViaEntity(EvlaViaEntityType.Source);
+                    se = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     se.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_ref_mst" : "pick_list_ref";
                     se.EntityObject = DynamicEntityHelper.CreateEntityDapper(pickListRef);
                     orderDetail.ERPEntities.Add(se);

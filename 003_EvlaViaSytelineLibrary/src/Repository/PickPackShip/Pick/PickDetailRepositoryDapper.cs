@@ -77,7 +77,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
                     var item = lstItems.FirstOrDefault(p => p.item == orderDetail.PartNumber);
                     if (item != null)
                     {
-                        orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
+                        orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                         {
                             EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_mst" : "item",
                             EntityObject = DynamicEntityHelper.CreateEntityDapper(item)
@@ -95,7 +95,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
                         {
                             orderDetail.EvlaViaInvMaster.PartCategory = itemCategory.item_category;
 
-                            orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
+                            orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                             {
                                 EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "item_category_item_mst" : "item_category_item",
                                 EntityObject = DynamicEntityHelper.CreateEntityDapper(itemCategory)
@@ -103,13 +103,13 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
                         }
                     }
 
-                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
+                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                     {
                         EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "coitem_mst" : "coitem",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(coItem)
                     });
 
-                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.IN)
+                    orderDetail.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                     {
                         EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "pick_list_ref_mst" : "pick_list_ref",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper(pickListRef)

@@ -516,7 +516,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
                 var orderDetailRecord = CreateOrderDetail(orderLine);
                 orderDetailRecord.ERPEntities = new List<EvlaViaEntity>();
 
-                var orderLineEntityOb = new EvlaViaEntity(EvlaViaEntityType.Primary);
+                var orderLineEntityOb = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 orderLineEntityOb.EntityName = "OrderLine - WS";
                 orderLineEntityOb.EntityObject = DynamicEntityHelper.CreateEntityDataRow(requestFromBrironix.OrderLine, orderLine);
                 orderDetailRecord.ERPEntities.Add(orderLineEntityOb);
@@ -528,7 +528,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
 
                 if (cooTable.Rows.Count > 0)
                 {
-                    var cooWSEntityOb = new EvlaViaEntity(EvlaViaEntityType.Primary);
+                    var cooWSEntityOb = new EvlaViaEntity(EvlaViaEntityType.ERP);
                     cooWSEntityOb.EntityName = "COO - WS";
                     cooWSEntityOb.EntityObject = DynamicEntityHelper.CreateEntityDataRow(cooTable, cooTable.Rows[0]);
                     orderDetailRecord.ERPEntities.Add(cooWSEntityOb);
@@ -602,7 +602,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
         }
         private void AddEvlaViaEntity(Order order, string entityName, DataTable dt, DataRow row)
         {
-            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.Primary);
+            var evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             evlaViaEntity.EntityName = entityName + " - WS";
             evlaViaEntity.EntityObject = DynamicEntityHelper.CreateEntityDataRow(dt, row);
             order.ERPEntities.Add(evlaViaEntity);

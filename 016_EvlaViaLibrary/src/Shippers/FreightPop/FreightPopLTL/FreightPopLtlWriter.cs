@@ -424,7 +424,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
                     double.TryParse(line.ItemWeight, out weight);
                     double.TryParse(line.ShipQty, out quantity);
 
-                    shipRequest.AddObjectAtCurrentIteration("OrderDetail", line, EvlaViaEntityType.Order);
+                    shipRequest.AddObjectAtCurrentIteration("OrderDetail", line, EvlaViaEntityType.EvlaVia);
 
                     var nmfcDescription = FormulaHelper.GetStringResult(nmfc, shipRequest);
 

@@ -249,7 +249,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                     slcShipmentPackage.PackUsername = packOrigin.UserName;
                     slcShipmentPackage.PackInitDate = packOrigin.PackDate;
                 }
-                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLCShipmentPackage);
+                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLC);
 
                 return repository.Insert(slcShipmentPackage);
             }

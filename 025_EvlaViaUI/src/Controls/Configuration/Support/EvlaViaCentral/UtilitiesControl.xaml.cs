@@ -459,7 +459,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         var reporter = new PackingSlipReporter();
 
         var shipRequestInfo = new ShipRequest();
-        shipRequestInfo.AddObjectAtCurrentIteration("EvlaViaCentralDocument", packingSlipConfig, EvlaViaEntityType.Object);
+        shipRequestInfo.AddObjectAtCurrentIteration("EvlaViaCentralDocument", packingSlipConfig, EvlaViaEntityType.EvlaVia);
 
         reporter.EmailAndPrintPackingSlipReport(TriggerEvent.Closeout, new SLCShipmentInformation(), packingSlipConfig, shipRequestInfo, null);
       }
