@@ -140,7 +140,7 @@ namespace EvlaVia.Configuration.Repository
                 }
 
                 var customerReporting = query.Where(p => p.ReportingType == SLCDocumentType.Document.ToString()
-                && (p.TriggerEvent == TriggerEvent.OnTransition.ToString() || (p.TriggerEvent == TriggerEvent.OnCall.ToString() && p.IsAllowReprint)))
+                && (p.TriggerEvent == TriggerEvent.Transaction.ToString() || (p.TriggerEvent == TriggerEvent.ProcessDocument.ToString() && p.IsAllowReprint)))
                 .ToList();
                 return customerReporting;
             }

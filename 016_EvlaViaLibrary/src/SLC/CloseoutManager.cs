@@ -75,7 +75,7 @@ namespace EvlaVia.Library.SLC
                     CalculatedProgress = decimal.Round(CalculatedProgress, 0);
                     //Report Progress
                     ReportProgress(Progress, progressText, Convert.ToInt32(CalculatedProgress));
-                    packingSlipReport.EmailAndPrintPackingSlipReports(TriggerEvent.PackingSlip, eodShipmentInformation, shipRequest, null, null);
+                    packingSlipReport.EmailAndPrintPackingSlipReports(TriggerEvent.Closeout, eodShipmentInformation, shipRequest, null, null);
                 }
                 siRepository.ChangeStatus('C', eodShipmentInformation.Id);
 

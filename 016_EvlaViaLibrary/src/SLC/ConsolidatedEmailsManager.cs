@@ -66,7 +66,7 @@ namespace EvlaVia.Library.SLC
                     ).ToList();
 
                     ShipRequest shipRequest = new ShipRequest { SLCShipmentInformations = selectedSLCShipmentInformations };
-                    packingSlipReporter.EmailAndExportPackingSlipReportsConsolidatedByEmail(email, EvlaVia.Common.Enums.TriggerEvent.End, selectedSLCShipmentInformations, shipRequest, null);
+                    packingSlipReporter.EmailAndExportPackingSlipReportsConsolidatedByEmail(email, EvlaVia.Common.Enums.TriggerEvent.EmailConsolidation, selectedSLCShipmentInformations, shipRequest, null);
                     count++;
                 }
             }

@@ -325,9 +325,7 @@ namespace EvlaVia.Common.Enums
 		Order = 4,
 		Boolean = 5,
 		Action = 6,
-		VSTO = 7,
-		Active = 8,
-		System = 9
+		VSTO = 7
 	}
 	public enum FreightPayTerms
 	{
@@ -602,17 +600,7 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Log Viewer")]
 		LogViewer = 4,
 		None = 5,
-		OnTransition = 6,
-		OnCall = 7,
-		Printing = 8,
-		Checkout = 9,
-		PackingSlip = 10,
-		End = 11,
-		Labels = 12,
-		Formula = 13,
-		LabelsCompleted = 14,
-		Manual = 15,
-		AfterPrinting = 16
+		Labels = 6
 	}
 	public enum UPSFreightPayTerms
 	{

@@ -458,7 +458,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                     {
                         if (item.TriggerEvent == "GenerateDoc")
                         {
-                            item.TriggerEvent = TriggerEvent.Printing.ToString();
+                            item.TriggerEvent = TriggerEvent.ProcessDocument.ToString();
                         }
                     }
 

@@ -42,7 +42,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
                 return context.CustomerReportings.Where(c => c.ReportingType == SLCDocumentType.SignCapture.ToString() &&
-                                                            (c.TriggerEvent == TriggerEvent.Checkout.ToString() || (c.TriggerEvent == TriggerEvent.Printing.ToString() &&  c.IsAllowReprint))).ToList();
+                                                            (c.TriggerEvent == TriggerEvent.Transaction.ToString() || (c.TriggerEvent == TriggerEvent.ProcessDocument.ToString() &&  c.IsAllowReprint))).ToList();
         }
         #endregion
 

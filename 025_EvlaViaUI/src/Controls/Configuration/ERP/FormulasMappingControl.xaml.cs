@@ -35,7 +35,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         Image img = new Image();
         string fieldName = "Id";
         ListSortDirection sortDirection = ListSortDirection.Descending;
-        private FormulaType type = FormulaType.Active;
+        private FormulaType type = FormulaType.UserDefined;
         LoadingControl.AdornedControl loadingControl = new LoadingControl.AdornedControl();
         private List<FormulaDiagnosticGroup> diagnosticGroups = new List<FormulaDiagnosticGroup>();
 
@@ -160,7 +160,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 return;
             }
 
-            var idToErrorMap = type == FormulaType.Active ?
+            var idToErrorMap = type == FormulaType.UserDefined ?
                 diagnosticGroups
                     .Where(p => p.SourceType == "Formula" && p.HasErrors)
                     .ToDictionary(p => p.Id)
@@ -212,7 +212,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 var compiler = new EvlaViaCompiler();
 
                 ea.Result = compiler.GetDiagnostics(
-                    Config.FormulaList.Where(p => p.FormulaType == FormulaType.Active.ToString()).ToList(),
+                    Config.FormulaList.Where(p => p.FormulaType == FormulaType.UserDefined.ToString()).ToList(),
                     Config.EvlaViaClassList
                 );
             };
@@ -333,7 +333,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 return;
             }
 
-            if (objRow.IsEvlaVia == true || objRow.FormulaType == FormulaType.System.ToString())
+            if (objRow.IsEvlaVia == true || objRow.FormulaType == FormulaType.Seeded.ToString())
             {
                 EvlaViaMessageBox.Show("You can't delete seeded forumula", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -510,7 +510,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void imgSampleFormula_MouseDown(object sender, MouseButtonEventArgs e)
         {
             lblHeading.Content = "SAMPLE FORMULAS";
-            type = FormulaType.System;
+            type = FormulaType.Seeded;
             ActiveActionColumn.Visibility = Visibility.Collapsed;
             SystemActionColumn.Visibility = Visibility.Visible;
             DescriptionColumn.Width = new DataGridLength(505, DataGridLengthUnitType.Pixel);
@@ -555,7 +555,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void imgActiveFormula_MouseDown(object sender, MouseButtonEventArgs e)
         {
             lblHeading.Content = "ACTIVE FORMULAS";
-            type = FormulaType.Active;
+            type = FormulaType.UserDefined;
             ActiveActionColumn.Visibility = Visibility.Visible;
             SystemActionColumn.Visibility = Visibility.Collapsed;
             DescriptionColumn.Width = new DataGridLength(472, DataGridLengthUnitType.Pixel);
@@ -566,7 +566,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         {
             var item = (sender as Image).DataContext as Formula;
             bool isSystem = false;
-            if (type == FormulaType.System)
+            if (type == FormulaType.Seeded)
             {
                 isSystem = true;
             }

@@ -128,7 +128,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
 
             FormulaRepository repository = new FormulaRepository();
-            this.Formulas = repository.GetByCategoryId(this.cmbCategory.SelectedValue.ToString(), cmbSubCategory.SelectedValue.ToString(), FormulaType.System.ToString(), this.txtKeyword.Text, false, sorting);
+            this.Formulas = repository.GetByCategoryId(this.cmbCategory.SelectedValue.ToString(), cmbSubCategory.SelectedValue.ToString(), FormulaType.Seeded.ToString(), this.txtKeyword.Text, false, sorting);
 
             this.AddNewRows();
 

@@ -349,7 +349,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 return serviceResponse;
             }
 
-            if ((this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.Formula.ToString()) && (!this.chkProcessingFormula.IsChecked.Value || (this.cbxProcessingFormula.SelectedValue == null || this.cbxProcessingFormula.SelectedValue.ToString() == string.Empty)))
+            if ((this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.ProcessDocument.ToString()) && (!this.chkProcessingFormula.IsChecked.Value || (this.cbxProcessingFormula.SelectedValue == null || this.cbxProcessingFormula.SelectedValue.ToString() == string.Empty)))
             {
                 EvlaViaMessageBox.Show("Please select Processing Formula", "", MessageBoxButton.OK, MessageBoxImage.Error);
                 this.chkProcessingFormula.Focus();
@@ -1260,11 +1260,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             this.chkAllowReprint.IsChecked = false;
             if (this.cmbTriggerEvent.SelectedValue != null)
             {
-                if (this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.LabelsCompleted.ToString())
+                if (this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.Transaction.ToString())
                 {
                     this.chkAllowReprint.IsEnabled = true;
                 }
-                else if (this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.Manual.ToString())
+                else if (this.cmbTriggerEvent.SelectedValue.ToString() == TriggerEvent.ProcessDocument.ToString())
                 {
                     this.chkAllowReprint.IsChecked = true;
                 }

@@ -176,7 +176,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                     return;
                 }
                 ActionFormulaHelper.Execute(ActionFormulaType.BeforeReport, shipRequest, shipResult);
-                packingSlipReporter.EmailAndPrintPackingSlipReports(TriggerEvent.AfterPrinting, shipRequest.SLCShipmentInformation, shipRequest, shipResult, lstDocumentToReprint);
+                packingSlipReporter.EmailAndPrintPackingSlipReports(TriggerEvent.LogViewer, shipRequest.SLCShipmentInformation, shipRequest, shipResult, lstDocumentToReprint);
 
                 ActionFormulaHelper.Execute(ActionFormulaType.AfterReport, shipRequest, shipResult);
             }
