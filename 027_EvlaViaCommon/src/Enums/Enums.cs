@@ -382,11 +382,9 @@ namespace EvlaVia.Common.Enums
 		EDI = 5,
 		TranSend = 6,
 		SyteLineShipConnect = 7,
-		FellowesHmdWithTranSend = 8,
-		EvlaViaPackList = 9,
-		PackingProgram = 10,
-		EvlaViaPack = 11,
-		Full = 12
+		PackingProgram = 8,
+		EvlaViaPack = 9,
+		Full = 10
 	}
 	public enum PackingType { Parcel, Pallet }
 

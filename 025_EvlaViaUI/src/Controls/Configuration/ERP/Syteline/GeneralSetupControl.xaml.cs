@@ -83,9 +83,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             string packingValue = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType;
             rdSQLite.IsChecked = true;
 
-            if (packingValue == PackagingOptionType.FellowesHmdWithTranSend.ToString())
+            if (packingValue == PackagingOptionType.TranSend.ToString())
             {
-                cmbPackingType.Text = PackagingOptionType.FellowesHmdWithTranSend.GetEnumDescription();
+                cmbPackingType.Text = PackagingOptionType.TranSend.GetEnumDescription();
             }
             else if(packingValue == PackagingOptionType.DataScope.ToString())
             {
@@ -115,7 +115,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
         {
             string packingType = cmbPackingType.Text.ToLower();
             bool isNone = packingType == string.Empty ? true : false;
-            bool isTranSend = packingType == PackagingOptionType.FellowesHmdWithTranSend.GetEnumDescription().ToString().ToLower() ? true : false;
+            bool isTranSend = packingType == PackagingOptionType.TranSend.GetEnumDescription().ToString().ToLower() ? true : false;
 
             //Save Ship To
             Config.ERP.OrderOptions.GeneralSetup.ShipTo.Contact = cbContact.GetValueFromSelectedHierarchy();
@@ -144,7 +144,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             }
             else if (isTranSend)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.FellowesHmdWithTranSend.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.TranSend.ToString();
                 if (cmbShipmentMode.Text == "Auto Shipping")
                 {
                     Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.AutoShipping.ToString();
@@ -209,7 +209,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             {
                 spDataScope.Visibility = Visibility.Visible;
             }
-            else if (type == PackagingOptionType.FellowesHmdWithTranSend.GetEnumDescription().ToLower())
+            else if (type == PackagingOptionType.TranSend.GetEnumDescription().ToLower())
             {
                 spTranSend.Visibility = Visibility.Visible;
             }

@@ -88,9 +88,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
             rdSQLite.IsChecked = true;
 
-            if (packagingType == PackagingOptionType.EvlaViaPackList.ToString())
+            if (packagingType == PackagingOptionType.EvlaViaPack.ToString())
             {
-                cmbPackingType.Text = EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPackList);
+                cmbPackingType.Text = EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPack);
             }
             else if (packagingType == PackagingOptionType.DataScope.ToString())
             {
@@ -123,7 +123,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
         {
             string packagingType = cmbPackingType.Text.ToLower();
             bool noPackagingType = packagingType == string.Empty;
-            bool evlaViaPack = packagingType == EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPackList).ToString().ToLower();
+            bool evlaViaPack = packagingType == EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPack).ToString().ToLower();
 
 
             #region[Save Shipto Information]
@@ -164,7 +164,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             }
             else if (evlaViaPack)
             {
-                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.EvlaViaPackList.ToString();
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = PackagingOptionType.EvlaViaPack.ToString();
                 if (cmbShipmentMode.Text == "Auto Shipping")
                 {
                     Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.AutoShipping.ToString();
@@ -239,7 +239,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             {
                 spDataScope.Visibility = Visibility.Visible;
             }
-            else if (packingType == EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPackList).ToLower())
+            else if (packingType == EnumHelper.GetEnumDescription(PackagingOptionType.EvlaViaPack).ToLower())
             {
                 spTranSend.Visibility = Visibility.Visible;
             }
