@@ -244,7 +244,7 @@ namespace EvlaVia.Helpers
         }
         #endregion
 
-        /// <summary>Ends the other instances of this program in the user's session, then this one, so no worker thread keeps it alive.</summary>
+        /// <summary>Ends the other instances of this program left running in the user's session.</summary>
         public static void KillEvlaViaProcesses()
         {
             var current = Process.GetCurrentProcess();
@@ -255,7 +255,6 @@ namespace EvlaVia.Helpers
                     try { process.Kill(); } catch (Exception) { }
                 }
             }
-            current.Kill();
         }
     }
 }

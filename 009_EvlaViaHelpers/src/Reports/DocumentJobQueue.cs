@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace EvlaVia.Helpers.Reports
 {
     /// <summary>
-    /// Runs document jobs (report exports, printing) one at a time on one worker thread. <see cref="Run"/> waits for its job,
-    /// so a caller can use the file the job wrote; a job that starts another job runs it in place.
+    /// Runs document jobs (report exports, printing) one at a time. <see cref="Run"/> waits for its job, so a caller can use
+    /// the file the job wrote; a job that starts another job runs it in place. A job that outlasts its timeout is left behind
+    /// and the queue goes on with the next one.
     /// </summary>
     public sealed class DocumentJobQueue
     {
@@ -31,50 +33,53 @@ namespace EvlaVia.Helpers.Reports
             new Thread(Work) { IsBackground = true, Name = "DocumentJobQueue" }.Start();
         }
 
-        /// <summary>Runs the job after the ones before it and waits for it, at most for the timeout when one is given.</summary>
+        /// <summary>Runs the job after the ones queued before it and waits until it has ended or timed out.</summary>
         public void Run(string description, Action action, TimeSpan? timeout = null)
         {
-            var job = new Job { Description = description, Action = action };
             if (IsOnQueueThread)
             {
-                Execute(job);
+                Execute(description, action);
                 return;
             }
 
+            var job = new Job { Description = description, Action = action, Timeout = timeout };
             Interlocked.Increment(ref pendingCount);
             jobs.Add(job);
-            if (!job.Done.Wait(timeout ?? Timeout.InfiniteTimeSpan))
-            {
-                Interlocked.Increment(ref timedOutCount);
-                LogHelper.LogMessage("Document job timed out after " + timeout.Value.TotalSeconds + "s: " + description);
-            }
+            job.Done.Wait();
         }
 
         private void Work()
         {
-            isQueueThread = true;
             foreach (var job in jobs.GetConsumingEnumerable())
             {
                 Interlocked.Decrement(ref pendingCount);
-                Execute(job);
+                var task = Task.Factory.StartNew(() =>
+                {
+                    isQueueThread = true;
+                    try { Execute(job.Description, job.Action); }
+                    finally { isQueueThread = false; }
+                }, TaskCreationOptions.LongRunning);
+
+                if (!task.Wait(job.Timeout ?? Timeout.InfiniteTimeSpan))
+                {
+                    Interlocked.Increment(ref timedOutCount);
+                    LogHelper.LogMessage("Document job timed out after " + job.Timeout.Value.TotalSeconds + "s: " + job.Description);
+                }
+                job.Done.Set();
             }
         }
 
-        private void Execute(Job job)
+        private void Execute(string description, Action action)
         {
             try
             {
-                job.Action();
+                action();
                 Interlocked.Increment(ref completedCount);
             }
             catch (Exception ex)
             {
                 Interlocked.Increment(ref failedCount);
-                LogHelper.LogMessage("Document job failed: " + job.Description + Environment.NewLine + ex);
-            }
-            finally
-            {
-                job.Done.Set();
+                LogHelper.LogMessage("Document job failed: " + description + Environment.NewLine + ex);
             }
         }
 
@@ -82,6 +87,7 @@ namespace EvlaVia.Helpers.Reports
         {
             public string Description;
             public Action Action;
+            public TimeSpan? Timeout;
             public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
         }
     }
