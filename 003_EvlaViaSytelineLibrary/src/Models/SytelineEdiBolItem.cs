@@ -4,8 +4,8 @@ using System;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("edi_bol_item_mst", isView: false)]
-    [VersionEightTable("edi_bol_item", isView: false)]
+    [VersionNineTable("edi_bol_item_mst", isAutoNumber: false)]
+    [VersionEightTable("edi_bol_item", isAutoNumber: false)]
     public class SytelineEdiBolItem
     {
         // part_key

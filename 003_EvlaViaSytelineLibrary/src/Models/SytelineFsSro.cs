@@ -3,8 +3,8 @@ using EvlaVia.Syteline.Library.Attributes;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("fs_sro", isView: false)]
-    [VersionEightTable("fs_sro", isView: false)]
+    [VersionNineTable("fs_sro", isAutoNumber: false)]
+    [VersionEightTable("fs_sro", isAutoNumber: false)]
     public class SytelineFsSro
     {
         // part_key

@@ -4,8 +4,8 @@ using System;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("item_mst", isView: false)]
-    [VersionEightTable("item", isView: false)]
+    [VersionNineTable("item_mst", isAutoNumber: false)]
+    [VersionEightTable("item", isAutoNumber: false)]
     public class SytelineItem
     {
         // part_key

@@ -4,8 +4,8 @@ using System;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("item_category_item_mst", isView: false)]
-    [VersionEightTable("item_category_item", isView: false)]
+    [VersionNineTable("item_category_item_mst", isAutoNumber: false)]
+    [VersionEightTable("item_category_item", isAutoNumber: false)]
     public class SytelineItemCategoryItem
     {
         // part_key

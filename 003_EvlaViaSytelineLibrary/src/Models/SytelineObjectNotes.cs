@@ -4,8 +4,8 @@ using System;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("ObjectNotes", isView: false)]
-    [VersionEightTable("ObjectNotes", isView: false)]
+    [VersionNineTable("ObjectNotes", isAutoNumber: false)]
+    [VersionEightTable("ObjectNotes", isAutoNumber: false)]
     public class SytelineObjectNotes
     {
         [CommonColumn(IsPrimaryKey = true)]

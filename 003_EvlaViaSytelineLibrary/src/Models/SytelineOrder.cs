@@ -3,8 +3,8 @@ using EvlaVia.Syteline.Library.Attributes;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("co", isView: false)]
-    [VersionEightTable("co", isView: false)]
+    [VersionNineTable("co", isAutoNumber: false)]
+    [VersionEightTable("co", isAutoNumber: false)]
     public class SytelineOrder
     {
         // part_key

@@ -4,8 +4,8 @@ using System;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("shipment", isView: false)]
-    [VersionEightTable("shipment", isView: false)]
+    [VersionNineTable("shipment", isAutoNumber: false)]
+    [VersionEightTable("shipment", isAutoNumber: false)]
     public class SytelineShipment
     {
         // part_key

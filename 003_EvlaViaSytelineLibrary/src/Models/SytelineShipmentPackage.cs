@@ -3,8 +3,8 @@ using EvlaVia.Syteline.Library.Attributes;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("shipment_package_mst", isView: false)]
-    [VersionEightTable("shipment_package", isView: false)]
+    [VersionNineTable("shipment_package_mst", isAutoNumber: false)]
+    [VersionEightTable("shipment_package", isAutoNumber: false)]
     public class SytelineShipmentPackage
     {
         // part_key

@@ -3,8 +3,8 @@ using EvlaVia.Syteline.Library.Attributes;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("SpecificNotes", isView: false)]
-    [VersionEightTable("SpecificNotes", isView: false)]
+    [VersionNineTable("SpecificNotes", isAutoNumber: false)]
+    [VersionEightTable("SpecificNotes", isAutoNumber: false)]
     public class SytelineSpecificNotes
     {
         [CommonColumn(IsPrimaryKey = true)]

@@ -3,8 +3,8 @@ using EvlaVia.Syteline.Library.Attributes;
 
 namespace EvlaVia.Syteline.Library.Models
 {
-    [VersionNineTable("transfer", isView: false)]
-    [VersionEightTable("transfer", isView: false)]
+    [VersionNineTable("transfer", isAutoNumber: false)]
+    [VersionEightTable("transfer", isAutoNumber: false)]
     public class SytelineTransfer
     {
         // part_key

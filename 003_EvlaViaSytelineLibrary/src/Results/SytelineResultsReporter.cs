@@ -21,7 +21,7 @@ namespace EvlaVia.Syteline.Library.Results
         private ObjectNotesResultsReporter objectNotesResultsReporter = new ObjectNotesResultsReporter();
         private BolResultsReporter bolResultsReporter = new BolResultsReporter();
         private EdiResultsReporter ediResultsReporter = new EdiResultsReporter();
-        private PickPackShipResultsReporter pickPackShipResultsReporter = new PickPackShipResultsReporter();
+        private API.Results.PickPackShipResultsReporter pickPackShipResultsReporter = new API.Results.PickPackShipResultsReporter();
         private BulkShipmentReporter bulkShipmentReporter = new BulkShipmentReporter();
         #region ReportResults
         public void ReportResults(ShipRequest shipRequest, ShipResult shipResult)

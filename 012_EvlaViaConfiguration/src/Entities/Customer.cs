@@ -11,5 +11,9 @@ namespace EvlaVia.Configuration.Entities
         [Key]
         public long Order_Id { get; set; }
         public virtual Order Order { get; set; }
+        public string CustomerNumber { get; set; }
+        public string Name { get; set; }
+        public string MasterAccount { get; set; }
+        public string CustomerType { get; set; }
     }
 }

@@ -39,7 +39,7 @@ namespace EvlaVia.Syspro.Library.Results
 
             tableName = tableName.Replace("SorMasterPlus", "[CusSorMaster+]");
             tableName = tableName.Replace("MdnMasterPlus", "[MdnSorMaster+]");
-            var whereClauseKeyName = Config.ERP.Syspro.Mode == SysproCommon.SysproConfigMode.DeliveryNote ?
+            var whereClauseKeyName = Config.ERP.Syspro.Mode == SysproCommon.SysproConfigMode.Delivery ?
                 "SalesOrder" : "DispatchNote";
 
             var sql = $"UPDATE {tableName} set {fieldName} = @value where {whereClauseKeyName} = @saleOrder";

@@ -16,7 +16,7 @@ namespace EvlaVia.Syspro.Library.Results
             var shipmentProcessing = Config.ERP.Syspro.OrderOptions.OrderProcessing.ShipmentProcessing;
             if (!shipmentProcessing.IsInvoiceNumbering) return;
 
-            if (Config.ERP.Syspro.Mode == ConfigEnums.SysproConfigMode.DispatchNote) return;
+            if (Config.ERP.Syspro.Mode == ConfigEnums.SysproConfigMode.Dispatch) return;
 
             try
             {

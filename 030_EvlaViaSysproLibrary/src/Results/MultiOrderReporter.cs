@@ -25,8 +25,8 @@ namespace EvlaVia.Syspro.Library.Results
             comment = comment.TrimEnd("/".ToCharArray());
 
             int maxChars = 45;
-            if (Config.ERP.Syspro.Version == ConfigEnums.SysproVersions.Syspro7 ||
-                Config.ERP.Syspro.Version == ConfigEnums.SysproVersions.SysproES) maxChars = 100;
+            if (Config.ERP.Syspro.Version == ConfigEnums.SysproVersions.Seven ||
+                Config.ERP.Syspro.Version == ConfigEnums.SysproVersions.Eight) maxChars = 100;
 
             var cmets = TextHelper.SplitIntoMultipleLines(comment, maxChars);
 

@@ -13,8 +13,8 @@ namespace EvlaVia.Syspro.Library.Results
         {
             get
             {
-                if (Config.ERP.Syspro.Version == SysproCommon.SysproVersions.Syspro7 ||
-                   Config.ERP.Syspro.Version == SysproCommon.SysproVersions.SysproES)
+                if (Config.ERP.Syspro.Version == SysproCommon.SysproVersions.Seven ||
+                   Config.ERP.Syspro.Version == SysproCommon.SysproVersions.Eight)
                 {
                     return 100;
                 }

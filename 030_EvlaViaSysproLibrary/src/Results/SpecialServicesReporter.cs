@@ -29,8 +29,8 @@ namespace EvlaVia.Syspro.Library.Results
             var insertCODNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertCODNotice;
             var insertNoInsuranceNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertNoInsuranceNotice;
             var insertFreeFreightNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertFreeFreightNotice && freeFreightOrderNoticeValue;
-            var insertPrepaidNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertPrepaidNotice && shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Prepaid.ToString();
-            var insertCollectNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertCollectNotice && shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Collect.ToString();
+            var insertPrepaidNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertPrepaidNotice && shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Sender.ToString();
+            var insertCollectNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertCollectNotice && shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Recipient.ToString();
             var insertThirdPartyNotice = Config.ERP.Syspro.OrderOptions.GeneralSetup.OrderTypes.IsInsertThirdPartyNotice && shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.ThirdParty.ToString();
             LogHelper.LogMessage($"-------- Insert Special Services Comments Started For OrderId {order.OrderId} ----------" + Environment.NewLine +
                 $"InsertNoInsuranceNotice : {insertNoInsuranceNotice}" + Environment.NewLine +
@@ -110,7 +110,7 @@ namespace EvlaVia.Syspro.Library.Results
 
         private String GetFreeFreightComment(bool isFreeFreightNotice)
         {
-            if (shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Collect.ToString())
+            if (shipResult.ShipmentInformation.FreightPayTerms == ShipEnums.FreightPayTerms.Recipient.ToString())
             {
                 return string.Empty;
             }

@@ -17,8 +17,8 @@ namespace EvlaVia.Syteline.Library.API.Results
     class ObjectNotesResultsReporter
     {
         SytelineCloudHelper sytelineCloudHelper = new SytelineCloudHelper();
-        Library.Repository.PickPackShip.Pack.PackDetailRepositoryDapper packDetailRepositoryDapper = new Repository.PickPackShip.Pack.PackDetailRepositoryDapper();
-        Library.Repository.ObjectNotesRepositoryDapper objectNotesRepositoryDapper = new Repository.ObjectNotesRepositoryDapper();
+        Library.Repository.PickPackShip.Pack.PackDetailRepositoryDapper packDetailRepositoryDapper = new Library.Repository.PickPackShip.Pack.PackDetailRepositoryDapper();
+        Library.Repository.ObjectNotesRepositoryDapper objectNotesRepositoryDapper = new Library.Repository.ObjectNotesRepositoryDapper();
         ShipResult shipResult;
         ShipRequest shipRequest;
 
@@ -231,7 +231,7 @@ namespace EvlaVia.Syteline.Library.API.Results
 
                     break;
                 case SytelineConfigMode.SRO:
-                    var serviceOrderRepository = new Repository.SRO.ServiceOrderRepositoryDapper();
+                    var serviceOrderRepository = new Library.Repository.SRO.ServiceOrderRepositoryDapper();
                     dbData = serviceOrderRepository.GetSROByOrderId(orderId);
 
                     break;
@@ -248,7 +248,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                         refOrderId = orderId;
                     }
 
-                    var customerOrderRepository = new Repository.CO.CustomerOrderRepositoryDapper();
+                    var customerOrderRepository = new Library.Repository.CO.CustomerOrderRepositoryDapper();
                     dbData = customerOrderRepository.GetCOByOrderId(refOrderId);
 
                     break;

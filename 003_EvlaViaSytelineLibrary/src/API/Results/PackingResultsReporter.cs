@@ -107,7 +107,7 @@ namespace EvlaVia.Syteline.Library.API.Results
 
         private void CreateParcelItems(Parcel parcel, OrderDetail orderDetail)
         {
-            decimal weight = parcel.ParActualWeight.Value;
+            decimal weight = (decimal)parcel.ParActualWeight.Value;
 
             var itemCustom5 = 0;
             int.TryParse(orderDetail.ItemCustom5, out itemCustom5);
@@ -116,7 +116,7 @@ namespace EvlaVia.Syteline.Library.API.Results
 
         private void CreateParcelItems(Parcel parcel, List<OrderDetail> orderDetails)
         {
-            decimal weight = parcel.ParActualWeight.Value;
+            decimal weight = (decimal)parcel.ParActualWeight.Value;
 
             foreach (var orderDetail in orderDetails)
             {

@@ -66,7 +66,7 @@ namespace EvlaVia.Syteline.Library.API.Results
             //insert shipment
             RequestModel model = new RequestModel();
             var change = new Change();
-            change.Action = SqlChangeType.Insert;
+            change.Action = Actions.Insert;
             change.UpdateLocking = 1;
             change.Properties = new List<Property>()
             {
@@ -177,7 +177,7 @@ namespace EvlaVia.Syteline.Library.API.Results
         {
             RequestModel model = new RequestModel();
             var change = new Change();
-            change.Action = SqlChangeType.Insert;
+            change.Action = Actions.Insert;
             change.UpdateLocking = 1;
             change.Properties = new List<Property>()
             {

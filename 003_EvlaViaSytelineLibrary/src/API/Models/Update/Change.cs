@@ -1,6 +1,6 @@
 namespace EvlaVia.Syteline.Library.API.Models.Update
 {
-    public class Change
+    public partial class Change
     {
         
     }

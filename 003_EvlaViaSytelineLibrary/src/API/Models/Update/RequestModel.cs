@@ -8,7 +8,7 @@ namespace EvlaVia.Syteline.Library.API.Models.Update
         public List<Change> Changes { get; set; }
     }
 
-    public class Change
+    public partial class Change
     {
         public int Action { get; set; }
         public string ItemId { get; set; }

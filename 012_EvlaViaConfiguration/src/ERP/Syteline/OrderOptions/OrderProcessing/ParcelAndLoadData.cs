@@ -138,16 +138,16 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataUpdatedBy", value, false); }
         }
 
-        public string isInsertDataCollection
+        public bool isInsertDataCollection
         {
-            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollection", ""); }
-            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollection", value, false); }
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollection", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollection", value.ToString(), false); }
         }
 
-        public string isInsertDataCollectionPickPackShip
+        public bool isInsertDataCollectionPickPackShip
         {
-            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollectionPickPackShip", ""); }
-            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollectionPickPackShip", value, false); }
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollectionPickPackShip", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingParcelAndLoadDataisInsertDataCollectionPickPackShip", value.ToString(), false); }
         }
     }
 }
