@@ -4,6 +4,7 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers.Dynamic;
+using EvlaVia.Prinetra.Library.Abstraction;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
