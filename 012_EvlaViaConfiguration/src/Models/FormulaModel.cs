@@ -11,7 +11,7 @@ namespace EvlaVia.Configuration.Models
         public string Description { get; set; }
         public string DetailObjectType { get; set; }
         public int? FormulaCategory_Id { get; set; }
-        public List<FormulaDocument> FormulaDocuments { get; set; }
+        public ICollection<FormulaDocument> FormulaDocuments { get; set; }
         public string FormulaText { get; set; }
         public string FormulaType { get; set; }
         public int Id { get; set; }

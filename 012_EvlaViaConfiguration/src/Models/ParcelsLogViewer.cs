@@ -5,8 +5,8 @@ namespace EvlaVia.Configuration.Models
 {
     public class ParcelsLogViewer
     {
-        public string FromCarrier { get; set; }
-        public List<string> ListFieldNames { get; set; }
-        public string ToCarrier { get; set; }
+        public System.Data.DataTable FromCarrier { get; set; }
+        public List<FieldDetails> ListFieldNames { get; set; }
+        public System.Data.DataTable ToCarrier { get; set; }
     }
 }

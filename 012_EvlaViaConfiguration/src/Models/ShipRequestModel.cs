@@ -23,8 +23,8 @@ namespace EvlaVia.Configuration.Models
         public long? ShipRequest_Id { get; set; }
         public long? SiteId { get; set; }
         public string Status { get; set; }
-        public bool IsInternationalStr { get; set; }
-        public bool IsMultiOrderStr { get; set; }
+        public string IsInternationalStr { get; set; }
+        public string IsMultiOrderStr { get; set; }
         public string ShipRequest_Id_Str { get; set; }
     }
 }

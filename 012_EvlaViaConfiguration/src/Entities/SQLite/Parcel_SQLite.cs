@@ -114,5 +114,6 @@ namespace EvlaVia.Configuration.Entities.SQLite
         public string ERPPackageId { get; set; }
         [MaxLength(20)]
         public string ERPShipmentId { get; set; }
+        public string State { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace EvlaVia.Configuration.Helpers.SLC
         /// <summary>
         /// Generates new EOD email message based on SLC Shipment info
         /// </summary>
-        public EODEmailMessage CreateNew(SLCShipmentInformation slcShipmentInformation, TriggerEvent triggerEvent, String orderId)
+        public EODEmailMessage CreateNew(SLCShipmentInformation slcShipmentInformation, TriggerEvent triggerEvent, String orderId = null)
         {
             EODEmailMessage eodEmailMessage = this.mapper.Map<EODEmailMessage>(slcShipmentInformation);
 
