@@ -23,7 +23,7 @@ namespace EvlaVia.Configuration
 {
     public static partial class Config
     {
-        public static TextBlock Heading { get; set; }
+        public static dynamic Heading { get; set; }
 
         // Thread-local override: a caller may set Config.Pack so that its own flow
         // reads and writes its own PackConfig.
