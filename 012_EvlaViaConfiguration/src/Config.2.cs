@@ -241,6 +241,10 @@ namespace EvlaVia.Configuration
                     for (int i = 0; i < totalNoOfRows; i++)
                     {
                         EvlaViaSetting itemToAdd = new EvlaViaSetting();
+                        if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString()) itemToAdd.PCId = License.CustomerPC.Id;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString()) itemToAdd.SiteId = License.CustomerPC.CustomerSiteId;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString()) itemToAdd.CompanyId = Config.License.CompanyId;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString()) itemToAdd.GroupId = Config.License.CustomerPC.GroupId;
 
                         itemToAdd.Key = totalNoOfRows > 1 ? string.Format("{0}#{1}", fieldName, i) : fieldName;
                         itemToAdd.Value = fieldValue.Substring(index, Math.Min(BufferSize, fieldValue.Length - index));
