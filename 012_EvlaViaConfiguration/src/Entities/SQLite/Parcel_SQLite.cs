@@ -6,7 +6,7 @@ using SQLite.CodeFirst;
 
 namespace EvlaVia.Configuration.Entities.SQLite
 {
-    [Table("Parcel_In")]
+    [Table("Parcel")]
     public class Parcel_SQLite
     {
         [Key, Autoincrement]
