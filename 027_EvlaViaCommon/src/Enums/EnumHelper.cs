@@ -16,7 +16,7 @@ namespace EvlaVia.Common.Enums {
         }
 
         // 列舉轉成List <T> 使用方式 var result = EnumToList <TestEnum>();
-        public static IEnumerable<T> EnumToList<T>() {
+        public static List<T> EnumToList<T>() {
             var enumType = typeof(T);
 
             // Can't use generic type constraints on value types,
