@@ -410,10 +410,8 @@ namespace EvlaVia.Common.Enums
 		CrossBorder = 3,
 		SLCDataMigration = 4,
 		Restore = 5,
-		ExtractBackups = 6,
-		ImportBackup = 7,
-		ProgramExit = 8,
-		UIClosing = 9
+		ImportBackup = 6,
+		ProgramExit = 7
 	}
 	public enum PrinetraConfigMode
 	{

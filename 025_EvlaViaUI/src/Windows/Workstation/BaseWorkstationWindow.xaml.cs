@@ -1154,7 +1154,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 if (lstFormulas.Count > 0)
                 {
                     ProgressWindow progressWindow = new ProgressWindow();
-                    progressWindow.Type = ProgressBarType.UIClosing;
+                    progressWindow.Type = ProgressBarType.ProgramExit;
                     progressWindow.ShowDialog();
                 }
                 if (EvlaViaMessageBox.Show("Do you want to take backup of configuration settings?", "Backup", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)

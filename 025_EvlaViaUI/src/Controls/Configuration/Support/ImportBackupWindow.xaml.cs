@@ -147,7 +147,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                     return;
 
                 ProgressWindow progressWindow = new ProgressWindow();
-                progressWindow.Type = Common.Enums.ProgressBarType.ExtractBackups;
+                progressWindow.Type = Common.Enums.ProgressBarType.ImportBackup;
                 progressWindow.Custom1 = string.Join(",", selected.Select(p => p.Id));
 
                 bool? dialogResult = progressWindow.ShowDialog();
