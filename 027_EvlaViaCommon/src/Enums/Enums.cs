@@ -541,9 +541,7 @@ namespace EvlaVia.Common.Enums
 		OrderLineItems = 2,
 		STUFFEDPALLETS = 3,
 		_100 = 4,
-		Unknown = 5,
-		CommoditiesAtHeader = 6,
-		UsePallet = 7
+		Unknown = 5
 	}
 	public enum SwanLeapPayTerms { prepaid, collect, third_party }
 	public enum SwanLeapShipmentMode

@@ -155,11 +155,11 @@ namespace EvlaVia.Library.Shippers.Redwood
             {
                DoNotConsolidateMultiOrder(items);
             }
-            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.UsePallet.ToString())
+            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ClassNotAssignedByLineItem.ToString())
             {
                 DoNotConsolidateByClass(items);
             }
-            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.OrderLineItems.ToString())
+            else if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ConsolidateByClass.ToString())
             {
                 ConsolidateByClass(items);
             }

@@ -200,7 +200,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             {
                 DoNotConsolidateMultiOrder(items);
             }
-            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.CommoditiesAtHeader.ToString())
+            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ClassNotAssignedByLineItem.ToString())
             {
                 DoNotConsolidateByClass(items);
             }
