@@ -12,11 +12,6 @@ namespace EvlaVia.Common.Enums
         UPSMode,
         SytelineOAuthToken,
         EndiciaMode,
-        API_ACCESS_TOKEN,
-        CommMode,
-        Token,
-        IsAutomatedShipping,
         UPSAPICredentials,
-        UserMode
     }
 }

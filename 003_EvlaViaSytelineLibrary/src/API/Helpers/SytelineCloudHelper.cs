@@ -159,7 +159,7 @@ namespace EvlaVia.Syteline.Library.API.Helpers
         {
             string result = string.Empty;
 
-            var evlaViaConfigValueObject = Config.GetFieldValue(SLCFieldNames.API_ACCESS_TOKEN.ToString());
+            var evlaViaConfigValueObject = Config.GetFieldValue(SLCFieldNames.SytelineOAuthToken.ToString());
             if (!string.IsNullOrEmpty(evlaViaConfigValueObject))
             {
                 var accessTokenObject = JsonConvert.DeserializeObject<OAuthResponseModel>(evlaViaConfigValueObject);
@@ -193,7 +193,7 @@ namespace EvlaVia.Syteline.Library.API.Helpers
             {
                 var accessTokenObject = JsonConvert.SerializeObject(tokenResponse);
                 result = tokenResponse?.access_token;
-                Config.SetFieldValue(SLCFieldNames.API_ACCESS_TOKEN.ToString(), accessTokenObject);
+                Config.SetFieldValue(SLCFieldNames.SytelineOAuthToken.ToString(), accessTokenObject);
             }
 
             return result;

@@ -293,7 +293,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             model.PCId = Config.License.CustomerPC.Id;
             model.PCName = Config.License.CustomerPC.PCName;
             string value = Newtonsoft.Json.JsonConvert.SerializeObject(model);
-            SettingsHelper.SetFieldValue(EvlaVia.Common.Enums.SLCFieldNames.IsAutomatedShipping.ToString(), value);
+            SettingsHelper.SetFieldValue(EvlaVia.Common.Enums.SLCFieldNames.AutoShipping.ToString(), value);
             
             
             Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.OrderListQualification = this.cbxOrderListQualification.GetValueFromSelectedHierarchy();
@@ -401,7 +401,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 return false;
             }
 
-            string isAutomatedShipping = SettingsHelper.GetFieldValue(EvlaVia.Common.Enums.SLCFieldNames.IsAutomatedShipping.ToString());
+            string isAutomatedShipping = SettingsHelper.GetFieldValue(EvlaVia.Common.Enums.SLCFieldNames.AutoShipping.ToString());
             var customerSite = Config.License.CustomerSites.FirstOrDefault();
             if (!string.IsNullOrWhiteSpace(isAutomatedShipping) && customerSite != null && Config.License.CustomerPC != null)
             {

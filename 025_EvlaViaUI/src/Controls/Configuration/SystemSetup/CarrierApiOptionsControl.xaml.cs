@@ -131,7 +131,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             {
                 response = OAuthCarrierHelper.GetAccessToken();
             };
-            Config.SystemSetup.CarrierOptions.UPS.Mode = SettingsHelper.GetFieldValue(SLCFieldNames.UserMode.ToString());
+            Config.SystemSetup.CarrierOptions.UPS.Mode = SettingsHelper.GetFieldValue(SLCFieldNames.UPSMode.ToString());
             worker.RunWorkerCompleted += (o, ea) =>
             {
                 if (!response.IsSucceeded)
@@ -287,12 +287,12 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Demo.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Live.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Live.ToString());
                 }
             }
             
@@ -466,16 +466,16 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             if (response != "null")
             {
                 var jsonResponse = JsonConvert.DeserializeObject<string>(response);
-                SettingsHelper.SetFieldValue(SLCFieldNames.Token.ToString(), jsonResponse);
+                SettingsHelper.SetFieldValue(SLCFieldNames.UPSOAuthToken.ToString(), jsonResponse);
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Demo.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.UserMode.ToString(), ApiMode.Live.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Live.ToString());
                 }
                 this.LoadUPSCarrierApi();
                 this.browserWindow.Close();
@@ -541,8 +541,8 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
         {
             if (EvlaViaMessageBox.Show("Are you sure you want to delete UPS Token?", "Delete Token", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 return;
-            SettingsHelper.Delete(SLCFieldNames.Token.ToString());
-            SettingsHelper.Delete(SLCFieldNames.UserMode.ToString());
+            SettingsHelper.Delete(SLCFieldNames.UPSOAuthToken.ToString());
+            SettingsHelper.Delete(SLCFieldNames.UPSMode.ToString());
             this.LoadUPSCarrierApi();
         }
 

@@ -90,12 +90,12 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.CommMode.ToString(), ApiMode.Demo.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.CommMode.ToString(), ApiMode.Live.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Live.ToString());
                 }
             }
             Config.SystemSetup.CarrierOptions.UPS.IsEnabled = chkEnableUps.IsChecked.Value;
@@ -171,7 +171,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
             {
                 response = OAuthCarrierHelper.GetAccessToken();
             };
-            Config.SystemSetup.CarrierOptions.UPS.Mode = SettingsHelper.GetFieldValue(SLCFieldNames.CommMode.ToString());
+            Config.SystemSetup.CarrierOptions.UPS.Mode = SettingsHelper.GetFieldValue(SLCFieldNames.UPSMode.ToString());
 
             worker.RunWorkerCompleted += (o, ea) =>
             {
@@ -248,16 +248,16 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
             if (val != "null")
             {
                 string finalResponse = JsonConvert.DeserializeObject<string>(val);
-                SettingsHelper.SetFieldValue(SLCFieldNames.Token.ToString(), finalResponse);
+                SettingsHelper.SetFieldValue(SLCFieldNames.UPSOAuthToken.ToString(), finalResponse);
                 if (rdUPSDemoAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Demo.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.CommMode.ToString(), ApiMode.Demo.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Demo.ToString());
                 }
                 else if (rdUPSLiveAccessToken.IsChecked.Value)
                 {
                     Config.SystemSetup.CarrierOptions.UPS.Mode = ApiMode.Live.ToString();
-                    SettingsHelper.SetFieldValue(SLCFieldNames.CommMode.ToString(), ApiMode.Live.ToString());
+                    SettingsHelper.SetFieldValue(SLCFieldNames.UPSMode.ToString(), ApiMode.Live.ToString());
                 }
                 LoadUPSCarrierApi();
                 browserWindow.Close();
@@ -315,8 +315,8 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
             {
                 return;
             }
-            SettingsHelper.Delete(SLCFieldNames.Token.ToString());
-            SettingsHelper.Delete(SLCFieldNames.CommMode.ToString());
+            SettingsHelper.Delete(SLCFieldNames.UPSOAuthToken.ToString());
+            SettingsHelper.Delete(SLCFieldNames.UPSMode.ToString());
             LoadUPSCarrierApi();
         }
         #endregion Construction Methods
