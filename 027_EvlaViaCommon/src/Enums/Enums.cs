@@ -118,9 +118,7 @@ namespace EvlaVia.Common.Enums
 	}
 	public enum BanyanShipmentMode
 	{
-		Integration, Logistics,
-		Test,
-		Production
+		Integration, Logistics
 	}
 	public enum BanyanStatus
 	{

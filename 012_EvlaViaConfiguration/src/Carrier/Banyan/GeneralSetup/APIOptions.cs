@@ -39,8 +39,8 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 		}
 		/// <summary>
 		/// Compares Mode against enum member names by exact, case-sensitive string equality. With
-		/// no stored mode, Mode returns Production, which gives the logistics host over https, and
-		/// Trial gives the integration host over https. Any other text, such as trial in lower
+		/// no stored mode, Mode returns Logistics, which gives the logistics host over https, and
+		/// Integration gives the integration host over https. Any other text, such as integration in lower
 		/// case, falls through to the integration host over plain http. This property is read-only,
 		/// so change the address by setting Mode.
 		/// </summary>
@@ -51,10 +51,10 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 				// Starts from the fallback address and overwrites it only when Mode matches one of
 				// the two enum names.
 				string serviceLocation = "http://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
-				if (Mode == BanyanShipmentMode.Test.ToString())
+				if (Mode == BanyanShipmentMode.Integration.ToString())
 				{
 					serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
-				}else if (Mode == BanyanShipmentMode.Production.ToString())
+				}else if (Mode == BanyanShipmentMode.Logistics.ToString())
                 {
 					serviceLocation = "https://ws.logistics.banyantechnology.com/services/ConnectivityPlatform.asmx";
 				}
@@ -127,11 +127,11 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 		private string ModePropName = "BanyanGeneralSetupAPIOptionsMode";
 		/// <summary>
 		/// Free text with Production's member name as the fallback. ServiceLocation depends on this
-		/// value, so only the exact names Trial or Production select those hosts.
+		/// value, so only the exact names Integration or Logistics select those hosts.
 		/// </summary>
 		public string Mode
 		{
-			get { return Config.GetKeyValue(ModePropName, BanyanShipmentMode.Production.ToString()); }
+			get { return Config.GetKeyValue(ModePropName, BanyanShipmentMode.Logistics.ToString()); }
 			set { Config.SetKeyValue(ModePropName, value, false); }
 		}
 		private string IsHighlightSODirectedCarrierPropName = "BanyanGeneralSetupAPIOptionsIsHighlightSODirectedCarrier";

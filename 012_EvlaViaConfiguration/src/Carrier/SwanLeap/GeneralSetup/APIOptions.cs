@@ -50,7 +50,7 @@ namespace EvlaVia.Configuration.Carrier.SwanLeap.GeneralSetup
         {
             // The fallback is the name of the enum's Test member, "Test"; the result is text, so
             // callers wanting the enum must parse it.
-            get { return Config.GetKeyValue(ModePropName, BanyanShipmentMode.Test.ToString()); }
+            get { return Config.GetKeyValue(ModePropName, SwanLeapShipmentMode.Test.ToString()); }
             set { Config.SetKeyValue(ModePropName, value); }
         }
 
