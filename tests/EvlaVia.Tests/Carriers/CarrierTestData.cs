@@ -1,0 +1,29 @@
+using System;
+using System.Configuration;
+using EvlaVia.Stubs;
+using EvlaVia.CarrierApi.Common.Models;
+
+namespace EvlaVia.Tests.Carriers
+{
+    // Shared test data of the carrier tests, and the start of a stand-in where the test settings point its client.
+    internal static class CarrierTestData
+    {
+        /// <summary>Starts a stand-in on the port of the host that the appSettings key (App.config) points the client at.</summary>
+        public static StubServer StartAt(StubServer stub, string appSettingsKey) =>
+            stub.Start(new Uri(ConfigurationManager.AppSettings[appSettingsKey]).Port);
+
+        public static ShipFromModel From() => new ShipFromModel
+        {
+            Company = "EvlaVia Warehouse", Attention = "Shipping", Address1 = "1 Dock St", City = "Madison",
+            StateProvinceCounty = "WI", PostalCode = "53703", CountryCodeIso = "US", Telephone = "6085550100", Email = "ship@example.com"
+        };
+
+        public static ShipToModel To(string postalCode = "63101", string company = "Customer Inc") => new ShipToModel
+        {
+            Company = company, Attention = "Receiving", Address1 = "9 Main St", City = "St. Louis",
+            StateProvinceCounty = "MO", PostalCode = postalCode, CountryCodeIso = "US", Telephone = "3145550100"
+        };
+
+        public static ParcelModel Box(double pounds) => new ParcelModel { ParActualWeight = pounds, Length = 12, Width = 10, Height = 8, WeightUnit = "LB", DimensionUnit = "IN" };
+    }
+}
