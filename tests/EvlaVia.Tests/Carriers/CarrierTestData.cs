@@ -2,12 +2,36 @@ using System;
 using System.Configuration;
 using EvlaVia.Stubs;
 using EvlaVia.CarrierApi.Common.Models;
+using Xunit;
 
 namespace EvlaVia.Tests.Carriers
 {
+    // The tests whose clients read their hosts from appSettings run alone, each in a new app domain that reads
+    // this test assembly's App.config: under Mono the app domains other tests create with their own config file
+    // can leave this domain's appSettings empty.
+    [CollectionDefinition("Carrier hosts", DisableParallelization = true)]
+    public class CarrierHostsCollection
+    {
+    }
+
     // Shared test data of the carrier tests, and the start of a stand-in where the test settings point its client.
     internal static class CarrierTestData
     {
+        /// <summary>Runs a test body (a lambda that captures nothing) in a new app domain with this assembly's App.config.</summary>
+        public static void InHostsDomain(CrossAppDomainDelegate body)
+        {
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = typeof(CarrierTestData).Assembly.Location + ".config" };
+            var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
+            try
+            {
+                domain.DoCallBack(body);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         /// <summary>Starts a stand-in on the port of the host that the appSettings key (App.config) points the client at.</summary>
         public static StubServer StartAt(StubServer stub, string appSettingsKey) =>
             stub.Start(new Uri(ConfigurationManager.AppSettings[appSettingsKey]).Port);
