@@ -13,7 +13,7 @@ namespace EvlaVia.CarrierApi.FedEx
         private Mode mode;
 
 
-        public FedexApiManager(string accountNo,string accessToken, Mode mode)
+        public FedexApiManager(string accountNo,string accessToken, Mode mode, List<InternationalGoodsModel> internationalGoods = null)
         {
             this.accountNo = accountNo;
             this.accessToken = accessToken;

@@ -5,7 +5,6 @@ using System.Linq;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Enums.Fedex;
 using EvlaVia.CarrierApi.Common.Models;
-using EvlaVia.CarrierApi.FedEx.V1.Method;
 using EvlaVia.CarrierApi.FedEx.V1.Request.Ship;
 using EvlaVia.CarrierApi.FedEx.V1.Response.Ship;
 using EvlaVia.Helpers.Serialization;
