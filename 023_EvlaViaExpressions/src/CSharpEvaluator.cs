@@ -12,7 +12,7 @@ namespace EvlaVia.Expressions
 {
     public class CSharpEvaluator
     {
-        public object ExecuteCode(string cSharpCode, object shipRequest, object shipResult)
+        public object ExecuteCode(string cSharpCode, object shipRequest = null, object shipResult = null)
         {
             object result = null;
             try

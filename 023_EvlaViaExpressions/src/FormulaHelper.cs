@@ -9,11 +9,19 @@ namespace EvlaVia.Expressions
     {
         static FormulaInvoker formulaInvoker = new FormulaInvoker();
 
-        public static string GetStringResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult, int? maxLength = null, bool isTrimDoubleQuotes = true, ActionFormulaType? type = null)
+        public static string GetStringResult(string fieldValue, ShipRequest shipRequest = null, ShipResult shipResult = null, int? maxLength = null, bool isTrimDoubleQuotes = true, ActionFormulaType? type = null, bool isConvertToUpper = false, bool alwaysUseTextBlob = false)
         {
             if (string.IsNullOrWhiteSpace(fieldValue)) return string.Empty;
 
             string result = Convert.ToString(formulaInvoker.Invoke(fieldValue, shipRequest, shipResult, type)) ?? "";
+
+            //A text blob (such as HTML content) is kept whole, as the formula returned it
+            if (alwaysUseTextBlob) return result;
+
+            if (isConvertToUpper)
+            {
+                result = result.ToUpper();
+            }
 
             if (isTrimDoubleQuotes)
             {
@@ -29,7 +37,7 @@ namespace EvlaVia.Expressions
             return result.TrimEnd();
         }
 
-        public static string GetFormulaResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult, bool isDoubleQuotes = false, ActionFormulaType? type = null)
+        public static string GetFormulaResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult = null, bool isDoubleQuotes = false, ActionFormulaType? type = null)
         {
             if (string.IsNullOrWhiteSpace(fieldValue)) return string.Empty;
 
@@ -47,7 +55,7 @@ namespace EvlaVia.Expressions
             return formulaInvoker.Invoke(fieldValue, shipRequest, shipResult);
         }
 
-        public static bool GetBooleanResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult)
+        public static bool GetBooleanResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult = null)
         {
             bool returnValue = false;
 
@@ -62,7 +70,7 @@ namespace EvlaVia.Expressions
 
         }
 
-        public static double? GetNullableDoubleResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult)
+        public static double? GetNullableDoubleResult(string fieldValue, ShipRequest shipRequest, ShipResult shipResult = null)
         {
             if (string.IsNullOrWhiteSpace(fieldValue)) return null;
 

@@ -50,7 +50,7 @@ namespace EvlaVia.UI.AppCode.Managers
         private void ExecutingBulkFormula()
         {
             worker.ReportProgress(percentProgress += 5, "Executing Bulk Formula"); //5%         
-            var resultId = FormulaHelper.GetFormulaResult(formulaName, shipRequest, null);
+            var resultId = FormulaHelper.GetFormulaResult(formulaName, shipRequest);
             worker.ReportProgress(percentProgress += 5, "Preparing to load Orders"); //5%
             lstOrderIds = orderManager.GetOrderIds(resultId);
         }
