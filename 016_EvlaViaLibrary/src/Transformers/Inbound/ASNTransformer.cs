@@ -18,7 +18,7 @@ namespace EvlaVia.Library.Transformers.Inbound
 		private void FillInEmailNotifications()
 		{
 			SLASN asn = new SLASN();
-			C.OrderOptions.EmailNotifications en = Config.ERP.OrderOptions.EmailNotifications;
+			var en = Config.ERP.OrderOptions.EmailNotifications;
 			// bulk email fields
 			if (!string.IsNullOrWhiteSpace(en.EmailAddress1))
 			{

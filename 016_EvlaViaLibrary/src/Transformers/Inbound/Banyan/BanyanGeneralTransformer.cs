@@ -1,9 +1,10 @@
-using kgGlobal = EvlaVia.Configuration.Config.Carrier.Banyan.GeneralSetup;
+using EvlaVia.Configuration;
 
 namespace EvlaVia.Library.Transformers.Inbound.Banyan
 {
 	public class BanyanGeneralTransformer : GeneralTransformer
 	{
+		private static EvlaVia.Configuration.Carrier.Banyan.GeneralSetup.GeneralSetupConfig kgGlobal => Config.Carrier.Banyan.GeneralSetup;
 		internal override void InitializeConfigurationFields()
 		{
 		}

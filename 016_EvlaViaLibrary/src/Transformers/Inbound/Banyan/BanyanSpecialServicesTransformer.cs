@@ -1,10 +1,11 @@
 using EvlaVia.Common.Enums;
-using kgGlobal = EvlaVia.Configuration.Config.Carrier.Banyan.SpecialService;
+using EvlaVia.Configuration;
 
 namespace EvlaVia.Library.Transformers.Inbound.Banyan
 {
 	public class BanyanSpecialServicesTransformer : SpecialServicesTransfomer
 	{
+		private static EvlaVia.Configuration.Carrier.Banyan.SpecialServices.SpecialServiceConfig kgGlobal => Config.Carrier.Banyan.SpecialService;
 		internal override void InitializeConfigurationFields()
 		{
 			string billRecipientExpn = kgGlobal.FreightPaymentTerms.BillRecipientIf;

@@ -1,6 +1,6 @@
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Expressions;
 
 namespace EvlaVia.Library.Transformers.Inbound.DHL

@@ -1,12 +1,14 @@
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Expressions;
-using static EvlaVia.Configuration.Config.Carrier.DHL.InternationalDocuments;
+using EvlaVia.Configuration.Carrier.DHL.InternationalDocuments;
 
 namespace EvlaVia.Library.Transformers.Inbound.DHL
 {
 
     public class DhlInternationalDocumentationTransformer : InternationalDocumentationTransformer
     {
+        private static CommercialInvoice CommercialInvoice => Config.Carrier.DHL.InternationalDocuments.CommercialInvoice;
+        private static NAFTA NAFTA => Config.Carrier.DHL.InternationalDocuments.NAFTA;
         
         internal override void InitializeConfigurationFields()
         {

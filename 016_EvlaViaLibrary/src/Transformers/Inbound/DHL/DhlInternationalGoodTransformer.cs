@@ -1,9 +1,10 @@
-using kgGlobal = EvlaVia.Configuration.Config.Carrier.DHL.InternationalDocuments;
+using EvlaVia.Configuration;
 
 namespace EvlaVia.Library.Transformers.Inbound.DHL
 {
 	public class DhlInternationalGoodTransformer : InternationalGoodTransformer
 	{
+		private static EvlaVia.Configuration.Carrier.DHL.InternationalDocuments.InternationalDocumentsConfig kgGlobal => Config.Carrier.DHL.InternationalDocuments;
 		internal override void InitializeConfigurationFields()
 		{
 			scheduleBNumberField = kgGlobal.EEIGoods.ScheduleBNumber;

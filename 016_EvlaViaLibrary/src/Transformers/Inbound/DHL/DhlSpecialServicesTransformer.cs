@@ -1,12 +1,13 @@
 using System;
 using System.Linq;
 using EvlaVia.Common.Enums;
-using kgGlobal = EvlaVia.Configuration.Config.Carrier.DHL.SpecialService;
+using EvlaVia.Configuration;
 
 namespace EvlaVia.Library.Transformers.Inbound.DHL
 {
 	public class DhlSpecialServicesTransformer : SpecialServicesTransfomer
 	{
+		private static EvlaVia.Configuration.Carrier.DHL.SpecialServices.SpecialServiceConfig kgGlobal => Config.Carrier.DHL.SpecialService;
 		internal override void InitializeConfigurationFields()
 		{
 			string billRecipientExpn = kgGlobal.FreightPaymentTerms.BillRecipientIf;

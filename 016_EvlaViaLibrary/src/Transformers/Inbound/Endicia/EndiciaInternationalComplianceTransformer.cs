@@ -1,5 +1,5 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;

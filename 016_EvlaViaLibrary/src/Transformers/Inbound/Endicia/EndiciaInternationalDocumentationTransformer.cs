@@ -1,9 +1,10 @@
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 
 namespace EvlaVia.Library.Transformers.Inbound.Endicia
 {
     public class EndiciaInternationalDocumentationTransformer : InternationalDocumentationTransformer
     {
+        private static EvlaVia.Configuration.Carrier.USPS.USPSConfig USPS => Config.Carrier.USPS;
         #region Protected methods
 
         internal override void InitializeConfigurationFields()

@@ -1,4 +1,4 @@
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 
@@ -6,6 +6,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Endicia
 {
     public class EndiciaInternationalGoodTransformer : InternationalGoodTransformer
     {
+        private static EvlaVia.Configuration.Carrier.USPS.USPSConfig USPS => Config.Carrier.USPS;
        
         internal override void InitializeConfigurationFields()
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Expressions;
 
 namespace EvlaVia.Library.Transformers.Inbound.Endicia
@@ -11,6 +11,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Endicia
     /// </summary>
     public class EndiciaSpecialServicesTransformer : SpecialServicesTransfomer
     {
+        private static EvlaVia.Configuration.Carrier.USPS.USPSConfig USPS => Config.Carrier.USPS;
         protected bool isAdultSignatureRestricted;
 
 

@@ -1,6 +1,5 @@
 using System;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 

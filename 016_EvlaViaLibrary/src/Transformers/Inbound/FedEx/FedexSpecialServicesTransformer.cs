@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config.Carrier;
+using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 

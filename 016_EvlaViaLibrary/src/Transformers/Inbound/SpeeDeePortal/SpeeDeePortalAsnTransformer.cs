@@ -14,7 +14,7 @@ namespace EvlaVia.Library.Transformers.Inbound.SpeeDeePortal
             // Ship alert
             bool isNotify = false;
             var asn = shipRequest.ASN;
-            if (asn.EmailAddress1.IsValidEmailAddress())
+            if (Validators.IsValidEmailAddress(asn.EmailAddress1))
             {
                 if (asn.IsShipNotify1 || asn.IsDeliveryNotify1 || asn.IsExceptionNotify1 )
                 {

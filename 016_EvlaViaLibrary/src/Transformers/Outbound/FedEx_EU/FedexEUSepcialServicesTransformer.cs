@@ -1,8 +1,5 @@
-using EvlaVia.Common.Entities;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.CarrierApi.Common.Methods;
-using EvlaVia.Configuration.Utility;
 using EvlaVia.Helpers;
 using System;
 
