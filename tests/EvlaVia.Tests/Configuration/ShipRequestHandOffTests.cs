@@ -18,6 +18,7 @@ namespace EvlaVia.Tests.Configuration
         {
             EvlaViaDbFixture.NewDatabase();
             EvlaViaAutoMapper.Configure();
+            Directory.CreateDirectory(Path.GetDirectoryName(SQLitePath.In));
             File.Delete(SQLitePath.In);
             File.Delete(SQLitePath.Out);
 
