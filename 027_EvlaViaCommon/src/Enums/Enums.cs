@@ -118,9 +118,7 @@ namespace EvlaVia.Common.Enums
 	}
 	public enum BanyanShipmentMode
 	{
-		Integration, Logistics,
-		Test,
-		Production
+		Integration, Logistics
 	}
 	public enum BanyanStatus
 	{
@@ -410,10 +408,8 @@ namespace EvlaVia.Common.Enums
 		CrossBorder = 3,
 		SLCDataMigration = 4,
 		Restore = 5,
-		ExtractBackups = 6,
-		ImportBackup = 7,
-		ProgramExit = 8,
-		UIClosing = 9
+		ImportBackup = 6,
+		ProgramExit = 7
 	}
 	public enum PrinetraConfigMode
 	{
@@ -543,9 +539,7 @@ namespace EvlaVia.Common.Enums
 		OrderLineItems = 2,
 		STUFFEDPALLETS = 3,
 		_100 = 4,
-		Unknown = 5,
-		CommoditiesAtHeader = 6,
-		UsePallet = 7
+		Unknown = 5
 	}
 	public enum SwanLeapPayTerms { prepaid, collect, third_party }
 	public enum SwanLeapShipmentMode

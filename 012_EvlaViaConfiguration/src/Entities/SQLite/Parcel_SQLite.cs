@@ -6,7 +6,7 @@ using SQLite.CodeFirst;
 
 namespace EvlaVia.Configuration.Entities.SQLite
 {
-    [Table("Parcel_In")]
+    [Table("Parcel")]
     public class Parcel_SQLite
     {
         [Key, Autoincrement]
@@ -114,5 +114,6 @@ namespace EvlaVia.Configuration.Entities.SQLite
         public string ERPPackageId { get; set; }
         [MaxLength(20)]
         public string ERPShipmentId { get; set; }
+        public string State { get; set; }
     }
 }
