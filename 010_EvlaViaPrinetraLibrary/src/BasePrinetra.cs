@@ -13,7 +13,7 @@ namespace EvlaVia.Prinetra.Library
 
         private void InitializeAbstractClasses()
         {
-            if (Config.ERP.Prinetra.Mode == Common.Enums.PrinetraConfigMode.PickTicket)
+            if (Config.ERP.Prinetra.Mode == EvlaVia.Common.Enums.PrinetraConfigMode.PickTicket)
             {
                 orderRepositoryDapper = new Repository.PickTicket.PickTicketRepository();
             }

@@ -36,7 +36,7 @@ namespace EvlaVia.Prinetra.Library
             {
                 return InvalidOrder("Id is not found.");
             }
-            if (Config.ERP.Prinetra.Mode != Common.Enums.PrinetraConfigMode.PickTicket)
+            if (Config.ERP.Prinetra.Mode != EvlaVia.Common.Enums.PrinetraConfigMode.PickTicket)
             {
                 return order;
             }
@@ -47,7 +47,7 @@ namespace EvlaVia.Prinetra.Library
             }
 
             if (Config.ERP.OrderOptions.OrderProcessing.HoldStatusNotification
-                == Common.Enums.HoldStatusNotification.WarningNotAllowingShipment.ToString()
+                == EvlaVia.Common.Enums.HoldStatusNotification.WarningNotAllowingShipment.ToString()
                 && order.IsCustomerOnHold)
             {
                 return InvalidOrder("Pick Ticket can not be added because it is in Hold status.");

@@ -128,7 +128,7 @@ namespace EvlaVia.Brironix.Library.Results
                 i++;
             }
             string fileName = "EvlaViaBrironix_Out_" + shipRequest.ParentOrder.OrderId + ".xml";
-            string xmlInfo = Helpers.Utils.SerializeObject(dsOut, typeof(FreightInfoResponseDataSet));
+            string xmlInfo = EvlaVia.Helpers.Utils.SerializeObject(dsOut, typeof(FreightInfoResponseDataSet));
             LogHelper.LogMessage(xmlInfo, fileName, "ComposeResult");
             if (Config.HubProxy != null && Config.Connection != null && Config.Connection.State == ConnectionState.Connected)
             {

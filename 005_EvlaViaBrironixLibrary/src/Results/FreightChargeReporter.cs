@@ -9,6 +9,7 @@ using EvlaVia.Brironix.Library.Repository;
 using EvlaVia.Helpers;
 using EvlaVia.Configuration;
 using EvlaVia.WPF.UserControls.Prompts;
+using static EvlaVia.Expressions.FormulaHelper;
 
 namespace EvlaVia.Brironix.Library.Results
 {

@@ -5,7 +5,6 @@ using EvlaVia.SLC.Library.Abstraction;
 using EvlaVia.Configuration.Entities.SLC;
 using EvlaVia.Configuration.Entities;
 using static EvlaVia.Configuration.Config;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Helpers;
 using EvlaVia.Configuration.Mappers;
 using AutoMapper;

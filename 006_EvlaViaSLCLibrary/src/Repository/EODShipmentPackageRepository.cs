@@ -1,5 +1,4 @@
 using AutoMapper;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities.SLC;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.SLC.Library.Abstraction;

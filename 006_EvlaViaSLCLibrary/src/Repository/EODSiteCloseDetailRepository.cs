@@ -1,6 +1,5 @@
 using EvlaVia.Common.Models.EOD;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Config.ERP;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,4 +1,3 @@
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using System;

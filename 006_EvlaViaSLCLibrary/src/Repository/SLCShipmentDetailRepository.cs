@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.SLC.Library.Abstraction;

@@ -1,5 +1,4 @@
 using EvlaVia.Common.Models.FreightPop.GetShipment;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Configuration.Models.Pack;

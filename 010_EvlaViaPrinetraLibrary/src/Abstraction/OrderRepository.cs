@@ -30,7 +30,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
 
                 #region OrderHeader (SourceEntity)
 
-                order.ERPEntities.Add(new EvlaViaEntity(Common.Enums.EvlaViaEntityType.ERP)
+                order.ERPEntities.Add(new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderHeader",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pOeHdr)
@@ -167,7 +167,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
 
                     detail.EvlaViaInvMaster = pInvMaster;
 
-                    var pInvMastEntity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.ERP)
+                    var pInvMastEntity = new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                     {
                         EntityName = "InvMaster",
                         EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pItem)
@@ -197,7 +197,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
 
                 #region HeaderLine (Source Entity)
 
-                EvlaViaEntity ocEntity = new EvlaViaEntity(Common.Enums.EvlaViaEntityType.ERP)
+                EvlaViaEntity ocEntity = new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                 {
                     EntityName = "HeaderLine",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pOeLine)

@@ -73,6 +73,10 @@ namespace EvlaVia.Prinetra.Library.Results
                     clipperShipReturnRepository.InsertDetailLines(order, shipRequest, shipResult);
                     picketTicketRepository.UpdateOrder(order, shipResult);
                 }
+                else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
+                {
+                    picketTicketRepository.UpdateOrder(order, shipResult);
+                }
                 else // SO_TO Mode
                 {
                     transferOrderRepository.UpdateOrder(order, shipRequest, shipResult);

@@ -30,6 +30,6 @@ namespace EvlaVia.Configuration.Entities
         public string ApiUsername { get; set; }
         public string ApiPassword { get; set; }
         public string ApiPlant { get; set; }
-        public bool IsRW { get; set; }
+        public bool? IsRW { get; set; }
     }
 }

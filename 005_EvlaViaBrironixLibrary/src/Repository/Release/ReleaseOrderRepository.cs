@@ -9,16 +9,16 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
         ReleaseDetailRepository releaseDetailRepository = new ReleaseDetailRepository();
 
-        private object ordRel    = null;
-        private object ord       = null;
-        private object customer  = null;
-        private object shipTo    = null;
-        private object shipVia   = null;
+        private dynamic ordRel    = null;
+        private dynamic ord       = null;
+        private dynamic customer  = null;
+        private dynamic shipTo    = null;
+        private dynamic shipVia   = null;
 
-        private object udOrd      = null;
-        private object udCustomer = null;
-        private object udShipTo   = null;
-        private object udShipVia  = null;
+        private dynamic udOrd      = null;
+        private dynamic udCustomer = null;
+        private dynamic udShipTo   = null;
+        private dynamic udShipVia  = null;
 
         EvlaVia.Helpers.AdoDotNet.SqlClientHelper sqlClientHelper =
             new  EvlaVia.Helpers.AdoDotNet.SqlClientHelper(((EvlaVia.Configuration.Helpers.DbHelper)EvlaVia.Configuration.Config.ERP.Brironix)

@@ -27,6 +27,24 @@ namespace EvlaVia.Prinetra.Library.API.Models
         public string ZipCode { get; set; }
         public LineItems Lines { get; set; } = new LineItems();
         public Salesreps Salesreps { get; set; } = new Salesreps();
+        public Notes Notes { get; set; }
+    }
+
+    public class Notes
+    {
+        public List<OrderNote> list { get; set; } = new List<OrderNote>();
+    }
+
+    public class OrderNote
+    {
+        public string OrderNo { get; set; }
+        public string NotepadClassId { get; set; }
+        public string Topic { get; set; }
+        public string Note { get; set; }
+        public string ActivationDate { get; set; }
+        public string ExpirationDate { get; set; }
+        public string EntryDate { get; set; }
+        public bool Mandatory { get; set; }
     }
 
     public class LineItems

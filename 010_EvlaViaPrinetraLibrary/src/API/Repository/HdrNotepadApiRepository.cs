@@ -23,7 +23,7 @@ namespace EvlaVia.Prinetra.Library.API.Repository
 
         async Task<bool> PerformInsertNote(Common.Models.OrderNotesModel orderNotes)
         {
-            var client = new EVMETEC.Clients.P21CloudClient();
+            var client = new P21CloudClient();
             var item = await client.GetExtendedObject<OrderHeader>("api/sales/orders/" + orderNotes.SalesOrder, false);
             if(item == null)
             {
