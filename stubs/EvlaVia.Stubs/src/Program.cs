@@ -12,6 +12,7 @@ namespace EvlaVia.Stubs
             { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
             { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
+            { "P21Cloud", () => new P21Cloud.P21CloudStub() },
             { "UPS", () => new Carriers.UPS.UpsStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Security.Authentication;
 using EVMETEC.Clients.Interactive.V2;
 using EVMETEC.UI.Service.Model.Interactive.V2;
+using EvlaVia.Prinetra.Library.API.InteractiveAPI;
 using EvlaVia.Stubs.Evmetec;
 using Xunit;
 
@@ -11,36 +12,12 @@ namespace EvlaVia.Tests.Evmetec
 {
     public class InteractiveRestClientTests
     {
-        // The calls of 010 InteractiveApiHelper.UpdateWindow, with the window P21CloudResultsReporter fills for a pick ticket.
+        // 010 InteractiveApiHelper.UpdateWindow, with the window P21CloudResultsReporter fills for a pick ticket.
         private static void UpdateShippingWindow(string url, string user, string password, string pickTicketNo, params (string Tab, string Field, string Value, bool Append)[] changes)
         {
-            Window window = null;
-            InteractiveRestClient client = null;
-            try
-            {
-                client = new InteractiveRestClient(url, user, password);
-                client.StartSession();
-                window = client.OpenWindow("Shipping");
-                window.SelectTab("Shipment");
-                var result = window.ChangeData("Shipment", "pick_ticket_no", pickTicketNo);
-                if (result.Status != ResultStatus.Success)
-                    throw new Exception(result.Messages?[0].ToString());
-
-                var tabData = window.GetState().Data[0];
-                foreach (var change in changes)
-                {
-                    int i = Array.IndexOf(tabData.Columns, change.Field);
-                    string value = change.Append && i >= 0 && !string.IsNullOrWhiteSpace(tabData.Data[0][i])
-                        ? tabData.Data[0][i] + Environment.NewLine + change.Value : change.Value;
-                    window.ChangeData(change.Tab, change.Field, value);
-                }
-                window.SaveData();
-            }
-            finally
-            {
-                window?.Close();
-                client?.EndSession();
-            }
+            var window = new InteractiveWindow { WindowName = "Shipping", TabName = "Shipment", KeyFieldName = "pick_ticket_no", KeyFieldValue = pickTicketNo };
+            window.Changes.AddRange(changes.Select(c => new ChangeData { TabName = c.Tab, FieldName = c.Field, FieldValue = c.Value, IsAppendValue = c.Append }));
+            InteractiveApiHelper.UpdateWindow(url, user, password, window);
         }
 
         private static Dictionary<string, string> ReadTab(Window window, string tab)

@@ -10,7 +10,7 @@ namespace EvlaVia.Prinetra.Library.API.Models
     {
         public string OrderNo { get; set; }
         public string CompanyId { get; set; }
-        public decimal CustomerId { get; set; }
+        public int CustomerId { get; set; }
         public string ContactId { get; set; }
         public string PoNo { get; set; }
         public string JobName { get; set; }
@@ -78,7 +78,7 @@ namespace EvlaVia.Prinetra.Library.API.Models
     public class CustomerEntity
     {
         public string CompanyId { get; set; }
-        public decimal CustomerId { get; set; }
+        public int CustomerId { get; set; }
         public string CustomerName { get; set; }
         public object UserDefinedFields { get; set; }
     }
