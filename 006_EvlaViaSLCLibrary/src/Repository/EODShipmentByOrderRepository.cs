@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +21,7 @@ namespace EvlaVia.SLC.Library.Repository
         internal override List<SLCShipmentByOrder> LoadShipmentOrdersByShipmentInformationId(long shipmentInformationId, string orderId)
         {
 
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentByOrders = db.EODShipmentByOrders.Where(p => p.ShipmentInformation_Id == shipmentInformationId && p.OrderId == orderId).ToList();
                 return mapper.Map<List<SLCShipmentByOrder>>(eodShipmentByOrders);
@@ -85,7 +86,7 @@ namespace EvlaVia.SLC.Library.Repository
             eodShipmentByOrder.Custom8 = CustomFieldHelper.GetCustomFieldValue("EODShipmentByOrder", "Custom8", shipRequest, shipResult, lstEODCustomField);
             eodShipmentByOrder.Custom9 = CustomFieldHelper.GetCustomFieldValue("EODShipmentByOrder", "Custom9", shipRequest, shipResult, lstEODCustomField);
             eodShipmentByOrder.Custom10 = CustomFieldHelper.GetCustomFieldValue("EODShipmentByOrder", "Custom10", shipRequest, shipResult, lstEODCustomField);
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 db.EODShipmentByOrders.Add(eodShipmentByOrder);
                 db.SaveChanges();
@@ -95,7 +96,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         private List<EODShipmentByOrder> GetList(long eodShipmentInformationId, DateTime shipDate)
         {
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var query = from sbo in db.EODShipmentByOrders
                             where sbo.ShipmentInformation_Id == eodShipmentInformationId
@@ -184,7 +185,7 @@ namespace EvlaVia.SLC.Library.Repository
         
         internal override List<SLCShipmentByOrder> GetAll()
         {
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 db.Configuration.LazyLoadingEnabled = false;
                 db.Configuration.AutoDetectChangesEnabled = false;

@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ namespace EvlaVia.SLC.Library.Repository
         private readonly IMapper mapper = EvlaViaAutoMapper.Configuration.CreateMapper();
         private void Insert(EODShipmentDetail eodShipmentDetail)
         {
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 db.EODShipmentDetails.Add(eodShipmentDetail);
                 db.SaveChanges();
@@ -24,7 +25,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override List<SLCShipmentDetail> LoadByShipmentInformationId(long shipmentInformationId)
         {
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentDetails =  db.EODShipmentDetails.Where(p => p.ShipmentInformation_Id == shipmentInformationId).ToList();
                 return mapper.Map<List<SLCShipmentDetail>>(eodShipmentDetails);
@@ -127,7 +128,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override List<SLCShipmentDetail> GetAll()
         {
-            using (SLCEntities db = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities db = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 db.Configuration.LazyLoadingEnabled = false;
                 db.Configuration.AutoDetectChangesEnabled = false;

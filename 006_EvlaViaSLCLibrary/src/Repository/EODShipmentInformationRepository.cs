@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 namespace EvlaVia.SLC.Library.Repository
 {
     using AutoMapper;
@@ -34,7 +35,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override SLCShipmentInformation GetByPK(long shipmentInformationId)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == shipmentInformationId);
                 return mapper.Map<SLCShipmentInformation>(eodShipmentInformation);
@@ -44,7 +45,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override int GetOpenDocuments()
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return entities.EODShipmentInformations.Count(p => p.Warehouse == wareHouse && ((p.RecordStatus == null) || (p.RecordStatus == "")));
             }
@@ -170,7 +171,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override List<SLCShipmentInformation> GetAll()
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 entities.Configuration.LazyLoadingEnabled = false;
                 entities.Configuration.AutoDetectChangesEnabled = false;
@@ -181,7 +182,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         private long Insert(EODShipmentInformation eodShipmentInformation)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 entities.EODShipmentInformations.Add(eodShipmentInformation);
                 entities.SaveChanges();
@@ -252,16 +253,16 @@ namespace EvlaVia.SLC.Library.Repository
             eodShipmentInformation.Custom9 = CustomFieldHelper.GetCustomFieldValue("EODShipmentInformation", "Custom9", shipRequest, shipResult, lstEODCustomField);
             eodShipmentInformation.Custom10 = CustomFieldHelper.GetCustomFieldValue("EODShipmentInformation", "Custom10", shipRequest, shipResult, lstEODCustomField);
 
-            eodShipmentInformation.HtmlContent1 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField1, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent2 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField2, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent3 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField3, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent4 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField4, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent5 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField5, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent6 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField6, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent7 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField7, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent8 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField8, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent9 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField9, shipRequest, shipResult, alwaysUseTextBlob: true);
-            eodShipmentInformation.HtmlContent10 = FormulaHelper.GetStringResult(EvlaViaCentral.HTMLContentFields.CustomField10, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent1 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField1, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent2 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField2, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent3 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField3, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent4 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField4, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent5 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField5, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent6 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField6, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent7 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField7, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent8 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField8, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent9 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField9, shipRequest, shipResult, alwaysUseTextBlob: true);
+            eodShipmentInformation.HtmlContent10 = FormulaHelper.GetStringResult(Config.ERP.EvlaViaCentral.HTMLContentFields.CustomField10, shipRequest, shipResult, alwaysUseTextBlob: true);
 
             Insert(eodShipmentInformation);
             return eodShipmentInformation;
@@ -274,7 +275,7 @@ namespace EvlaVia.SLC.Library.Repository
             var wareHouse = EvlaVia.Configuration.Config.License.CustomerSites.FirstOrDefault().SiteName;
             var eodShipmentInformations = new List<EODShipmentInformation>();
 
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 eodShipmentInformations = entities.EODShipmentInformations.Where(shipmentInformation => shipmentInformation.RecordStatus != "C"
                                                                                      && shipmentInformation.ShipDate <= closeoutDate
@@ -301,7 +302,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override void ChangeStatus(char recordStatus, long id)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation =entities.EODShipmentInformations.SingleOrDefault(p => p.Id == id);
                 if (eodShipmentInformation != null)
@@ -320,7 +321,7 @@ namespace EvlaVia.SLC.Library.Repository
                 trackingNumber = siLoadResult.BolNumber;
             }
 
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == slcShipmentInformation.Id);
                 if (eodShipmentInformation == null)
@@ -382,7 +383,7 @@ namespace EvlaVia.SLC.Library.Repository
                 trackingNumber = bolNumber;
             }
 
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 entities.SLCShipmentInformations.Attach(eodShipmentInformation);
                 eodShipmentInformation.IsVoidIndicator = true;
@@ -400,7 +401,7 @@ namespace EvlaVia.SLC.Library.Repository
         internal override List<SLCShipmentInformation> GetByShipRequestId(long shipRequestId)
         {
             List<EODShipmentInformation> eodShipmentInformations = new List<EODShipmentInformation>();
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 eodShipmentInformations = entities.EODShipmentInformations.Where(shipmentInformation => shipmentInformation.ShipRequest_Id == shipRequestId).ToList();
 
@@ -418,7 +419,7 @@ namespace EvlaVia.SLC.Library.Repository
         
         internal override void UpdateByTrackingNumber(string trackingNumber, bool isVoid)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.TrackingNumber == trackingNumber);
                 eodShipmentInformation.VoidIndicator = isVoid;
@@ -428,7 +429,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override void VoidShipment(long id)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == id);
                 eodShipmentInformation.VoidIndicator = true;
@@ -438,7 +439,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override void UpdateShipDate(long id)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == id);
                 if (eodShipmentInformation == null)
@@ -452,7 +453,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override void UpdateCarrierTracking(SLCShipmentInformation slcShipmentInformation, CarrierTrackingModel carrierTracking)
         {
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == slcShipmentInformation.Id);
                 if (eodShipmentInformation == null)
@@ -477,7 +478,7 @@ namespace EvlaVia.SLC.Library.Repository
             var wareHouse = EvlaVia.Configuration.Config.License.CustomerSites.FirstOrDefault().SiteName;
             var eodShipmentInformations = new List<EODShipmentInformation>();
 
-            using (var entities = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 eodShipmentInformations = entities.EODShipmentInformations.Where(shipmentInformation => shipmentInformation.ShipDate >= eodDate
                                                                                      && shipmentInformation.Warehouse == wareHouse

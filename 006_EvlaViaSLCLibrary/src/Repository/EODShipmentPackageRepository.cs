@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using AutoMapper;
 using EvlaVia.Configuration.Entities.SLC;
 using EvlaVia.Configuration.Mappers;
@@ -11,7 +12,7 @@ namespace EvlaVia.SLC.Library.Repository
     {
         internal void Insert(EODShipmentPackage eodShipmentPackage)
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.EODShipmentPackages.Add(eodShipmentPackage);
                 context.SaveChanges();
@@ -20,7 +21,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal EODShipmentPackage GetLastEodShipmentPackage()
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.EODShipmentPackages.OrderByDescending(p => p.Id).FirstOrDefault();
             }
@@ -28,7 +29,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override List<SLCShipmentPackage> GetAll()
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.Configuration.LazyLoadingEnabled = false;
                 context.Configuration.AutoDetectChangesEnabled = false;

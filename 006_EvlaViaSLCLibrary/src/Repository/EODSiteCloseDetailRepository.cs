@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using EvlaVia.Common.Models.EOD;
 using EvlaVia.Configuration.Entities;
 using System;
@@ -14,7 +15,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public List<EODSiteCloseDetail> GetAll()
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.EODSiteCloseDetails.ToList();
             }
@@ -25,7 +26,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public void InsertAll(List<EODSiteCloseDetail> lstEODSiteCloseDetails)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.EODSiteCloseDetails.AddRange(lstEODSiteCloseDetails);
                 context.SaveChanges();
@@ -50,7 +51,7 @@ namespace EvlaVia.SLC.Library.Repository
         public List<EODSiteCloseDetailModel> LoadBySiteId(long eodSiteCloseId)
 
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var detailsReport = (from eodSiteCloseDetails in context.EODSiteCloseDetails
                                      join eodShipmentInformation in context.EODShipmentInformations on eodSiteCloseDetails.EODShipmentInformation_Id equals eodShipmentInformation.Id
@@ -85,7 +86,7 @@ namespace EvlaVia.SLC.Library.Repository
         public int GetCountByEODSiteId(long eodSiteCloseId)
 
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.EODSiteCloseDetails.Count(p => p.EODSiteClose_Id == eodSiteCloseId);
             }

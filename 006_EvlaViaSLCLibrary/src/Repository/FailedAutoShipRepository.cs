@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using System;
@@ -14,7 +15,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public FailedAutoShip GetByPK(long Id)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.FailedAutoShips.FirstOrDefault(p => p.Id == Id);
             }
@@ -25,7 +26,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public FailedAutoShip GetByOrderNumber(string orderNumber, string shipDate)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var incorrectstatusevents = context.FailedAutoShips.Where(failedAutoShip => failedAutoShip.OrderId == orderNumber);
                 if (!string.IsNullOrEmpty(shipDate))
@@ -44,7 +45,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public List<FailedAutoShip> GetAll()
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.FailedAutoShips.ToList();
             }
@@ -55,7 +56,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public List<FailedAutoShip> GetShipmentsByOrderNumber(string orderNumber, string status)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.FailedAutoShips.Where(p => p.OrderId == orderNumber && p.Status == status).ToList();
             }
@@ -66,7 +67,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public int GetByStatus(string status)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.FailedAutoShips.Count(p => p.Status == status);
             }
@@ -77,7 +78,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public List<FailedAutoShipModel> Search(FailedAutoShipmentFilter filter)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var _logQuery = from failedAutoShip in context.FailedAutoShips
                                 select new FailedAutoShipModel()
@@ -120,7 +121,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public long Insert(FailedAutoShip failedAutoShip)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.FailedAutoShips.Add(failedAutoShip);
                 context.SaveChanges();
@@ -134,7 +135,7 @@ namespace EvlaVia.SLC.Library.Repository
         /// </summary>
         public void Update(FailedAutoShip failedAutoShip)
         {
-            using (var context = new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var failedAutoShipInfo = context.FailedAutoShips.FirstOrDefault(p => p.Id == failedAutoShip.Id);
 

@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -24,7 +25,7 @@ namespace EvlaVia.SLC.Library.Repository
             long shipmentInformationId, string orderId)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentByOrders.Include(p => p.SLCShipmentDetails)
                     .Where(p =>
@@ -104,7 +105,7 @@ namespace EvlaVia.SLC.Library.Repository
         private List<SLCShipmentByOrder> GetList(long eodShipmentInformationId, DateTime shipDate)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentByOrders
                     .Where(sbo => sbo.SLCShipmentInformation_Id == eodShipmentInformationId)

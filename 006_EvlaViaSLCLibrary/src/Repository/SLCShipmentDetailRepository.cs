@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +15,7 @@ namespace EvlaVia.SLC.Library.Repository
             long shipmentInformationId)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentDetails
                     .Where(p => p.SLCShipmentByOrder_Id == shipmentInformationId)
@@ -26,7 +27,7 @@ namespace EvlaVia.SLC.Library.Repository
             long slcShipmentInformationId)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentDetails
                     .Join(

@@ -1,3 +1,4 @@
+using EvlaVia.Configuration;
 using EvlaVia.Common.Models.FreightPop.GetShipment;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
@@ -24,7 +25,7 @@ namespace EvlaVia.SLC.Library.Repository
             var shipRequestId = shipRequest.Id;
 
             // Business Rule - No connection, no shipment found
-            if (String.IsNullOrWhiteSpace(EvlaViaCentral.GetConnectionString())) { return; }
+            if (String.IsNullOrWhiteSpace(Config.ERP.EvlaViaCentral.GetConnectionString())) { return; }
 
             if (shipRequest.SLCShipmentInformationId != null)
             {

@@ -11,7 +11,7 @@ namespace EvlaVia.SLC.Library.Repository.Internal
     internal class SLCShipmentPackageContentRepository
     {
         private List<dynamic> lstPackageItem = new List<dynamic>();
-        private SLCShipmentPackageRepository slcShipmentPackageRepository = new Internal.SLCShipmentPackageRepository();
+        private SLCShipmentPackageRepository slcShipmentPackageRepository = new SLCShipmentPackageRepository();
         private SLCShipmentDetailRepository slcShipmentDetailRepository = new SLCShipmentDetailRepository();
         private List<SLCShipmentPackage> lstSLCShipmentPackage = new List<SLCShipmentPackage>();
         private List<SLCShipmentDetail> lstSLCShipmentDetail = new List<SLCShipmentDetail>();
