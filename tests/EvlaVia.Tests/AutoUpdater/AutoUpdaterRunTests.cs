@@ -58,7 +58,9 @@ namespace EvlaVia.Tests.AutoUpdater
                 Assert.True((int)update["Id"] == 7 && (bool)update["IsSucceeded"] && !(bool)update["IsRunning"]);
 
                 // No licence is loaded here, so EvlaViaDB has no connection: the run ends before the new version starts.
-                Assert.Contains("ERROR: Unexpected error", log.Substring(log.IndexOf("Launching Application...")));
+                string end = log.Substring(log.IndexOf("Launching Application..."));
+                Assert.Contains("ERROR: Unexpected error", end);
+                Assert.Contains("EvlaViaDBContext", end);
                 Assert.DoesNotContain("Starting application", log);
             }
         }
