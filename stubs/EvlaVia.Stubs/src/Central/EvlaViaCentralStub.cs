@@ -57,6 +57,8 @@ namespace EvlaVia.Stubs.Central
                         Answer(ctx, true, request);
                         return;
                     case "api/LicenseApi/SaveConfigMode":
+                        Answer(ctx, true, Replace(CustomerPCs, new JObject { ["Id"] = request["Id"], ["ConfigMode"] = request["ConfigMode"], ["GroupId"] = request["GroupId"] }));
+                        return;
                     case "api/LicenseApi/UpdateCustomerPCOffline":
                         Answer(ctx, true, Replace(CustomerPCs, request));
                         return;
