@@ -41,6 +41,31 @@ namespace EvlaVia.Helpers
             return Get(endpoint, "api/EntraApi/GetEntraConfig");
         }
 
+        public ServiceResponse GetCustomerHTMLBlocks(string endpoint, int customerId)
+        {
+            return Get(endpoint, "api/HtmlBlockApi/GetCustomerHTMLBlocks?customerId=" + customerId);
+        }
+
+        public ServiceResponse DeleteHTMLBlock(string endpoint, long htmlBlockId)
+        {
+            return Post(endpoint, "api/HtmlBlockApi/DeleteHTMLBlock", new { HTMLBlockId = htmlBlockId });
+        }
+
+        public ServiceResponse GetCustomerEmailTemplates(string endpoint, int customerId)
+        {
+            return Get(endpoint, "api/EmailTemplateApi/GetCustomerEmailTemplates?customerId=" + customerId);
+        }
+
+        public ServiceResponse DeleteCustomerEmailTemplates(string endpoint, long customerEmailTemplateId)
+        {
+            return Post(endpoint, "api/EmailTemplateApi/DeleteCustomerEmailTemplates", new { CustomerEmailTemplateId = customerEmailTemplateId });
+        }
+
+        public ServiceResponse SendSupportMessage<T>(T model)
+        {
+            return Post(null, "api/SupportApi/SendSupportMessage", model);
+        }
+
         internal static ServiceResponse Post(string endpoint, string route, object request)
         {
             return Read(new HttpClient().PostJson(Endpoint(endpoint), route, request));

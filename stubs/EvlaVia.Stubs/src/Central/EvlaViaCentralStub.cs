@@ -2,7 +2,7 @@
 // Licence activation and validation are always refused: no serial key is accepted and no licence is made.
 // The other routes work on what they receive: data sources, sites, PC settings and PC updates are kept in
 // memory, notifications are recorded, and each answer returns what was stored. Sign-in (user credentials,
-// Entra) is refused; HTML blocks, backups and releases are never uploaded here, so none is found.
+// Entra) is refused; HTML blocks, e-mail templates, backups and releases are never uploaded here, so none is found.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
@@ -81,6 +81,20 @@ namespace EvlaVia.Stubs.Central
                     case "api/NotificationApi/SendConsolidationShipmentNotification":
                         Notifications.Add(request);
                         Answer(ctx, true, "Notification queued.");
+                        return;
+                    case "api/HtmlBlockApi/GetCustomerHTMLBlocks":
+                    case "api/EmailTemplateApi/GetCustomerEmailTemplates":
+                        Answer(ctx, true, "[]");
+                        return;
+                    case "api/HtmlBlockApi/DeleteHTMLBlock":
+                        Answer(ctx, false, "No HTML block " + request["HTMLBlockId"]);
+                        return;
+                    case "api/EmailTemplateApi/DeleteCustomerEmailTemplates":
+                        Answer(ctx, false, "No e-mail template " + request["CustomerEmailTemplateId"]);
+                        return;
+                    case "api/SupportApi/SendSupportMessage":
+                        Notifications.Add(request);
+                        Answer(ctx, true, "Your message has been sent.");
                         return;
                     case "api/HtmlBlockApi/GetHtmlBlock":
                         Answer(ctx, false, "No HTML block " + ctx.Request.QueryString["blockName"]);
