@@ -1,8 +1,8 @@
 // Stand-in of the EvlaViaCentral web API (licence server and central services), on 127.0.0.1.
 // Licence activation and validation are always refused: no serial key is accepted and no licence is made.
-// The other routes work on what they receive: data sources, sites, PC settings and PC updates are kept in
+// The other routes work on what they receive: data sources, sites, PC settings, backups and PC updates are kept in
 // memory, notifications are recorded, and each answer returns what was stored. Sign-in (user credentials,
-// Entra) is refused; HTML blocks, e-mail templates, backups and releases are never uploaded here, so none is found.
+// Entra) is refused; HTML blocks, e-mail templates and releases are never uploaded here, so none is found.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
@@ -25,6 +25,7 @@ namespace EvlaVia.Stubs.Central
         public List<JObject> CustomerPCUpdateDetails { get; } = new List<JObject>();
         public List<JObject> SLCERPDataSources { get; } = new List<JObject>();
         public List<JObject> Notifications { get; } = new List<JObject>();
+        public List<JObject> Backups { get; } = new List<JObject>();
 
         protected override void Handle(HttpListenerContext ctx, string body)
         {
@@ -99,8 +100,22 @@ namespace EvlaVia.Stubs.Central
                     case "api/HtmlBlockApi/GetHtmlBlock":
                         Answer(ctx, false, "No HTML block " + ctx.Request.QueryString["blockName"]);
                         return;
+                    case "api/BackupApi/UploadConfigurationSettings":
+                        var backup = Store(Backups, request, "Id");
+                        Answer(ctx, true, "Backup " + backup["Id"] + " uploaded.");
+                        return;
+                    case "api/BackupApi/GetConfigurationSettings":
+                        var customer = ctx.Request.QueryString["customerId"];
+                        Answer(ctx, true, Backups.Where(p => (string)p["CustomerId"] == customer)
+                            .Select(p => { var b = (JObject)p.DeepClone(); b.Remove("BackupData"); return b; }).ToList());
+                        return;
                     case "api/BackupApi/DownloadConfigurationSettings":
-                        Answer(ctx, false, "No backup " + ctx.Request.QueryString["backupId"]);
+                        var found = Backups.FirstOrDefault(p => (string)p["Id"] == ctx.Request.QueryString["backupId"]);
+                        Answer(ctx, found != null, found != null ? found["BackupData"] ?? new JArray() : (object)("No backup " + ctx.Request.QueryString["backupId"]));
+                        return;
+                    case "api/BackupApi/DeleteConfigurationSettings":
+                        int removed = Backups.RemoveAll(p => (long?)p["Id"] == (long?)request["Id"]);
+                        Answer(ctx, removed > 0, removed > 0 ? "Backup deleted." : "No backup " + request["Id"]);
                         return;
                     case "api/AutoUpdaterApi/GetLatestRelease":
                         Answer(ctx, false, "No release is published.");
