@@ -11,7 +11,6 @@ using System.Windows.Media;
 using Microsoft.Win32;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.AppData;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
