@@ -185,20 +185,19 @@ namespace EvlaVia.Configuration
             setting.Key = key;
             if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.OBO) setting.Value = value;
-                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Framework) setting.AltValue1 = value;
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery) setting.Value = value;
+                else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
             {
-                if (Config.ERP.Syteline.Mode == SytelineConfigMode.Soap) setting.Value = value;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.OBO) setting.Value = value;
-                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.Framework) setting.AltValue1 = value;
+                if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO) setting.Value = value;
+                else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.API) setting.Value = value;
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket) setting.Value = value;
                 else setting.AltValue1 = value;
             }
             else
@@ -242,6 +241,10 @@ namespace EvlaVia.Configuration
                     for (int i = 0; i < totalNoOfRows; i++)
                     {
                         EvlaViaSetting itemToAdd = new EvlaViaSetting();
+                        if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString()) itemToAdd.PCId = License.CustomerPC.Id;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString()) itemToAdd.SiteId = License.CustomerPC.CustomerSiteId;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString()) itemToAdd.CompanyId = Config.License.CompanyId;
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString()) itemToAdd.GroupId = Config.License.CustomerPC.GroupId;
 
                         itemToAdd.Key = totalNoOfRows > 1 ? string.Format("{0}#{1}", fieldName, i) : fieldName;
                         itemToAdd.Value = fieldValue.Substring(index, Math.Min(BufferSize, fieldValue.Length - index));

@@ -1,7 +1,6 @@
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Helpers;
-using EvlaVia.Helpers.Functions;
 using EvlaViaDynaChangeRules.Models;
 using System;
 using System.Collections.Generic;
@@ -42,7 +41,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
                 return context.CustomerReportings.Where(c => c.ReportingType == SLCDocumentType.SignCapture.ToString() &&
-                                                            (c.TriggerEvent == TriggerEvent.Checkout.ToString() || (c.TriggerEvent == TriggerEvent.Printing.ToString() &&  c.IsAllowReprint))).ToList();
+                                                            (c.TriggerEvent == TriggerEvent.Transaction.ToString() || (c.TriggerEvent == TriggerEvent.ProcessDocument.ToString() &&  c.IsAllowReprint))).ToList();
         }
         #endregion
 
