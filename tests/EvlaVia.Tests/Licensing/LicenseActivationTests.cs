@@ -36,13 +36,8 @@ namespace EvlaVia.Tests.Licensing
         [Fact]
         public void AnUnreachableServerThrowsForTheOfflinePath()
         {
-            int port;
-            using (var central = new EvlaViaCentralStub().Start())
-            {
-                port = central.Port;
-            }
-
-            var error = (string)CentralDomain.Run("http://127.0.0.1:" + port + "/", () =>
+            // Port 1 on this machine: nothing listens there, so the connection is refused.
+            var error = (string)CentralDomain.Run("http://127.0.0.1:1/", () =>
             {
                 try
                 {
