@@ -1,0 +1,48 @@
+using System.IO;
+using System.Linq;
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Entities.SQLite;
+using EvlaVia.Configuration.Repository;
+using EvlaVia.Configuration.Repository.SQLite;
+using Xunit;
+
+namespace EvlaVia.Tests.Configuration
+{
+    [Collection("Config")]
+    public class SqliteBackupTests
+    {
+        [Fact]
+        public void LegacySqliteBackupIsRestoredIntoThisPcsConfiguration()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            File.Delete(SQLitePath.Config);
+            File.Delete(SQLitePath.Backup_Destination);
+            using (var config = new ConfigContext_SQLite(SQLitePath.Config))
+            {
+                config.Accounts.Add(new Account_SQLite { CompanyName = "Acme", AccountNumber = "A12345", Description = "", Carrier = "UPS" });
+                config.EvlaViaSettings.Add(new EvlaViaSetting_SQLite { Key = "LabelPrinter", Value = "Zebra" });
+                config.SaveChanges();
+            }
+            var repository = new BackupRestoreRepository_SQLite();
+            int rowId = 1;
+
+            long backupId = repository.TakeSqliteBackup("1.0", "Nightly", "notes", ref rowId);
+
+            Assert.True(repository.IsBackupExist("Nightly"));
+            var backupData = repository.GetBackupDataByBackupId(backupId)
+                .Select(p => new BackupData { Id = p.Id, Backup_Id = p.Backup_Id, TableName = p.TableName, PrimaryKey = p.PrimaryKey, FieldName = p.FieldName, FieldValue = p.FieldValue })
+                .ToList();
+
+            Assert.True(new BackupRestoreRepository().RestoreSqliteDB(ConnectionString.EvlaViaDB, backupData));
+
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                var account = context.Accounts.Single();
+                Assert.Equal("A12345", account.AccountNumber);
+                Assert.Equal(1, account.PCId);
+                Assert.Equal("Zebra", context.SLCSettings.Single(p => p.Key == "LabelPrinter" && p.PCId == 1).Value);
+            }
+        }
+    }
+}
