@@ -14,5 +14,6 @@ namespace EvlaVia.Configuration.Entities
         public string CountryName { get; set; }
         public bool IsEvlaViaCountry { get; set; }
         public string Continent1 { get; set; }
+        public bool? IsFedExAlt { get; set; }
     }
 }

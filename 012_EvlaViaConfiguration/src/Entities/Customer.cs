@@ -9,7 +9,11 @@ namespace EvlaVia.Configuration.Entities
     public class Customer
     {
         [Key]
-        public long Order_Id { get; set; }
+        public int Order_Id { get; set; }
         public virtual Order Order { get; set; }
+        public string CustomerNumber { get; set; }
+        public string Name { get; set; }
+        public string MasterAccount { get; set; }
+        public string CustomerType { get; set; }
     }
 }

@@ -14,5 +14,6 @@ namespace EvlaVia.Configuration.Entities
         [ForeignKey("Formula_Id")]
         public Formula Formula { get; set; }
         public string DocumentText { get; set; }
+        public string DocumentType { get; set; }
     }
 }

@@ -17,5 +17,8 @@ namespace EvlaVia.Configuration.Models
         public int? Package_Id { get; set; }
         public string ServiceName { get; set; }
         public long? SiteId { get; set; }
+        public bool IsFirstRow { get; set; }
+        public bool IsEmptyRow { get; set; }
+        public string PackageName { get; set; }
     }
 }

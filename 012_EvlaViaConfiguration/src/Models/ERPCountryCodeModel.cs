@@ -9,5 +9,7 @@ namespace EvlaVia.Configuration.Models
         public string ERPCountryName { get; set; }
         public int Id { get; set; }
         public bool IsEvlavia { get; set; }
+        public bool IsLastRow { get; set; }
+        public bool IsEmptyRow { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace EvlaVia.Configuration.Models
         public string CategoryName { get; set; }
         public int Id { get; set; }
         public string Type { get; set; }
+        public string DisplayCategoryName { get; set; }
+        public string GroupName { get; set; }
     }
 }

@@ -18,5 +18,14 @@ namespace EvlaVia.Configuration.Models
         public bool IsEnabled { get; set; }
         public bool IsEvlaVia { get; set; }
         public string Name { get; set; }
+        public string CopiedFormulaType { get; set; }
+        public int? FormulaOrder { get; set; }
+        public int? DataSourceId { get; set; }
+        public string ProgramName { get; set; }
+        public string FormulaCategoryType { get; set; }
+        public string ReturnFormat { get; set; }
+        public bool IsLastRow { get; set; }
+        public bool IsEmptyRow { get; set; }
+        public bool BooleanFlag { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace EvlaVia.Configuration.Models
         public bool ShowOnlyCompletedShipment { get; set; }
         public string Status { get; set; }
         public string ToDate { get; set; }
+        public string Stations { get; set; }
     }
 }

@@ -9,9 +9,8 @@ namespace EvlaVia.Configuration.Entities.SQLite
     [Table("BackupData")]
     public class BackupData_SQLite
     {
-        [Key]
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long Id { get; set; }
-        [Key][Column(Order = 1),DatabaseGenerated(DatabaseGeneratedOption.None)]
         public long Backup_Id { get; set; }
         [MaxLength(500)]
         public string TableName { get; set; }

@@ -13,5 +13,9 @@ namespace EvlaVia.Configuration.Entities.SQLite
         public long Order_Id { get; set; }
         [NotMapped]
         public Order_SQLite Order { get; set; }
+        public string CustomerNumber { get; set; }
+        public string Name { get; set; }
+        public string MasterAccount { get; set; }
+        public string CustomerType { get; set; }
     }
 }

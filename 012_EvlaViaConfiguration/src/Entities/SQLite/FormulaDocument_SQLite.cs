@@ -15,5 +15,6 @@ namespace EvlaVia.Configuration.Entities.SQLite
         [NotMapped]
         public Formula_SQLite Formula { get; set; }
         public string DocumentText { get; set; }
+        public string DocumentType { get; set; }
     }
 }
