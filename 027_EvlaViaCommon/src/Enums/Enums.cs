@@ -118,9 +118,7 @@ namespace EvlaVia.Common.Enums
 	}
 	public enum BanyanShipmentMode
 	{
-		Integration, Logistics,
-		Test,
-		Production
+		Integration, Logistics
 	}
 	public enum BanyanStatus
 	{
@@ -325,9 +323,7 @@ namespace EvlaVia.Common.Enums
 		Order = 4,
 		Boolean = 5,
 		Action = 6,
-		VSTO = 7,
-		Active = 8,
-		System = 9
+		VSTO = 7
 	}
 	public enum FreightPayTerms
 	{
@@ -384,11 +380,9 @@ namespace EvlaVia.Common.Enums
 		EDI = 5,
 		TranSend = 6,
 		SyteLineShipConnect = 7,
-		FellowesHmdWithTranSend = 8,
-		EvlaViaPackList = 9,
-		PackingProgram = 10,
-		EvlaViaPack = 11,
-		Full = 12
+		PackingProgram = 8,
+		EvlaViaPack = 9,
+		Full = 10
 	}
 	public enum PackingType { Parcel, Pallet }
 
@@ -414,10 +408,8 @@ namespace EvlaVia.Common.Enums
 		CrossBorder = 3,
 		SLCDataMigration = 4,
 		Restore = 5,
-		ExtractBackups = 6,
-		ImportBackup = 7,
-		ProgramExit = 8,
-		UIClosing = 9
+		ImportBackup = 6,
+		ProgramExit = 7
 	}
 	public enum PrinetraConfigMode
 	{
@@ -501,7 +493,7 @@ namespace EvlaVia.Common.Enums
 		PackageProperty = 8
 	}
 	[Serializable]
-	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3, SytelineDatatable = 4, Item = 5, DataTable = 6, Source = 7, IN = 8, Array = 9, Table = 10, Observe = 11, MASTER_ORDER = 12, Brironix = 13, Header = 14, Package = 15, Prinetra = 16, Order = 17, UserDefined = 18, SINGLE_RECORD = 19, ORDER = 20, Database = 21, OrderHdrOutput = 22, ERPInvMaster = 23, Object = 24, Properties = 25, EvlaViaCentralDocument = 26, Primary = 27, SLCShipmentPackage = 28, Acclaim = 29, SHIPMENT_INFO = 30, Syspro = 31, SalesOrder = 32, Outbound = 33, SysproEntity = 34 }
+	public enum EvlaViaEntityType { Dynamic = 0, EvlaVia = 1, SLC = 2, ERP = 3 }
 	public enum ShipRequestState
 	{
 		AfterInboundTransformation = 0,
@@ -547,9 +539,7 @@ namespace EvlaVia.Common.Enums
 		OrderLineItems = 2,
 		STUFFEDPALLETS = 3,
 		_100 = 4,
-		Unknown = 5,
-		CommoditiesAtHeader = 6,
-		UsePallet = 7
+		Unknown = 5
 	}
 	public enum SwanLeapPayTerms { prepaid, collect, third_party }
 	public enum SwanLeapShipmentMode
@@ -578,10 +568,10 @@ namespace EvlaVia.Common.Enums
 		Mon = 16,
 		Orders = 17
 	}
-	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3, V1_EBus8a = 4, V1_EBus8b = 5, Brironix2020 = 6, Brironix2021 = 7, Brironix10 = 8, VersionEight_1 = 9, Pro_2_23_008 = 10, Pro_2_23_008_Plus = 11, SQL_80 = 12, SQL_80_UsingOLD = 13, X2Version = 14, PartnerVersion = 15, Pro = 16, ProCe = 17 }
-	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, Shipping, Shipment, PickTicket, TOPull, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
+	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
+	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
 	public enum SytelinePickPackShip { Pick, Pack, Ship, Shipment, WavePick, YES, PackStatus, JD_Edwards }
-	public enum SytelineVersions { Eight_Three = 0, Nine = 1, Ten = 2, v21X = 3, PickPackShip = 4, Linea6 = 5, SytelineCloud = 6, Branotor = 7, SL7 = 8, v60 = 9, FSMOnPrem = 10, UpToX3 = 11 }
+	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }
 	public enum TaxableFreight
 	{
 		AdvancedGeocodes = 0,
@@ -602,17 +592,7 @@ namespace EvlaVia.Common.Enums
 		[System.ComponentModel.Description("Log Viewer")]
 		LogViewer = 4,
 		None = 5,
-		OnTransition = 6,
-		OnCall = 7,
-		Printing = 8,
-		Checkout = 9,
-		PackingSlip = 10,
-		End = 11,
-		Labels = 12,
-		Formula = 13,
-		LabelsCompleted = 14,
-		Manual = 15,
-		AfterPrinting = 16
+		Labels = 6
 	}
 	public enum UPSFreightPayTerms
 	{

@@ -9,9 +9,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Repository.Sales;
-using EvlaVia.Configuration.Abstraction.System;
-using EvlaVia.Helpers.Repository;
 using EvlaVia.Common.Helpers;
 using EvlaVia.Helpers.Serialization;
 using EvlaVia.Helpers.Dynamic;
@@ -51,7 +48,7 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
             order.OrdTotalGoodsCost = order.OrderDetails.Select(p => p.TotalLineCost).Sum();
 
 
-            EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.Object);
+            EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             entity.EntityName = "transfer";
             entity.EntityObject = DynamicEntityHelper.CreateEntityDapper(transfer);
             order.ERPEntities.Add(entity);
