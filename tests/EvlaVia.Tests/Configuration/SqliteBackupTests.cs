@@ -16,6 +16,8 @@ namespace EvlaVia.Tests.Configuration
         public void LegacySqliteBackupIsRestoredIntoThisPcsConfiguration()
         {
             EvlaViaDbFixture.NewDatabase();
+            Directory.CreateDirectory(Path.GetDirectoryName(SQLitePath.Config));
+            Directory.CreateDirectory(Path.GetDirectoryName(SQLitePath.Backup_Destination));
             File.Delete(SQLitePath.Config);
             File.Delete(SQLitePath.Backup_Destination);
             using (var config = new ConfigContext_SQLite(SQLitePath.Config))
