@@ -8,32 +8,32 @@ namespace EvlaVia.Configuration.Carrier.SpeeDeePortal.SpecialService
     {
         public string AdultSignatureIf
         {
-            get { return Config.GetKeyValue("SpeeDeePortalSpecialServiceGeneralAdultSignatureIf", ""); }
-            set { Config.SetKeyValue("SpeeDeePortalSpecialServiceGeneralAdultSignatureIf", value, false); }
+            get { return Config.GetKeyValue("SpeeDeePortalSpecialServicesGeneralAdultSignatureIf", ""); }
+            set { Config.SetKeyValue("SpeeDeePortalSpecialServicesGeneralAdultSignatureIf", value, false); }
         }
 
         public string DeclaredValueAmount
         {
-            get { return Config.GetKeyValue("SpeeDeePortalSpecialServiceGeneralDeclaredValueAmount", ""); }
-            set { Config.SetKeyValue("SpeeDeePortalSpecialServiceGeneralDeclaredValueAmount", value, false); }
+            get { return Config.GetKeyValue("SpeeDeePortalSpecialServicesGeneralDeclaredValueAmount", ""); }
+            set { Config.SetKeyValue("SpeeDeePortalSpecialServicesGeneralDeclaredValueAmount", value, false); }
         }
 
         public string DeclaredValueIf
         {
-            get { return Config.GetKeyValue("SpeeDeePortalSpecialServiceGeneralDeclaredValueIf", ""); }
-            set { Config.SetKeyValue("SpeeDeePortalSpecialServiceGeneralDeclaredValueIf", value, false); }
+            get { return Config.GetKeyValue("SpeeDeePortalSpecialServicesGeneralDeclaredValueIf", ""); }
+            set { Config.SetKeyValue("SpeeDeePortalSpecialServicesGeneralDeclaredValueIf", value, false); }
         }
 
         public string DirectSignatureIf
         {
-            get { return Config.GetKeyValue("SpeeDeePortalSpecialServiceGeneralDirectSignatureIf", ""); }
-            set { Config.SetKeyValue("SpeeDeePortalSpecialServiceGeneralDirectSignatureIf", value, false); }
+            get { return Config.GetKeyValue("SpeeDeePortalSpecialServicesGeneralDirectSignatureIf", ""); }
+            set { Config.SetKeyValue("SpeeDeePortalSpecialServicesGeneralDirectSignatureIf", value, false); }
         }
 
         public string IndirectSignatureIf
         {
-            get { return Config.GetKeyValue("SpeeDeePortalSpecialServiceGeneralIndirectSignatureIf", ""); }
-            set { Config.SetKeyValue("SpeeDeePortalSpecialServiceGeneralIndirectSignatureIf", value, false); }
+            get { return Config.GetKeyValue("SpeeDeePortalSpecialServicesGeneralIndirectSignatureIf", ""); }
+            set { Config.SetKeyValue("SpeeDeePortalSpecialServicesGeneralIndirectSignatureIf", value, false); }
         }
     }
 }

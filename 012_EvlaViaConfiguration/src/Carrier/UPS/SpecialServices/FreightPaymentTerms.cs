@@ -8,26 +8,26 @@ namespace EvlaVia.Configuration.Carrier.UPS.SpecialServices
     {
         public string Bill3rdPartyIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceFreightPaymentTermsBill3rdPartyIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceFreightPaymentTermsBill3rdPartyIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesFreightPaymentTermsBill3rdPartyIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesFreightPaymentTermsBill3rdPartyIf", value, false); }
         }
 
         public string BillConsigneeIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceFreightPaymentTermsBillConsigneeIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceFreightPaymentTermsBillConsigneeIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesFreightPaymentTermsBillConsigneeIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesFreightPaymentTermsBillConsigneeIf", value, false); }
         }
 
         public string BillRecipientIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceFreightPaymentTermsBillRecipientIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceFreightPaymentTermsBillRecipientIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesFreightPaymentTermsBillRecipientIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesFreightPaymentTermsBillRecipientIf", value, false); }
         }
 
         public string BillingAccount
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceFreightPaymentTermsBillingAccount", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceFreightPaymentTermsBillingAccount", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesFreightPaymentTermsBillingAccount", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesFreightPaymentTermsBillingAccount", value, false); }
         }
     }
 }

@@ -8,32 +8,32 @@ namespace EvlaVia.Configuration.Carrier.UPS.SpecialServices
     {
         public string AdultSignatureRequiredIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceGeneralAdultSignatureRequiredIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceGeneralAdultSignatureRequiredIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesGeneralAdultSignatureRequiredIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesGeneralAdultSignatureRequiredIf", value, false); }
         }
 
         public string NoSignatureRequiredIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceGeneralNoSignatureRequiredIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceGeneralNoSignatureRequiredIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesGeneralNoSignatureRequiredIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesGeneralNoSignatureRequiredIf", value, false); }
         }
 
         public string ResidentialDeliveryIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceGeneralResidentialDeliveryIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceGeneralResidentialDeliveryIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesGeneralResidentialDeliveryIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesGeneralResidentialDeliveryIf", value, false); }
         }
 
         public string ShipperReleaseIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceGeneralShipperReleaseIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceGeneralShipperReleaseIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesGeneralShipperReleaseIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesGeneralShipperReleaseIf", value, false); }
         }
 
         public string SignatureRequiredIf
         {
-            get { return Config.GetKeyValue("UPSSpecialServiceGeneralSignatureRequiredIf", ""); }
-            set { Config.SetKeyValue("UPSSpecialServiceGeneralSignatureRequiredIf", value, false); }
+            get { return Config.GetKeyValue("UPSSpecialServicesGeneralSignatureRequiredIf", ""); }
+            set { Config.SetKeyValue("UPSSpecialServicesGeneralSignatureRequiredIf", value, false); }
         }
     }
 }
