@@ -61,7 +61,7 @@ namespace EvlaVia.UI.Windows
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription()
                 || Config.License.ERPName == ERPName.MoverHub.GetEnumDescription())
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.SaleOrder)
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {
                     orderIdTitle = "pick ticket number";
                     lblOrderNumberHeading.Content = $"Pick Ticket Number";

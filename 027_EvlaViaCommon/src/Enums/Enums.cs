@@ -417,10 +417,7 @@ namespace EvlaVia.Common.Enums
 		Transfer = 1,
 		CLIPPER = 2,
 		API = 3,
-		Version13 = 4,
-		SaleOrder = 5,
-		Rga = 6,
-		ProphetReleaseOne = 7
+		Version13 = 4
 	}
 	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3, CustomerPC = 4 }
 	public enum PurolatorFreightPayTerms { Collect, Prepaid }

@@ -300,7 +300,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     {
                         rdbtnP21PickTicket.IsChecked = true;
                     }
-                    else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Rga)
+                    else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Transfer)
                     {
                         rdbtnP21Tro.IsChecked = true;
                     }
@@ -1690,7 +1690,7 @@ namespace EvlaVia.UI.Windows.Workstation
             else
             {
                 lblP21PickTicket.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Prinetra.Mode = PrinetraConfigMode.Rga;
+                Config.ERP.Prinetra.Mode = PrinetraConfigMode.Transfer;
             }
             InitializeWorkstationScreen();
         }

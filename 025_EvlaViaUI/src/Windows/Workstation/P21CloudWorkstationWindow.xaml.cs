@@ -42,7 +42,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
         protected override void InitializeWorkstationScreen()
         {
-            if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.ProphetReleaseOne)
+            if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
             {
                 lblOrderNumberHeading.Content = "Pick Ticket Number";
                 chkMultipleOrders.Content = "Multiple Pick Tickets";
