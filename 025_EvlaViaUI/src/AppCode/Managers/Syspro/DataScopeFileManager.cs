@@ -294,12 +294,12 @@ namespace EvlaVia.UI.AppCode.Managers.Syspro
                     string orderNumber = "";
                     if (shipmentOrder.Dispatch != null && !string.IsNullOrEmpty(shipmentOrder.Dispatch))
                     {
-                        Config.ERP.Syspro.Mode = SysproConfigMode.OrderPack;
+                        Config.ERP.Syspro.Mode = SysproConfigMode.Dispatch;
                         orderNumber = shipmentOrder.Dispatch;
                     }
                     else
                     {
-                        Config.ERP.Syspro.Mode = SysproConfigMode.Sales;
+                        Config.ERP.Syspro.Mode = SysproConfigMode.Delivery;
                         orderNumber = shipmentOrder.Number;
                     }
 

@@ -62,7 +62,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
                     return;
             }
 
-            Config.ERP.Syspro.Mode = this.chkActivateReturnOptions.IsChecked.Value ? SysproConfigMode.Enabled : SysproConfigMode.None;
+            Config.ERP.Syspro.Mode = this.chkActivateReturnOptions.IsChecked.Value ? SysproConfigMode.Return : SysproConfigMode.None;
 
             Config.Carrier.FedEx.SpecialService.ReturnOptions.ItemDescription = this.cbxItemDescription.GetValueFromSelectedHierarchy();
             Config.Carrier.FedEx.SpecialService.ReturnOptions.EmailLabelTo = this.cbxEmailLabelTo.GetValueFromSelectedHierarchy();
@@ -88,7 +88,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
 
         private void LoadSettings()
         {
-            this.chkActivateReturnOptions.IsChecked = Config.ERP.Syspro.Mode == SysproConfigMode.Enabled;
+            this.chkActivateReturnOptions.IsChecked = Config.ERP.Syspro.Mode == SysproConfigMode.Return;
             this.chkActivateReturnOptions_Checked(null, null);
 
             this.cbxItemDescription.SetSelectedItemFromValue(Config.Carrier.FedEx.SpecialService.ReturnOptions.ItemDescription);
