@@ -553,14 +553,14 @@ namespace EvlaVia.Common.Enums
 		Framework = 4,
 		MultiCo = 5,
 		SCMDatabase = 6,
-		None = 10,
-		Custom = 11,
-		Datascope = 12,
-		Smp = 13,
-		Superv = 14,
-		Mfg = 15,
-		Mon = 16,
-		Orders = 17
+		None = 7,
+		Custom = 8,
+		Datascope = 9,
+		Smp = 10,
+		Superv = 11,
+		Mfg = 12,
+		Mon = 13,
+		Orders = 14
 	}
 	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
 	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
