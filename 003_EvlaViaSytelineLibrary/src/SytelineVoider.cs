@@ -29,7 +29,7 @@ namespace EvlaVia.Syteline.Library
             foreach (var order in orders)
             {
                 if (Config.ERP.Syteline!.Mode == Common.Enums.SytelineConfigMode.PickPackShip &&
-                    Config.ERP.Syteline!.PickPackShip == Common.Enums.SytelinePickPackShip.Shipment)
+                    Config.ERP.Syteline!.PickPackShip == Common.Enums.SytelinePickPackShip.Ship)
                 {
                     var PackDetailList = new List<object>();
                     var s = packDetailRepositoryDapper.GetCoByShipmentId(order);
@@ -72,7 +72,7 @@ namespace EvlaVia.Syteline.Library
             {
                 var soNum = string.Empty;
                 if (Config.ERP.Syteline.Mode == Common.Enums.SytelineConfigMode.PickPackShip &&
-                    Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.WavePick)
+                    Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pick)
                 {
                     soNum = orderId.Split('-')[1];
                 }

@@ -563,8 +563,8 @@ namespace EvlaVia.Common.Enums
 		Orders = 14
 	}
 	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
-	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
-	public enum SytelinePickPackShip { Pick, Pack, Ship, Shipment, WavePick, YES, PackStatus, JD_Edwards }
+	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, ERP, Prophet_21, Parent }
+	public enum SytelinePickPackShip { Pick, Pack, Ship, YES, JD_Edwards }
 	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }
 	public enum TaxableFreight
 	{

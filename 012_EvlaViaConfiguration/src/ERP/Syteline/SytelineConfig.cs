@@ -175,7 +175,7 @@ namespace EvlaVia.Configuration.ERP.Syteline
 
                 if (setting == null)
                 {
-                    return SytelineConfigMode.Color;
+                    return SytelineConfigMode.CO;
                 }
 
                 SytelineConfigMode mode;
@@ -185,7 +185,7 @@ namespace EvlaVia.Configuration.ERP.Syteline
                     return mode;
                 }
 
-                return SytelineConfigMode.Color;
+                return SytelineConfigMode.CO;
             }
             set
             {
@@ -203,7 +203,7 @@ namespace EvlaVia.Configuration.ERP.Syteline
 
                 if (setting == null)
                 {
-                    return SytelinePickPackShip.PackStatus;
+                    return SytelinePickPackShip.Pack;
                 }
 
                 SytelinePickPackShip pickPackShip;
@@ -213,7 +213,7 @@ namespace EvlaVia.Configuration.ERP.Syteline
                     return pickPackShip;
                 }
 
-                return SytelinePickPackShip.PackStatus;
+                return SytelinePickPackShip.Pack;
             }
             set
             {
