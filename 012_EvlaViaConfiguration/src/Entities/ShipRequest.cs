@@ -47,7 +47,7 @@ namespace EvlaVia.Configuration.Entities
             ShipFrom = new SLShipFrom();
             ShipTo = new ShipTo();
             ShipmentInformation = new ShipmentInformation();
-            Carrier = Carriers.NoCarrier.ToString();
+            Carrier = Carriers.Unknown.ToString();
             InternationalDocumentation = new SLInternationalDocumentation();
             InternationalCompliance = new InternationalCompliance();
             InternationalGoods = new List<SLInternationalGood>();
