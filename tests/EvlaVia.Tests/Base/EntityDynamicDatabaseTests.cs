@@ -56,7 +56,6 @@ namespace EvlaVia.Tests.Base
 
         public void Dispose()
         {
-            SQLiteConnection.ClearAllPools();
             File.Delete(file);
         }
 
