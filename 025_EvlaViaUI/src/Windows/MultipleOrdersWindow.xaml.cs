@@ -59,7 +59,7 @@ namespace EvlaVia.UI.Windows
                 }
             }
             else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription()
-                || Config.License.ERPName == ERPName.MoverHub.GetEnumDescription())
+                || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {

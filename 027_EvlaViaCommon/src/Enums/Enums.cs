@@ -274,12 +274,9 @@ namespace EvlaVia.Common.Enums
 		None = 8,
 		SytelineCloud = 9,
 		Generic = 10,
-		CentralManagerEmbedded = 11,
-		Lite = 12,
-		WebServices = 13,
-		MoverHub = 14,
-		JustWMS = 15,
-		Spruce = 16
+		Lite = 11,
+		WebServices = 12,
+		JustWMS = 13
 	}
 	public enum EmailTypes
 	{

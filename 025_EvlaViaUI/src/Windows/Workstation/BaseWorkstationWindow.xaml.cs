@@ -247,7 +247,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     }
                 }
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 var isSPSMode = Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip;
                 lblPick.Visibility = rdbtnPick.Visibility = lblPack.Visibility = rdbtnPack.Visibility = Visibility.Hidden;
@@ -316,7 +316,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 rdbtnDeliveryNote.Visibility = rdbtnDispatchNote.Visibility = lblDelivery.Visibility = lblDispatch.Visibility = Visibility.Hidden;
             }
 
-            if (Config.License.ERPName != ERPName.Syteline.ToString() && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName != ERPName.Syteline.ToString() && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 lblSRO.Visibility = rdbtnSRO.Visibility = lblTRO.Visibility = rdbtnTRO.Visibility = lblCO.Visibility = rdbtnCO.Visibility = Visibility.Hidden;
             }
@@ -340,7 +340,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 imgCrossBorder.Visibility = Visibility.Visible;
             }
 
-            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 if (Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.IsAllowParentModeSwitching)
                 {
@@ -686,7 +686,7 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         public void DisableControlsForPickPackShip()
         {
-            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip)
                 {

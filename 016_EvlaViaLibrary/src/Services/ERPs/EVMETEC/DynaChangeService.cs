@@ -45,7 +45,7 @@ namespace EvlaVia.Library.Services.ERPs.EVMETEC
         }
         public void StopService()
         {
-            if (Config.License.ERPName != (ERPName.CentralManagerEmbedded).GetEnumDescription())
+            if (Config.License.ERPName != (ERPName.Prinetra).GetEnumDescription())
             {
                 return;
             }
