@@ -8,6 +8,7 @@ namespace EvlaVia.Common.Models
         public List<EODEmailMessage> EmailMessages { get; set; } = new List<EODEmailMessage>();
         public string EmailAddresses { get; set; }
         public long? EmailTemplateId { get; set; }
+        public long? MasterEmailTemplateId { get; set; }
         public byte[] PDFReport { get; set; }
     }
 }
