@@ -33,7 +33,7 @@ namespace EvlaVia.SLC.Library.Repository
         public bool IsAnotherCloseoutRunning()
         {
             int eodTimeoutMinutes = 30;
-            int siteId = Config.License.CustomerSites.FirstOrDefault().Id;
+            long siteId = Config.License.CustomerSites.FirstOrDefault().Id;
 
             using (EvlaViaDBContext context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {

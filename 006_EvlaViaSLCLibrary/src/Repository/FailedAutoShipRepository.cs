@@ -94,7 +94,7 @@ namespace EvlaVia.SLC.Library.Repository
                                     PCName = failedAutoShip.PCName,
                                     ProcessingByPCName = failedAutoShip.ProcessingByPCName,
                                     ShipRequestJson = failedAutoShip.ShipRequestJson,
-                                    UpdatedDate = failedAutoShip.UpdatedDate
+                                    UpdatedDate = failedAutoShip.UpdatedDate ?? failedAutoShip.CreatedDate
                                 };
 
                 if (filter.Status != "All")

@@ -10,6 +10,7 @@ using EvlaVia.Configuration.Models;
 using EvlaVia.SLC.Library.Abstraction;
 using EvlaVia.SLC.Library.Repository.Internal;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Configuration.Models.Pack.Requests;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -303,7 +304,7 @@ namespace EvlaVia.SLC.Library.Repository
 
             //Ship To
 
-            ShipTo shipTo = shipResult.ShipTo;
+            Configuration.Entities.ShipTo shipTo = shipResult.ShipTo;
 
             if(shipResult.ShipTo.PostalCode == null)
             {

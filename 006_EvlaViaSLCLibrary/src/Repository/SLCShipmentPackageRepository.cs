@@ -6,6 +6,7 @@ using EvlaVia.Configuration.Cache;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Models.Pack;
+using EvlaVia.Configuration.Models.Pack.Requests;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;

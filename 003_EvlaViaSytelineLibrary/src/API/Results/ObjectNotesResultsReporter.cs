@@ -139,7 +139,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                 {
                     foreach (var shipmentParcel in shipResult.Parcels)
                     {
-                        var trackingUrl = ShipmentTracker.GetTrackingURL(shipRequest.Carrier, shipmentParcel.TrackingNumber);
+                        var trackingUrl = ShipmentTracker.GetTrackingURL(shipRequest.Carrier, shipmentParcel.TrackingNumber, "");
                         noteContent += trackingUrl + Environment.NewLine;
                     }
                 }
