@@ -13,6 +13,7 @@ namespace EvlaVia.Stubs
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
             { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
             { "P21Cloud", () => new P21Cloud.P21CloudStub() },
+            { "SytelineCloud", () => new SytelineCloud.SytelineCloudStub() },
             { "UPS", () => new Carriers.UPS.UpsStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },

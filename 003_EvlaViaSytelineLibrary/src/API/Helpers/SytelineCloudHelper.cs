@@ -18,6 +18,10 @@ namespace EvlaVia.Syteline.Library.API.Helpers
 {
     public class SytelineCloudHelper
     {
+        // Hosts of the cloud sign-on and of the IDO API; app settings point them elsewhere
+        private static string SsoHost => System.Configuration.ConfigurationManager.AppSettings["SytelineCloudSsoHost"] ?? "https://mingle-sso.inforcloudsuite.com:443";
+        private static string ApiHost => System.Configuration.ConfigurationManager.AppSettings["SytelineCloudApiHost"] ?? "https://mingle-ionapi.inforcloudsuite.com";
+
         public bool TestApiCredentials(string applicationID, string clientString, string userName, string password, string mongooseEnvironment)
         {
             bool result = false;
@@ -35,7 +39,7 @@ namespace EvlaVia.Syteline.Library.API.Helpers
             string strTest;
             OAuthResponseModel responseFromServer = null;
             var grantType = "password";
-            var url = $"https://mingle-sso.inforcloudsuite.com:443/{mongooseEnvironment}/as/token.oauth2";
+            var url = $"{SsoHost.TrimEnd('/')}/{mongooseEnvironment}/as/token.oauth2";
             var toEncode = applicationID + ":" + clientString;
             try
             {
@@ -107,9 +111,7 @@ namespace EvlaVia.Syteline.Library.API.Helpers
             request.Options.Authorization = HttpClientAuthorization.Bearer;
             request.Options.AuthToken = accessToken;
             request.Options.Headers.Add("X-Infor-MongooseConfig", mongooseConfigHeader);
-            UriBuilder uri = new UriBuilder();
-            uri.Scheme = "https";
-            uri.Host = "mingle-ionapi.inforcloudsuite.com";
+            UriBuilder uri = new UriBuilder(ApiHost);
             uri.Path = $"{ mongooseUrlPath }/CSI/IDORequestService/ido/update/{IDOString}";
             uri.Query = $"refresh=true";
             var jsonString = JsonConvert.SerializeObject(root, Formatting.Indented);
@@ -143,9 +145,7 @@ namespace EvlaVia.Syteline.Library.API.Helpers
             request.Options.Authorization = HttpClientAuthorization.Bearer;
             request.Options.AuthToken = accessToken;
             request.Options.Headers.Add("X-Infor-MongooseConfig", mongooseConfigHeader);
-            UriBuilder uri = new UriBuilder();
-            uri.Scheme = "https";
-            uri.Host = "mingle-ionapi.inforcloudsuite.com";
+            UriBuilder uri = new UriBuilder(ApiHost);
             uri.Path = $"{mongooseUrlPath}/CSI/IDORequestService/ido/load/{IDOString}";
             uri.Query = query;
             LogHelper.LogMessage($"Request: {uri}", "", "Get");
