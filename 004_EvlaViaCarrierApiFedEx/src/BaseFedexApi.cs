@@ -11,6 +11,9 @@ namespace EvlaVia.CarrierApi.FedEx
 {
     public abstract class BaseFedexApi
     {
+        // The appSettings keys FedEx_* point the client at another host (a local stand-in), read once; the carrier's hosts are the defaults.
+        private static readonly string BaseUrlDemoHost = ConfigurationManager.AppSettings["FedEx_BaseUrlDemo"] ?? "https://apis-sandbox.fedex.com";
+        private static readonly string BaseUrlLiveHost = ConfigurationManager.AppSettings["FedEx_BaseUrlLive"] ?? "https://apis.fedex.com";
         //Abstract class member variable declaration
         protected string _clientId;
         protected string _clientSecret;
@@ -37,9 +40,8 @@ namespace EvlaVia.CarrierApi.FedEx
 
         private void InitializeAbstractClass()
         {
-            // The appSettings keys FedEx_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
-            _BaseUrlDemo = ConfigurationManager.AppSettings["FedEx_BaseUrlDemo"] ?? "https://apis-sandbox.fedex.com";
-            _BaseUrlLive = ConfigurationManager.AppSettings["FedEx_BaseUrlLive"] ?? "https://apis.fedex.com";
+            _BaseUrlDemo = BaseUrlDemoHost;
+            _BaseUrlLive = BaseUrlLiveHost;
         }
 
     }

@@ -14,6 +14,11 @@ namespace EvlaVia.CarrierApi.Endicia
     /// </summary>
     public abstract class BaseEndiciaApi
     {
+        // The appSettings keys Endicia_* point the client at another host (a local stand-in), read once; the carrier's hosts are the defaults.
+        private static readonly string BaseUrlDemoHost = ConfigurationManager.AppSettings["Endicia_BaseUrlDemo"] ?? "https://api.testing.stampsendicia.com";
+        private static readonly string BaseUrlLiveHost = ConfigurationManager.AppSettings["Endicia_BaseUrlLive"] ?? "https://api.stampsendicia.com";
+        private static readonly string SigninUrlDemoHost = ConfigurationManager.AppSettings["Endicia_SigninUrlDemo"] ?? "https://signin.testing.stampsendicia.com";
+        private static readonly string SigninUrlLiveHost = ConfigurationManager.AppSettings["Endicia_SigninUrlLive"] ?? "https://signin.stampsendicia.com";
         #region --Member Variables--
         protected string _AccessToken;
         protected Mode _Mode;
@@ -50,11 +55,10 @@ namespace EvlaVia.CarrierApi.Endicia
         private void InitializeAbstractClass()
         {
             // The subclasses use the test hosts for every Mode other than Live.
-            // The appSettings keys Endicia_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
-            _BaseUrlDemo = ConfigurationManager.AppSettings["Endicia_BaseUrlDemo"] ?? "https://api.testing.stampsendicia.com";
-            _BaseUrlLive = ConfigurationManager.AppSettings["Endicia_BaseUrlLive"] ?? "https://api.stampsendicia.com";
-            _SigninUrlDemo = ConfigurationManager.AppSettings["Endicia_SigninUrlDemo"] ?? "https://signin.testing.stampsendicia.com";
-            _SigninUrlLive = ConfigurationManager.AppSettings["Endicia_SigninUrlLive"] ?? "https://signin.stampsendicia.com";
+            _BaseUrlDemo = BaseUrlDemoHost;
+            _BaseUrlLive = BaseUrlLiveHost;
+            _SigninUrlDemo = SigninUrlDemoHost;
+            _SigninUrlLive = SigninUrlLiveHost;
         }
         #endregion
     }

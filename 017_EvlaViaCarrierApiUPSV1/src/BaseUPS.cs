@@ -5,6 +5,9 @@ namespace EvlaVia.CarrierApi.UPS.V1
 {
     public abstract class BaseUPS
     {
+        // The appSettings keys UPS_* point the client at another host (a local stand-in), read once; the carrier's hosts are the defaults.
+        private static readonly string BaseUrlDemoHost = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"] ?? "https://wwwcie.ups.com";
+        private static readonly string BaseUrlLiveHost = ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com";
         protected string _AccessToken;
         protected string _AccountNo;
         protected Mode _Mode;
@@ -21,9 +24,8 @@ namespace EvlaVia.CarrierApi.UPS.V1
 
         private void InitializeAbstractClass()
         {
-            // The appSettings keys UPS_* point the client at another host (a local stand-in); the carrier's hosts are the defaults.
-            _BaseUrlDemo = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"] ?? "https://wwwcie.ups.com";
-            _BaseUrlLive = ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com";
+            _BaseUrlDemo = BaseUrlDemoHost;
+            _BaseUrlLive = BaseUrlLiveHost;
             _BaseWeightUnit = "LBS";
             _BaseDimensionUnit = "IN";
         }

@@ -13,6 +13,7 @@ namespace EvlaVia.Stubs
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
             { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
             { "UPS", () => new Carriers.UPS.UpsStub() },
+            { "FedEx", () => new Carriers.FedEx.FedExStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },

@@ -20,15 +20,31 @@ namespace EvlaVia.Tests.Carriers
         /// <summary>Runs a test body (a lambda that captures nothing) in a new app domain with this assembly's App.config.</summary>
         public static void InHostsDomain(CrossAppDomainDelegate body)
         {
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = typeof(CarrierTestData).Assembly.Location + ".config" };
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
             try
             {
-                domain.DoCallBack(body);
+                domain.SetData("body", body);
+                domain.DoCallBack(RunBody);
+                var failure = (string)domain.GetData("failure");
+                if (failure != null) Assert.Fail(failure);
             }
             finally
             {
                 AppDomain.Unload(domain);
+            }
+        }
+
+        // In the test's app domain: assertion exceptions do not cross app domains, their text does.
+        private static void RunBody()
+        {
+            try
+            {
+                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("body"))();
+            }
+            catch (Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
             }
         }
 
