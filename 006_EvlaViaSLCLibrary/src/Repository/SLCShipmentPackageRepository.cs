@@ -6,19 +6,13 @@ using EvlaVia.Configuration.Cache;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Models.Pack;
-using EvlaVia.Configuration.Models.Pack.Requests;
-using EvlaVia.Configuration.Models.Workbench;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
 using EvlaVia.SLC.Library.Abstraction;
 using EvlaVia.SLC.Library.Helpers;
 using EvlaVia.Syspro.Library.Helpers;
-using EvlaVia.Syteline.Library.Repository.PickPackShip.Fulfill;
 using EvlaVia.Syteline.Library.Repository.PickPackShip.Pack;
-using EvlaVia.Syteline.Library.Service;
-using EvlaVia.Syteline.Library.Service.PickPackShip.Pack;
-using EvlaVia.Syteline.Library.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -291,7 +285,7 @@ namespace EvlaVia.SLC.Library.Repository
         {
             try
             {
-                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.Package);
+                shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLC);
 
                 if (caseType.ToLower() == "carton")
                 {
@@ -393,7 +387,7 @@ namespace EvlaVia.SLC.Library.Repository
                         slcShipmentPackage.CaseNumber = caseNumbers[sequence].ToString();
                         slcShipmentPackage.CaseSeqNumber = sequence + 1;
 
-                        shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.Package);
+                        shipRequest.AddObjectAtCurrentIteration("SLCShipmentPackage", slcShipmentPackage, EvlaViaEntityType.SLC);
 
                         slcShipmentPackage.UCCId = CustomFieldHelper.GetCustomFieldValue("SLCShipmentPackage", "UCCID", shipRequest, shipResult, lstEODCustomField);
                         slcShipmentPackage.Custom1 = CustomFieldHelper.GetCustomFieldValue("SLCShipmentPackage", "Custom1", shipRequest, shipResult, lstEODCustomField);

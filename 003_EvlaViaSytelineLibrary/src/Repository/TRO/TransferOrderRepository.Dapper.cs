@@ -1,11 +1,9 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
-using EvlaVia.Configuration.Interfaces;
 using EvlaVia.Common.Enums;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Helpers.Extensions;
 using EvlaVia.Syteline.Library.Helpers;
 using Dapper;
 using System.Data.SqlClient;
@@ -13,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using EvlaVia.Common.Exceptions;
 
 namespace EvlaVia.Syteline.Library.Repository.TRO
 {
@@ -31,7 +28,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
 
             #region Transfer Info
 
-            if (Config.ERP.Syteline.Version == SytelineVersions.UpToX3)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 using (IDbConnection db = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
                 {
@@ -174,18 +171,18 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             shipOrder.ERPEntities = new List<EvlaViaEntity>();
 
             #region Transfer Entity
-            var eTransferOrder = new EvlaViaEntity(EvlaViaEntityType.Observe);
+            var eTransferOrder = new EvlaViaEntity(EvlaViaEntityType.ERP);
             eTransferOrder.EntityObject = DynamicEntityHelper.CreateEntityDapper(transferOrder);
-            eTransferOrder.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "transfer_mst" : "transfer";
+            eTransferOrder.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "transfer_mst" : "transfer";
             shipOrder.ERPEntities.Add(eTransferOrder);
             #endregion
 
             #region From
             if (fromWarehouse != null)
             {
-                var eFromWarehouse = new EvlaViaEntity(EvlaViaEntityType.Observe);
+                var eFromWarehouse = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 eFromWarehouse.EntityObject = DynamicEntityHelper.CreateEntityDapper(fromWarehouse);
-                eFromWarehouse.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "whse_mst" : "whse";
+                eFromWarehouse.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "whse_mst" : "whse";
                 shipOrder.ERPEntities.Add(eFromWarehouse);
             }
             #endregion
@@ -193,9 +190,9 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
             #region shipVia
             if (shipVia != null)
             {
-                var eShipVia = new EvlaViaEntity(EvlaViaEntityType.Observe);
+                var eShipVia = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 eShipVia.EntityObject = DynamicEntityHelper.CreateEntityDapper(shipVia);
-                eShipVia.EntityName = Config.ERP.Syteline.Version == SytelineVersions.UpToX3 ? "shipcode_mst" : "shipcode";
+                eShipVia.EntityName = Config.ERP.Syteline.Version == SytelineVersions.Nine ? "shipcode_mst" : "shipcode";
                 shipOrder.ERPEntities.Add(eShipVia);
             }
             #endregion
@@ -230,7 +227,7 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
         {
             dynamic transfer = null;
             string sql = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.UpToX3)
+            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
             {
                 sql = "Select * From transfer_mst where trn_num = @trn_num";
             }

@@ -8,17 +8,11 @@ using EvlaVia.Common;
 using EvlaVia.Common.Enums;
 using Newtonsoft.Json;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Entities.ServiceEntities.Requests;
 using EvlaVia.Helpers;
 using Dapper;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.EntityModel;
 using EvlaVia.Prinetra.Library.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
-using EVMETEC.Clients.V1.Data.BuySide;
-using static EvlaVia.Prinetra.Library.EntityModel.POTypes;
-using EvlaVia.Helpers.DynamicChangeRules;
-using EvlaVia.Common.Services;
 using EvlaViaDynaChangeRules.Models;
 using EvlaVia.Prinetra.Library.Entities;
 
@@ -33,7 +27,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>("select * from oe_hdr_ud where order_no = @orderNo", new { orderNo }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "oe_hdr_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "oe_hdr_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
 
@@ -42,7 +36,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>("select * from customer_ud where customer_id = @customerId", new { customerId }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "customer_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "customer_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
 
@@ -54,7 +48,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 var query = connection.Query<dynamic>(sqlCommand, new { customerId, company_Id }).FirstOrDefault();
 
                 if (query != null)
-                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "ship_to_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
+                    order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "ship_to_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(query) });
 
             }
         }
@@ -73,7 +67,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
                 CustomerType = pCustomer.ar_batch_type
             };
 
-            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.UserDefined) { EntityName = "Customer", EntityObject = DynamicEntityHelper.CreateEntityDapper(pCustomer) });
+            order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP) { EntityName = "Customer", EntityObject = DynamicEntityHelper.CreateEntityDapper(pCustomer) });
 
 
         }

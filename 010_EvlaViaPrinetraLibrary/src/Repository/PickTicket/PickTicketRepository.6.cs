@@ -7,24 +7,9 @@ using Dapper;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Managers;
-using EvlaVia.Exceptions;
 using EvlaVia.Expressions;
-using EvlaVia.Expressions.Builders;
-using EvlaVia.Expressions.Repository.Query;
-using EvlaVia.Expressions.Repository.Request;
-using EvlaVia.Expressions.Repository.Response;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.Interface.Models;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Facades.Prinetra;
-using EvlaVia.Prinetra.Library.Repository.ACH;
-using EvlaVia.Prinetra.Library.Repository.BillOfLading;
-using EvlaVia.Prinetra.Library.Repository.CountryOfOrigin;
-using EvlaVia.Prinetra.Library.Repository.OEHeader;
-using EvlaVia.Prinetra.Library.Repository.Product;
-using EvlaVia.Prinetra.Library.Repository.PurchaseOrder;
-using EvlaVia.Prinetra.Library.Repository.Shipping;
 
 namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 {
@@ -102,12 +87,12 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
             order.OrdTotalInvoiceCharge = order.OrderDetails.Sum(p => p.TotalLineCharge);
             order.OrdTotalGoodsCost = order.OrderDetails.Select(p => p.TotalLineCost).Sum();
 
-            var pickTicketEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+            var pickTicketEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             pickTicketEntity.EntityName = "PickTicket";
             pickTicketEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(pickTicket));
             order.ERPEntities.Add(pickTicketEntity);
 
-            var oeHdrEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+            var oeHdrEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
             oeHdrEntity.EntityName = "OrderHeader";
             oeHdrEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(oeHeader));
             order.ERPEntities.Add(oeHdrEntity);
@@ -115,7 +100,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
             if (oeHeader.contact_id != null)
             {
                 var contactData = connection.Query<dynamic>("select * from contacts where id = @contactId", new { contactId = (object)oeHeader.contact_id }).FirstOrDefault();
-                var contactEntity = new EvlaViaEntity(EvlaViaEntityType.ORDER);
+                var contactEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
                 contactEntity.EntityName = "Contact";
                 contactEntity.EntityObject = (DynamicEntityHelper.CreateEntityDapper(contactData));
                 order.ERPEntities.Add(contactEntity);

@@ -1,18 +1,13 @@
 using Dapper;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Interfaces;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Expressions.EntityModels;
-using EvlaVia.Expressions.Enums;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Dynamic;
-using EvlaVia.EVMETEC.Extensions.Models;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Security.Cryptography;
 using EvlaVia.Prinetra.Library.Abstraction;
-using EvlaVia.Prinetra.Library.Parameter;
 
 namespace EvlaVia.Prinetra.Library.Repository.Transfer;
 
@@ -33,7 +28,7 @@ internal partial class TransferOrderRepository : OrderRepository
                 order.SoldStateProv = address.mail_state;
                 order.SoldCountryName = address.mail_country;
                 order.SoldPostalCode = address.mail_postal_code;
-                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.OrderHdrOutput)
+                order.ERPEntities.Add(new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "Address",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(address),

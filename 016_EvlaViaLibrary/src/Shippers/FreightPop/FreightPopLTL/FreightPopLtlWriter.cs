@@ -200,7 +200,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             {
                 DoNotConsolidateMultiOrder(items);
             }
-            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.CommoditiesAtHeader.ToString())
+            else if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.LTLCommodities == SwanLeapCommodities.ClassNotAssignedByLineItem.ToString())
             {
                 DoNotConsolidateByClass(items);
             }
@@ -424,7 +424,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
                     double.TryParse(line.ItemWeight, out weight);
                     double.TryParse(line.ShipQty, out quantity);
 
-                    shipRequest.AddObjectAtCurrentIteration("OrderDetail", line, EvlaViaEntityType.Order);
+                    shipRequest.AddObjectAtCurrentIteration("OrderDetail", line, EvlaViaEntityType.EvlaVia);
 
                     var nmfcDescription = FormulaHelper.GetStringResult(nmfc, shipRequest);
 
