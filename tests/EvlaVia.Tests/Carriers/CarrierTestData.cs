@@ -21,18 +21,12 @@ namespace EvlaVia.Tests.Carriers
         public static void InHostsDomain(CrossAppDomainDelegate body)
         {
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            // Not unloaded: under Mono, unloading a domain that has opened SQLite (EvlaViaDB) ends the test process.
             var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
-            try
-            {
-                domain.SetData("body", body);
-                domain.DoCallBack(RunBody);
-                var failure = (string)domain.GetData("failure");
-                if (failure != null) Assert.Fail(failure);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            domain.SetData("body", body);
+            domain.DoCallBack(RunBody);
+            var failure = (string)domain.GetData("failure");
+            if (failure != null) Assert.Fail(failure);
         }
 
         // In the test's app domain: assertion exceptions do not cross app domains, their text does.
