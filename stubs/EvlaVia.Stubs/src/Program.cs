@@ -17,6 +17,7 @@ namespace EvlaVia.Stubs
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
+            { "FirstMile", () => new Carriers.FirstMile.FirstMileStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 

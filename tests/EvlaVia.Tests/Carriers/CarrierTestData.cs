@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using EvlaVia.Stubs;
 using EvlaVia.CarrierApi.Common.Models;
+using EvlaVia.Configuration.Entities;
 using Xunit;
 
 namespace EvlaVia.Tests.Carriers
@@ -44,7 +45,23 @@ namespace EvlaVia.Tests.Carriers
 
         /// <summary>Starts a stand-in on the port of the host that the appSettings key (App.config) points the client at.</summary>
         public static StubServer StartAt(StubServer stub, string appSettingsKey) =>
-            stub.Start(new Uri(ConfigurationManager.AppSettings[appSettingsKey]).Port);
+            StartAt(stub, new Uri(ConfigurationManager.AppSettings[appSettingsKey]).Port);
+
+        // The previous test's stand-in on the same port may take a moment to let it go.
+        public static StubServer StartAt(StubServer stub, int port)
+        {
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    return stub.Start(port);
+                }
+                catch (Exception) when (attempt < 20)
+                {
+                    System.Threading.Thread.Sleep(250);
+                }
+            }
+        }
 
         public static ShipFromModel From() => new ShipFromModel
         {
@@ -59,5 +76,18 @@ namespace EvlaVia.Tests.Carriers
         };
 
         public static ParcelModel Box(double pounds) => new ParcelModel { ParActualWeight = pounds, Length = 12, Width = 10, Height = 8, WeightUnit = "LB", DimensionUnit = "IN" };
+
+        public static ShipRequest ShipRequestOf(double pounds)
+        {
+            var request = new ShipRequest();
+            request.InitializeObjects();
+            request.ShipFrom = new SLShipFrom { Company = "EvlaVia Warehouse", Attention = "Shipping", Address1 = "1 Dock St", City = "Madison", StateProvinceCounty = "WI", PostalCode = "53703", CountryName = "US", CountryCodeIso = "US", Telephone = "6085550100" };
+            request.ShipTo = new ShipTo { Company = "Customer Inc", Attention = "Receiving", Address1 = "9 Main St", City = "St. Louis", StateProvinceCounty = "MO", PostalCode = "63101", CountryName = "US", CountryCodeIso = "US", Telephone = "3145550100", IsResidential = true };
+            request.ShipmentInformation.MultiOrderId = "ORD" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            request.ShipmentInformation.DescOfGoods = "Parts";
+            request.ShipmentInformation.ShipActualWeight = pounds;
+            request.Parcels.Add(new Parcel { ParActualWeight = pounds, Length = 12, Width = 10, Height = 8 });
+            return request;
+        }
     }
 }

@@ -22,19 +22,6 @@ namespace EvlaVia.Tests.Carriers
     [Collection("Carrier hosts")]
     public class DhlEcommerceAndRateManagerTests
     {
-        private static ShipRequest Request(double pounds)
-        {
-            var request = new ShipRequest();
-            request.InitializeObjects();
-            request.ShipFrom = new SLShipFrom { Company = "EvlaVia Warehouse", Attention = "Shipping", Address1 = "1 Dock St", City = "Madison", StateProvinceCounty = "WI", PostalCode = "53703", CountryName = "US", CountryCodeIso = "US", Telephone = "6085550100" };
-            request.ShipTo = new ShipTo { Company = "Customer Inc", Attention = "Receiving", Address1 = "9 Main St", City = "St. Louis", StateProvinceCounty = "MO", PostalCode = "63101", CountryName = "US", CountryCodeIso = "US", Telephone = "3145550100", IsResidential = true };
-            request.ShipmentInformation.MultiOrderId = "DHL" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            request.ShipmentInformation.DescOfGoods = "Parts";
-            request.ShipmentInformation.ShipActualWeight = pounds;
-            request.Parcels.Add(new Parcel { ParActualWeight = pounds, Length = 12, Width = 10, Height = 8 });
-            return request;
-        }
-
         [Fact]
         public void DhlEcommerce_TokenAndDomesticLabel_AWeightRoundedToZeroCancelsTheRequest()
         {
@@ -46,14 +33,14 @@ namespace EvlaVia.Tests.Carriers
                     Assert.Null(api.GetAccessToken("dhl-id", "wrong").access_token);
                     var token = api.GetAccessToken("dhl-id", "dhl-secret").access_token;
 
-                    var request = Request(3);
+                    var request = ShipRequestOf(3);
                     api.CreateDomesticLabel(token, request);
                     var file = request.ShipmentInformation.MultiOrderId + ".png";
                     Assert.False(request.IsCancelled);
                     Assert.True(new FileInfo(file).Length > 0);
                     File.Delete(file);
 
-                    var light = Request(0.4);
+                    var light = ShipRequestOf(0.4);
                     api.CreateDomesticLabel(token, light);
                     Assert.True(light.IsCancelled);
                     Assert.Equal("FirstMile_Failed", light.ShipmentInformation.Reference5);
@@ -75,7 +62,7 @@ namespace EvlaVia.Tests.Carriers
                     var manager = new RateManager();
                     manager.ApiProviders.Add(new UpsRateManager("ups-token", "A1B2C3", Mode.Demo));
                     manager.ApiProviders.Add(new UspsApiManager(uspsToken, Mode.Demo));
-                    var request = Request(3);
+                    var request = ShipRequestOf(3);
 
                     var answers = manager.GetRatesNew(request.ShipFrom, request.ShipTo, request.Parcels);
 
