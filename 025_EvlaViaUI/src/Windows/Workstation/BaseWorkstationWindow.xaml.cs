@@ -247,7 +247,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     }
                 }
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 var isSPSMode = Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip;
                 lblPick.Visibility = rdbtnPick.Visibility = lblPack.Visibility = rdbtnPack.Visibility = Visibility.Hidden;
@@ -300,7 +300,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     {
                         rdbtnP21PickTicket.IsChecked = true;
                     }
-                    else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Rga)
+                    else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.Transfer)
                     {
                         rdbtnP21Tro.IsChecked = true;
                     }
@@ -316,7 +316,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 rdbtnDeliveryNote.Visibility = rdbtnDispatchNote.Visibility = lblDelivery.Visibility = lblDispatch.Visibility = Visibility.Hidden;
             }
 
-            if (Config.License.ERPName != ERPName.Syteline.ToString() && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName != ERPName.Syteline.ToString() && Config.License.ERPName != EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 lblSRO.Visibility = rdbtnSRO.Visibility = lblTRO.Visibility = rdbtnTRO.Visibility = lblCO.Visibility = rdbtnCO.Visibility = Visibility.Hidden;
             }
@@ -340,7 +340,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 imgCrossBorder.Visibility = Visibility.Visible;
             }
 
-            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 if (Config.ERP.Syteline.OrderOptions.OrderProcessing.ShipmentProcessing.IsAllowParentModeSwitching)
                 {
@@ -686,7 +686,7 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         public void DisableControlsForPickPackShip()
         {
-            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Spruce))
+            if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip)
                 {
@@ -1690,7 +1690,7 @@ namespace EvlaVia.UI.Windows.Workstation
             else
             {
                 lblP21PickTicket.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 194, 233));
-                Config.ERP.Prinetra.Mode = PrinetraConfigMode.Rga;
+                Config.ERP.Prinetra.Mode = PrinetraConfigMode.Transfer;
             }
             InitializeWorkstationScreen();
         }
