@@ -1,5 +1,5 @@
+using EvlaVia.Configuration;
 using AutoMapper;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities.SLC;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.SLC.Library.Abstraction;
@@ -12,7 +12,7 @@ namespace EvlaVia.SLC.Library.Repository
     {
         internal void Insert(EODShipmentPackage eodShipmentPackage)
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.EODShipmentPackages.Add(eodShipmentPackage);
                 context.SaveChanges();
@@ -21,7 +21,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal EODShipmentPackage GetLastEodShipmentPackage()
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return context.EODShipmentPackages.OrderByDescending(p => p.Id).FirstOrDefault();
             }
@@ -29,7 +29,7 @@ namespace EvlaVia.SLC.Library.Repository
 
         internal override List<SLCShipmentPackage> GetAll()
         {
-            using (SLCEntities context = new SLCEntities(EvlaViaCentral.GetConnectionString()))
+            using (SLCEntities context = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.Configuration.LazyLoadingEnabled = false;
                 context.Configuration.AutoDetectChangesEnabled = false;
