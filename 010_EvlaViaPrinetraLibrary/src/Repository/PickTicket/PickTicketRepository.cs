@@ -1,9 +1,7 @@
 using Dapper;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Architecture.Model;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Extensions;
 using EvlaVia.Helpers.Dynamic;
 using EvlaVia.Prinetra.Library.Abstraction;
 using System.Collections.Generic;
@@ -12,7 +10,7 @@ using System.Linq;
 
 namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 {
-    internal class PickTicketRepository : OrderRepository
+    internal partial class PickTicketRepository : OrderRepository
     {
         #region general load methods
         internal override EvlaVia.Configuration.Entities.Order LoadByPickTicket(decimal number)
@@ -81,7 +79,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
             foreach (var item in freightCodes)
             {
-                EvlaViaEntity po = new EvlaViaEntity(EvlaViaEntityType.Database)
+                EvlaViaEntity po = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "FreightCode",
                     EntityObject = DynamicEntityHelper.CreateEntityDapper(item)
