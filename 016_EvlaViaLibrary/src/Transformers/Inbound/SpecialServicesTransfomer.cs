@@ -35,11 +35,8 @@ namespace EvlaVia.Library.Transformers.Inbound
             this.shipRequest = shipRequest;
             isFreeFreightTakesPrecedence = Config.ERP.FreightCharges.FreeFreight.IsFreeFreightTakesPrecedence;
             InitializeConfigurationFields();
+            PerformCODTermsTransformation();
             PerformCarrierSpecificTransformation();
-            if (shipRequest.ShipmentInformation.IsCOD)
-            {
-                PerformCODTermsTransformation();
-            }
         }
 
         internal abstract void InitializeConfigurationFields();

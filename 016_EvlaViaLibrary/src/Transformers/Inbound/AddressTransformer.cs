@@ -1,0 +1,38 @@
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Expressions;
+
+namespace EvlaVia.Library.Transformers.Inbound
+{
+    /// <summary>
+    /// Fills the ship-to address of a ship request from the ERP's ship-to settings, each a formula
+    /// over the loaded order; a blank setting keeps what the order loading put there.
+    /// </summary>
+    public class AddressTransformer
+    {
+        public void PopulateShipFromShipTo(ShipRequest shipRequest)
+        {
+            var settings = Config.ERP.OrderOptions.GeneralSetup.ShipTo;
+            shipRequest.ShipTo = shipRequest.ShipTo ?? new ShipTo();
+            ShipTo shipTo = shipRequest.ShipTo;
+            shipTo.Company = GetValue(settings.Company, shipRequest, shipTo.Company);
+            shipTo.Attention = GetValue(settings.Contact, shipRequest, shipTo.Attention);
+            shipTo.Address1 = GetValue(settings.Address1, shipRequest, shipTo.Address1);
+            shipTo.Address2 = GetValue(settings.Address2, shipRequest, shipTo.Address2);
+            shipTo.City = GetValue(settings.City, shipRequest, shipTo.City);
+            shipTo.StateProvinceCounty = GetValue(settings.State, shipRequest, shipTo.StateProvinceCounty);
+            shipTo.PostalCode = GetValue(settings.PostalCode, shipRequest, shipTo.PostalCode);
+            shipTo.CountryName = GetValue(settings.Country, shipRequest, shipTo.CountryName);
+            shipTo.Telephone = GetValue(settings.PhoneExt, shipRequest, shipTo.Telephone);
+        }
+
+        private static string GetValue(string rule, ShipRequest shipRequest, string currentValue)
+        {
+            if (string.IsNullOrWhiteSpace(rule))
+            {
+                return currentValue;
+            }
+            return FormulaHelper.GetStringResult(rule, shipRequest);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.FreightPopLTL
+{
+    public class FreightPopLTLAsnTransformer : ASNTransformer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.Generic
+{
+    public class GenericAsnTransformer : ASNTransformer
+    {
+    }
+}

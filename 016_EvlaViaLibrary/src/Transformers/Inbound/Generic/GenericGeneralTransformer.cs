@@ -1,0 +1,13 @@
+namespace EvlaVia.Library.Transformers.Inbound.Generic
+{
+    public class GenericGeneralTransformer : GeneralTransformer
+    {
+        internal override void InitializeConfigurationFields()
+        {
+        }
+
+        internal override void CarrierSpecificTransformation()
+        {
+        }
+    }
+}

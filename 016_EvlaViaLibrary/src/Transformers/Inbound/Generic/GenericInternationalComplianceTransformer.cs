@@ -1,0 +1,17 @@
+namespace EvlaVia.Library.Transformers.Inbound.Generic
+{
+    public class GenericInternationalComplianceTransformer : InternationalComplianceTransformer
+    {
+        internal override void InitializeConfigurationFields()
+        {
+        }
+
+        internal override void PerformCarrierspecificNaftaTransformation()
+        {
+        }
+
+        internal override void PerformCarrierSpecificTransformation()
+        {
+        }
+    }
+}

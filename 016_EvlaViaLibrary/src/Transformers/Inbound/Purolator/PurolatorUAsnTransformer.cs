@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.Purolator
+{
+    public class PurolatorUAsnTransformer : ASNTransformer
+    {
+    }
+}

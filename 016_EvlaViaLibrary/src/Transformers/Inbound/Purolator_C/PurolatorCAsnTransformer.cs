@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.Purolator_C
+{
+    public class PurolatorCAsnTransformer : ASNTransformer
+    {
+    }
+}

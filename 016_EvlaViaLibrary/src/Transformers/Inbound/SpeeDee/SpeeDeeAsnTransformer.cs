@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.SpeeDee
+{
+    public class SpeeDeeAsnTransformer : ASNTransformer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.SwanLeapLTL
+{
+    public class SwanLeapLTLAsnTransformer : ASNTransformer
+    {
+    }
+}

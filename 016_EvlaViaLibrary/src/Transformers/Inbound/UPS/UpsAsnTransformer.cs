@@ -1,0 +1,6 @@
+namespace EvlaVia.Library.Transformers.Inbound.UPS
+{
+    public class UpsAsnTransformer : ASNTransformer
+    {
+    }
+}
