@@ -20,23 +20,21 @@ namespace EvlaVia.Library.Diagnostics
             ScanAllApplication();
         }
 
-        /// <summary>Checks every carrier program and connection setting the shippers read.</summary>
+        /// <summary>Checks the settings of every carrier program the licence has.</summary>
         public void ScanAllApplication()
         {
             Errors.Clear();
             Warnings.Clear();
 
             var usps = Config.Carrier.USPS.SpecialService.General;
-            if (usps.CarrierApp == Carriers.Endicia.ToString() && string.IsNullOrWhiteSpace(usps.EndiciaWindowTitle))
+            bool hasUsps = Config.License.HasUSPStampDotCom == true;
+            if (hasUsps && usps.CarrierApp == Carriers.Endicia.ToString() && string.IsNullOrWhiteSpace(usps.EndiciaWindowTitle))
                 AddError("Endicia window title cannot be blank, please set its value in config manager.");
-            if (usps.CarrierApp == Carriers.STAMPSDotCom.ToString() && string.IsNullOrWhiteSpace(usps.StampsWindowTitle))
+            if (hasUsps && usps.CarrierApp == Carriers.STAMPSDotCom.ToString() && string.IsNullOrWhiteSpace(usps.StampsWindowTitle))
                 AddError("Stamps window title cannot be blank, please set its value in config manager.");
 
             var speeDee = Config.Carrier.SpeeDee.SpecialServices.General;
-            bool isSpeeDeeSetUp = !string.IsNullOrWhiteSpace(speeDee.SpeeDeeWindowTitle)
-                || !string.IsNullOrWhiteSpace(speeDee.SpeeDeeDatabaseDirPath)
-                || !string.IsNullOrWhiteSpace(Config.SystemSetup.AdminOptions.AutoStartup.SpeeDeePath);
-            if (isSpeeDeeSetUp)
+            if (Config.License.HasSpeeDee == true)
             {
                 if (string.IsNullOrWhiteSpace(speeDee.SpeeDeeWindowTitle))
                     AddError("Spee Dee window title cannot be blank, please set its value in config manager.");
