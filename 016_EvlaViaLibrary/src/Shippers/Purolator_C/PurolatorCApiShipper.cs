@@ -1,7 +1,5 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Interfaces;
 using EvlaVia.CarrierApi.Common.Enums;
-using EvlaVia.CarrierApi.Common.Enums.Fedex;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.PurolatorC.ShipWebReference;
 using EvlaVia.CarrierApi.PurolatorC.V1;
@@ -9,13 +7,8 @@ using static EvlaVia.Common.Enums.FormulaType;
 using EvlaVia.Common.Models;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Export;
 using EvlaVia.Helpers;
 using EvlaVia.Library;
-using EvlaVia.Library.Entities;
-using EvlaVia.Syspro.Library.Entities;
-using EvlaVia.Syspro.Library.Tasks;
-using EvlaVia.Syspro.Library.Threading;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -138,7 +131,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
 
                     string logFileName = AppDomain.CurrentDomain.BaseDirectory + "Logs\\RequestJson_" + shipRequest.ParentOrder.SalesOrder + "_" + shipRequest.Id.ToString() + ".txt";
                     LogHelper.LogError(shipResponse.JsonRequest.ToString(), logFileName);
-                    LogHelper.LogMessage("PurolatorCApiShipper is failed: " + shipResponse.Message, methodName: "ShipToCarrier");
+                    LogHelper.LogMessage("PurolatorCApiShipper is failed: " + shipResponse.Message, source: "ShipToCarrier");
                     return false;
                 }
 
@@ -146,7 +139,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             }
             catch (Exception ex)
             {
-                LogHelper.LogMessage(ex.ToString(), methodName: "ShipToCarrier");
+                LogHelper.LogMessage(ex.ToString(), source: "ShipToCarrier");
             }
 
             return true;
