@@ -4,6 +4,7 @@ using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Helpers;
 using EvlaVia.Library.Labels;
 using EvlaVia.Library.Shippers.Banyan.Api.Models;
+using BanyanPayTypes = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
 using EvlaVia.WPF.UserControls.Windows;
 using System;
 using System.Linq;
@@ -65,7 +66,7 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             shipResult.ShipmentInformation.IsVoidIndicator = false;
             shipResult.ShipmentInformation.LoadID = loadDetail.Loadinfo.LoadID;
-            if (loadDetail.BillTo.PayType == BanyanPayTypes.Collect)
+            if (loadDetail.BillTo.PayType == (int)BanyanPayTypes.Collect)
             {
                 shipResult.ShipmentInformation.CarrierFreightPayTerms = "BILL FREIGHT COLLECT";
             }
@@ -323,7 +324,7 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             shipmentResult.LTLPieceQuantity = ltlPieceQuantity;
 
-            shipmentResult.NumberOfParcels = Convert.ToInt32(XmlHelper.SelectString(resultsXml, "Banyan/Load/ShippingQty"));
+            shipmentResult.NumberOfParcels = Convert.ToInt32(XmlHelper.SelectString(resultsXml.OuterXml, "Banyan/Load/ShippingQty"));
 
             return shipmentResult;
         }

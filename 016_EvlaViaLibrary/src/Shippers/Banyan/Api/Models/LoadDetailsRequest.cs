@@ -1,4 +1,3 @@
-using EvlaVia.Library.BusinessObjects;
 using System.Collections.Generic;
 
 namespace EvlaVia.Library.Shippers.Banyan.Api.Models
