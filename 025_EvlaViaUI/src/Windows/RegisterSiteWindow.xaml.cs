@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using EvlaVia.Common.Models;
 using EvlaVia.Common.Models.Licensing;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;

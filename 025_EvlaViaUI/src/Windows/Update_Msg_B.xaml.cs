@@ -1,6 +1,6 @@
 using EvlaVia.Common.Enums;
 using EvlaVia.Common.Models;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AutoUpdater;
 using System.Diagnostics;

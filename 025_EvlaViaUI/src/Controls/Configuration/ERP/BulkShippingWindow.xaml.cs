@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using EvlaVia.Helpers.Extensions;
 using EvlaVia.Helpers;
 
 namespace EvlaVia.UI.Controls.Configuration.ERP

@@ -1,5 +1,5 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config.ERP.International;
+using EvlaVia.Configuration.ERP.International;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Configuration.Entities.EvlaViaDB;
@@ -14,7 +14,7 @@ using System.Windows.Input;
 using EvlaVia.Configuration.Models;
 using EvlaVia.UI.Windows;
 using EvlaVia.Configuration.Config.License;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Common.Utils.Events;
 using EvlaVia.Common.Utils;
 using EvlaVia.UI.Controls.Configuration.SystemSetup.ResourceManager;

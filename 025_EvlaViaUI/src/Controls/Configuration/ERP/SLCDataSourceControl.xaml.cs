@@ -6,6 +6,7 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
+using ApiHelper = EvlaVia.Helpers.ApiHelper;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;
@@ -249,7 +250,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             catch (Exception ex)
             {
-                LogHelper.LogMessage(ex.ToString(), methodName: "SaveSettings_DoWork");
+                LogHelper.LogMessage(ex.ToString(), source: "SaveSettings_DoWork");
 
                 Dispatcher.Invoke(new Action(() =>
                 {
@@ -436,7 +437,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             catch (Exception ex)
             {
-                LogHelper.LogMessage(ex.ToString(), methodName: "DataSourceComboBoxOpened_DoWork");
+                LogHelper.LogMessage(ex.ToString(), source: "DataSourceComboBoxOpened_DoWork");
 
                 Dispatcher.Invoke(new Action(() =>
                 {
@@ -725,7 +726,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.LogMessage(ex.ToString(), methodName: "Test_MouseDown");
+                    LogHelper.LogMessage(ex.ToString(), source: "Test_MouseDown");
 
                     Dispatcher.Invoke(new Action(() =>
                     {

@@ -1,6 +1,6 @@
 using EvlaVia.CarrierApi.Common.Response;
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Configuration.Models;

@@ -325,7 +325,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
         }
         private void TextBox_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
-            e.Handled = !Helpers.Utils.IsTextAllowed(e.Text);
+            e.Handled = !EvlaVia.Helpers.Utils.IsTextAllowed(e.Text);
         }
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
@@ -446,7 +446,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
                 password = Expressions.FormulaHelper.GetStringResult(Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password);
             }
             var loginRes = new Common.Models.FreightPop.GetTokenRequest() {Username= username,Password= password };
-            var tokenRes = Helpers.ApiClient.PostJson<Common.Models.FreightPop.GetTokenRequest, Common.Models.FreightPop.GetTokenResponse>(baseUrl, "token/getToken", loginRes, "", "").Result;
+            var tokenRes = EvlaVia.Helpers.ApiClient.PostJson<Common.Models.FreightPop.GetTokenRequest, Common.Models.FreightPop.GetTokenResponse>(baseUrl, "token/getToken", loginRes, "", "").Result;
             if (tokenRes.Code == 200 || tokenRes.Message== "Success")
             {
                 token = tokenRes.Data.AccessToken;
@@ -454,7 +454,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             
             List<string> reqOrder = new List<string>();
             reqOrder.Add(txtOrderId.Text);
-            var ret= Helpers.ApiClient.PostFreightPOPJson<string[], Common.Models.FreightPop.ShipmentResponse>(baseUrl, "order/deleteOrder",reqOrder.ToArray(),token).Result;
+            var ret= EvlaVia.Helpers.ApiClient.PostFreightPOPJson<string[], Common.Models.FreightPop.ShipmentResponse>(baseUrl, "order/deleteOrder",reqOrder.ToArray(),token).Result;
 
         }
         #endregion

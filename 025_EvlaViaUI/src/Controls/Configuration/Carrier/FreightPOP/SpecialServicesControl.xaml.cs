@@ -119,7 +119,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             if (e.DataObject.GetDataPresent(typeof(String)))
             {
                 String dataString = (String)e.DataObject.GetData(typeof(String));
-                if (!Helpers.Utils.IsValidInput(GetText(sender, dataString)))
+                if (!EvlaVia.Helpers.Utils.IsValidInput(GetText(sender, dataString)))
                 {
                     System.Media.SystemSounds.Beep.Play();
                     e.CancelCommand();
@@ -144,8 +144,8 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
 
         private void TextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            e.Handled = !Helpers.Utils.IsTextAllowed(e.Text);
-            if (!e.Handled && !Helpers.Utils.IsValidInput(GetText(sender, e.Text)))
+            e.Handled = !EvlaVia.Helpers.Utils.IsTextAllowed(e.Text);
+            if (!e.Handled && !EvlaVia.Helpers.Utils.IsValidInput(GetText(sender, e.Text)))
             {
                 System.Media.SystemSounds.Beep.Play();
                 e.Handled = true;

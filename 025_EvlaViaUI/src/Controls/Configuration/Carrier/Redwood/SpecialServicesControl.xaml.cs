@@ -144,7 +144,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
             e.Handled = !Utils.IsTextAllowed(e.Text);
             if (!e.Handled)
             {
-                if (!Helpers.Utils.IsValidInput(GetText(sender, e.Text)))
+                if (!EvlaVia.Helpers.Utils.IsValidInput(GetText(sender, e.Text)))
                 {
                     SystemSounds.Beep.Play();
                     e.Handled = true;

@@ -303,7 +303,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             }
             catch (Exception ex)
             {
-                Helpers.LogHelper.LogMessage(ex.ToString());
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString());
                 Dispatcher.Invoke(() =>
                 {
                     EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -393,7 +393,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             }
             catch (Exception ex)
             {
-                Helpers.LogHelper.LogMessage(ex.ToString());
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString());
             }
         }
 
@@ -680,7 +680,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 }
                 catch (Exception ex)
                 {
-                    Helpers.LogHelper.LogMessage(ex.ToString());
+                    EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString());
                     Dispatcher.Invoke(() =>
                     {
                         EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);

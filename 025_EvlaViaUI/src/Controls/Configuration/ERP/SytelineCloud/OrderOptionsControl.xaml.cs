@@ -13,8 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
-using EvlaVia.Helpers.Enums;
-using EvlaVia.Helpers.ERP.Syteline.Shared;
 using EvlaVia.UI.Controls.Shared.ComboboxTreeview;
 
 namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud

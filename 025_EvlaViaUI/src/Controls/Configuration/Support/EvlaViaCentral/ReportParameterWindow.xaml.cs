@@ -1,5 +1,5 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Config;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers.Reports;

@@ -55,7 +55,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             }
             catch (Exception ex)
             {
-                Helpers.LogHelper.LogMessage(ex.Message + Environment.NewLine + ex.StackTrace);
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 

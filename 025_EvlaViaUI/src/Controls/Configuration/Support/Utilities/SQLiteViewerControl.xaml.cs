@@ -48,7 +48,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             }
             catch (Exception ex)
             {
-                Helpers.LogHelper.LogMessage(ex.Message + Environment.NewLine + ex.StackTrace);
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 
