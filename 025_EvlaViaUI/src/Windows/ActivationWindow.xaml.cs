@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using EvlaVia.Helpers.Licensing;
+using LicenseManager = EvlaVia.Helpers.Licensing.LicenseManager;
 using EvlaVia.Common.Models.Licensing;
 using Newtonsoft.Json;
 using EvlaVia.Helpers;

@@ -16,6 +16,7 @@ using EvlaVia.Configuration;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.AdoDotNet;
 using EvlaVia.Helpers.Licensing;
+using LicenseManager = EvlaVia.Helpers.Licensing.LicenseManager;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.WPF.UserControls.Prompts;
 
