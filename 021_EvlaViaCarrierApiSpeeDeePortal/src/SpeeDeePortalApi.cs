@@ -8,6 +8,7 @@ using EvlaVia.Common.Helpers.Http;
 using EvlaVia.Common.Models;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
@@ -27,6 +28,10 @@ namespace EvlaVia.CarrierApi.SpeeDeePortal
 
         private readonly LogHelper logHelper = new LogHelper();
 
+        // The appSettings keys SpeeDeePortal_* point the client at another host (a local stand-in), read once; the portal's hosts are the defaults.
+        private static readonly string LiveHost = ConfigurationManager.AppSettings["SpeeDeePortal_BaseUrlLive"] ?? SpeeDeePortalEndpoints.LiveBaseUrl;
+        private static readonly string TestHost = ConfigurationManager.AppSettings["SpeeDeePortal_BaseUrlTest"] ?? SpeeDeePortalEndpoints.TestBaseUrl;
+
         public SpeeDeePortalApi(string userName, string password, Mode mode, string testBaseUrl = "")
         {
             this.userName = userName ?? "";
@@ -38,9 +43,7 @@ namespace EvlaVia.CarrierApi.SpeeDeePortal
             }
             else
             {
-                BaseUrl = mode == Mode.Live
-                    ? "https://speedee.dsapp.io/integration"
-                    : "https://speedeetest.dsapp.io/integration";
+                BaseUrl = mode == Mode.Live ? LiveHost : TestHost;
             }
         }
 
