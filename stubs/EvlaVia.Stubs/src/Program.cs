@@ -15,9 +15,11 @@ namespace EvlaVia.Stubs
             { "P21Cloud", () => new P21Cloud.P21CloudStub() },
             { "SytelineCloud", () => new SytelineCloud.SytelineCloudStub() },
             { "UPS", () => new Carriers.UPS.UpsStub() },
+            { "FedEx", () => new Carriers.FedEx.FedExStub() },
             { "USPS", () => new Carriers.USPS.UspsStub() },
             { "DhlEcommerce", () => new Carriers.DhlEcommerce.DhlEcommerceStub() },
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
+            { "FirstMile", () => new Carriers.FirstMile.FirstMileStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
         };
 
