@@ -58,7 +58,7 @@ namespace EvlaVia.SLC.Library.Repository
                 ? shipto.PostalCode.Replace("-", "")
                 : shipto.PostalCode;
 
-            slcShipmentByOrderList.ShipPostalCode = postalCode.Left(9);
+            slcShipmentByOrderList.ShipPostalCode = Utils.Left(postalCode, 9);
 
             slcShipmentByOrderList.ShipCountry = shipto.CountryCodeIso;
 
