@@ -4,6 +4,8 @@ namespace EvlaVia.Prinetra.Library.Entities
     using System.Data.Entity;
     using System.Data.Entity.Core.Objects;
     using System.Data.Entity.Infrastructure;
+    using System.Data.Entity.ModelConfiguration.Conventions;
+    using System.Linq;
 
     internal class PrinetraEntities : DbContext
     {
@@ -18,9 +20,32 @@ namespace EvlaVia.Prinetra.Library.Entities
         {
         }
     
+        // Code first over the Prinetra tables: each entity maps the table of its own name by its key; navigation properties are not mapped
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            throw new UnintentionalCodeFirstException();
+            modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+            modelBuilder.Types().Configure(t => { foreach (var p in t.ClrType.GetProperties().Where(p => p.GetGetMethod().IsVirtual)) t.Ignore(p); });
+            modelBuilder.Entity<oe_hdr>().HasKey(e => e.order_no);
+            modelBuilder.Entity<oe_pick_ticket>().HasKey(e => e.pick_ticket_no);
+            modelBuilder.Entity<oe_pick_ticket_detail>().HasKey(e => new { e.pick_ticket_no, e.line_number });
+            modelBuilder.Entity<oe_line>().HasKey(e => new { e.order_no, e.line_no });
+            modelBuilder.Entity<customer>().HasKey(e => new { e.company_id, e.customer_id });
+            modelBuilder.Entity<company>().HasKey(e => e.company_id);
+            modelBuilder.Entity<inv_mast>().HasKey(e => e.inv_mast_uid);
+            modelBuilder.Entity<contact>().HasKey(e => e.id);
+            modelBuilder.Entity<oe_hdr_salesrep>().HasKey(e => new { e.order_number, e.salesrep_id });
+            modelBuilder.Entity<ship_to>().HasKey(e => new { e.company_id, e.ship_to_id });
+            modelBuilder.Entity<clippership_return_10004>().HasKey(e => e.clippership_return_uid);
+            modelBuilder.Entity<notepad_class>().HasKey(e => e.notepad_class_id);
+            modelBuilder.Entity<oe_hdr_notepad>().HasKey(e => e.note_id);
+            modelBuilder.Entity<system_setting>().HasKey(e => e.system_setting_uid);
+            modelBuilder.Entity<currency_hdr>().HasKey(e => e.currency_id);
+            modelBuilder.Entity<currency_line>().HasKey(e => e.currency_line_uid);
+            modelBuilder.Entity<address>().HasKey(e => e.id);
+            modelBuilder.Entity<evmetec_view_counter>().HasKey(e => e.id);
+            modelBuilder.Entity<note_area>().HasKey(e => new { e.note_id, e.area });
+            modelBuilder.Entity<transfer_shipment_hdr>().HasKey(e => e.transfer_shipment_hdr_uid);
+            modelBuilder.Entity<transfer_hdr>().HasKey(e => e.transfer_no);
         }
 
         public virtual DbSet<oe_hdr> oe_hdr { get; set; }
