@@ -55,5 +55,28 @@ namespace EvlaVia.Tests.Carriers
                 }
             });
         }
+
+        [Fact]
+        public void Ship_ThenCancel_ThenCancelAgainFails()
+        {
+            InHostsDomain(() =>
+            {
+                using (Stub())
+                {
+                    var token = new FedexOauthApi("key", "secret", Mode.Demo).Authenticate().access_token;
+                    var api = new FedexShipApi("510087000", token, Mode.Demo);
+                    var info = new FedexShipmentInformationModel { ServiceType = "FEDEX_GROUND", ShipDateTime = System.DateTime.Today };
+                    var shipment = api.Ship(api.CreateShipmentRequest(From(), To(), new List<ParcelModel> { Box(5), Box(7) }, info));
+
+                    Assert.True(shipment.IsSuccess, shipment.Message);
+                    Assert.Equal(2, shipment.ShipPackageResponse.Count);
+                    Assert.All(shipment.ShipPackageResponse, p => Assert.NotEmpty(p.ShippingLabel));
+
+                    var cancel = new FedexTrackingCancelModel { TrackingNumber = shipment.MasterTrackingNumber, SenderCountryCode = "US", DeletionControl = "DELETE_ALL_PACKAGES" };
+                    Assert.True(api.CancelShipment(cancel).IsSuccess);
+                    Assert.False(api.CancelShipment(cancel).IsSuccess);
+                }
+            });
+        }
     }
 }

@@ -49,6 +49,11 @@ namespace EvlaVia.Common.Helpers.Http
             return Send(HttpMethod.Delete, baseUrl, path, request == null ? null : JsonContent(request));
         }
 
+        public ServiceResponse Put(string baseUrl, string path, object request)
+        {
+            return Send(HttpMethod.Put, baseUrl, path, JsonContent(request));
+        }
+
         public ServiceResponse GetServiceResponse(string baseUrl, string path)
         {
             return Send(HttpMethod.Get, baseUrl, path, null);
