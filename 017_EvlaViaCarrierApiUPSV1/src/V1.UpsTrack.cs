@@ -24,9 +24,9 @@ namespace EvlaVia.CarrierApi.UPS.V1
         }
 
         [Obsolete]
-        public EvlaVia.Common.Models.TrackResponseModel GetTrackStatus(string TrackingNumber, bool isObsolete = true)
+        public CarrierApi.Common.Models.TrackResponseModel GetTrackStatus(string TrackingNumber, bool isObsolete = true)
         {
-            EvlaVia.Common.Models.TrackResponseModel model = new EvlaVia.Common.Models.TrackResponseModel()
+            CarrierApi.Common.Models.TrackResponseModel model = new CarrierApi.Common.Models.TrackResponseModel()
             {
                 Carrier = ApiCarriers.UPS.ToString(),
             };

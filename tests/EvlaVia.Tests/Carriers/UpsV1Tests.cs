@@ -75,6 +75,11 @@ namespace EvlaVia.Tests.Carriers
                     Assert.All(results.PackageResults, p => Assert.StartsWith("1ZA1B2C303", p.TrackingNumber));
                     Assert.StartsWith("^XA", System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(results.PackageResults[0].ShippingLabel.GraphicImage)));
 
+                    var track = new UpsTrack("ups-token", Mode.Demo).GetTrackStatus(results.PackageResults[0].TrackingNumber);
+                    Assert.True(track.IsSuccess, track.Message);
+                    Assert.Equal("Manifest Pickup", track.StatusCode);
+                    Assert.NotNull(track.ExpectedDeliveryDate);
+
                     var master = results.ShipmentIdentificationNumber;
                     Assert.True(new UpsShipment("ups-token", "A1B2C3", Mode.Demo).Void(master, new List<string> { master }).IsSucceeded);
                     var again = new UpsShipment("ups-token", "A1B2C3", Mode.Demo).Void(master, new List<string> { master });
