@@ -45,9 +45,7 @@ namespace EvlaVia.Helpers
 
         public static bool IsEmailValid(string email)
         {
-            if (string.IsNullOrWhiteSpace(email))
-                return false;
-            return Regex.IsMatch(email.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+            return Common.Helpers.Utility.IsValidEmail(email);
         }
         #endregion
 
@@ -208,39 +206,16 @@ namespace EvlaVia.Helpers
                 builder.UserID = userId;
                 builder.Password = password;
             }
-            try
-            {
-                using (var connection = new SqlConnection(builder.ConnectionString))
-                {
-                    connection.Open();
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                LogHelper.LogMessage("Connection failed: " + ex.Message);
-                return false;
-            }
+            return new AdoDotNet.SqlClientHelper(builder.ConnectionString).IsValidConnection();
         }
 
         /// <summary>Whether the FTP host accepts the login (a directory listing is read).</summary>
         public static bool IsValidFtp(string host, string userName, string password)
         {
-            try
-            {
-                var uri = host.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase) ? host : "ftp://" + host;
-                var request = (FtpWebRequest)WebRequest.Create(uri);
-                request.Method = WebRequestMethods.Ftp.ListDirectory;
-                request.Credentials = new NetworkCredential(userName, password);
-                request.Timeout = 15000;
-                using (request.GetResponse())
-                    return true;
-            }
-            catch (Exception ex)
-            {
-                LogHelper.LogMessage("FTP connection failed: " + ex.Message);
-                return false;
-            }
+            var response = new FTP.FTPHelper().IsValidConnection(host, "", "", userName, password, true);
+            if (!response.IsSucceeded)
+                LogHelper.LogMessage("FTP connection failed: " + response.Message);
+            return response.IsSucceeded;
         }
         #endregion
 

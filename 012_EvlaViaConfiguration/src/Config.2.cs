@@ -189,13 +189,13 @@ namespace EvlaVia.Configuration
                 else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO) setting.Value = value;
                 else if (Config.ERP.Syteline.Mode == SytelineConfigMode.SRO) setting.AltValue1 = value;
                 else setting.AltValue2 = value;
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket) setting.Value = value;
                 else setting.AltValue1 = value;

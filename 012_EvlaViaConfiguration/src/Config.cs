@@ -306,7 +306,7 @@ namespace EvlaVia.Configuration
                     return settingItem.Value ?? defaultValue;
                 }
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                 {
@@ -321,7 +321,7 @@ namespace EvlaVia.Configuration
                     return settingItem.AltValue2 ?? defaultValue;
                 }
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {
@@ -360,7 +360,7 @@ namespace EvlaVia.Configuration
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == ERPName.Syteline.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Syteline.ToString())
             {
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.CO)
                     return !string.IsNullOrWhiteSpace(settingItem.Value) ? settingItem.Value : defaultValue;
@@ -369,7 +369,7 @@ namespace EvlaVia.Configuration
                 else
                     return !string.IsNullOrWhiteSpace(settingItem.AltValue2) ? settingItem.AltValue2 : defaultValue;
             }
-            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription() || Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
+            else if (Config.License.ERPName == ERPName.Prinetra.GetEnumDescription())
             {
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                     return settingItem.Value ?? defaultValue;

@@ -6,27 +6,16 @@ using System.Data.SqlClient;
 using System.Linq;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Repository.SQLite;
 
 namespace EvlaVia.Configuration.Repository
 {
     /// <summary>
     /// Taking a backup of this scope's configuration rows into Backup/BackupData of EvlaViaDB
-    /// (the tables and filters of the older BackupRestoreRepository_SQLite).
+    /// (the tables of BackupRestoreRepository_SQLite, with its filters).
     /// </summary>
     public partial class BackupRestoreRepository
     {
-        private static readonly string[][] backupTables =
-        {
-            new[] { "Account", "Id" }, new[] { "ApiAccount", "Id" }, new[] { "FromAddCarrierAcct", "Id" }, new[] { "CarrierMatch", "Id" },
-            new[] { "ERPCountryCode", "Id" }, new[] { "Currency", "Id" }, new[] { "FormulaCategory", "Id" }, new[] { "Formula", "Id" },
-            new[] { "FormulaDocument", "Id" }, new[] { "FromAddress", "Id" }, new[] { "Package", "Id" }, new[] { "Profile", "Id" },
-            new[] { "ERPDataSource", "Id" }, new[] { "TabSetting", "Id" }, new[] { "AutoPickAndShip", "Id" }, new[] { "CustomerReporting", "Id" },
-            new[] { "DocumentParameter", "Id" }, new[] { "ReportDataSource", "Id" }, new[] { "EODCustomField", "Id" }, new[] { "PopupMessage", "Id" },
-            new[] { "RateShopPackageType", "PackageName" }, new[] { "ShipmentIndicator", "Id" }, new[] { "P21CloudUserDefinedField", "Id" },
-            new[] { "EvlaViaSetting", "Key" }, new[] { "IndependentThread", "Id" }, new[] { "Importer", "Id" }, new[] { "UspsRole", "Id" },
-            new[] { "EvlaViaClass", "Id" }, new[] { "Folder", "Id" }
-        };
-
         public long TakeSqliteBackup(string version, string backupName, string notes, ref int rowId)
         {
             long backupId = Insert(new Backup { Name = backupName, Notes = notes, Version = version, CreatedDate = DateTime.Now });
@@ -36,22 +25,22 @@ namespace EvlaVia.Configuration.Repository
             {
                 DbConnection connection = context.Database.Connection;
                 DbProviderFactory factory = DbProviderFactories.GetFactory(connection);
-                foreach (var table in backupTables)
+                foreach (var table in new BackupRestoreRepository_SQLite().lstConfigTable)
                 {
                     using (DbCommand command = connection.CreateCommand())
                     {
-                        command.CommandText = "select * from " + table[0] + " where " + ScopeFilter(command);
-                        if (table[0] == "ERPCountryCode")
+                        command.CommandText = "select * from " + table.TableName + " where " + ScopeFilter(command);
+                        if (table.TableName == "ERPCountryCode")
                         {
                             command.CommandText += " and (IsEvlavia is null or IsEvlavia <> 1)";
                         }
-                        else if (table[0] == "FormulaCategory" || table[0] == "Formula")
+                        else if (table.TableName == "FormulaCategory" || table.TableName == "Formula")
                         {
                             var type = command.CreateParameter();
                             type.ParameterName = "@type";
-                            type.Value = table[0] == "Formula" ? FormulaType.UserDefined.ToString() : FormulaCategoryType.UserDefined.ToString();
+                            type.Value = table.TableName == "Formula" ? FormulaType.UserDefined.ToString() : FormulaCategoryType.UserDefined.ToString();
                             command.Parameters.Add(type);
-                            command.CommandText += table[0] == "Formula" ? " and FormulaType = @type" : " and Type = @type";
+                            command.CommandText += table.TableName == "Formula" ? " and FormulaType = @type" : " and Type = @type";
                         }
 
                         var dataTable = new DataTable();
@@ -63,7 +52,7 @@ namespace EvlaVia.Configuration.Repository
 
                         foreach (DataRow row in dataTable.Rows)
                         {
-                            var primaryValue = dataTable.Columns.Contains(table[1]) && !row.IsNull(table[1]) ? row[table[1]].ToString() : "";
+                            var primaryValue = dataTable.Columns.Contains(table.PrimaryKey) && !row.IsNull(table.PrimaryKey) ? row[table.PrimaryKey].ToString() : "";
                             foreach (DataColumn column in dataTable.Columns)
                             {
                                 if (row.IsNull(column))
@@ -74,7 +63,7 @@ namespace EvlaVia.Configuration.Repository
                                 {
                                     Id = rowId++,
                                     Backup_Id = backupId,
-                                    TableName = table[0],
+                                    TableName = table.TableName,
                                     PrimaryKey = primaryValue,
                                     FieldName = column.ColumnName,
                                     FieldValue = row[column].ToString()

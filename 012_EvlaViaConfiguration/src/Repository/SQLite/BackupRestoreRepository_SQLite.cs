@@ -17,7 +17,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
 {
     public class BackupRestoreRepository_SQLite
     {
-        private readonly List<ConfigTable> lstConfigTable = new List<ConfigTable>();
+        internal readonly List<ConfigTable> lstConfigTable = new List<ConfigTable>();
         public BackupRestoreRepository_SQLite()
         {
             LoadConfigTablesList();
