@@ -17,8 +17,8 @@ namespace EvlaVia.Configuration
         {
             using (EvlaViaDBContext context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                string formulaCategory = Enums.FormulaCategoryType.UserDefined.ToString();
-                string formulaType = Enums.FormulaType.UserDefined.ToString();
+                string formulaCategory = Common.Enums.FormulaCategoryType.UserDefined.ToString();
+                string formulaType = Common.Enums.FormulaType.UserDefined.ToString();
 
                 if (isDeleteExistingSettings)
                 {
