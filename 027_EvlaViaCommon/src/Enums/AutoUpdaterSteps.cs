@@ -9,7 +9,6 @@ namespace EvlaVia.Common.Enums
         UpdateCustomerPC,
         ArchiveCurrentVersion,
         DeleteCurrentVersion,
-        CopyFolder,
-        CopyNewVersion
+        CopyFolder
     }
 }

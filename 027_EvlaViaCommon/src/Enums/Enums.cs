@@ -303,7 +303,6 @@ namespace EvlaVia.Common.Enums
 	{
 		Standard = 0,
 		UserDefined = 1,
-		Charge = 2,
 		Order = 3
 	}
 
@@ -411,9 +410,7 @@ namespace EvlaVia.Common.Enums
 	{
 		PickTicket = 0,
 		Transfer = 1,
-		CLIPPER = 2,
-		API = 3,
-		Version13 = 4
+		CLIPPER = 2
 	}
 	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3, CustomerPC = 4 }
 	public enum PurolatorFreightPayTerms { Collect, Prepaid }
@@ -545,10 +542,6 @@ namespace EvlaVia.Common.Enums
 		Delivery = 0,
 		Dispatch = 1,
 		Return = 2,
-		OBO = 3,
-		Framework = 4,
-		MultiCo = 5,
-		SCMDatabase = 6,
 		None = 7,
 		Custom = 8,
 		Datascope = 9,
@@ -559,7 +552,7 @@ namespace EvlaVia.Common.Enums
 		Orders = 14
 	}
 	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
-	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, ERP, Prophet_21, Parent }
+	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, ERP, Prophet_21, Parent }
 	public enum SytelinePickPackShip { Pick, Pack, Ship, YES, JD_Edwards }
 	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }
 	public enum TaxableFreight
