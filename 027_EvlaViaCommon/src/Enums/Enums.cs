@@ -314,7 +314,6 @@ namespace EvlaVia.Common.Enums
 		Seeded = 0,
 		UserDefined = 1,
 		Formula = 2,
-		Ship = 3,
 		Order = 4,
 		Boolean = 5,
 		Action = 6,
