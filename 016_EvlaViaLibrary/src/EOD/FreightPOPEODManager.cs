@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using EvlaVia.Common.Models.FreightPop.GetShipment;
-using EvlaVia.Configuration.Config;
-using EvlaVia.Configuration.Config.Models.Carrier.FreightPop;
+using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Common.Enums;
 using EvlaVia.Helpers;
@@ -193,7 +192,7 @@ namespace EvlaVia.Library.EOD
         }
 
         // Freight Pop Token
-        private string GetAccessToken()
+        internal static string GetAccessToken()
         {
             string accessToken = "";
             try
