@@ -1,5 +1,5 @@
+using EvlaVia.Configuration;
 using EvlaVia.Common.Models.FreightPop.GetShipment;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Configuration.Models.Pack;
@@ -25,7 +25,7 @@ namespace EvlaVia.SLC.Library.Repository
             var shipRequestId = shipRequest.Id;
 
             // Business Rule - No connection, no shipment found
-            if (String.IsNullOrWhiteSpace(EvlaViaCentral.GetConnectionString())) { return; }
+            if (String.IsNullOrWhiteSpace(Config.ERP.EvlaViaCentral.GetConnectionString())) { return; }
 
             if (shipRequest.SLCShipmentInformationId != null)
             {

@@ -165,38 +165,37 @@ namespace EvlaVia.Common.Enums
 		LTL_FEDEX = 23,
 		USPSBusinessInternetOffice = 24,
 		USPSEndiciaDazzle = 25,
-		NoCarrier = 26,
-		BHDI = 27,
-		USPSBookingOnly = 28,
-		USPSLabelPrintingOnly = 29,
-		ExpeditedSolutions = 30,
-		BestWay = 31,
-		FreightPOP = 32,
-		CynezaEasyPost = 33,
-		CynezaSearsHomeLTL = 34,
-		CynezaULTL = 35,
-		CynezaMgLTL = 36,
-		CynezaFedExShipManager = 37,
-		EVLAVIA = 38,
-		SAIA = 39,
-		WESTERN = 40,
-		ODFL = 41,
-		USPS = 42,
-		DHLeCommerce = 43,
-		Redwood = 44,
-		USPSCMPP = 45,
-		Canpar = 46,
-		EXP = 47,
-		FDE = 48,
-		FDXG = 49,
-		FDXI = 50,
-		FDXE = 51,
-		UPSM = 52,
-		CAD = 53,
-		CAI = 54,
-		ABF = 55,
-		RoadRunner = 56,
-		YRC = 57
+		BHDI = 26,
+		USPSBookingOnly = 27,
+		USPSLabelPrintingOnly = 28,
+		ExpeditedSolutions = 29,
+		BestWay = 30,
+		FreightPOP = 31,
+		CynezaEasyPost = 32,
+		CynezaSearsHomeLTL = 33,
+		CynezaULTL = 34,
+		CynezaMgLTL = 35,
+		CynezaFedExShipManager = 36,
+		EVLAVIA = 37,
+		SAIA = 38,
+		WESTERN = 39,
+		ODFL = 40,
+		USPS = 41,
+		DHLeCommerce = 42,
+		Redwood = 43,
+		USPSCMPP = 44,
+		Canpar = 45,
+		EXP = 46,
+		FDE = 47,
+		FDXG = 48,
+		FDXI = 49,
+		FDXE = 50,
+		UPSM = 51,
+		CAD = 52,
+		CAI = 53,
+		ABF = 54,
+		RoadRunner = 55,
+		YRC = 56
 	}
 	public enum ConfigFormulaType
 	{
@@ -275,12 +274,9 @@ namespace EvlaVia.Common.Enums
 		None = 8,
 		SytelineCloud = 9,
 		Generic = 10,
-		CentralManagerEmbedded = 11,
-		Lite = 12,
-		WebServices = 13,
-		MoverHub = 14,
-		JustWMS = 15,
-		Spruce = 16
+		Lite = 11,
+		WebServices = 12,
+		JustWMS = 13
 	}
 	public enum EmailTypes
 	{
@@ -417,10 +413,7 @@ namespace EvlaVia.Common.Enums
 		Transfer = 1,
 		CLIPPER = 2,
 		API = 3,
-		Version13 = 4,
-		SaleOrder = 5,
-		Rga = 6,
-		ProphetReleaseOne = 7
+		Version13 = 4
 	}
 	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3, CustomerPC = 4 }
 	public enum PurolatorFreightPayTerms { Collect, Prepaid }
@@ -556,21 +549,18 @@ namespace EvlaVia.Common.Enums
 		Framework = 4,
 		MultiCo = 5,
 		SCMDatabase = 6,
-		OrderPack = 7,
-		Sales = 8,
-		Enabled = 9,
-		None = 10,
-		Custom = 11,
-		Datascope = 12,
-		Smp = 13,
-		Superv = 14,
-		Mfg = 15,
-		Mon = 16,
-		Orders = 17
+		None = 7,
+		Custom = 8,
+		Datascope = 9,
+		Smp = 10,
+		Superv = 11,
+		Mfg = 12,
+		Mon = 13,
+		Orders = 14
 	}
 	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
-	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, Color, ERP, Prophet_21, Parent }
-	public enum SytelinePickPackShip { Pick, Pack, Ship, Shipment, WavePick, YES, PackStatus, JD_Edwards }
+	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, Soap, OBO, Framework, UserDefined, MultiCompany, DynamicDataset, ERP, Prophet_21, Parent }
+	public enum SytelinePickPackShip { Pick, Pack, Ship, YES, JD_Edwards }
 	public enum SytelineVersions { Eight_Three = 0, Nine = 1 }
 	public enum TaxableFreight
 	{
