@@ -1,5 +1,4 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Attributes.FormulaFilters;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;

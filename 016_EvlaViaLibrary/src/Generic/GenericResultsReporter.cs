@@ -1,4 +1,3 @@
-using EvlaVia.Configuration.Attributes.FormulaFilters;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;

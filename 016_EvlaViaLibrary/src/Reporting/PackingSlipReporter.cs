@@ -1,5 +1,4 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Configuration.Attributes.FormulaFilters;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers.SLC;
 using EvlaVia.Configuration.Models;

@@ -1,4 +1,3 @@
-using EvlaVia.Configuration.Config.Models;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Helpers;

@@ -3,7 +3,6 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
 using EvlaVia.Library.Reporting;
 using EvlaVia.SLC.Library.Repository;
-using EvlaVia.WPF.UserControls.BusyIndicators.Models;
 using EvlaVia.WPF.UserControls.Models;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;

@@ -1,10 +1,8 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
-using EvlaVia.Library.Carriers;
 using EvlaVia.SLC.Library.Managers;
 using EvlaVia.SLC.Library.Repository;
-using EvlaVia.WPF.UserControls.BusyIndicators.Models;
 using EvlaVia.WPF.UserControls.Models;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Windows.Threading;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.SLC.Library.Repository;
-using EvlaVia.WPF.UserControls.BusyIndicators.Models;
 using EvlaVia.WPF.UserControls.Models;
 using EvlaVia.WPF.UserControls.Prompts;
 
