@@ -17,7 +17,7 @@ namespace EvlaVia.Library
         public static void Execute(ActionFormulaType type, ShipRequest shipRequest, ShipResult shipResult = null)
         {
             var formulas = Config.FormulaList
-                .Where(formula => formula.IsEnabled && formula.FormulaCategoryType == type.ToString())
+                .Where(formula => (formula.IsEnabled ?? true) && formula.FormulaCategoryType == type.ToString())
                 .OrderBy(formula => formula.FormulaOrder ?? 0)
                 .ToList();
             foreach (var formula in formulas)

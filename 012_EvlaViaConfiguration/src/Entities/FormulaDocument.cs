@@ -13,6 +13,7 @@ namespace EvlaVia.Configuration.Entities
         public int? Formula_Id { get; set; }
         [ForeignKey("Formula_Id")]
         public Formula Formula { get; set; }
+        public string DocumentName { get; set; }
         public string DocumentText { get; set; }
         public string DocumentType { get; set; }
     }

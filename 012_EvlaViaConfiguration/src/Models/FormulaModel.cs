@@ -15,7 +15,7 @@ namespace EvlaVia.Configuration.Models
         public string FormulaText { get; set; }
         public string FormulaType { get; set; }
         public int Id { get; set; }
-        public bool IsEnabled { get; set; }
+        public bool? IsEnabled { get; set; }
         public bool IsEvlaVia { get; set; }
         public string Name { get; set; }
         public string CopiedFormulaType { get; set; }

@@ -23,7 +23,7 @@ namespace EvlaVia.Configuration.Entities.SQLite
         public int? FormulaOrder { get; set; }
         public string FormulaText { get; set; }
         public string FormulaType { get; set; }
-        public bool IsEnabled { get; set; }
+        public bool? IsEnabled { get; set; }
         public bool IsEvlaVia { get; set; }
         public string Name { get; set; }
         public string ProgramName { get; set; }

@@ -76,7 +76,7 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
 
         private bool IsShownFormula(EvlaVia.Configuration.Entities.Formula formula)
         {
-            if (!formula.IsEnabled) return false;
+            if (formula.IsEnabled == false) return false;
             if (!string.IsNullOrEmpty(FormulaCategoryType) && formula.FormulaCategoryType != FormulaCategoryType) return false;
             if (FormulaReturnType != null && !string.IsNullOrEmpty(formula.DataType) && formula.DataType != FormulaReturnType.Name) return false;
             if (!string.IsNullOrEmpty(DetailObjectType) && !string.IsNullOrEmpty(formula.DetailObjectType) && formula.DetailObjectType != DetailObjectType) return false;
