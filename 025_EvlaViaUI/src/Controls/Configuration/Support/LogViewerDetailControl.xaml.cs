@@ -15,6 +15,7 @@ using EvlaVia.Library.Shippers.FedEx;
 using EvlaVia.Library.Shippers.UPS;
 using EvlaVia.Library.Voiders;
 using EvlaVia.SLC.Library.Repository;
+using EvlaVia.UI.AppCode.Managers;
 using EvlaVia.UI.Controls.Configuration.Support.LogViewer;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.WPF.UserControls.Prompts;

@@ -57,9 +57,8 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
                 nodes.Add(formulaNode);
             }
 
-            if (IsDisplayFormulaOnly) return nodes;
-
-            if (!IsDisplayERPOnly && (IsDisplayStaticValues || StaticValuesList != null))
+            // A given list of static values (printers, codes) shows also beside formulas only; the default ones do not.
+            if (!IsDisplayERPOnly && (StaticValuesList != null || (IsDisplayStaticValues && !IsDisplayFormulaOnly)))
             {
                 var staticNode = new SomeHierarchyViewModel(StaticValueText);
                 foreach (string value in StaticValuesList ?? defaultStaticValues)
@@ -67,6 +66,7 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
                 nodes.Add(staticNode);
             }
 
+            if (IsDisplayFormulaOnly) return nodes;
             AddEntityNodes(nodes);
             return nodes;
         }

@@ -50,7 +50,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
             {
                 var code = customerSite.CountryCode;
                 var customerCode = cCR.GetCountryCode(code);
-                if (customerCode != null && customerCode.IsFedExAlt)
+                if (customerCode != null && customerCode.IsFedExAlt == true)
                 {
                     btn.Visibility = Visibility.Visible;
                 }
