@@ -4,8 +4,6 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers.Reports;
 using EvlaVia.Library.Transformers.Inbound;
-using EvlaVia.UI.AppCode.Http;
-using EvlaVia.UI.AppCode.Reports;
 using System;
 using System.Collections.Generic;
 using System.Linq;

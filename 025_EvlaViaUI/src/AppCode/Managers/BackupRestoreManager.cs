@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using EvlaVia.UI.Views.Shipping;
 using EvlaVia.Configuration.Repository;
 using System.IO;
 using Newtonsoft.Json;
@@ -14,7 +13,6 @@ using System.Linq;
 using EvlaVia.Library.Objects;
 using EvlaVia.Helpers;
 using EvlaVia.UI.Helpers;
-using EvlaVia.UI.BrironixSoapServices;
 using EvlaVia.Library;
 
 namespace EvlaVia.UI.AppCode.Managers

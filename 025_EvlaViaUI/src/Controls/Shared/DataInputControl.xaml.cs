@@ -8,7 +8,6 @@ using EvlaVia.CarrierApi.SpeeDeePortal;
 using EvlaVia.CarrierApi.UPSApi;
 using EvlaVia.CarrierApi.USPS;
 using EvlaVia.Configuration.Models;
-using EvlaVia.UI.Windows.Message;
 using System.Windows.Controls;
 
 namespace EvlaVia.UI.Controls.Shared

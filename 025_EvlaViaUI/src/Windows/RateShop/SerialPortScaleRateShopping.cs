@@ -1,7 +1,6 @@
 using EvlaVia.CarrierApi.Models;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
-using EvlaVia.UI.Windows.Message;
 using EvlaVia.UI.Windows.Workstation;
 using System;
 using System.Collections.Generic;

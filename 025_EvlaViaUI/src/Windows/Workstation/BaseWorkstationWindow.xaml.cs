@@ -21,7 +21,6 @@ using EvlaVia.Library.Diagnostics;
 using EvlaVia.Common;
 using EvlaVia.Configuration;
 using EvlaVia.UI.AppCode.Managers;
-using EvlaVia.UI.Windows.Prompts;
 using System.Linq;
 using System.Windows.Media;
 using System.Data;

@@ -2,8 +2,6 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities.Syspro;
 using EvlaVia.Configuration.Models;
 using EvlaVia.Configuration.Repository.Syspro;
-using EvlaVia.UI.UserControls.Order;
-using EvlaVia.UI.Windows.Syspro;
 using EvlaVia.WPF.UserControls.Shared.ScanningMode;
 using System.Windows;
 using static System.Windows.Forms.AxHost;

@@ -6,7 +6,6 @@ using EvlaVia.Configuration.Repository;
 using EvlaVia.Library.Logging;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.UI.Helpers;
-using EvlaVia.UI.Model.Sample;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;

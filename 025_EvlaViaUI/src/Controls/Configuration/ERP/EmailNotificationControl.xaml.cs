@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using EvlaVia.Common.Enums;
 using EvlaVia.UI.Windows;
-using EvlaVia.UI.Windows.Syspro;
 
 namespace EvlaVia.UI.Controls.Configuration.ERP
 {

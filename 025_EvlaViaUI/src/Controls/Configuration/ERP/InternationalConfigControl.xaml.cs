@@ -17,7 +17,6 @@ using EvlaVia.Configuration.Config.License;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Common.Utils.Events;
 using EvlaVia.Common.Utils;
-using EvlaVia.UI.Controls.Configuration.SystemSetup.ResourceManager;
 using EvlaVia.WPF.UserControls;
 
 namespace EvlaVia.UI.Controls.Configuration.ERP

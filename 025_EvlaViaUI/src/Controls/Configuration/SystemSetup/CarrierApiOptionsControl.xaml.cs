@@ -26,7 +26,6 @@ using System.Windows.Input;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Windows;
 using EvlaVia.WPF.UserControls.Prompts;
-using EvlaVia.UI.Helpers.Shipping;
 
 #endregion
 

@@ -17,7 +17,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using EvlaVia.UI.Controls.Functions;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.UI.Windows;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvlaVia.Configuration;
 using EvlaVia.Common.Enums;
-using EvlaVia.UI.Connector;
 using System.Windows;
 using System.Windows.Controls;
 using TextBox = System.Windows.Controls.TextBox;
@@ -10,7 +9,6 @@ using RadioButton = System.Windows.Controls.RadioButton;
 using PasswordBox = System.Windows.Controls.PasswordBox;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using System.ComponentModel;
-using EvlaVia.UI.Managers;
 using System.Configuration;
 
 namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP

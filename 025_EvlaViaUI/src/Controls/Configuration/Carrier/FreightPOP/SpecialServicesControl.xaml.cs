@@ -5,7 +5,6 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
     using System.Windows;
     using EvlaVia.UI.Windows;
     using System.Windows.Input;
-    using EvlaVia.UI.Controls.Configuration.Carrier.UPS.SubControl;
     using EvlaVia.Configuration;
 
     public partial class SpecialServicesControl : UserControl

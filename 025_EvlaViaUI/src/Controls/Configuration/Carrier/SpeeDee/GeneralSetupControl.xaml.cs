@@ -10,7 +10,6 @@ using System.Windows.Input;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.Common.Enums;
 using EvlaVia.UI.Controls.Shared.ComboboxTreeview;
-using EvlaVia.UI.Windows.Developer;
 
 #endregion Using Directives
 

@@ -7,7 +7,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using static EvlaVia.Library.UPS.UPSHelper;
-using EvlaVia.UI.Controls.Configuration.Service.Zones.USPS;
 using EvlaVia.WPF.UserControls.Prompts;
 using EvlaVia.Configuration;
 using System.Windows.Controls;

@@ -1,7 +1,6 @@
 using Microsoft.Win32;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
-using EvlaVia.UI.Utility;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;
 using System.Collections.Generic;

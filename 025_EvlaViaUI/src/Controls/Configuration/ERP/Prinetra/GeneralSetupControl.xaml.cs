@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.WPF.UserControls.Prompts;
-using EvlaVia.UI.Controls.Configuration.ERP.MAS200;
 using System.ServiceModel.Description;
 using EvlaVia.Configuration.CommonConfig;
 using EvlaVia.Helpers;

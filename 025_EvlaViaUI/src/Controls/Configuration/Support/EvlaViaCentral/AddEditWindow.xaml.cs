@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
-using EvlaVia.UI.Windows.Configuration.Settings;
 using EvlaVia.Helpers;
 using EvlaVia.WPF.UserControls.Prompts;
 using System.Net.Http.Headers;

@@ -21,7 +21,6 @@ using EvlaVia.Library.Reporting;
 using EvlaVia.Library.SLC;
 using EvlaVia.SLC.Library.Repository;
 using EvlaVia.UI.Controls.Configuration.SystemSetup;
-using EvlaVia.UI.Controls.Customer.Order;
 using EvlaVia.UI.Controls.Shared.ComboboxTreeview;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.UI.Windows;

@@ -2,7 +2,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.UI.Controls.Configuration.Support.Formulas;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

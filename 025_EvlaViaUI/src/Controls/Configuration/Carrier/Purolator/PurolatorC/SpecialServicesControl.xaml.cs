@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 
-using EvlaVia.UI.Controls.Shared.Dialogs;
 using EvlaVia.UI.Windows;
 
 using System.Windows.Forms;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
-using EvlaVia.UI.Controls.Configuration.ERP.Brironix.ByDevelopment;
-using EvlaVia.UI.Controls.Configuration.ERP.Brironix.SQL;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.Configuration;
 using EvlaVia.Common.Enums;
