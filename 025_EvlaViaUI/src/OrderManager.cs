@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Config = EvlaVia.Configuration.Config;
 using Common = EvlaVia.Common;
-using EvlaVia.Common.Constants;
 using EvlaVia.Common.Enums;
 
 namespace EvlaVia.UI

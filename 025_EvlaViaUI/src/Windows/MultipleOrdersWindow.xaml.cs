@@ -1,4 +1,3 @@
-using EvlaVia.Common.Constants;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;

@@ -1,4 +1,3 @@
-using EvlaVia.Common.Models.CarrierApi.Endicia;
 using EvlaVia.CarrierApi.Endicia;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
@@ -12,7 +11,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using EvlaVia.Helpers;
-using EvlaVia.Common.Models.CarrierApi.USPS;
 using EvlaVia.CarrierApi.USPS.QueryServices;
 using EvlaVia.CarrierApi.USPS;
 using EvlaVia.CarrierApi.FedEx.WebTracking;

@@ -34,7 +34,6 @@ using EvlaVia.Library.Shippers.USPS;
 using EvlaVia.Helpers.Purolator;
 using EvlaVia.Library.Shippers.Purolator;
 using EvlaVia.Library.Shippers.SpeeDee;
-using EvlaVia.Extensions;
 using System.Windows.Forms;
 using System.Data.Entity.Validation;
 using EvlaVia.Configuration.Entities.EvlaViaDB;

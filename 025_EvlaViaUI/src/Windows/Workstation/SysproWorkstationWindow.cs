@@ -1,7 +1,5 @@
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Entities.Syspro;
 using EvlaVia.Configuration.Models;
-using EvlaVia.Configuration.Repository.Syspro;
 using EvlaVia.WPF.UserControls.Shared.ScanningMode;
 using System.Windows;
 using static System.Windows.Forms.AxHost;

@@ -13,10 +13,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using EvlaVia.Configuration.Models;
 using EvlaVia.UI.Windows;
-using EvlaVia.Configuration.Config.License;
 using static EvlaVia.Configuration.Config;
-using EvlaVia.Common.Utils.Events;
-using EvlaVia.Common.Utils;
 using EvlaVia.WPF.UserControls;
 
 namespace EvlaVia.UI.Controls.Configuration.ERP

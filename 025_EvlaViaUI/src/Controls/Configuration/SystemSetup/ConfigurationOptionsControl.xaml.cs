@@ -1,5 +1,4 @@
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Interfaces;
 using EvlaVia.Common.Models;
 using EvlaVia.Common.Models.Licensing;
 using EvlaVia.Configuration;

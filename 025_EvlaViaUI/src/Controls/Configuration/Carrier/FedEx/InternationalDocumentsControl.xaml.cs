@@ -2,7 +2,6 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
 {
     #region Namespaces
     using EvlaVia.Common.Enums;
-    using EvlaVia.Common.Extensions;
     using EvlaVia.Configuration;
     using EvlaVia.Configuration.Entities;
     using EvlaVia.Configuration.Repository;

@@ -13,7 +13,6 @@ using System.Windows.Media.Imaging;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Prompts;
-using EvlaVia.Configuration.WebServices;
 
 namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 {

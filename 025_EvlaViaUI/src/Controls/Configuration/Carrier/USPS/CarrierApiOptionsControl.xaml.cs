@@ -11,7 +11,6 @@ using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.UI.Windows;
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Extensions;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;

@@ -8,7 +8,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.WPF.UserControls.Prompts;
 using System.ServiceModel.Description;
-using EvlaVia.Configuration.CommonConfig;
 using EvlaVia.Helpers;
 using System.Windows.Controls.Primitives;
 using EvlaVia.UI.Windows;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
-using EvlaVia.Configuration.Settings;
 using EvlaVia.WPF.UserControls.Prompts;
 using EvlaVia.UI.Windows;
 

@@ -4,7 +4,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Configuration.Repository.Helpers;
 using EvlaVia.UI.Controls.Configuration.ERP.Brironix;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Prompts;

@@ -1,10 +1,6 @@
 using EvlaVia.Configuration;
 using EvlaVia.Common.Enums;
-using EvlaVia.Common.Labels;
-using EvlaVia.Common.Validation;
 using EvlaVia.Configuration.ERP.Syteline;
-using EvlaVia.Configuration.Model;
-using EvlaVia.Extensions;
 using EvlaVia.Helpers;
 using EvlaVia.WPF.UserControls.Prompts;
 using EvlaVia.UI.Windows;

@@ -15,7 +15,6 @@ using EvlaVia.Configuration.Helpers;
 using System.ComponentModel;
 using EvlaVia.Common.Models;
 using EvlaVia.Helpers.AdoDotNet;
-using EvlaVia.Configuration.Enums;
 
 namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
 {
