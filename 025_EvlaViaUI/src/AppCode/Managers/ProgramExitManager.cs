@@ -19,9 +19,10 @@ namespace EvlaVia.UI.AppCode.Managers
         {
             worker = _worker;
             worker.ReportProgress(percentProgress += 10, "Loading Program Exit Formulas");
-            var programExitFormulas = Config.FormulaList.Where(p => p.FormulaCategoryType == ActionFormulaType.ProgramExit.ToString() &&
-            (p.IsEnabled == null || p.IsEnabled == true) &&
-            p.FormulaType == FormulaType.VSTO.ToString()).ToList();
+            // The workstation opens this window for its UIClosing (Action) formulas; the ProgramExit (VSTO) ones run here too.
+            var programExitFormulas = Config.FormulaList.Where(p => (p.IsEnabled == null || p.IsEnabled == true) &&
+            ((p.FormulaCategoryType == ActionFormulaType.ProgramExit.ToString() && p.FormulaType == FormulaType.VSTO.ToString()) ||
+             (p.FormulaCategoryType == ActionFormulaType.UIClosing.ToString() && p.FormulaType == FormulaType.Action.ToString()))).ToList();
             if (programExitFormulas.Count == 0)
                 return;
             int count = 1;
@@ -37,7 +38,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 if (percentProgress > 100)
                     percentProgress = 100;
                 worker.ReportProgress(percentProgress, "Executing Program Exit Formula: " + count.ToString() + " of " + programExitFormulas.Count);
-                ActionFormulaHelper.ExecuteFormula(programExitFormula, null, null, ActionFormulaType.ProgramExit);
+                ActionFormulaHelper.ExecuteFormula(programExitFormula, null, null, (ActionFormulaType)Enum.Parse(typeof(ActionFormulaType), programExitFormula.FormulaCategoryType));
                 count += 1;
             }
         }

@@ -753,7 +753,7 @@ SELECT CAST(SCOPE_IDENTITY() AS bigint);",
 
         private static bool IsMatched(HistoryPreviewRow row)
         {
-            return (row.MatchStatus == HistoryMatchStatus.Exact ||
+            return (row.MatchStatus == HistoryMatchStatus.MatchedById ||
                      row.MatchStatus == HistoryMatchStatus.MatchedByKey) &&
                    row.SLCShipmentInformationId.HasValue;
         }

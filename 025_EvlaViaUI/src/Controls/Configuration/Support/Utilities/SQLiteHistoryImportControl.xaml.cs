@@ -191,7 +191,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             switch (option)
             {
                 case "Matched":
-                    rows = rows.Where(r => r.MatchStatus == HistoryMatchStatus.Matched || r.MatchStatus == HistoryMatchStatus.MatchedByKey);
+                    rows = rows.Where(r => r.MatchStatus == HistoryMatchStatus.MatchedById || r.MatchStatus == HistoryMatchStatus.MatchedByKey);
                     break;
                 case "No SLC header":
                     rows = rows.Where(r => r.MatchStatus == HistoryMatchStatus.NoHeader);
