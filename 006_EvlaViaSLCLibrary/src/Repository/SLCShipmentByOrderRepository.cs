@@ -1,8 +1,8 @@
+using EvlaVia.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using EvlaVia.Configuration.Config.ERP;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using static EvlaVia.Configuration.Enums;
@@ -25,7 +25,7 @@ namespace EvlaVia.SLC.Library.Repository
             long shipmentInformationId, string orderId)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentByOrders.Include(p => p.SLCShipmentDetails)
                     .Where(p =>
@@ -105,7 +105,7 @@ namespace EvlaVia.SLC.Library.Repository
         private List<SLCShipmentByOrder> GetList(long eodShipmentInformationId, DateTime shipDate)
         {
             using (var dbContext =
-                new EvlaViaDBContext(EvlaViaCentral.GetConnectionString()))
+                new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 return dbContext.SLCShipmentByOrders
                     .Where(sbo => sbo.SLCShipmentInformation_Id == eodShipmentInformationId)

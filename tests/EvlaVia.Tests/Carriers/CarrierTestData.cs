@@ -20,15 +20,25 @@ namespace EvlaVia.Tests.Carriers
         /// <summary>Runs a test body (a lambda that captures nothing) in a new app domain with this assembly's App.config.</summary>
         public static void InHostsDomain(CrossAppDomainDelegate body)
         {
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = typeof(CarrierTestData).Assembly.Location + ".config" };
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            // Not unloaded: under Mono, unloading a domain that has opened SQLite (EvlaViaDB) ends the test process.
             var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
+            domain.SetData("body", body);
+            domain.DoCallBack(RunBody);
+            var failure = (string)domain.GetData("failure");
+            if (failure != null) Assert.Fail(failure);
+        }
+
+        // In the test's app domain: assertion exceptions do not cross app domains, their text does.
+        private static void RunBody()
+        {
             try
             {
-                domain.DoCallBack(body);
+                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("body"))();
             }
-            finally
+            catch (Exception ex)
             {
-                AppDomain.Unload(domain);
+                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
             }
         }
 
