@@ -3,7 +3,6 @@ using EvlaVia.Common.Helpers;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Models;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Library.Logging;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.UI.Helpers;
 using EvlaVia.UI.Windows;
@@ -163,8 +162,8 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
                 {
                     Id = model.Id,
                     Match = model.Match,
-                    CarrierService_Id = model.CarrierService_Id,
-                    Package_Id = model.Package_Id,
+                    CarrierService_Id = model.CarrierService_Id ?? 0,
+                    Package_Id = model.Package_Id ?? 0,
                     IsEarlyAM = model.IsEarlyAM,
                     IsOffersSatDelivery = model.IsOffersSatDelivery,
                     IsOffersSunDelivery = model.IsOffersSunDelivery
