@@ -1,11 +1,9 @@
 using EvlaVia.CarrierApi.Common;
-using EvlaVia.CarrierApi.DHLECommerce;
 using EvlaVia.CarrierApi.Endicia;
 using EvlaVia.CarrierApi.FedEx;
 using EvlaVia.CarrierApi.Models;
 using EvlaVia.CarrierApi.PurolatorC;
 using EvlaVia.CarrierApi.SpeeDeePortal;
-using EvlaVia.CarrierApi.UPSApi;
 using EvlaVia.CarrierApi.USPS;
 using EvlaVia.Configuration.Models;
 using System.Windows.Controls;

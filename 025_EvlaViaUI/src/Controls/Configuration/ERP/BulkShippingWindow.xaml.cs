@@ -2,7 +2,6 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
-using EvlaVia.Library.HelperClasses;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;
