@@ -1,14 +1,11 @@
 using EvlaVia.CarrierApi.Common;
-using EvlaVia.CarrierApi.DHLECommerce;
 using EvlaVia.CarrierApi.Endicia;
 using EvlaVia.CarrierApi.FedEx;
 using EvlaVia.CarrierApi.Models;
 using EvlaVia.CarrierApi.PurolatorC;
 using EvlaVia.CarrierApi.SpeeDeePortal;
-using EvlaVia.CarrierApi.UPSApi;
 using EvlaVia.CarrierApi.USPS;
 using EvlaVia.Configuration.Models;
-using EvlaVia.UI.Windows.Message;
 using System.Windows.Controls;
 
 namespace EvlaVia.UI.Controls.Shared

@@ -57,9 +57,8 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
                 nodes.Add(formulaNode);
             }
 
-            if (IsDisplayFormulaOnly) return nodes;
-
-            if (!IsDisplayERPOnly && (IsDisplayStaticValues || StaticValuesList != null))
+            // A given list of static values (printers, codes) shows also beside formulas only; the default ones do not.
+            if (!IsDisplayERPOnly && (StaticValuesList != null || (IsDisplayStaticValues && !IsDisplayFormulaOnly)))
             {
                 var staticNode = new SomeHierarchyViewModel(StaticValueText);
                 foreach (string value in StaticValuesList ?? defaultStaticValues)
@@ -67,6 +66,7 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
                 nodes.Add(staticNode);
             }
 
+            if (IsDisplayFormulaOnly) return nodes;
             AddEntityNodes(nodes);
             return nodes;
         }
@@ -76,7 +76,7 @@ namespace EvlaVia.UI.Controls.Shared.ComboboxTreeview
 
         private bool IsShownFormula(EvlaVia.Configuration.Entities.Formula formula)
         {
-            if (!formula.IsEnabled) return false;
+            if (formula.IsEnabled == false) return false;
             if (!string.IsNullOrEmpty(FormulaCategoryType) && formula.FormulaCategoryType != FormulaCategoryType) return false;
             if (FormulaReturnType != null && !string.IsNullOrEmpty(formula.DataType) && formula.DataType != FormulaReturnType.Name) return false;
             if (!string.IsNullOrEmpty(DetailObjectType) && !string.IsNullOrEmpty(formula.DetailObjectType) && formula.DetailObjectType != DetailObjectType) return false;
