@@ -5,6 +5,7 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Licensing;
+using LicenseManager = EvlaVia.Helpers.Licensing.LicenseManager;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

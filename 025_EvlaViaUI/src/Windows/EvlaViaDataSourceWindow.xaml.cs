@@ -13,6 +13,7 @@ using EvlaVia.Common.Models.Licensing;
 using EvlaVia.Configuration;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Licensing;
+using LicenseManager = EvlaVia.Helpers.Licensing.LicenseManager;
 using EvlaVia.UI.Controls.Shared.LoadingControl;
 using EvlaVia.WPF.UserControls.Prompts;
 

@@ -1,11 +1,13 @@
 using Newtonsoft.Json;
 using EvlaVia.Common.Models;
 using EvlaVia.Common.Models.Licensing;
+using EvlaVia.Configuration;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Licensing;
+using LicenseManager = EvlaVia.Helpers.Licensing.LicenseManager;
 using EvlaVia.UI.Helpers;
 using EvlaVia.WPF.UserControls.Prompts;
 using System;
