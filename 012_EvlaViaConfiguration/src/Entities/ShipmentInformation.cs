@@ -41,6 +41,9 @@ namespace EvlaVia.Configuration.Entities
 
         public int? NumberOfParcels { get; set; }
 
+        [NotMapped]
+        public int NumberOfLabels { get; set; }
+
         public int? LTLPieceQuantity { get; set; }
 
         [StringLength(200)]

@@ -9,6 +9,7 @@ namespace EvlaVia.Configuration.Entities
         public string TrackingNumber { get; set; }
         public bool IsRequestDutiesTaxes { get; set; }
         public bool IsCreateAnInvoice { get; set; }
+        public string IsCreateAnInvoiceStr { get; set; }
         public string InvTermsOfSale { get; set; }
         public string InvReasonForExport { get; set; }
         public string InvReasonForExportStr { get; set; }
@@ -35,6 +36,7 @@ namespace EvlaVia.Configuration.Entities
         public string EEIRoutedTransaction { get; set; }
         public string EEICurrencyConversion { get; set; }
         public bool IsEEINotification { get; set; }
+        public string IsEEINotificationStr { get; set; }
         public string EEINotifEmail { get; set; }
         public string EEIInbondCode { get; set; }
         public string EEIInbondNumber { get; set; }
@@ -53,6 +55,7 @@ namespace EvlaVia.Configuration.Entities
         public Nullable<double> TaxesAndFeesCost { get; set; }
         public Nullable<double> TotalDutiesAndTaxes { get; set; }
         public bool IsNAFTA { get; set; }
+        public string IsNAFTAStr { get; set; }
         public string NotifyBrokerNameNum { get; set; }
         public string NotifyBrokerEmail { get; set; }
         public string NotifyBrokerAddress { get; set; }

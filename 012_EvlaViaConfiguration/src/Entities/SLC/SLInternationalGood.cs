@@ -44,6 +44,7 @@ namespace EvlaVia.Configuration.Entities
         public string DDTCUOM { get; set; }
         public string DDTCLicenseLineNumber { get; set; }
         public bool IsNAFTAPrintGoodOnNAFTA { get; set; }
+        public string IsNAFTAPrintGoodOnNAFTAStr { get; set; }
         public string NAFTAPreferenceCriterion { get; set; }
         public string NAFTAProducer { get; set; }
         public string NAFTAMultipleCountriesOfOrigin { get; set; }

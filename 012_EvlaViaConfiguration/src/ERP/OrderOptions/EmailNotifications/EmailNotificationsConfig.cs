@@ -108,6 +108,36 @@ namespace EvlaVia.Configuration.ERP.OrderOptions.EmailNotifications
             set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsFixedMemo", value.ToString(), false); }
         }
 
+        public bool IsInTransitNotify1
+        {
+            get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify1", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify1", value.ToString(), false); }
+        }
+
+        public bool IsInTransitNotify2
+        {
+            get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify2", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify2", value.ToString(), false); }
+        }
+
+        public bool IsInTransitNotify3
+        {
+            get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify3", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify3", value.ToString(), false); }
+        }
+
+        public bool IsInTransitNotify4
+        {
+            get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify4", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify4", value.ToString(), false); }
+        }
+
+        public bool IsInTransitNotify5
+        {
+            get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify5", "false").ToLower() == "true"; }
+            set { Config.SetKeyValue("OrderOptionsEmailNotificationsIsInTransitNotify5", value.ToString(), false); }
+        }
+
         public bool IsPackList1
         {
             get { return Config.GetKeyValue("OrderOptionsEmailNotificationsIsPackList1", "false").ToLower() == "true"; }
