@@ -21,7 +21,7 @@ namespace EvlaVia.Library.Shippers.FedEx_EU
         /// through ReportResults. Returns `shipped`, which this class only sets true once results
         /// were found and reported.
         /// </summary>
-        internal override bool ShipToCarrier(AutoResetEvent cancelShipment)
+        public override bool ShipToCarrier(AutoResetEvent cancelShipment)
         {
             LogHelper.TimeLogMessage("FedEx Alt File Creation start at " + DateTime.Now);
             var path = Config.Carrier.FedEx.GeneralSetup.AdditionalReferences.FilePathIN;
