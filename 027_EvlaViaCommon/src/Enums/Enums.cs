@@ -285,7 +285,7 @@ namespace EvlaVia.Common.Enums
 		Issue_License = 1,
 		Suspend_License = 4
 	}
-	public enum EntityName { EvlaViaCentralDocument }
+	public enum EntityName { EvlaViaCentralDocument, SLCShipmentInformation }
 	public enum FedExFreightPayTerms
 	{
 		BillSender = 1,
