@@ -7,8 +7,8 @@ namespace EvlaVia.Configuration.ERP.EvlaViaCentral.CustomerReporting
 {
     public partial class CustomerReportingConfig
     {
-        public List<Entities.CustomerReporting> ConsolidatedEmails { get; set; }
+        public List<EvlaViaCentralDocument> ConsolidatedEmails { get; set; }
 
-        public List<Entities.CustomerReporting> PackingSlips { get; set; }
+        public List<EvlaViaCentralDocument> PackingSlips { get; set; }
     }
 }
