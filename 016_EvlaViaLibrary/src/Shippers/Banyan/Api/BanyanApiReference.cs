@@ -1,5 +1,11 @@
 namespace EvlaVia.Library.Shippers.Banyan.Api {
     using System.Xml.Serialization;
+    using ShipType = EvlaVia.Library.Shippers.Banyan.Api.Enums.ShipTypes;
+    using PayType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
+    using ServiceCode = EvlaVia.Library.Shippers.Banyan.Api.Enums.ServiceCodes;
+    using PackageType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PackageTypes;
+    using EquipmentType = EvlaVia.Library.Shippers.Banyan.Api.Enums.EquipmentTypes;
+    using FreightClass = EvlaVia.Library.Shippers.Banyan.Api.Enums.FreightClasses;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]

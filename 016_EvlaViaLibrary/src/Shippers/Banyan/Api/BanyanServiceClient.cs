@@ -1,4 +1,3 @@
-using EvlaVia.Library.Track_N_Trace;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -6,6 +6,9 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     using System.Diagnostics;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
+    using ServiceCode = EvlaVia.Library.Shippers.Banyan.Api.Enums.ServiceCodes;
+    using ShipType = EvlaVia.Library.Shippers.Banyan.Api.Enums.ShipTypes;
+    using PayType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
     using System.ComponentModel;
     
     
