@@ -19,9 +19,13 @@ namespace EvlaVia.Tests.Carriers
     internal static class CarrierTestData
     {
         /// <summary>Runs a test body (a lambda that captures nothing) in a new app domain with this assembly's App.config.</summary>
-        public static void InHostsDomain(CrossAppDomainDelegate body)
+        /// <param name="shadowCopy">Loads the domain's assemblies from shadow copies. Mono adds to a new domain every assembly
+        /// already loaded that the test assembly references (EvlaVia.UI among them), and Mono's WCF finds the contract of a
+        /// configured endpoint by scanning the types of all the domain's assemblies, which fails on those that need WPF.</param>
+        public static void InHostsDomain(CrossAppDomainDelegate body, bool shadowCopy = false)
         {
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            if (shadowCopy) setup.ShadowCopyFiles = "true";
             // Not unloaded: under Mono, unloading a domain that has opened SQLite (EvlaViaDB) ends the test process.
             var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
             domain.SetData("body", body);
