@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using AddressRequestRoot = EvlaVia.CarrierApi.UPS.V1.Request.Address.AddressRequestRoot;
 using AddressResponseRoot = EvlaVia.CarrierApi.UPS.V1.Response.Address.AddressResponseRoot;
 using AddressKeyFormat = EvlaVia.CarrierApi.UPS.V1.Request.Address.AddressKeyFormat;
+using EvlaVia.Common.Helpers.Throttling;
 
 namespace EvlaVia.CarrierApi.UPS.V1
 {
@@ -120,6 +121,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 client.Options.Authorization = HttpClientAuthorization.Bearer;
                 client.Options.AuthToken = _AccessToken;
 
+                CarrierApiThrottle.WaitForSlot("UPS");
                 serviceResponse = this.client.PostJson<AddressRequestRoot>(_BaseUrl, "api/addressvalidation/v2/" + RequestOptionType + queryparameters, root);
             }
             catch (Exception ex)

@@ -13,6 +13,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
     using Newtonsoft.Json;
     using HttpClient = EvlaVia.Common.Helpers.Http.HttpClient;
     using EvlaVia.CarrierApi.Common.Enums;
+    using EvlaVia.Common.Helpers.Throttling;
 
     public class UpsRates : BaseUPS
     {
@@ -334,6 +335,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 LogHelper.CarrierApiLogMessage(requestJsonString);
                 client.Options.Authorization = EvlaVia.Common.Helpers.Http.HttpClientAuthorization.ClientCredentials;
                 client.Options.AuthToken = _AccessToken;
+                CarrierApiThrottle.WaitForSlot("UPS");
                 _ratesResponse = client.PostJson(_BaseUrl, "api/rating/v2205" + "/" + _RequestOption + _AdditionalInfo, rateRequestRoot);
             }
             catch (Exception ex)

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Services.Protocols;
+using EvlaVia.Common.Helpers.Throttling;
 namespace EvlaVia.CarrierApi.UPS.V1
 {
     public class UpsShipment : BaseUPS
@@ -282,6 +283,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 jsonData = JsonSerializationHelper.SerializeObject(root);
                 LogHelper.CarrierApiLogMessage("---------UPS Shipment request data----------------");
                 LogHelper.CarrierApiLogMessage(jsonData);
+                CarrierApiThrottle.WaitForSlot("UPS");
                 result = client.PostJson(_BaseUrl, method, root);
                 LogHelper.CarrierApiLogMessage("---------UPS Shipment response data----------------");
                 LogHelper.CarrierApiLogMessage(result.Message.ToString());
@@ -328,6 +330,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 apiUrl = $"{voidMethod}/{MasterTrackingNumber}?trackingnumber={packages}";
                 LogHelper.CarrierApiLogMessage("---------UPS Shipment Void request data----------------");
                 LogHelper.CarrierApiLogMessage(apiUrl);
+                CarrierApiThrottle.WaitForSlot("UPS");
                 result = client.Delete<string>(_BaseUrl, apiUrl, null);
                 LogHelper.CarrierApiLogMessage("---------UPS Shipment Void response data----------------");
                 LogHelper.CarrierApiLogMessage(result.Message.ToString());

@@ -11,6 +11,7 @@ using System;
 using System.Globalization;
 using System.ServiceModel;
 using System.Web.Services.Protocols;
+using EvlaVia.Common.Helpers.Throttling;
 
 namespace EvlaVia.CarrierApi.UPS.V1
 {
@@ -55,6 +56,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 client.Options.Headers.Add("transactionSrc", "EvlaVia");
                 client.Options.Authorization = HttpClientAuthorization.Bearer;
                 client.Options.AuthToken = _AccessToken;
+                CarrierApiThrottle.WaitForSlot("UPS");
                 var res = client.GetJson<TrackResponseRoot>(_BaseUrl, "api/track/v1/details/" + TrackingNumber);
                 var resStr = JsonSerializationHelper.SerializeObject(res);
                 LogHelper.CarrierApiLogMessage("---------UPS Track Web API response data----------------");

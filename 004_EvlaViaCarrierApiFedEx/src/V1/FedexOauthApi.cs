@@ -3,6 +3,7 @@ using EvlaVia.CarrierApi.FedEx.V1.Response;
 using EvlaVia.Common.Helpers.Http;
 using System;
 using System.Collections.Generic;
+using EvlaVia.Common.Helpers.Throttling;
 
 namespace EvlaVia.CarrierApi.FedEx.V1
 {
@@ -30,6 +31,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                     { "client_id", _clientId },
                     { "client_secret", _clientSecret }
                 };
+                CarrierApiThrottle.WaitForSlot("FEDEX");
                 var response = new HttpClient().PostUrlEncodedParms<OAuthResponse>(_BaseUrl, method, parameters);
                 if (response != null)
                 {

@@ -9,6 +9,7 @@ using EvlaVia.CarrierApi.FedEx.V1.Response.Rate;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EvlaVia.Common.Helpers.Throttling;
 
 namespace EvlaVia.CarrierApi.FedEx.V1
 {
@@ -67,6 +68,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 httpClient.Options.Headers.Add("x-customer-transaction-id", Guid.NewGuid().ToString());
                 httpClient.Authorization = HttpClientAuthorization.Jwt;
                 httpClient.AuthToken = this._AccessToken;
+                CarrierApiThrottle.WaitForSlot("FEDEX");
                 var serviceResponse = httpClient.PostJson2(this._BaseUrl, this.method, rateRequest);
                 if (!serviceResponse.IsSucceeded)
                 {

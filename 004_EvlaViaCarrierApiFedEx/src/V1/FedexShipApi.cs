@@ -12,6 +12,7 @@ using EvlaVia.Helpers.Serialization;
 using APIServiceRequest = EvlaVia.Common.Helpers;
 using ServiceResponse = EvlaVia.Common.Models;
 using Newtonsoft.Json;
+using EvlaVia.Common.Helpers.Throttling;
 
 namespace EvlaVia.CarrierApi.FedEx.V1
 {
@@ -109,6 +110,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                     }
                 };
 
+                CarrierApiThrottle.WaitForSlot("FEDEX");
                 ServiceResponse.ServiceResponse apiResponse = apiService.PostJson2(_BaseUrl, method, request);
 
                 if (!apiResponse.IsSucceeded)
@@ -215,6 +217,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                     }
                 };
 
+                CarrierApiThrottle.WaitForSlot("FEDEX");
                 ServiceResponse.ServiceResponse apiResponse = apiService.Put(_BaseUrl, method + "/cancel", request);
 
                 if (!apiResponse.IsSucceeded)
