@@ -57,6 +57,21 @@ namespace EvlaVia.Tests.Carriers
         }
 
         [Fact]
+        public void GetRates_AbroadTakesTheInternationalPrices()
+        {
+            using (var stub = Stub())
+            {
+                var to = To(postalCode: "K1A 0B1");
+                to.CountryCodeIso = "CA";
+                var rates = new UspsApiManager(Token(stub), Mode.Demo).GetRates(From(), to, new List<ParcelModel> { Box(2) });
+
+                Assert.True(rates.IsSuccess, rates.Message);
+                Assert.Contains(rates.Rates, r => r.Service.Contains("International"));
+                Assert.All(rates.Rates, r => Assert.True(decimal.Parse(r.Rate) > 0));
+            }
+        }
+
+        [Fact]
         public void GetRates_EmptyDestinationZip_FailsWithTheCarriersError()
         {
             using (var stub = Stub())

@@ -1,6 +1,6 @@
 // Stand-in for the USPS REST APIs (OAuth client-credentials token, domestic and international total-rates
 // search, service standards, address verification, payment authorization). Prices come from weight, zone,
-// mail class and price type; errors come as {"apiVersion", "error": {"code", "message", "errors": [...]}}.
+// mail class (abroad, a domestic class name asks for its international counterpart) and price type; errors come as {"apiVersion", "error": {"code", "message", "errors": [...]}}.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -99,7 +99,7 @@ namespace EvlaVia.Stubs.Carriers.USPS
             var weight = ToDouble(request["weight"]);
             if (weight <= 0) { Error(ctx, api, 400, "INVALID_WEIGHT", "weight must be greater than 0.", "weight"); return; }
             var mailClass = ((string)request["mailClass"] ?? "").ToUpperInvariant().Replace(' ', '_');
-            var wanted = mailClass == "" || mailClass == "ALL" ? classes.Keys.ToList() : classes.Keys.Where(k => k == mailClass || mailClass.StartsWith(k + "_")).ToList();
+            var wanted = mailClass == "" || mailClass == "ALL" ? classes.Keys.ToList() : classes.Keys.Where(k => k == mailClass || mailClass.StartsWith(k + "_") || k == mailClass + "_INTERNATIONAL").ToList();
             if (wanted.Count == 0) { Error(ctx, api, 400, "INVALID_MAIL_CLASS", "mailClass " + mailClass + " is not valid.", "mailClass"); return; }
             var priceType = ((string)request["priceType"] ?? "RETAIL").ToUpperInvariant();
             var discount = priceType == "RETAIL" ? 1m : 0.85m;
