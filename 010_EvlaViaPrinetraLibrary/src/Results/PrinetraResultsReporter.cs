@@ -63,18 +63,14 @@ namespace EvlaVia.Prinetra.Library.Results
         {
             LogHelper.LogMessage("--------------------------------- Reporting Results To Prophet 21 Started ------------------------");
 
-            if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.CLIPPER)
+            if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 await orderNotesReporter.Report(shipRequest, shipResult);
 
             foreach (Order order in shipRequest.Orders)
             {
-                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.CLIPPER)
+                if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {
                     clipperShipReturnRepository.InsertDetailLines(order, shipRequest, shipResult);
-                    picketTicketRepository.UpdateOrder(order, shipResult);
-                }
-                else if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
-                {
                     picketTicketRepository.UpdateOrder(order, shipResult);
                 }
                 else // SO_TO Mode
