@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
+using EvlaVia.Configuration;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions;

@@ -1,4 +1,3 @@
-using File2020;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Cache;
 using EvlaVia.Configuration.Entities;
