@@ -44,7 +44,7 @@ namespace EvlaVia.Library.Shippers.Purolator
             string mode = string.Empty;
             List<string> options = new List<string>();
 
-            lstAccounts = apiAccountRepository.GetAll(Common.Enums.Carriers.Purolator_U.ToString());
+            lstAccounts = apiAccountRepository.GetAll(Common.Enums.Carriers.Purolator_C.ToString());
             //check if any Purolator API accounts. if nothing is available, skip process.
             if (lstAccounts.Count == 0)
             {
