@@ -75,7 +75,7 @@ public class SERAShipper : Shipper
 
                 package.Parcel.TrackingNumber = package.Response.tracking_number;
 
-                double totalAmount = package.Response.shipment_cost?.total_amount ?? 0;
+                double totalAmount = (double)(package.Response.shipment_cost?.total_amount ?? 0);
                 package.Parcel.ParPublishedCharge = totalAmount;
                 package.Parcel.ParNegRatesCharge = totalAmount;
 
@@ -124,23 +124,9 @@ public class SERAShipper : Shipper
             throw new InvalidOperationException("Shipment settings are required.");
         }
 
-        var shipFrom = shipRequest.ShipFrom;
         var shipTo = shipRequest.ShipTo;
 
-        var fromModel = new ShipFromModel
-        {
-            Address1 = shipFrom.Address1,
-            Address2 = shipFrom.Address2,
-            Address3 = shipFrom.Address3,
-            City = shipFrom.City,
-            StateProvinceCounty = shipFrom.StateProvinceCounty,
-            PostalCode = shipFrom.PostalCode,
-            CountryCodeIso = shipFrom.CountryCodeIso,
-            Telephone = shipFrom.Telephone,
-            Company = shipFrom.Company,
-            Attention = shipFrom.Attention,
-            Email = shipFrom.Email
-        };
+        var fromModel = ApiShipperModels.From(shipRequest);
 
         var toModel = new ShipToModel
         {
@@ -177,29 +163,11 @@ public class SERAShipper : Shipper
 
         var newPackages = new List<PackageShipment>();
 
-        foreach (var parcel in shipRequest.Parcels)
+        var parcelModels = ApiShipperModels.Parcels(shipRequest);
+        for (var i = 0; i < shipRequest.Parcels.Count; i++)
         {
-            var parcelModel = new ParcelModel
-            {
-                ParActualWeight = parcel.ParActualWeight,
-                Length = parcel.Length,
-                Width = parcel.Width,
-                Height = parcel.Height,
-                Reference1 = parcel.Reference1,
-                Reference2 = parcel.Reference2,
-                Reference3 = parcel.Reference3,
-                Reference4 = parcel.Reference4,
-                Reference5 = parcel.Reference5,
-                IsCarrierDV = parcel.IsCarrierDV,
-                DvAmount = parcel.DvAmount,
-                IsAltDV = parcel.IsAltDV,
-                AltDvAmount = parcel.AltDvAmount,
-                DvCurrency = shipRequest.ShipmentInformation.ShipmentCurrency,
-                IsDelConfirmSig = parcel.IsDelConfirmSig || shipRequest.ShipmentInformation.IsDelConfirmSig,
-                IsDelConfirmNoSig = parcel.IsDelConfirmNoSig || shipRequest.ShipmentInformation.IsDelConfirmNoSig,
-                IsDelConfirmAdultSig = parcel.IsDelConfirmAdultSig || shipRequest.ShipmentInformation.IsDelConfirmAdultSig,
-                IsDelConfirmDirectSig = parcel.IsDelConfirmDirectSig || shipRequest.ShipmentInformation.IsDelConfirmDirectSig,
-            };
+            var parcel = shipRequest.Parcels[i];
+            var parcelModel = parcelModels[i];
 
             var request = api.CreateShipmentRequest(
                 fromModel,
@@ -245,7 +213,7 @@ public class SERAShipper : Shipper
         };
 
         var firstResponse = packages.First().Response;
-        var packagesSum = packages.Sum(p => p.Response.shipment_cost?.total_amount ?? 0);
+        var packagesSum = (double)packages.Sum(p => p.Response.shipment_cost?.total_amount ?? 0);
 
         dx.ShipmentInformation.MasterTrackingNumber = firstResponse.tracking_number;
         dx.ShipmentInformation.TrackingNumber = firstResponse.tracking_number;
