@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Generic;
 using EvlaVia.Acclaim.Library;
+using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.Common.Enums;
+using EvlaVia.Common.Models;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
 using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
+using EvlaVia.Library.Shippers.FedEx;
+using EvlaVia.Library.Shippers.UPS;
 using EvlaVia.Prinetra.Library;
 using EvlaVia.SLC.Library.Repository;
 using EvlaVia.Syspro.Library;
@@ -67,6 +71,11 @@ namespace EvlaVia.Library.Voiders
                         continue;
                     }
 
+                    if (!VoidCarrier(voidShipment))
+                    {
+                        continue;
+                    }
+
                     shipRequest.CarrierVoid = voidShipment.CarrierVoid;
                     VoidSLC(shipRequest);
                     if (Config.SystemSetup.AdminOptions.OperatorOptions.IsERPVoider)
@@ -109,6 +118,44 @@ namespace EvlaVia.Library.Voiders
             {
                 shipmentInformationRepository.UpdateByShipRequestId(shipRequest.SLCShipmentInformation.Id);
             }
+        }
+
+        /// <summary>
+        /// Voids the label of a shipment made through a carrier API with that carrier; a carrier program voids
+        /// its own. False, with the carrier's answer logged, when the carrier refuses.
+        /// </summary>
+        private bool VoidCarrier(VoidShipment voidShipment)
+        {
+            ShipRequest shipRequest = voidShipment.ShipRequest;
+            if (!shipRequest.IsAutomatedShipping)
+            {
+                return true;
+            }
+
+            string trackingNumber = voidShipment.ShipResult?.ShipmentInformation?.MasterTrackingNumber;
+            if (string.IsNullOrWhiteSpace(trackingNumber))
+            {
+                trackingNumber = string.IsNullOrWhiteSpace(voidShipment.CarrierVoid?.MasterTrackingNumber) ? voidShipment.CarrierVoid?.TrackingNumber : voidShipment.CarrierVoid.MasterTrackingNumber;
+            }
+
+            string refusal = null;
+            if (shipRequest.Carrier == Carriers.UPS.ToString())
+            {
+                ServiceResponse response = new UpsApiShipper(shipRequest).VoidShipment(trackingNumber);
+                refusal = response.IsSucceeded ? null : response.Message?.ToString();
+            }
+            else if (shipRequest.Carrier == Carriers.FedEx.ToString())
+            {
+                ShipResponseModel response = new FedExApiShipper(shipRequest).VoidShipment(trackingNumber);
+                refusal = response.IsSuccess ? null : response.Message;
+            }
+
+            if (refusal != null)
+            {
+                LogHelper.LogMessage($"{shipRequest.Carrier} did not void {trackingNumber} of shipment {shipRequest.Id}: {refusal}", voiderLogFileName);
+                return false;
+            }
+            return true;
         }
 
         private void VoidERP(VoidShipment voidShipment)
