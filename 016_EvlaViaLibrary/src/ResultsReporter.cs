@@ -210,6 +210,12 @@ namespace EvlaVia.Library
                            + "Shipped City State, Postal Code = " + shippedDestination + Environment.NewLine + Environment.NewLine
                            + "Shipment sent to correct address?";
 
+            return !IsShippedDestinationConfirmed(message);
+        }
+
+        // Apart from IsUnmatchedPostalCode, so that its prompt's WPF types load only when the operator is asked.
+        private static bool IsShippedDestinationConfirmed(string message)
+        {
             System.Windows.MessageBoxResult result = System.Windows.MessageBoxResult.None;
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
@@ -218,7 +224,7 @@ namespace EvlaVia.Library
             });
 
             if (result == System.Windows.MessageBoxResult.Yes)
-                return false;
+                return true;
 
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
@@ -227,7 +233,7 @@ namespace EvlaVia.Library
                     System.Windows.MessageBoxImage.Information);
             });                 
 
-            return true;
+            return false;
         }      
 
         #endregion

@@ -56,8 +56,7 @@ namespace EvlaVia.Library.Results
             }
             else if (Config.License.ERPName == ERPName.Acclaim.ToString())
             {
-                var acclaimResultsReporter = new AcclaimResultsReporter();
-                acclaimResultsReporter.ReportResults(shipRequest, shipResult, dispatcher);
+                ReportAcclaimResults(shipRequest, shipResult, dispatcher);
             }
             else if (Config.License.ERPName == ERPName.BrironixE9.GetEnumDescription())
             {
@@ -81,6 +80,13 @@ namespace EvlaVia.Library.Results
             }
 
             shipRequest.Status = ShipmentStatus.Processed.ToString();
+        }
+
+        // Apart from ReportResultsToERP, so that the Acclaim reporter's WPF wait window loads only where Acclaim is the ERP.
+        private static void ReportAcclaimResults(ShipRequest shipRequest, ShipResult shipResult, Dispatcher dispatcher)
+        {
+            var acclaimResultsReporter = new AcclaimResultsReporter();
+            acclaimResultsReporter.ReportResults(shipRequest, shipResult, dispatcher);
         }
     }
 }

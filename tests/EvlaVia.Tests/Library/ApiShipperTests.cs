@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using VoidShipment = EvlaVia.Configuration.Entities.Models.VoidShipment;
+using EvlaVia.Configuration.Mappers;
+using EvlaVia.Configuration.Repository;
+using EvlaVia.Library.Shippers.FedEx;
+using EvlaVia.Library.Voiders;
+using EvlaVia.Stubs;
+using EvlaVia.Stubs.Carriers.FedEx;
+using EvlaVia.Tests.Configuration;
+using Xunit;
+using static EvlaVia.Tests.Carriers.CarrierTestData;
+
+namespace EvlaVia.Tests.Library
+{
+    /// <summary>
+    /// An automated FedEx shipment as the shipping manager hands it on (FedExApiShipper through Shipper.Ship,
+    /// ResultsReporter after it) and its void through the Voider, against the FedEx stand-in; EvlaViaDB is an SQLite file.
+    /// </summary>
+    [Collection("Carrier hosts")]
+    public class ApiShipperTests
+    {
+        private static StubServer FedExStub() => StartAt(new FedExStub("key", "secret"), "FedEx_BaseUrlDemo");
+
+        // A licensed start's settings with the FedEx API set up, and an automated FedEx request of two parcels saved as the workstation saves it.
+        private static ShipRequest SavedFedExRequest(string apiServiceId)
+        {
+            EvlaViaDbFixture.NewDatabase();
+            EvlaViaAutoMapper.Configure();
+            var fedex = Config.SystemSetup.CarrierOptions.FedEx;
+            fedex.ApiKey = "key";
+            fedex.Password = "secret";
+            fedex.AccountNo = "510087000";
+            fedex.Mode = "Demo";
+            var shipRequest = ShipRequestOf(5);
+            shipRequest.Parcels.Add(new Parcel { ParActualWeight = 7, Length = 12, Width = 10, Height = 8 });
+            shipRequest.Carrier = EvlaVia.Common.Enums.Carriers.FedEx.ToString();
+            shipRequest.IsAutomatedShipping = true;
+            shipRequest.CarrierService = new CarrierService { Carrier = shipRequest.Carrier, ServiceCode = "92", ApiServiceId = apiServiceId };
+            shipRequest.ShipmentInformation.ServiceCode = "92";
+            new ShipRequestRepository().Insert(shipRequest);
+            return shipRequest;
+        }
+
+        [Fact]
+        public void AnAutomatedFedExShipmentIsLabelledByTheCarrierReportedProcessed_ThenVoidedWithTheCarrier()
+        {
+            InHostsDomain(() =>
+            {
+                using (FedExStub())
+                {
+                    var shipRequest = SavedFedExRequest("FEDEX_GROUND");
+                    var shipper = new FedExApiShipper(shipRequest) { labelFolder = Path.Combine(Path.GetTempPath(), "evlavia-labels-" + shipRequest.Id + "-" + System.Guid.NewGuid().ToString("N")) };
+
+                    Assert.True(shipper.Ship(new AutoResetEvent(false)), shipRequest.ErrorMessage);
+
+                    var result = shipper.ShipResult;
+                    var trackingNumbers = result.Parcels.Select(p => p.TrackingNumber).ToList();
+                    Assert.Equal(2, trackingNumbers.Distinct().Count(t => !string.IsNullOrEmpty(t)));
+                    Assert.Equal(trackingNumbers[0], result.ShipmentInformation.MasterTrackingNumber);
+                    Assert.All(trackingNumbers, t => Assert.StartsWith("^XA", File.ReadAllText(Path.Combine(shipper.labelFolder, t + ".zpl"))));
+                    Assert.True(result.ShipmentInformation.ShipmentPublishedCharge > result.ShipmentInformation.ShipmentNegotiatedCharge);
+                    Assert.Equal(result.ShipmentInformation.ShipmentPublishedCharge.Value, result.Parcels.Sum(p => p.ParPublishedCharge.Value), 2);
+                    Assert.Equal(ShipmentStatus.Processed.ToString(), shipRequest.Status);
+
+                    var carrierVoid = new CarrierVoidRepository().CreateNewObject(shipRequest, result, shipRequest.Carrier);
+                    new Voider().Void(new List<VoidShipment> { new VoidShipment(carrierVoid, shipRequest, result) });
+
+                    var saved = new ShipRequestRepository().GetShipRequestByPK(shipRequest.Id);
+                    Assert.True(saved.IsVoid);
+                    Assert.Equal(ShipmentStatus.Voided.ToString(), saved.Status);
+                }
+            });
+        }
+
+        [Fact]
+        public void AServiceTheCarrierDoesNotKnowFailsTheShipmentWithTheCarriersError()
+        {
+            InHostsDomain(() =>
+            {
+                using (FedExStub())
+                {
+                    // No API service id: the desktop program's service code goes to the API, which refuses it.
+                    var shipRequest = SavedFedExRequest(null);
+                    var shipper = new FedExApiShipper(shipRequest);
+
+                    Assert.False(shipper.Ship(new AutoResetEvent(false)));
+
+                    Assert.Contains("SERVICE.TYPE.INVALID", shipRequest.ErrorMessage);
+                    Assert.Null(shipper.ShipResult);
+                    Assert.All(shipRequest.Parcels, p => Assert.Null(p.TrackingNumber));
+                    Assert.NotEqual(ShipmentStatus.Processed.ToString(), shipRequest.Status);
+                }
+            });
+        }
+
+        [Fact]
+        public void AVoidTheCarrierRefusesLeavesTheShipment_AProgramShipmentIsVoidedWithoutTheCarrier()
+        {
+            InHostsDomain(() =>
+            {
+                using (FedExStub())
+                {
+                    var apiShipment = SavedFedExRequest("FEDEX_GROUND");
+                    var unknownLabel = new ShipResult { ShipmentInformation = new ShipmentInformation { MasterTrackingNumber = "799999999999" } };
+                    var programShipment = ShipRequestOf(3);
+                    programShipment.Carrier = EvlaVia.Common.Enums.Carriers.FedEx.ToString();
+                    new ShipRequestRepository().Insert(programShipment);
+                    var programResult = new ShipResult { ShipmentInformation = new ShipmentInformation { MasterTrackingNumber = "799999999998" } };
+
+                    new Voider().Void(new List<VoidShipment>
+                    {
+                        new VoidShipment(new CarrierVoid { TrackingNumber = "799999999999" }, apiShipment, unknownLabel),
+                        new VoidShipment(new CarrierVoid { TrackingNumber = "799999999998" }, programShipment, programResult)
+                    });
+
+                    Assert.False(new ShipRequestRepository().GetShipRequestByPK(apiShipment.Id).IsVoid);
+                    Assert.True(new ShipRequestRepository().GetShipRequestByPK(programShipment.Id).IsVoid);
+                }
+            });
+        }
+    }
+}
