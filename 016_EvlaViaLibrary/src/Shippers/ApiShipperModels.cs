@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.Configuration.Entities;
@@ -6,7 +8,7 @@ using EvlaVia.Configuration.Entities;
 namespace EvlaVia.Library.Shippers
 {
     /// <summary>
-    /// The carrier API models of a ship request's addresses and parcels, as the API shippers send them.
+    /// The carrier API models of a ship request's addresses and parcels, as the API shippers send them, and the saving of their labels.
     /// </summary>
     internal static class ApiShipperModels
     {
@@ -74,6 +76,14 @@ namespace EvlaVia.Library.Shippers
                 IsCod = information.IsCOD,
                 CodAmount = information.IsCOD ? information.CODAmount / shipRequest.Parcels.Count : null
             }).ToList();
+        }
+
+        /// <summary>Saves a carrier's ZPL label in the label folder, named by its tracking number.</summary>
+        internal static void SaveLabel(string labelFolder, string trackingNumber, byte[] label)
+        {
+            Directory.CreateDirectory(labelFolder);
+            string fileStem = Path.GetInvalidFileNameChars().Aggregate(trackingNumber ?? Guid.NewGuid().ToString("N"), (name, c) => name.Replace(c, '_'));
+            File.WriteAllBytes(Path.Combine(labelFolder, fileStem + ".zpl"), label);
         }
     }
 }

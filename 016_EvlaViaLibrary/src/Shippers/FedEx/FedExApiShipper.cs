@@ -149,9 +149,7 @@ namespace EvlaVia.Library.Shippers.FedEx
                 return;
             }
 
-            Directory.CreateDirectory(labelFolder);
-            string fileStem = Path.GetInvalidFileNameChars().Aggregate(packageResponse.TrackingNumber ?? Guid.NewGuid().ToString("N"), (name, c) => name.Replace(c, '_'));
-            File.WriteAllBytes(Path.Combine(labelFolder, fileStem + ".zpl"), packageResponse.ShippingLabel);
+            ApiShipperModels.SaveLabel(labelFolder, packageResponse.TrackingNumber, packageResponse.ShippingLabel);
         }
     }
 }

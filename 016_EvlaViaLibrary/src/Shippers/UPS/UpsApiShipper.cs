@@ -153,9 +153,7 @@ namespace EvlaVia.Library.Shippers.UPS
                 return;
             }
 
-            Directory.CreateDirectory(labelFolder);
-            string fileStem = Path.GetInvalidFileNameChars().Aggregate(packageResult.TrackingNumber ?? Guid.NewGuid().ToString("N"), (name, c) => name.Replace(c, '_'));
-            File.WriteAllBytes(Path.Combine(labelFolder, fileStem + ".zpl"), Convert.FromBase64String(image));
+            ApiShipperModels.SaveLabel(labelFolder, packageResult.TrackingNumber, Convert.FromBase64String(image));
         }
     }
 }

@@ -175,9 +175,7 @@ namespace EvlaVia.Library.Shippers.USPS
                 return;
             }
 
-            Directory.CreateDirectory(labelFolder);
-            string fileStem = Path.GetInvalidFileNameChars().Aggregate(trackingNumber ?? Guid.NewGuid().ToString("N"), (name, c) => name.Replace(c, '_'));
-            File.WriteAllBytes(Path.Combine(labelFolder, fileStem + ".zpl"), Convert.FromBase64String(labelImage));
+            ApiShipperModels.SaveLabel(labelFolder, trackingNumber, Convert.FromBase64String(labelImage));
         }
 
         /// <summary>The USPS labels API on the host of the USPS part's other APIs.</summary>
