@@ -151,7 +151,7 @@ namespace EvlaVia.Library.EOD
             shipResult.ShipTo.TaxIdNumber = string.Empty;
 
             var resultsReporter = new ERPResultsReporter();
-            resultsReporter.ReportResultsToERP(shipRequest, shipResult);
+            resultsReporter.ReportResultsToERP(shipRequest, shipResult, null);
         }
 
         private bool IsSameShipmentInfo(SLCShipmentInformation eodShipmentInformation, Data currentValue)

@@ -2,6 +2,7 @@ using EvlaVia.Common.Models.SwanLeap;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Expressions;
 using EvlaVia.Helpers;
 using EvlaVia.Library.Shippers.SwanLeap;
 using System;

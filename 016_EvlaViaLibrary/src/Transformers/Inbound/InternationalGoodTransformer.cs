@@ -17,6 +17,8 @@ namespace EvlaVia.Library.Transformers.Inbound
         protected bool isCommericialInvoice;
         protected bool isPrintGoodsOnEEI;
         protected string goodsQualifyForNaftaIfConfig;
+        protected string Units;
+        protected string UOM;
 
         public void Transform(ShipRequest shipRequest)
         {

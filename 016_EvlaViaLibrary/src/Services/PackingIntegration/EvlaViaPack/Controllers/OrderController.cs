@@ -74,7 +74,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                 selectOrderResponse.IsSuccess = false;
                 selectOrderResponse.ErrorMessage = order.LoadError;
                 result = JsonConvert.SerializeObject(selectOrderResponse);
-                PackResponseHelper.LogPackEvent(session, command, requestJson, result, requestAt, DateTime.UtcNow);
+                PackResponseHelper.LogPackEvent(session, command, requestJson, result, requestAt, DateTime.UtcNow, PackEventType.SelectOrder, null);
                 return result;
             }
 
@@ -107,7 +107,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                 NullValueHandling = NullValueHandling.Ignore
             });
 
-            PackResponseHelper.LogPackEvent(session, command, requestJson, result, requestAt, DateTime.UtcNow);
+            PackResponseHelper.LogPackEvent(session, command, requestJson, result, requestAt, DateTime.UtcNow, PackEventType.SelectOrder, null);
             return result;
         }
     }
