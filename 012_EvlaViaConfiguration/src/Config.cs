@@ -163,6 +163,8 @@ namespace EvlaVia.Configuration
                 }
 
                 LoadClasses();
+                ERP.EvlaViaCentral.CustomerReporting.PackingSlips = new CustomerReportingRepository().GetDocumentsByType(SLCDocumentType.PACKINGSLIP.ToString());
+                ERP.EvlaViaCentral.CustomerReporting.ConsolidatedEmails = new CustomerReportingRepository().GetDocumentsByType(SLCDocumentType.EndOfDay.ToString());
                 try
                 {
                     ScreenAutomationHelper.DefaultLibrary = Config.SystemSetup.AdminOptions.ScreenAutomationAPI;
