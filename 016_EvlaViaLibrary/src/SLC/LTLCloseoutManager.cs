@@ -1,6 +1,7 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Helpers;
+using EvlaVia.Library.EOD;
 using EvlaVia.SLC.Library.Managers;
 using EvlaVia.SLC.Library.Repository;
 using EvlaVia.WPF.UserControls.Models;
@@ -71,6 +72,13 @@ namespace EvlaVia.Library.SLC
 
         void PerformLTLCloseout(SLCShipmentInformation eodShipmentInformation)
         {
+            if (!eodShipmentInformation.IsLTL || Config.License.HasFreightPOP != true)
+            {
+                return;
+            }
+            var shipRequest = new ShipRequest();
+            shipRequest.Orders.Add(new Order { OrderId = eodShipmentInformation.ParentOrderId });
+            new FreightPOPEODManager().DoPeformCloseout(shipRequest, eodShipmentInformation);
         }
     }
 }

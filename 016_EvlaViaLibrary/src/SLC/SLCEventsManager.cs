@@ -30,6 +30,7 @@ namespace EvlaVia.Library.SLC
         {
             try
             {
+                ltlCloseoutManager.LTLCloseout(Progress);
                 Progress.Report(new ProgressReportModel { Value = 21, Message = "Getting Shipments to perform LTL-Closeout and Closeout." });
                 List<SLCShipmentInformation> slcShipmentInformations = siRepository.GetForCloseout(isFormula, closeoutFormulaName, closeoutDate);
 
