@@ -30,7 +30,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             string path = Config.Carrier.FedEx.GeneralSetup.AdditionalReferences.FilePathIN;
             if (string.IsNullOrWhiteSpace(path))
             {
-                dispatcher.Invoke((System.Action)(() =>
+                dispatcher.Invoke((System.Delegate)(System.Action)(() =>
                 {
                     EvlaViaMessageBox.Show("File IN path should be configured.", "", MessageBoxButton.OK, MessageBoxImage.Hand);
                 }));
