@@ -10,10 +10,10 @@ namespace EvlaVia.Configuration.Entities
     {
         [Key]
         public int Id { get; set; }
-        public DateTime? EndedTime { get; set; }
+        public string EndedTime { get; set; }
         public string FormulaName { get; set; }
         public string Interval { get; set; }
-        public string IntervalInHrsMins { get; set; }
+        public int? IntervalInHrsMins { get; set; }
         public bool IsExcludeWeekend { get; set; }
         public bool IsScheduled { get; set; }
         public string StartTime { get; set; }

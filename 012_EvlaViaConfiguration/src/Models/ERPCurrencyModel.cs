@@ -7,5 +7,7 @@ namespace EvlaVia.Configuration.Models
     {
         public string ERPCurrency { get; set; }
         public int Id { get; set; }
+        public string ISOCurrency { get; set; }
+        public bool IsEmptyRow { get; set; }
     }
 }

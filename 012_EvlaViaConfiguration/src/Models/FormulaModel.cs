@@ -27,5 +27,7 @@ namespace EvlaVia.Configuration.Models
         public bool IsLastRow { get; set; }
         public bool IsEmptyRow { get; set; }
         public bool BooleanFlag { get; set; }
+        public bool HasErrors { get; set; }
+        public string ErrorMessage { get; set; }
     }
 }

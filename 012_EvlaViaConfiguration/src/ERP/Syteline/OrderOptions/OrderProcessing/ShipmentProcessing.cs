@@ -24,10 +24,10 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", value, false); }
         }
 
-        public string ShipmentOrderMode
+        public SytelineConfigMode ShipmentOrderMode
         {
-            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""); }
-            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value, false); }
+            get { return Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode) ? mode : SytelineConfigMode.CO; }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value.ToString(), false); }
         }
     }
 }
