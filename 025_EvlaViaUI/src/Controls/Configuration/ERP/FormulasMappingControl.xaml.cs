@@ -36,7 +36,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         string fieldName = "Id";
         ListSortDirection sortDirection = ListSortDirection.Descending;
         private FormulaType type = FormulaType.UserDefined;
-        LoadingControl.AdornedControl loadingControl = new LoadingControl.AdornedControl();
+        Shared.LoadingControl.AdornedControl loadingControl = new Shared.LoadingControl.AdornedControl();
         private List<FormulaDiagnosticGroup> diagnosticGroups = new List<FormulaDiagnosticGroup>();
 
         #endregion Variables
@@ -69,7 +69,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
 
             Label pageTitle = mainWindow.FindName("lblPageTitle") as Label;
-            loadingControl = mainWindow.FindName("loadingControl") as LoadingControl.AdornedControl;
+            loadingControl = mainWindow.FindName("loadingControl") as Shared.LoadingControl.AdornedControl;
 
             img = mainWindow.FindName("btnSave") as Image;
             img.Visibility = Visibility.Hidden;

@@ -1,5 +1,6 @@
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.ERP.International;
+using EvlaVia.Configuration.ERP.International.GoodsDetail;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Helpers;
 using EvlaVia.Configuration.Entities.EvlaViaDB;
@@ -23,6 +24,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
     /// </summary>
     public partial class InternationalConfigControl : UserControl
     {
+        private static InternationalSetupConfig InternationalSetup => EvlaVia.Configuration.Config.ERP.International.InternationalSetup;
+        private static USMCACertifierConfig USMCACertifier => EvlaVia.Configuration.Config.ERP.International.USMCACertifier;
+        private static BrokerAddressConfig BrokerAddress => EvlaVia.Configuration.Config.ERP.International.BrokerAddress;
+        private static GoodsDetailConfig GoodsDetail => EvlaVia.Configuration.Config.ERP.International.GoodsDetail;
+        private static EvlaVia.Common.Models.Licensing.CustomerPC CustomerPC => EvlaVia.Configuration.Config.License.CustomerPC;
         private Image img = new Image();
         private EvlaViaResourceRepository evlaViaResourceRepository = new EvlaViaResourceRepository();
         public InternationalConfigControl()

@@ -102,7 +102,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             if (!Config.IsConfigurationAccess)
             {
-                var prompt = new PasswordProtectionWindow(PasswordProtectionWindow.PasswordType.CustomerCofig);
+                var prompt = new PasswordProtectionWindow("CustomerCofig");
                 if (prompt.ShowDialog() != true) return;
             }
 
@@ -117,7 +117,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     dbObj.Id = obj.Id;
                     dbObj.Name = obj.Name;
                     dbObj.ActionFormulaId = obj.ActionFormulaId;
-                    dbObj.Sequence = obj.Sequence;
+                    dbObj.Sequence = string.IsNullOrEmpty(obj.Sequence) ? (int?)null : Convert.ToInt32(obj.Sequence);
                     dbObj.MessageFormulaId = obj.MessageFormulaId;
 
                     if (dbObj.Id == 0)

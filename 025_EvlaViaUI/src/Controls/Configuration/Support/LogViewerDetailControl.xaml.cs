@@ -1,4 +1,3 @@
-using EvlaVia.CarrierApi.Common.Response;
 using EvlaVia.Common.Enums;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;

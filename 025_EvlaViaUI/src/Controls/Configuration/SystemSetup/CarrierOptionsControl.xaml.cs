@@ -73,7 +73,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 {
                     string customercountryCode = cSite.CountryCode;
                     CountryCode customerCountry = customerCountryRepo.GetCountryCode(customercountryCode);
-                    if (customerCountry != null && customerCountry.IsFedExAlt)
+                    if (customerCountry != null && customerCountry.IsFedExAlt == true)
                     {
                         chkFedExShipManager.IsEnabled = false;
                         chkFedExShipManager.IsChecked = false;
@@ -223,7 +223,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (Config.IsConfigurationAccess == false)
             {
-                PasswordProtectionWindow pwindow = new PasswordProtectionWindow(passwordType: "CustomerCofig");
+                PasswordProtectionWindow pwindow = new PasswordProtectionWindow("CustomerCofig");
                 bool? passWordProtection = pwindow.ShowDialog();
                 if (passWordProtection != true)
                     return;

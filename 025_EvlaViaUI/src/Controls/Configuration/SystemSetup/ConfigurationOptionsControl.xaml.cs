@@ -344,7 +344,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (!EvlaViaSettings.IsConfigurationAccess)
             {
-                PasswordProtectionWindow window = new PasswordProtectionWindow(PasswordControlType.CustomerCofig.ToString());
+                PasswordProtectionWindow window = new PasswordProtectionWindow("CustomerCofig");
 
                 var dlgResult= window.ShowDialog();
                 if (dlgResult != null)

@@ -52,7 +52,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (Config.IsConfigurationAccess == false)
             {
-                PasswordProtectionWindow pwindow = new PasswordProtectionWindow(passwordType: "CustomerCofig");
+                PasswordProtectionWindow pwindow = new PasswordProtectionWindow("CustomerCofig");
                 bool? passWordProtection = pwindow.ShowDialog();
                 if (passWordProtection != true)
                     return;

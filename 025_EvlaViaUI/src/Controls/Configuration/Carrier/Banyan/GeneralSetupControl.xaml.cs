@@ -10,7 +10,6 @@ using EvlaVia.Library;
 using EvlaVia.Library.Shippers.Banyan.Api;
 using EvlaVia.Library.Shippers.Banyan.Api.Enums;
 using EvlaVia.WPF.UserControls.Prompts;
-using EvlaVia.WPF.UserControls.ValidationRules;
 using System;
 using System.Collections.Generic;
 using System.Windows;

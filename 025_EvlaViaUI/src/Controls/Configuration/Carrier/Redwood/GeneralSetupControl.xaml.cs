@@ -33,7 +33,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
         bool isSuccessfullLogin = false;
         int attempts = 0;
         private Microsoft.Web.WebView2.Wpf.WebView2 webView2 = new Microsoft.Web.WebView2.Wpf.WebView2();
-        LoadingControl.AdornedControl loadingControl = new LoadingControl.AdornedControl();
+        Shared.LoadingControl.AdornedControl loadingControl = new Shared.LoadingControl.AdornedControl();
         Image img = new Image();
         #region # Events #
 
@@ -41,7 +41,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
         {
             Window currentWindow = Window.GetWindow(this);
             Label lblPageTitle = currentWindow.FindName("lblPageTitle") as Label;
-            loadingControl = currentWindow.FindName("loadingControl") as LoadingControl.AdornedControl;
+            loadingControl = currentWindow.FindName("loadingControl") as Shared.LoadingControl.AdornedControl;
             img = currentWindow.FindName("btnSave") as Image;
             img.Visibility = Visibility.Visible;
             img.MouseDown += GeneralSetupControl_MouseDown;
@@ -75,13 +75,13 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
             staticValueList.Add("400");
             staticValueList.Add("500");
             cbxFreightClass.StaticValuesList = staticValueList;
-            cbxFreightClass.DetailObjectType = nameof(OrderDetail);
+            cbxFreightClass.DetailObjectType = nameof(EvlaVia.Configuration.Entities.OrderDetail);
             cbxFreightClass.Bind();
             cbxConsolidationClass.IsDisplayStaticValues = false;
-            cbxConsolidationClass.DetailObjectType = nameof(OrderDetail);
+            cbxConsolidationClass.DetailObjectType = nameof(EvlaVia.Configuration.Entities.OrderDetail);
             cbxConsolidationClass.Bind();
             cbxNMFC.IsDisplayStaticValues = false;
-            cbxNMFC.DetailObjectType = nameof(OrderDetail);
+            cbxNMFC.DetailObjectType = nameof(EvlaVia.Configuration.Entities.OrderDetail);
             cbxNMFC.Bind();
             if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.IsFixedGoodsDescription)
             {

@@ -76,7 +76,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDee
 
             if (!Config.IsConfigurationAccess)
             {
-                PasswordProtectionWindow passwordWindow = new PasswordProtectionWindow(PasswordRole.CustomerCofig.ToString());
+                PasswordProtectionWindow passwordWindow = new PasswordProtectionWindow("CustomerCofig");
                 if (!passwordWindow.ShowDialog().Value)
                 {
                     return;

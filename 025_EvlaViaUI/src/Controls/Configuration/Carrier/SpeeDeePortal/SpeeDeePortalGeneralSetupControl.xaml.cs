@@ -171,7 +171,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDeePortal
         {
             string userName = txtUserName.Text.Trim();
             string password = txtPassword.Password;
-            var mode = rdLive.IsChecked.Value ? CarrierApi.Common.Enums.Mode.Live : CarrierApi.Common.Enums.Mode.Test;
+            var mode = rdLive.IsChecked.Value ? CarrierApi.Common.Enums.Mode.Live : CarrierApi.Common.Enums.Mode.Demo;
 
             if (string.IsNullOrWhiteSpace(userName) || string.IsNullOrWhiteSpace(password))
             {
@@ -191,7 +191,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDeePortal
                 await Task.Run(() =>
                 {
                     var api = new SpeeDeePortalApi(userName, password, mode, "");
-                    isSuccess = api.ValidateCredentials(ref message);
+                    isSuccess = api.ValidateCredentials(out message);
                 });
             }
             catch (Exception ex)

@@ -1,12 +1,9 @@
 using EvlaVia.Common;
 using EvlaVia.Common.Enums;
-using EvlaVia.CarrierApi.Common.Interface;
-using EvlaVia.Library.UPS;
 using EvlaVia.UI.Windows;
 using System;
 using System.Windows;
 using System.Windows.Input;
-using static EvlaVia.Library.UPS.UPSHelper;
 using EvlaVia.WPF.UserControls.Prompts;
 using EvlaVia.Configuration;
 using System.Windows.Controls;

@@ -15,13 +15,11 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
-using EvlaVia.SLC.Library.Client;
 using EvlaVia.WPF.UserControls.Prompts;
 using EvlaVia.UI.Controls.Configuration.SystemSetup;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Endicia;
 using EvlaVia.CarrierApi.USPS.V1;
-using LabelImageFormat = EvlaVia.CarrierApi.Common.Enums.LabelImageFormat;
 
 namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
 {

@@ -168,7 +168,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Generic
 
             if (!Config.IsConfigurationAccess)
             {
-                PasswordProtectionWindow passwordWindow = new PasswordProtectionWindow(FormKeys.CustomerCofig);
+                PasswordProtectionWindow passwordWindow = new PasswordProtectionWindow("CustomerCofig");
                 if (passwordWindow.ShowDialog() != true)
                 {
                     return;

@@ -80,7 +80,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Generic
 
             if (!Config.IsConfigurationAccess)
             {
-                var passwordWindow = new PasswordProtectionWindow(FormKeys.CustomerCofig);
+                var passwordWindow = new PasswordProtectionWindow("CustomerCofig");
                 if (passwordWindow.ShowDialog() != true)
                 {
                     return;

@@ -14,6 +14,7 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using EvlaVia.Common.Enums;
 using EvlaVia.Common.Models;
+using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Models;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Reports;

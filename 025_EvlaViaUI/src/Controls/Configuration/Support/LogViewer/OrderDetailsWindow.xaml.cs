@@ -32,7 +32,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                 lblPageTitle.Content = "Order ID " + order.SalesOrder;
             }
 
-            List<dynamic> lstOrders = repo.LoadOrdersVerticalView(orderId);
+            var lstOrders = repo.LoadOrdersVerticalView(orderId);
             dgOrder.ItemsSource = lstOrders;
 
             List<OrderDetail> lstOrderDetails = repo.LoadOrderDetails(orderId);
