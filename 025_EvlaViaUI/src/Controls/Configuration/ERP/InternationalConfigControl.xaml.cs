@@ -188,7 +188,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 }
             }
 
-            if (!Setup.IsConfigurationAccess)
+            if (!IsConfigurationAccess)
             {
                 var passwordProtectionWindow = new PasswordProtectionWindow("CustomerCofig");
                 var result = passwordProtectionWindow.ShowDialog();

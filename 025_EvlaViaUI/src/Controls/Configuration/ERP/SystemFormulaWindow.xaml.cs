@@ -279,7 +279,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void imgEdit_MouseDown(object sender, MouseButtonEventArgs e)
         {
             var formula = (sender as Image).DataContext as Formula;
-            var popup = new FormulaViewerWindow(formula.Name, IsView: false);
+            var popup = new FormulaViewerWindow(formula.Name, false);
             popup.imgEditFormula.Visibility = Visibility.Collapsed;
             popup.imgCopyFormula.Visibility = Visibility.Visible;
             popup.Owner = Window.GetWindow(this);

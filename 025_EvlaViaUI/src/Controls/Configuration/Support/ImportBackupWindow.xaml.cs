@@ -73,9 +73,9 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             worker.DoWork += new DoWorkEventHandler(delegate (object o, DoWorkEventArgs ea)
             {
                 BackupRestoreRepository_SQLite repo = new BackupRestoreRepository_SQLite();
-                List<EvlaVia.Configuration.Entities.Backup_SQLite> items = repo.GetAllBackups();
+                List<EvlaVia.Configuration.Entities.SQLite.Backup_SQLite> items = repo.GetAllBackups();
 
-                foreach (EvlaVia.Configuration.Entities.Backup_SQLite item in items)
+                foreach (EvlaVia.Configuration.Entities.SQLite.Backup_SQLite item in items)
                 {
                     lstBackups.Add(new BackupModel()
                     {

@@ -366,7 +366,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
                 loadingControl.IsAdornerVisible = false;
                 spResults.IsEnabled = true;
 
-                EvlaViaMessageBox.Show(message: "Backup has been successfully extracted.");
+                EvlaViaMessageBox.Show("Backup has been successfully extracted.");
             };
 
             loadingControl.IsAdornerVisible = true;
