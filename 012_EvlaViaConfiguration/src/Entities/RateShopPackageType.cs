@@ -10,6 +10,10 @@ namespace EvlaVia.Configuration.Entities
     {
         [Key]
         public int Id { get; set; }
+        public string PackageName { get; set; }
+        public string Length { get; set; }
+        public string Width { get; set; }
+        public string Height { get; set; }
         public string ShortcutKey { get; set; }
     }
 }

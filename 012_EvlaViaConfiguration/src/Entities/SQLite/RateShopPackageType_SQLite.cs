@@ -11,6 +11,10 @@ namespace EvlaVia.Configuration.Entities.SQLite
     {
         [Key, Autoincrement]
         public long Id { get; set; }
+        public string PackageName { get; set; }
+        public string Length { get; set; }
+        public string Width { get; set; }
+        public string Height { get; set; }
         public string ShortcutKey { get; set; }
     }
 }
