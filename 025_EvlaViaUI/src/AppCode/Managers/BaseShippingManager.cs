@@ -148,7 +148,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 internationalDocumentationTransformer = new UpsInternationalDocumentationTransformer();
                 internationalComplianceTransformer = new UPSInternationalComplianceTransformer();
             }
-            else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
+            else if (shipRequest.Carrier == Carriers.Purolator_U.ToString())
             {
                 /* Instantiate shipper */
                 shipper = !IsShipperInitialized(shipRequest) ? new PurolatorUShipper(shipRequest, dispatcher) : shipper;

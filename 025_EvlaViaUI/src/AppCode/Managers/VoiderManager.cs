@@ -2,21 +2,15 @@ using EvlaVia.CarrierApi.Endicia;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Library;
-using EvlaVia.Library.Requestor.CarrierRequestors;
 using EvlaVia.Library.Voiders;
 using EvlaVia.Syspro.Library;
-using EvlaVia.Syspro.Library.Transactions;
 using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using EvlaVia.Helpers;
-using EvlaVia.CarrierApi.USPS.QueryServices;
 using EvlaVia.CarrierApi.USPS;
-using EvlaVia.CarrierApi.FedEx.WebTracking;
-using EvlaVia.CarrierApi.Endicia.WebRequest;
 using EvlaVia.CarrierApi.UPS;
-using EvlaVia.Library.Database;
 
 namespace EvlaVia.UI.AppCode.Managers
 {

@@ -1,6 +1,5 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Models;
-using EvlaVia.WPF.UserControls.Shared.ScanningMode;
 using System.Windows;
 using static System.Windows.Forms.AxHost;
 using EvlaVia.UI.AppCode.Managers;
