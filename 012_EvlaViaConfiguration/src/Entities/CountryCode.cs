@@ -15,5 +15,6 @@ namespace EvlaVia.Configuration.Entities
         public bool IsEvlaViaCountry { get; set; }
         public string Continent1 { get; set; }
         public bool? IsFedExAlt { get; set; }
+        public string Currency { get; set; }
     }
 }
