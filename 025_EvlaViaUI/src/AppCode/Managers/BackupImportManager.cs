@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Entities.SQLite;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Configuration.Repository.SQLite;
 

@@ -38,7 +38,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 if (percentProgress > 100)
                     percentProgress = 100;
                 worker.ReportProgress(percentProgress, "Executing Program Exit Formula: " + count.ToString() + " of " + programExitFormulas.Count);
-                ActionFormulaHelper.ExecuteFormula(programExitFormula, null, null, (ActionFormulaType)Enum.Parse(typeof(ActionFormulaType), programExitFormula.FormulaCategoryType));
+                ActionFormulaHelper.ExecuteFormula(programExitFormula.Name, null, null, (ActionFormulaType)Enum.Parse(typeof(ActionFormulaType), programExitFormula.FormulaCategoryType));
                 count += 1;
             }
         }

@@ -92,7 +92,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     {
                         Thread driverThread = new Thread(delegate ()
                         {
-                            ActionFormulaHelper.ExecuteFormula(formula, null, null, ActionFormulaType.UIStartUp);
+                            ActionFormulaHelper.ExecuteFormula(formula.Name, null, null, ActionFormulaType.UIStartUp);
                         })
                         { IsBackground = true };
                         driverThread.SetApartmentState(ApartmentState.STA);
@@ -598,7 +598,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     lblRunAt.ToolTip = DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt");
                 }));
 
-                ActionFormulaHelper.ExecuteFormula(formula, shipRequest, null, ActionFormulaType.UIDispatcherBackgroundThread);
+                ActionFormulaHelper.ExecuteFormula(formula.Name, shipRequest, null, ActionFormulaType.UIDispatcherBackgroundThread);
             }
 
             IsUIDispatcherFormulaRunning = false;
