@@ -13,7 +13,7 @@ namespace EvlaVia.Configuration.Entities
         public DateTime? EndedTime { get; set; }
         public string FormulaName { get; set; }
         public string Interval { get; set; }
-        public string IntervalInHrsMins { get; set; }
+        public int? IntervalInHrsMins { get; set; }
         public bool IsExcludeWeekend { get; set; }
         public bool IsScheduled { get; set; }
         public string StartTime { get; set; }

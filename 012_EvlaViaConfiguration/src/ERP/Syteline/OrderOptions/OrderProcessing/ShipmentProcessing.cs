@@ -24,10 +24,15 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", value, false); }
         }
 
-        public string ShipmentOrderMode
+        /// <summary>The order mode the workstation switches back to from Parent mode (CO when unset).</summary>
+        public SytelineConfigMode ShipmentOrderMode
         {
-            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""); }
-            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value, false); }
+            get
+            {
+                Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode);
+                return mode;
+            }
+            set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value.ToString(), false); }
         }
     }
 }
