@@ -1,4 +1,5 @@
 using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;

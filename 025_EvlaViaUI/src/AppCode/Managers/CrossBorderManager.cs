@@ -54,6 +54,8 @@ namespace EvlaVia.UI.AppCode.Managers
             LogViewerFilter logViewerFilter = new LogViewerFilter();
             logViewerFilter.FromDate = StartDate;
             logViewerFilter.ToDate = EndDate;
+            lstOrderIds = logViewerRepository.GetCrossBorderTransaction(logViewerFilter.FromDate, logViewerFilter.ToDate).Orders
+                .Select(o => o.OrderId).Distinct().ToList();
             worker.ReportProgress(percentProgress += 5, "Preparing to load Orders");
 
             if (lstOrderIds.Count == 0)

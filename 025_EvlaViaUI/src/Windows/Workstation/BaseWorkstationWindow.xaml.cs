@@ -470,7 +470,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 }
                 if (customerReporting.Resource_Id != null)
                 {
-                    long resourceId = customerReporting.Resource_Id.Value;
+                    int resourceId = customerReporting.Resource_Id.Value;
                     EvlaViaResourceMapping evlaViaResourceMapping = repo1.GetResourceMappingByResourceId(resourceId);
                     if (evlaViaResourceMapping == null)
                     {
@@ -801,7 +801,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (isSysproErpImport && isPacklinkConfigured)
             {
-                (this as SysproWorkstationWindow).riteScanManager.BeginTransaction(txtOrderNumber.Text);
+                (this as SysproWorkstationWindow).riteScanManager.BeginTransaction(txtOrderNumber.Text, true);
             }
             else if (isPacklinkConfigured2 && isPacklinkConfigured2DisconnectedUI)
             {
