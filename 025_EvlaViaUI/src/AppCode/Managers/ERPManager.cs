@@ -111,6 +111,11 @@ namespace EvlaVia.UI.AppCode.Managers
                 SytelineWorkstationWindow sytelineWorkstationWindow = new SytelineWorkstationWindow();
                 sytelineWorkstationWindow.Show();
             }
+            else if (Config.License.ERPName == ERPName.Generic.ToString())
+            {
+                GenericWorkstationWindow genericWorkstationWindow = new GenericWorkstationWindow();
+                genericWorkstationWindow.ShowDialog();
+            }
 
         }
 
