@@ -25,15 +25,9 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
         }
 
         public SytelineConfigMode ShipmentOrderMode
-        /// <summary>The order mode the workstation switches back to from Parent mode (CO when unset).</summary>
         {
             get { return Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode) ? mode : SytelineConfigMode.CO; }
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value.ToString(), false); }
-            get
-            {
-                Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode);
-                return mode;
-            }
         }
     }
 }
