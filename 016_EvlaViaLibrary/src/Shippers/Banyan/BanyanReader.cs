@@ -6,7 +6,10 @@ using EvlaVia.Library.Labels;
 using EvlaVia.Library.Shippers.Banyan.Api.Models;
 using BanyanPayTypes = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
 using EvlaVia.WPF.UserControls.Windows;
+using EvlaVia.LA.Banyan.LoadFunctions;
+using BanyanServiceClient = EvlaVia.Library.Shippers.Banyan.Api.BanyanServiceClient;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Web;
 using System.Xml;
@@ -236,12 +239,21 @@ namespace EvlaVia.Library.Shippers.Banyan
 
         public string GenerateLoadQuery(string loadId)
         {
-            return "";
+            var loadFunctions = new LoadFunctions
+            {
+                Username = authenticationData.Username,
+                Password = authenticationData.Password,
+                LoadID = loadId.Trim(),
+                Function = LoadFunctionsFunction.LoadStatus
+            };
+            return Utils.SerializeObject(loadFunctions, typeof(LoadFunctions));
         }
 
         public XmlDocument GetLoadInformation(string request)
         {
-            var response = string.Empty;
+            var banyanUrl = ConfigurationManager.AppSettings["BanyanUrl"];
+            var serviceLocation = banyanUrl == null ? Config.Carrier.Banyan.GeneralSetup.APIOptions.ServiceLocation : banyanUrl + "/services/ConnectivityPlatform.asmx";
+            var response = new BanyanServiceClient(serviceLocation).ExecuteFunction(request);
 
             XmlDocument resultsXml = new XmlDocument();
             resultsXml.LoadXml(response);
@@ -256,7 +268,7 @@ namespace EvlaVia.Library.Shippers.Banyan
             request.AuthenticationData = this.authenticationData;
             request.LoadIds.Add(Convert.ToInt32(loadId));
 
-            var baseUri = $"https://ws.{Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode}.banyantechnology.com";
+            var baseUri = ConfigurationManager.AppSettings["BanyanUrl"] ?? $"https://ws.{Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode}.banyantechnology.com";
 
             var rs = ApiClient.PostJson<LoadDetailsRequest, LoadDetailsResponse>(baseUri, "services/api/rest/getLoadDetails", request, "",
                 Common.Enums.Carriers.Banyan.ToString()).Result;

@@ -9,6 +9,7 @@ using EvlaVia.Library.Shippers.Banyan.Api.Models;
 using EvlaVia.Library.Shippers.Banyan.Api.Enums;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace EvlaVia.Library.Shippers.Banyan
 {
@@ -89,7 +90,7 @@ namespace EvlaVia.Library.Shippers.Banyan
             }
             LogHelper.LogMessage("---------Compose Banyan Request Ends Here----------");
 
-            var url = string.Format("https://ws.{0}.banyantechnology.com", Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode);
+            var url = ConfigurationManager.AppSettings["BanyanUrl"] ?? string.Format("https://ws.{0}.banyantechnology.com", Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode);
             var authData = loadRequest.AuthenticationData;
             loadRequest.AuthenticationData = null;
             var json = Newtonsoft.Json.JsonConvert.SerializeObject(loadRequest);

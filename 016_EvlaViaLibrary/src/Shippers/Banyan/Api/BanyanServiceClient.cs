@@ -53,7 +53,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
         private System.Threading.SendOrPostCallback ImportForQuote_SyncOperationCompleted;
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetDocuments", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal string ExecuteFunction(string xml)
+        public string ExecuteFunction(string xml)
         {
             object[] results = this.Invoke("ExecuteFunction", new object[] {
                     xml});
