@@ -21,6 +21,7 @@ namespace EvlaVia.Stubs
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
             { "FirstMile", () => new Carriers.FirstMile.FirstMileStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
+            { "Banyan", () => new Banyan.BanyanStub() },
         };
 
         public static int Main(string[] args)

@@ -1,5 +1,4 @@
 using System.Threading;
-using System.Windows;
 using System.Windows.Threading;
 using EvlaVia.Common.Helpers;
 using EvlaVia.Configuration;
@@ -16,11 +15,11 @@ namespace EvlaVia.Library.Shippers.Banyan
     /// </summary>
     public class BanyanShipper : Shipper
     {
-        private readonly Window workstationWindow;
+        private readonly object workstationWindow;
         private readonly AuthenticationData authenticationData;
         private string loadId;
 
-        public BanyanShipper(ShipRequest shipRequest, Dispatcher dispatcher, Window workstationWindow) : base(shipRequest, dispatcher)
+        public BanyanShipper(ShipRequest shipRequest, Dispatcher dispatcher, object workstationWindow) : base(shipRequest, dispatcher)
         {
             this.dispatcher = dispatcher;
             this.workstationWindow = workstationWindow;
