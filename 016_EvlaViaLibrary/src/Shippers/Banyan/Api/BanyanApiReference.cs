@@ -16,7 +16,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ImportBook_Request))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateLoad_Request))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(FullLoad_Request))]
-    internal class FullLoad {
+    public class FullLoad {
         
         private Load loadinfoField;
         
@@ -157,7 +157,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ImportBook_Request))]
-    internal class FullLoad_Request : FullLoad {
+    public class FullLoad_Request : FullLoad {
         
         private AuthenticationData authenticationDataField;
         
@@ -280,7 +280,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class ImportBook_Request : FullLoad_Request {
+    public class ImportBook_Request : FullLoad_Request {
         
         private System.DateTime pickupDateTimeField;
         
@@ -791,7 +791,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class BanyanApiShipper : Location {
+    public class BanyanApiShipper : Location {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
@@ -801,7 +801,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(BanyanApiShipper))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Consignee))]
-    internal class Location {
+    public class Location {
         
         private Contact contactInfoField;
         
@@ -997,7 +997,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Consignee : Location {
+    public class Consignee : Location {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]

@@ -579,7 +579,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Ezrate_Request : Ezrate {
+    public partial class Ezrate_Request : Ezrate {
         
         private AuthenticationData authenticationDataField;
         
@@ -601,7 +601,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Ezrate_Request))]
-    internal partial class Ezrate {
+    public partial class Ezrate {
         
         private Load loadinfoField;
         

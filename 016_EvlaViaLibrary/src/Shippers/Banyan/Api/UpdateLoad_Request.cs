@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class UpdateLoad_Request : FullLoad {
+    public partial class UpdateLoad_Request : FullLoad {
         
         private AuthenticationData authenticationDataField;
         
