@@ -1,6 +1,7 @@
 namespace EvlaVia.LA.Banyan.ImportForQuote
 {
     using System.Xml.Serialization;
+    using EvlaVia.LA.Banyan.PendingImport;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
     [System.SerializableAttribute()]

@@ -14,6 +14,7 @@
 
 namespace EvlaVia.LA.Banyan.ImportForQuote {
     using System.Xml.Serialization;
+    using EvlaVia.LA.Banyan.PendingImport;
     
     
     /// <remarks/>
