@@ -18,7 +18,7 @@ namespace EvlaVia.Acclaim.Library.Results
     {
         private ShipResult shipResult;
         private ShipRequest shipRequest;
-        private WaitWindow waitWindow;
+        private dynamic waitWindow;
         private Dispatcher dispatcher;
         private List<string> lstAixFiles = new List<string>();
         private string aixDirPath = AppDomain.CurrentDomain.BaseDirectory + @"AIX\";
@@ -43,21 +43,21 @@ namespace EvlaVia.Acclaim.Library.Results
         {
             LogHelper.LogMessage("--------------------------------- Reporting Results to Acclaim started ------------------------");
             WriteAixFilesAsync().Wait();
-            dispatcher.Invoke(() =>
+            dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
             {
                 this.waitWindow = new WaitWindow();
                 this.waitWindow.Title = "Updating order at Acclaim Server...";
                 this.waitWindow.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                 this.waitWindow.Show();
-            });
+            }));
 
             ExportAixFiles();
             RunAixImportCommands();
             
-            dispatcher.Invoke(() =>
+            dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
             {
                  this.waitWindow.Close();
-            });
+            }));
 
 
             LogHelper.LogMessage("--------------------------------- Reporting Results to Acclaim ended ------------------------");

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.P21Cloud.Library.API;
+using EvlaVia.Prinetra.Library.API.Results;
 using EvlaVia.Prinetra.Library.API.Models;
 using EvlaVia.Stubs.P21Cloud;
 using EvlaVia.Tests.Configuration;
@@ -92,6 +94,36 @@ namespace EvlaVia.Tests.Erp
                 var order = new P21CloudOrderManager().LoadByPickTicket("5001");
                 Assert.False(order.IsAllowShipment);
                 Assert.Equal("Invalid user name or password.", order.LoadError);
+            }
+        }
+
+        [Fact]
+        public void PickTicketShipmentIsWrittenBackThroughTheShippingTransaction()
+        {
+            using (var stub = StartCloud())
+            {
+                Config.License.ERPName = ERPName.P21Cloud.GetEnumDescription();
+                Config.ERP.Prinetra.Mode = PrinetraConfigMode.PickTicket;
+                Config.ERP.P21Cloud.OrderOptions.OrderProcessing.ShipmentDataReporting.Type = ShipmentDataReportingType.Instructions.ToString();
+                var order = new P21CloudOrderManager().LoadByPickTicket("5001");
+                var shipRequest = new ShipRequest();
+                shipRequest.Orders.Add(order);
+                var shipResult = new ShipResult
+                {
+                    ShipmentInformation = new ShipmentInformation { MasterTrackingNumber = "1Z999", ErpFreightCharge = 12.5, ShipDate = "2026-12-18", Carrier = "UPS", ServiceName = "Ground" },
+                    Parcels = new List<Parcel> { new Parcel { ParActualWeight = 2 }, new Parcel { ParActualWeight = 1.25 } }
+                };
+
+                new P21CloudResultsReporter().ReportResults(shipRequest, shipResult).Wait();
+
+                var transaction = stub.Transactions.Single();
+                Assert.Equal("Shipping", (string)transaction["Name"]);
+                var edits = transaction.SelectTokens("Transactions[0].DataElements[*].Rows[*].Edits[*]").ToDictionary(e => (string)e["Name"], e => (string)e["Value"]);
+                Assert.Equal("5001", edits["pick_ticket_no"]);
+                Assert.Equal("1Z999", edits["tracking_no"]);
+                Assert.Equal("12.5", edits["freight_out"]);
+                Assert.Contains("Qty: 2   Weight: 3.25 lb", edits["instructions"]);
+                Assert.Contains("Carrier Service: UPS Ground", edits["instructions"]);
             }
         }
     }
