@@ -13,8 +13,8 @@ namespace EvlaVia.SLC.Library.Helpers
 {
     public static class OAuthCarrierHelper
     {
-        private static string _BaseUrlDemo = "https://wwwcie.ups.com";
-        private static string _BaseUrlLive = "https://onlinetools.ups.com";
+        private static string _BaseUrlDemo = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"] ?? "https://wwwcie.ups.com";
+        private static string _BaseUrlLive = ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com";
         private static string client_Id = ConfigurationManager.AppSettings["UPS_ClientId"];
         private static string redirect_url = ConfigurationManager.AppSettings["Redirect_URL"];
         private static ServiceResponse result = new ServiceResponse { IsSucceeded = true };
