@@ -18,7 +18,7 @@ namespace EvlaVia.Library.Transformers.Inbound
         private readonly CarrierServicesRepository carrierServicesRepository = new CarrierServicesRepository();
 
         /// <summary>
-        /// Marks the request for rate shopping when the rate shop is on and its qualifying formula holds; else,
+        /// Marks the request for rate shopping when the rate shop is on and its qualifying formula holds, and,
         /// unless the operator overrides the carrier, takes carrier and service from the ship via's carrier
         /// match. A ship via without a match leaves the carrier Unknown.
         /// </summary>
@@ -28,7 +28,6 @@ namespace EvlaVia.Library.Transformers.Inbound
             if (rateShop.IsEnabled && (string.IsNullOrWhiteSpace(rateShop.RateShopQualifyIf) || FormulaHelper.GetBooleanResult(rateShop.RateShopQualifyIf, shipRequest)))
             {
                 shipRequest.IsRateShop = true;
-                return;
             }
 
             if (shipRequest.IsCarrierOverride)
