@@ -8,6 +8,7 @@ using EvlaVia.Configuration.Entities;
 using VoidShipment = EvlaVia.Configuration.Entities.Models.VoidShipment;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Formulas.Core;
 using EvlaVia.Library.Shippers.FedEx;
 using EvlaVia.Library.Voiders;
 using EvlaVia.Stubs;
@@ -55,6 +56,16 @@ namespace EvlaVia.Tests.Library
                 using (FedExStub())
                 {
                     var shipRequest = SavedFedExRequest("FEDEX_GROUND");
+                    // A post-carrier action formula, compiled as the program does at start (usings without WPF, which Mono lacks).
+                    FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
+                    using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+                    {
+                        context.Formulas.Add(new Formula { Name = "Posted", FormulaType = "Formula", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
+                            FormulaText = "shipResult.ShipmentInformation.Reference3 = \"POSTED \" + shipResult.ShipmentInformation.MasterTrackingNumber; result = \"\";" });
+                        context.SaveChanges();
+                    }
+                    Config.LoadSettings();
+                    new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
                     var shipper = new FedExApiShipper(shipRequest) { labelFolder = Path.Combine(Path.GetTempPath(), "evlavia-labels-" + shipRequest.Id + "-" + System.Guid.NewGuid().ToString("N")) };
 
                     Assert.True(shipper.Ship(new AutoResetEvent(false)), shipRequest.ErrorMessage);
@@ -67,6 +78,7 @@ namespace EvlaVia.Tests.Library
                     Assert.True(result.ShipmentInformation.ShipmentPublishedCharge > result.ShipmentInformation.ShipmentNegotiatedCharge);
                     Assert.Equal(result.ShipmentInformation.ShipmentPublishedCharge.Value, result.Parcels.Sum(p => p.ParPublishedCharge.Value), 2);
                     Assert.Equal(ShipmentStatus.Processed.ToString(), shipRequest.Status);
+                    Assert.Equal("POSTED " + result.ShipmentInformation.MasterTrackingNumber, result.ShipmentInformation.Reference3);
 
                     var carrierVoid = new CarrierVoidRepository().CreateNewObject(shipRequest, result, shipRequest.Carrier);
                     new Voider().Void(new List<VoidShipment> { new VoidShipment(carrierVoid, shipRequest, result) });
