@@ -92,7 +92,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     {
                         Thread driverThread = new Thread(delegate ()
                         {
-                            ActionFormulaHelper.ExecuteFormula(formula, null, null, ActionFormulaType.UIStartUp);
+                            ActionFormulaHelper.ExecuteFormula(formula.Name, null, null, ActionFormulaType.UIStartUp);
                         })
                         { IsBackground = true };
                         driverThread.SetApartmentState(ApartmentState.STA);
@@ -470,7 +470,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 }
                 if (customerReporting.Resource_Id != null)
                 {
-                    long resourceId = customerReporting.Resource_Id.Value;
+                    int resourceId = customerReporting.Resource_Id.Value;
                     EvlaViaResourceMapping evlaViaResourceMapping = repo1.GetResourceMappingByResourceId(resourceId);
                     if (evlaViaResourceMapping == null)
                     {
@@ -598,7 +598,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     lblRunAt.ToolTip = DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt");
                 }));
 
-                ActionFormulaHelper.ExecuteFormula(formula, shipRequest, null, ActionFormulaType.UIDispatcherBackgroundThread);
+                ActionFormulaHelper.ExecuteFormula(formula.Name, shipRequest, null, ActionFormulaType.UIDispatcherBackgroundThread);
             }
 
             IsUIDispatcherFormulaRunning = false;
@@ -801,7 +801,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (isSysproErpImport && isPacklinkConfigured)
             {
-                (this as SysproWorkstationWindow).riteScanManager.BeginTransaction(txtOrderNumber.Text);
+                (this as SysproWorkstationWindow).riteScanManager.BeginTransaction(txtOrderNumber.Text, true);
             }
             else if (isPacklinkConfigured2 && isPacklinkConfigured2DisconnectedUI)
             {
