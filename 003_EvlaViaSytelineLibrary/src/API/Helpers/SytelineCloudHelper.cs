@@ -18,9 +18,9 @@ namespace EvlaVia.Syteline.Library.API.Helpers
 {
     public class SytelineCloudHelper
     {
-        // Hosts of the cloud sign-on and of the IDO API; app settings point them elsewhere
-        private static string SsoHost => System.Configuration.ConfigurationManager.AppSettings["SytelineCloudSsoHost"] ?? "https://mingle-sso.inforcloudsuite.com:443";
-        private static string ApiHost => System.Configuration.ConfigurationManager.AppSettings["SytelineCloudApiHost"] ?? "https://mingle-ionapi.inforcloudsuite.com";
+        // Hosts of the cloud sign-on and of the IDO API; app settings point them elsewhere (read once per process)
+        private static readonly string SsoHost = System.Configuration.ConfigurationManager.AppSettings["SytelineCloudSsoHost"] ?? "https://mingle-sso.inforcloudsuite.com:443";
+        private static readonly string ApiHost = System.Configuration.ConfigurationManager.AppSettings["SytelineCloudApiHost"] ?? "https://mingle-ionapi.inforcloudsuite.com";
 
         public bool TestApiCredentials(string applicationID, string clientString, string userName, string password, string mongooseEnvironment)
         {
