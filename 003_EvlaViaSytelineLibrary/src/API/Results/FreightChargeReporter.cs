@@ -48,7 +48,7 @@ public class FreightChargeReporter
 
         var freightCharge = GetFreightCharges(order, shipRequest);
 
-        orderRepository.UpdateFreight(order.OrderId, (decimal)freightCost, (decimal)freightCharge, null);
+        orderRepository.UpdateFreight(order.OrderId, (decimal)freightCost, (decimal)freightCharge, shipResult);
     }
 
 
