@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
@@ -11,57 +10,60 @@ using EvlaVia.Syteline.Library.API.Helpers;
 using EvlaVia.Syteline.Library.API.Results;
 using EvlaVia.Tests.Configuration;
 using Xunit;
+using static EvlaVia.Tests.Carriers.CarrierTestData;
 
 namespace EvlaVia.Tests.Erp
 {
-    [Collection("Config")]
+    // The helper reads its hosts from appSettings, so these run as the carrier tests do, each in a new app domain.
+    [Collection("Carrier hosts")]
     public class SytelineCloudTests
     {
-        // Read once: under Mono the app settings are emptied after the first form-encoded POST (the token grant).
-        private static readonly int Port = new Uri(ConfigurationManager.AppSettings["SytelineCloudApiHost"]).Port;
-
         [Fact]
         public void CredentialsAreCheckedThroughThePasswordGrant()
         {
-            using (var stub = new SytelineCloudStub("app", "secret", "user", "pw"))
+            InHostsDomain(() =>
             {
-                stub.Start(Port);
-                var helper = new SytelineCloudHelper();
+                using (var stub = StartAt(new SytelineCloudStub("app", "secret", "user", "pw"), "SytelineCloudSsoHost"))
+                {
+                    var helper = new SytelineCloudHelper();
 
-                var token = helper.RequestAccessToken("app", "secret", "user", "pw", "TENANT_PRD");
-                Assert.False(string.IsNullOrEmpty(token.access_token));
-                Assert.Equal(7200, token.expires_in);
+                    var token = helper.RequestAccessToken("app", "secret", "user", "pw", "TENANT_PRD");
+                    Assert.False(string.IsNullOrEmpty(token.access_token));
+                    Assert.Equal(7200, token.expires_in);
 
-                Assert.False(helper.TestApiCredentials("app", "secret", "user", "wrong", "TENANT_PRD"));
-                Assert.False(helper.TestApiCredentials("app", "other", "user", "pw", "TENANT_PRD"));
-            }
+                    Assert.False(helper.TestApiCredentials("app", "secret", "user", "wrong", "TENANT_PRD"));
+                    Assert.False(helper.TestApiCredentials("app", "other", "user", "pw", "TENANT_PRD"));
+                }
+            });
         }
 
         [Fact]
         public void TransferFreightIsWrittenBackThroughTheTransfersIdo()
         {
-            using (var stub = new SytelineCloudStub("app", "secret", "user", "pw"))
+            InHostsDomain(() =>
             {
-                stub.Start(Port);
-                EvlaViaDbFixture.NewDatabase();
-                new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = "app", ApiKey = "secret", ApiUsername = "user", ApiPassword = "pw", ApiPlant = "TENANT_PRD" });
-                Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
-                var shipRequest = new ShipRequest();
-                shipRequest.Orders.Add(new Order { OrderId = "TR0001", ErpFreightCharge = 42.5 });
-                var shipResult = new ShipResult
+                using (var stub = (SytelineCloudStub)StartAt(new SytelineCloudStub("app", "secret", "user", "pw"), "SytelineCloudApiHost"))
                 {
-                    ShipmentInformation = new ShipmentInformation { ShipActualWeight = 7.5 },
-                    Parcels = new List<Parcel> { new Parcel(), new Parcel() }
-                };
+                    EvlaViaDbFixture.NewDatabase();
+                    new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = "app", ApiKey = "secret", ApiUsername = "user", ApiPassword = "pw", ApiPlant = "TENANT_PRD" });
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
+                    var shipRequest = new ShipRequest();
+                    shipRequest.Orders.Add(new Order { OrderId = "TR0001", ErpFreightCharge = 42.5 });
+                    var shipResult = new ShipResult
+                    {
+                        ShipmentInformation = new ShipmentInformation { ShipActualWeight = 7.5 },
+                        Parcels = new List<Parcel> { new Parcel(), new Parcel() }
+                    };
 
-                new SytelineCloudResultsReporter().ReportResults(shipRequest, shipResult).Wait();
+                    new SytelineCloudResultsReporter().ReportResults(shipRequest, shipResult).Wait();
 
-                var properties = stub.Changes["SLTransfers"].Single()["Properties"].ToDictionary(p => (string)p["Name"], p => (string)p["Value"]);
-                Assert.Equal("TR0001", properties["TrnNum"]);
-                Assert.Equal("42.5", properties["FreightAmtT"]);
-                Assert.Equal("7.5", properties["Weight"]);
-                Assert.Equal("2", properties["QtyPackages"]);
-            }
+                    var properties = stub.Changes["SLTransfers"].Single()["Properties"].ToDictionary(p => (string)p["Name"], p => (string)p["Value"]);
+                    Assert.Equal("TR0001", properties["TrnNum"]);
+                    Assert.Equal("42.5", properties["FreightAmtT"]);
+                    Assert.Equal("7.5", properties["Weight"]);
+                    Assert.Equal("2", properties["QtyPackages"]);
+                }
+            });
         }
     }
 }
