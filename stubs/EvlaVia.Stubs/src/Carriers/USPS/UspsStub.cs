@@ -1,6 +1,7 @@
 // Stand-in for the USPS REST APIs (OAuth client-credentials token, domestic and international total-rates
-// search, service standards, address verification, payment authorization). Prices come from weight, zone,
-// mail class (abroad, a domestic class name asks for its international counterpart) and price type; errors come as {"apiVersion", "error": {"code", "message", "errors": [...]}}.
+// search, service standards, address verification, payment authorization, domestic labels paid with a payment
+// authorization token it issued). Prices come from weight, zone, mail class (abroad, a domestic class name asks for
+// its international counterpart) and price type; errors come as {"apiVersion", "error": {"code", "message", "errors": [...]}}.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -31,6 +32,7 @@ namespace EvlaVia.Stubs.Carriers.USPS
         private readonly string clientId;
         private readonly string clientSecret;
         private readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
+        private readonly ConcurrentDictionary<string, bool> paymentTokens = new ConcurrentDictionary<string, bool>();
 
         public UspsStub(string clientId = "usps-client", string clientSecret = "usps-secret")
         {
@@ -69,7 +71,14 @@ namespace EvlaVia.Stubs.Carriers.USPS
             {
                 var roles = JObject.Parse(body)["roles"] as JArray;
                 if (roles == null || roles.Count == 0) { Error(ctx, api, 400, "MISSING_ROLES", "At least one role is required.", "roles"); return; }
-                ReplyJson(ctx, 200, new { paymentAuthorizationToken = Guid.NewGuid().ToString("N"), roles });
+                var paymentToken = Guid.NewGuid().ToString("N");
+                paymentTokens[paymentToken] = true;
+                ReplyJson(ctx, 200, new { paymentAuthorizationToken = paymentToken, roles });
+            }
+            else if (method == "POST" && path == "labels/v3/label")
+            {
+                if (!paymentTokens.ContainsKey(ctx.Request.Headers["X-Payment-Authorization-Token"] ?? "")) { Error(ctx, api, 401, "INVALID_PAYMENT_TOKEN", "Invalid or missing payment authorization token.", "X-Payment-Authorization-Token"); return; }
+                Label(ctx, api, JObject.Parse(body));
             }
             else Error(ctx, api, 404, "NOT_FOUND", "The resource " + path + " does not exist.", null);
         }
@@ -102,14 +111,13 @@ namespace EvlaVia.Stubs.Carriers.USPS
             var wanted = mailClass == "" || mailClass == "ALL" ? classes.Keys.ToList() : classes.Keys.Where(k => k == mailClass || mailClass.StartsWith(k + "_") || k == mailClass + "_INTERNATIONAL").ToList();
             if (wanted.Count == 0) { Error(ctx, api, 400, "INVALID_MAIL_CLASS", "mailClass " + mailClass + " is not valid.", "mailClass"); return; }
             var priceType = ((string)request["priceType"] ?? "RETAIL").ToUpperInvariant();
-            var discount = priceType == "RETAIL" ? 1m : 0.85m;
             var zone = international ? 9 : Zone(origin, destination);
             var extras = ((request["extraServices"] as JArray) ?? new JArray()).Select(e => (int)e).ToList();
             var options = new JArray();
             foreach (var key in wanted)
             {
                 var c = classes[key];
-                var price = Math.Round(Price(c.Item2, c.Item3, weight, zone) * discount, 2);
+                var price = PriceOf(c, weight, zone, priceType);
                 var extraServices = new JArray(extras.Select(e => new JObject { ["extraService"] = e.ToString(), ["name"] = "Extra service " + e, ["priceType"] = priceType, ["price"] = 1.25m }));
                 options.Add(new JObject
                 {
@@ -120,6 +128,37 @@ namespace EvlaVia.Stubs.Carriers.USPS
                 });
             }
             ReplyJson(ctx, 200, new JObject { ["rateOptions"] = options });
+        }
+
+        // Retail prices in full, commercial and contract ones discounted.
+        private static decimal PriceOf(Tuple<string, decimal, decimal, int> mailClass, double weight, int zone, string priceType) =>
+            Math.Round(Price(mailClass.Item2, mailClass.Item3, weight, zone) * (priceType == "RETAIL" ? 1m : 0.85m), 2);
+
+        // A label a package, priced as the rates search prices its mail class (commercial unless the package names a price type).
+        private static void Label(HttpListenerContext ctx, string api, JObject request)
+        {
+            var package = request["packageDescription"];
+            var origin = (string)request["fromAddress"]?["ZIPCode"];
+            var destination = (string)request["toAddress"]?["ZIPCode"];
+            if (string.IsNullOrWhiteSpace(origin) || string.IsNullOrWhiteSpace(destination))
+            {
+                Error(ctx, api, 400, "INVALID_ZIP", "The fromAddress and toAddress ZIP codes are required.", string.IsNullOrWhiteSpace(origin) ? "fromAddress.ZIPCode" : "toAddress.ZIPCode");
+                return;
+            }
+            var weight = ToDouble(package?["weight"]);
+            if (weight <= 0) { Error(ctx, api, 400, "INVALID_WEIGHT", "weight must be greater than 0.", "packageDescription.weight"); return; }
+            var mailClass = (string)package["mailClass"] ?? "";
+            if (!Classes.ContainsKey(mailClass)) { Error(ctx, api, 400, "INVALID_MAIL_CLASS", "mailClass " + mailClass + " is not valid.", "packageDescription.mailClass"); return; }
+            var c = Classes[mailClass];
+            var zone = Zone(origin, destination);
+            var postage = PriceOf(c, weight, zone, ((string)package["priceType"] ?? "COMMERCIAL").ToUpperInvariant());
+            var trackingNumber = NextNumber("9400", 18);
+            var image = Label((string)request["imageInfo"]?["imageType"], c.Item1, (string)request["toAddress"]["firm"], (string)request["toAddress"]["city"] + " " + destination, trackingNumber);
+            ReplyJson(ctx, 200, new JObject
+            {
+                ["labelMetadata"] = new JObject { ["trackingNumber"] = trackingNumber, ["postage"] = postage, ["zone"] = zone.ToString("00"), ["weight"] = weight, ["weightUOM"] = "LB" },
+                ["labelImage"] = Convert.ToBase64String(image)
+            });
         }
 
         private static void Estimates(HttpListenerContext ctx, string api)
