@@ -69,7 +69,7 @@ namespace EvlaVia.Tests.Library
         }
 
         [Fact]
-        public void AMailClassUspsDoesNotKnowFailsTheShipmentWithUspssError()
+        public void AMailClassUspsDoesNotKnowFailsTheShipmentWithUspsError()
         {
             using (Stub())
             {
