@@ -11,6 +11,7 @@ namespace EvlaVia.Stubs
         {
             { "Central", () => new Central.EvlaViaCentralStub() },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
+            { "PurolatorU", () => new PurolatorU.PurolatorShippingStub() },
             { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
             { "P21Cloud", () => new P21Cloud.P21CloudStub() },
             { "SytelineCloud", () => new SytelineCloud.SytelineCloudStub() },
