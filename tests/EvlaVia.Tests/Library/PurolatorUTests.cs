@@ -7,6 +7,7 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Formulas.Core;
 using EvlaVia.Library.Shippers.Purolator;
 using EvlaVia.Stubs.PurolatorU;
 using EvlaVia.Tests.Configuration;
@@ -17,9 +18,8 @@ namespace EvlaVia.Tests.Library
 {
     // The PurolatorU shipper adds the order to the Purolator web service (its stand-in on the port App.config gives
     // the ShippingServicesV3Soap_Live/_Sandbox endpoints), and once the label is printed the reader gets the order's
-    // status back into a ship result. ResultsReporter, which the reader hands that result to, does not load under
-    // Mono (its postal-code prompt holds a WPF type), so the result is read where the reader builds it. The WCF
-    // clients read their endpoints from App.config: each test runs in its own app domain, as the carrier tests do.
+    // status back into a ship result, which a post-carrier action formula hands to the test. The WCF clients read
+    // their endpoints from App.config: each test runs in its own app domain, as the carrier tests do.
     [Collection("Carrier hosts")]
     public class PurolatorUTests
     {
@@ -77,13 +77,27 @@ namespace EvlaVia.Tests.Library
             }
         }
 
-        private static ShipResult ReadBack(ShipRequest shipRequest, string freightPayTerms)
+        // A post-carrier action formula, compiled as the program does at start (usings without WPF, which Mono lacks),
+        // that keeps the ship result the results reporter is given.
+        private static void KeepPostCarrierResult()
         {
-            EvlaViaAutoMapper.Configure();
-            var reader = new PurolatorUReader();
-            typeof(PurolatorUReader).GetField("shipRequest", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reader, shipRequest);
-            var generate = typeof(PurolatorUReader).GetMethod("GenerateShipResults", BindingFlags.NonPublic | BindingFlags.Instance);
-            return (ShipResult)generate.Invoke(reader, new object[] { shipRequest.ParentOrder.OrderId, freightPayTerms });
+            FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                context.Formulas.Add(new Formula { Name = "Kept", FormulaType = "Formula", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
+                    FormulaText = "AppDomain.CurrentDomain.SetData(\"shipResult\", shipResult); result = \"\";" });
+                context.SaveChanges();
+            }
+            Config.LoadSettings();
+            new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
+        }
+
+        // The workstation's "label printed": the reader reports the order's results.
+        private static ShipResult LabelPrinted(ShipRequest shipRequest)
+        {
+            AppDomain.CurrentDomain.SetData("shipResult", null);
+            new PurolatorUReader().ReportResults(shipRequest);
+            return (ShipResult)AppDomain.CurrentDomain.GetData("shipResult");
         }
 
         [Fact]
@@ -93,14 +107,16 @@ namespace EvlaVia.Tests.Library
             {
                 NewDatabase(PurolatorMode.Live.ToString());
                 string tid = Config.DefaultSettings.TID;
+                KeepPostCarrierResult();
                 using (StartAt(new PurolatorShippingStub("user", "secret", "C-100"), Port))
                 {
                     var shipRequest = NewShipRequest("Purolator Ground", 2);
                     Assert.True(new PurolatorUShipper(shipRequest, null).ShipToCarrier(new AutoResetEvent(false)));
                     Assert.Equal(tid, Config.DefaultSettings.TIDInitialised);
 
-                    var result = ReadBack(shipRequest, "Prepaid");
+                    var result = LabelPrinted(shipRequest);
 
+                    Assert.Equal(ShipmentStatus.Processed.ToString(), shipRequest.Status);
                     Assert.Equal("481/A7" + tid, result.ShipmentInformation.LoadID);
                     Assert.Equal("GROUND", result.ShipmentInformation.ServiceType);
                     Assert.Equal(2, result.ShipmentInformation.NumberOfParcels);
@@ -112,12 +128,13 @@ namespace EvlaVia.Tests.Library
                     Assert.Equal(28.50, result.ShipmentInformation.ShipmentAndHandlingNegotiatedCharge);
 
                     // Sent collect the freight carries no charge; an order the service does not know gives no result.
-                    var collect = ReadBack(shipRequest, "Collect");
+                    shipRequest.ShipmentInformation.FreightPayTerms = "Collect";
+                    var collect = LabelPrinted(shipRequest);
                     Assert.Equal(0.0, collect.ShipmentInformation.ShipmentPublishedCharge);
                     Assert.Equal(result.ShipmentInformation.MasterTrackingNumber, collect.ShipmentInformation.MasterTrackingNumber);
                     var unknown = NewShipRequest("Purolator Ground", 1);
                     unknown.Orders.First().OrderId = "999";
-                    Assert.Null(ReadBack(unknown, "Prepaid").ShipmentInformation.MasterTrackingNumber);
+                    Assert.Null(LabelPrinted(unknown).ShipmentInformation.MasterTrackingNumber);
                 }
             });
         }
@@ -129,12 +146,13 @@ namespace EvlaVia.Tests.Library
             {
                 NewDatabase(PurolatorMode.Live.ToString(), PurolatorMode.Sandbox.ToString());
                 Config.Carrier.Purolator.PurolatorU.GeneralSetup.APIOptions.AccountIndex = "Static Values.1";
+                KeepPostCarrierResult();
                 using (StartAt(new PurolatorShippingStub("user", "secret", "C-LTL"), Port))
                 {
                     var shipRequest = NewShipRequest("Purolator LTL", 1);
                     Assert.True(new PurolatorUShipper(shipRequest, null).ShipToCarrier(new AutoResetEvent(false)));
 
-                    var result = ReadBack(shipRequest, "Prepaid");
+                    var result = LabelPrinted(shipRequest);
 
                     Assert.Equal("LTL", result.ShipmentInformation.ServiceType);
                     Assert.Equal(96.00, result.ShipmentInformation.ShipmentPublishedCharge);
