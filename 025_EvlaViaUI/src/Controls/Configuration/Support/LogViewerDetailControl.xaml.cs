@@ -261,7 +261,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             btnReprintDocuments.IsEnabled = false;
             bool enableReprint = false;
             var isCarrierCanada = shipRequest.Carrier == Carriers.Canpar.ToString();
-            var isCarrierPurolator = shipRequest.Carrier == Carriers.Purolator_C.ToString() || shipRequest.Carrier == Carriers.Purolator_C.ToString();
+            var isCarrierPurolator = shipRequest.Carrier == Carriers.Purolator_C.ToString() || shipRequest.Carrier == Carriers.Purolator_U.ToString();
             if (isCarrierPurolator || isCarrierCanada)
             {
                 enableReprint = true;
