@@ -7,6 +7,7 @@ namespace EvlaVia.Configuration.Entities
     public class EODSiteCloseDetail
     {
         [Key]
+        [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public decimal Id { get; set; }
         public long EODSiteClose_Id { get; set; }
         public long EODShipmentInformation_Id { get; set; }
