@@ -23,7 +23,7 @@ namespace EvlaVia.Library.Objects
         /// <param name="propertyType"></param>
         /// <param name="detailEntityName"></param>
         /// <returns></returns>
-        public List<EvlaViaEntity> GetAllProperties(Type propertyType, string detailEntityName)
+        public List<EvlaViaEntity> GetAllProperties(Type propertyType = null, string detailEntityName = null)
         {
             ObjectCache cache = MemoryCache.Default;
             List<EvlaViaEntity> entities = new List<EvlaViaEntity>();
