@@ -409,8 +409,7 @@ namespace EvlaVia.Common.Enums
 	public enum PrinetraConfigMode
 	{
 		PickTicket = 0,
-		Transfer = 1,
-		CLIPPER = 2
+		Transfer = 1
 	}
 	public enum PurolatorCFreightPayTerms { S, R, ThirdParty = 3, CustomerPC = 4 }
 	public enum PurolatorFreightPayTerms { Collect, Prepaid }
