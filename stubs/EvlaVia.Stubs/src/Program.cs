@@ -22,6 +22,7 @@ namespace EvlaVia.Stubs
             { "Endicia", () => new Carriers.Endicia.EndiciaStub() },
             { "FirstMile", () => new Carriers.FirstMile.FirstMileStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
+            { "FreightPOP", () => new FreightPOP.FreightPopStub() },
         };
 
         public static int Main(string[] args)
