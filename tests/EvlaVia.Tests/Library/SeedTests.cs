@@ -9,6 +9,7 @@ using EvlaVia.Configuration.Repository;
 using EvlaVia.Library;
 using EvlaVia.Library.Objects;
 using EvlaVia.Stubs.FreightPOP;
+using EvlaVia.Tests.Carriers;
 using EvlaVia.Tests.Configuration;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -56,66 +57,6 @@ namespace EvlaVia.Tests.Library
             }
         }
 
-        private static JObject Carrier(int id, string name, string type, params (int Id, string Name)[] services) => new JObject
-        {
-            ["Id"] = id, ["Name"] = name, ["CarrierType"] = type,
-            ["Services"] = new JArray(services.Select(s => new JObject { ["Id"] = s.Id, ["Name"] = s.Name }))
-        };
-
-        private static CarrierService Service(string carrier, string name, string code, string apiId) =>
-            new CarrierService { Carrier = carrier, ServiceName = name, ServiceCode = code, ApiServiceId = apiId, ShipmentType = "Parcel" };
-
-        [Fact]
-        public void FreightPopCarriersBecomeItsCarrierServicesAndServicesStillOfferedKeepTheirRows()
-        {
-            EvlaViaDbFixture.NewDatabase();
-            var repository = new CarrierServicesRepository();
-            repository.InsertCarrierServices(new List<CarrierService>
-            {
-                Service("FreightPOP", "UPS_Ground (old name)", "11", "101"),
-                Service("FreightPOP", "FedEx_Ground", "13", "301"),
-                Service("UPS", "Ground", "03", null)
-            });
-            int groundId = repository.GetByCarrier("FreightPOP").Single(p => p.ApiServiceId == "101").Id;
-
-            using (var stub = new FreightPopStub())
-            {
-                stub.Carriers.Add(Carrier(11, "UPS", "Parcel", (101, "Ground"), (102, "Next Day Air")));
-                stub.Carriers.Add(Carrier(12, "Estes", "Freight", (201, "Standard")));
-                stub.Start(29171);
-                Config.Carrier.FreightPop.GeneralSetup.APIOptions.UserName = stub.UserName;
-                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password = stub.Password;
-
-                new Seed().SynchronizeFreightPOPCarriers();
-            }
-
-            var services = repository.GetByCarrier("FreightPOP");
-            Assert.Equal(new[] { "Estes_Standard|12|201|Freight", "UPS_Ground|11|101|Parcel", "UPS_Next Day Air|11|102|Parcel" },
-                services.Select(p => $"{p.ServiceName}|{p.ServiceCode}|{p.ApiServiceId}|{p.ShipmentType}"));
-            Assert.Equal(groundId, services.Single(p => p.ApiServiceId == "101").Id);
-            Assert.Single(repository.GetByCarrier("UPS"));
-        }
-
-        [Fact]
-        public void FreightPopCarrierServicesStayAsTheyAreWhenTheAccountIsRefused()
-        {
-            EvlaViaDbFixture.NewDatabase();
-            var repository = new CarrierServicesRepository();
-            repository.Insert(Service("FreightPOP", "UPS_Ground", "11", "101"));
-
-            using (var stub = new FreightPopStub())
-            {
-                stub.Carriers.Add(Carrier(12, "Estes", "Freight", (201, "Standard")));
-                stub.Start(29171);
-                Config.Carrier.FreightPop.GeneralSetup.APIOptions.UserName = stub.UserName;
-                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password = "wrong";
-
-                new Seed().SynchronizeFreightPOPCarriers();
-            }
-
-            Assert.Equal(new[] { "UPS_Ground" }, repository.GetByCarrier("FreightPOP").Select(p => p.ServiceName));
-        }
-
         // The ERP objects as the ERP connector gives them (ObjectGetter keeps them in its cache): order table "co".
         private static void ErpObjects()
         {
@@ -144,6 +85,58 @@ namespace EvlaVia.Tests.Library
             var converted = Config.FormulaList.Single();
             Assert.Equal("result = shipRequest.EvalString(\"co.cust_num\") + FormulaHelper.GetStringResult(\"Generic.co.cust_num\", shipRequest) + shipRequest.EvalString(\"co.slsman\");", converted.FormulaText);
             Assert.Equal("string Customer() => shipRequest.EvalString(\"co.cust_num\");", converted.FormulaDocuments.Single().DocumentText);
+        }
+    }
+
+    [Collection("Carrier hosts")]
+    public class FreightPopCarrierTests
+    {
+        private static JObject Carrier(int id, string name, string type, params (int Id, string Name)[] services) => new JObject
+        {
+            ["Id"] = id, ["Name"] = name, ["CarrierType"] = type,
+            ["Services"] = new JArray(services.Select(s => new JObject { ["Id"] = s.Id, ["Name"] = s.Name }))
+        };
+
+        private static CarrierService Service(string carrier, string name, string code, string apiId) =>
+            new CarrierService { Carrier = carrier, ServiceName = name, ServiceCode = code, ApiServiceId = apiId, ShipmentType = "Parcel" };
+
+        // In a new app domain with this assembly's App.config, as the FreightPOP host is read from appSettings.
+        [Fact]
+        public void FreightPopCarriersBecomeItsCarrierServicesOnceTheAccountSignsInAndServicesStillOfferedKeepTheirRows() =>
+            CarrierTestData.InHostsDomain(SynchronizeFreightPopCarriers);
+
+        private static void SynchronizeFreightPopCarriers()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            var repository = new CarrierServicesRepository();
+            repository.InsertCarrierServices(new List<CarrierService>
+            {
+                Service("FreightPOP", "UPS_Ground (old name)", "11", "101"),
+                Service("FreightPOP", "FedEx_Ground", "13", "301"),
+                Service("UPS", "Ground", "03", null)
+            });
+            int groundId = repository.GetByCarrier("FreightPOP").Single(p => p.ApiServiceId == "101").Id;
+
+            using (var stub = new FreightPopStub())
+            {
+                stub.Carriers.Add(Carrier(11, "UPS", "Parcel", (101, "Ground"), (102, "Next Day Air")));
+                stub.Carriers.Add(Carrier(12, "Estes", "Freight", (201, "Standard")));
+                CarrierTestData.StartAt(stub, "FreightPopTestUrl");
+                Config.Carrier.FreightPop.GeneralSetup.APIOptions.UserName = stub.UserName;
+                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password = "wrong";
+
+                new Seed().SynchronizeFreightPOPCarriers();
+                Assert.Equal(2, repository.GetByCarrier("FreightPOP").Count);
+
+                Config.Carrier.FreightPop.GeneralSetup.APIOptions.Password = stub.Password;
+                new Seed().SynchronizeFreightPOPCarriers();
+            }
+
+            var services = repository.GetByCarrier("FreightPOP");
+            Assert.Equal(new[] { "Estes_Standard|12|201|Freight", "UPS_Ground|11|101|Parcel", "UPS_Next Day Air|11|102|Parcel" },
+                services.Select(p => $"{p.ServiceName}|{p.ServiceCode}|{p.ApiServiceId}|{p.ShipmentType}"));
+            Assert.Equal(groundId, services.Single(p => p.ApiServiceId == "101").Id);
+            Assert.Single(repository.GetByCarrier("UPS"));
         }
     }
 }
