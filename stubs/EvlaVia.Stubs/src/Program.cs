@@ -23,6 +23,7 @@ namespace EvlaVia.Stubs
             { "FirstMile", () => new Carriers.FirstMile.FirstMileStub() },
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
             { "Banyan", () => new Banyan.BanyanStub() },
+            { "FreightPOP", () => new FreightPOP.FreightPopStub() },
         };
 
         public static int Main(string[] args)
