@@ -33,5 +33,12 @@ namespace EvlaVia.Configuration.Entities
         public string TargetPrinter { get; set; }
         public string TriggerEvent { get; set; }
         public string Type { get; set; }
+
+        // Row state of the documents grids (dynamic holds the grid's Visibility without a WPF type here).
+        public int Index { get; set; }
+        public string SerialNo { get; set; }
+        public dynamic Visibility { get; set; }
+        public bool BooleanFlag { get; set; }
+        public bool IsEnabled { get; set; }
     }
 }
