@@ -59,10 +59,10 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       this.cmbProfileVariable.Bind();
 
       AccountRepository accountRepo = new AccountRepository();
-      lstAccounts = accountRepo.GetAll(Common.global::EvlaVia.Common.Enums.Carriers.UPS.ToString());
+      lstAccounts = accountRepo.GetAll(Common.Enums.Carriers.UPS.ToString());
 
       ProfileRepository profileRepo = new ProfileRepository();
-      lstProfiles = profileRepo.GetAll(Common.global::EvlaVia.Common.Enums.Carriers.UPS.ToString());
+      lstProfiles = profileRepo.GetAll(Common.Enums.Carriers.UPS.ToString());
 
 
       if (lstAccounts.Count == 0)
@@ -370,7 +370,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       Account viewModel = new Account();
       viewModel.AccountNumber = viewModel.Description =viewModel.CompanyName= "";
       viewModel.Id = 0;
-      viewModel.Carrier = global::EvlaVia.Common.Enums.Carriers.UPS.ToString();
+      viewModel.Carrier = Common.Enums.Carriers.UPS.ToString();
       viewModel.IsCrossBorder = false;
       lstAccounts.Add(viewModel);
 
@@ -405,7 +405,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       var viewModel = lstAccounts[currentIndexAccount];
       viewModel.AccountNumber = txtAccount.Text;
       viewModel.Description = txtDescription.Text;
-      viewModel.Carrier = global::EvlaVia.Common.Enums.Carriers.UPS.ToString();
+      viewModel.Carrier = Common.Enums.Carriers.UPS.ToString();
       viewModel.IsCrossBorder = chkCrossBorder.IsChecked.Value;
     }
 
@@ -488,7 +488,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       Profile viewModel = new Profile();
       viewModel.ProfileName = viewModel.Description = "";
       viewModel.Id = 0;
-      viewModel.Carrier = global::EvlaVia.Common.Enums.Carriers.UPS.ToString();
+      viewModel.Carrier = Common.Enums.Carriers.UPS.ToString();
       lstProfiles.Add(viewModel);
     }
 
@@ -514,7 +514,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       var viewModel = lstProfiles[currentIndexProfile];
       viewModel.ProfileName = txtProfileName.Text;
       viewModel.Description = txtProfileDescription.Text;
-      viewModel.Carrier = global::EvlaVia.Common.Enums.Carriers.UPS.ToString();
+      viewModel.Carrier = Common.Enums.Carriers.UPS.ToString();
     }
 
     private void EnabledDisabledProfilePaging()

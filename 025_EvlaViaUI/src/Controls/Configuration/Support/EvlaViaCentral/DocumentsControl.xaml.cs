@@ -1053,7 +1053,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 }
             }
 
-            documentId = customerReporting.Id;
+            documentId = (int)customerReporting.Id;
             this.txtReportName.Text = customerReporting.ReportName;
             this.cmbTargetPrinter.SelectedValue = customerReporting.Resource_Id;
             this.cbxHTMLFormula.SetSelectedItemFromValue(customerReporting.DocumentIf);

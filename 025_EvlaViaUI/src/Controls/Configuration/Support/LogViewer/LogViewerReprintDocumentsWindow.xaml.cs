@@ -160,13 +160,13 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
 
                 foreach (var doc in lstDocuments.Where(p => p.BooleanFlag).ToList())
                 {
-                    if (((CustomerReporting)doc).Output == "Print")
+                    if (doc.Output == "Print")
                     {
-                        ((CustomerReporting)doc).Output = ReportingOutput.Print.ToString();
+                        doc.Output = ReportingOutput.Print.ToString();
                     }
-                    else if (((CustomerReporting)doc).Output == "Email+Print")
+                    else if (doc.Output == "Email+Print")
                     {
-                        ((CustomerReporting)doc).Output = ReportingOutput.EmailAndPrint.ToString();
+                        doc.Output = ReportingOutput.EmailAndPrint.ToString();
                     }
                     lstDocumentToReprint.Add(doc);
                 }
@@ -222,7 +222,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             {
                 EvlaViaResourceRepository repository = new EvlaViaResourceRepository();
                 string labelPrinter = "";
-                EvlaViaDB.EvlaViaResourceMapping labelPrinterResource = repository.GetResourceMappingByConfigFieldName("InternaltionalDocPrinter");
+                EvlaVia.Configuration.Entities.EvlaViaDB.EvlaViaResourceMapping labelPrinterResource = repository.GetResourceMappingByConfigFieldName("InternaltionalDocPrinter");
                 if (labelPrinterResource != null)
                 {
                     labelPrinter = labelPrinterResource.ResourceValue;
@@ -253,7 +253,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             reportParameters.Add(new ReportParameter { Name = "BulkShipmentId", Value = shipRequest.BulkShipmentId == null ? "" : shipRequest.BulkShipmentId });
             reportParameters.Add(new ReportParameter { Name = "ProgramName", Value = shipRequest.BulkShipmentProgram == null ? "" : shipRequest.BulkShipmentProgram });
 
-            reportsHelper.PrintAndExport(ReportType.ActiveReport, reportPath, printerName, reportParameters, 1, exportPath, "Post-BulkShipmentReport.pdf", connectionString, dataSourceType.EvlaVia_Database.ToString(), null, null, false);
+            reportsHelper.PrintAndExport(ReportType.ActiveReport, reportPath, printerName, reportParameters, 1, exportPath, "Post-BulkShipmentReport.pdf", connectionString, dataSourceType.EvlaVia_Database.ToString());
         }
 
         private void rdbtn_Checked(object sender, RoutedEventArgs e)
