@@ -136,5 +136,29 @@ namespace EvlaVia.Configuration.ERP.International
             get { return Config.GetKeyValue("InternationalBrokerAddressCountry", ""); }
             set { Config.SetKeyValue("InternationalBrokerAddressCountry", value, false); }
         }
+
+        public string Name
+        {
+            get { return Config.GetKeyValue("InternationalBrokerAddressName", ""); }
+            set { Config.SetKeyValue("InternationalBrokerAddressName", value, false); }
+        }
+
+        public string Contact
+        {
+            get { return Config.GetKeyValue("InternationalBrokerAddressContact", ""); }
+            set { Config.SetKeyValue("InternationalBrokerAddressContact", value, false); }
+        }
+
+        public string Phone
+        {
+            get { return Config.GetKeyValue("InternationalBrokerAddressPhone", ""); }
+            set { Config.SetKeyValue("InternationalBrokerAddressPhone", value, false); }
+        }
+
+        public string Email
+        {
+            get { return Config.GetKeyValue("InternationalBrokerAddressEmail", ""); }
+            set { Config.SetKeyValue("InternationalBrokerAddressEmail", value, false); }
+        }
     }
 }
