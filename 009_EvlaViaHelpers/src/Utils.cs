@@ -82,7 +82,7 @@ namespace EvlaVia.Helpers
         }
 
         /// <summary>Left-pads an order id with zeros to the ERP's length.</summary>
-        public static string PadOrderId(string orderId, int padding)
+        public static string PadOrderId(this string orderId, int padding)
         {
             return (orderId ?? string.Empty).Trim().PadLeft(padding, '0');
         }
