@@ -9,5 +9,6 @@ namespace EvlaVia.Configuration.Models
         public string FieldValue { get; set; }
         public string FromCarrier { get; set; }
         public string ToCarrier { get; set; }
+        public bool IsEnabled { get; set; }
     }
 }
