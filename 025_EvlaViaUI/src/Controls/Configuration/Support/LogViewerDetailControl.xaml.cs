@@ -1,4 +1,5 @@
 using EvlaVia.Common.Enums;
+using EvlaVia.Configuration;
 using static EvlaVia.Configuration.Config;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Entities.Models;
@@ -891,20 +892,20 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                 }
                 else if (this.shipRequest.Carrier == Carriers.USPS.ToString() || this.shipRequest.Carrier == Carriers.Endicia.ToString())
                 {
-                    Helpers.Carriers.UspsScreenSimulator simulator;
+                    EvlaVia.Helpers.Carriers.UspsScreenSimulator simulator;
                     if (Config.Carrier.USPS.SpecialService.General.CarrierApp == Carriers.Endicia.ToString())
                     {
-                        simulator = new Helpers.Carriers.Endicia.EndiciaScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI, Config.Carrier.USPS.SpecialService.General.EndiciaWindowTitle);
+                        simulator = new EvlaVia.Helpers.Carriers.Endicia.EndiciaScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI, Config.Carrier.USPS.SpecialService.General.EndiciaWindowTitle);
                     }
                     else
                     {
-                        simulator = new Helpers.StampsDotCom.StampsScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI", Config.Carrier.USPS.SpecialService.General.StampsWindowTitle);
+                        simulator = new EvlaVia.Helpers.StampsDotCom.StampsScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI", Config.Carrier.USPS.SpecialService.General.StampsWindowTitle);
                     }
                     simulator.ResetCarrierApplication();
                 }
                 else if (this.shipRequest.Carrier == Carriers.DHL.ToString())
                 {
-                    new Helpers.DHL.DhlScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI").ResetCarrierApplication();
+                    new EvlaVia.Helpers.DHL.DhlScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI").ResetCarrierApplication();
                 }
                 else if (this.shipRequest.Carrier == Carriers.SpeeDee.ToString())
                 {
@@ -950,8 +951,8 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             {
                 btnReprintDocuments.Visibility = btnReleaseShipment.Visibility = btnImportTransaction.Visibility = btnExportTransaction.Visibility = btnVoidShipment.Visibility = Visibility.Hidden;
                 btnCancelImportTransaction.Visibility = btnShipEditedItem.Visibility = Visibility.Visible;
-                var dict = Helpers.Serialization.JsonSerializationHelper.DeserializeExpandoObject(File.ReadAllText(openFileDialog.FileName)) as Dictionary<string, object>;
-                var transactionModel = Helpers.Serialization.DictionaryToClassMapper.Map<TransactionModel>(dict);
+                var dict = EvlaVia.Helpers.Serialization.JsonSerializationHelper.DeserializeExpandoObject(File.ReadAllText(openFileDialog.FileName)) as Dictionary<string, object>;
+                var transactionModel = EvlaVia.Helpers.Serialization.DictionaryToClassMapper.Map<TransactionModel>(dict);
                 shipRequest = transactionModel.ShipRequest;
                 shipRequest.Id = 0;
                 shipRequest.Orders = transactionModel.Orders;
@@ -1036,12 +1037,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                 shipRequest.SLCShipmentInformation = null;
                 shipRequest.Orders = null;
                 shipRequest.Parcels = null;
-                var shipRequestJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(shipRequest);
-                var ordersJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetOrdersByShipRequestId(shipRequest.Id));
-                var erpEntitiesJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(logViewerRepository.LoadERPEntities(shipRequest.Id));
-                var shipInfoJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetShipmentInformationsByShipRequestId(shipRequest.Id));
-                var parcelsJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetParcelsByShipRequestId(shipRequest.Id));
-                var shipTosJsonString = Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetShipTosByRequestId(shipRequest.Id));
+                var shipRequestJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(shipRequest);
+                var ordersJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetOrdersByShipRequestId(shipRequest.Id));
+                var erpEntitiesJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(logViewerRepository.LoadERPEntities(shipRequest.Id));
+                var shipInfoJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetShipmentInformationsByShipRequestId(shipRequest.Id));
+                var parcelsJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetParcelsByShipRequestId(shipRequest.Id));
+                var shipTosJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetShipTosByRequestId(shipRequest.Id));
                 var exportPath = AppDomain.CurrentDomain.BaseDirectory + "\\AppData\\Exports";
                 if (!Directory.Exists(exportPath))
                 {

@@ -145,7 +145,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 			cmbSFParameter5.Items.Clear();
 			cmbSFParameter5.Items.Add(new System.Windows.Controls.ComboBoxItem() { Content = "" });
 
-			foreach (EvlaViaEntity se in new ObjectGetter().GetAllProperties().Where(p => p.EntityType == EvlaViaEntityType.SLC).ToList())
+			foreach (EvlaViaEntity se in new ObjectGetter().GetAllProperties(null, null).Where(p => p.EntityType == EvlaViaEntityType.SLC).ToList())
 			{
 				if (se.EntityName == "SLCShipmentInformation")
 				{
