@@ -1,7 +1,11 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 
 namespace EvlaVia.Helpers.Serialization
 {
@@ -9,8 +13,26 @@ namespace EvlaVia.Helpers.Serialization
     {
         private static readonly JsonSerializerSettings settings = new JsonSerializerSettings
         {
-            ReferenceLoopHandling = ReferenceLoopHandling.Ignore
+            ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+            ContractResolver = new PropertiesContractResolver()
         };
+
+        // Entities marked with ExpandableObjectConverter (ShipRequest) are written with their properties, not as their type name;
+        // properties the entities mark [ScriptIgnore] (derived ones such as ParentOrder) are not written.
+        private class PropertiesContractResolver : DefaultContractResolver
+        {
+            protected override JsonContract CreateContract(Type objectType)
+            {
+                return TypeDescriptor.GetConverter(objectType) is ExpandableObjectConverter ? CreateObjectContract(objectType) : base.CreateContract(objectType);
+            }
+
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                var property = base.CreateProperty(member, memberSerialization);
+                property.Ignored |= member.GetCustomAttributes(true).Any(a => a.GetType().Name == "ScriptIgnoreAttribute");
+                return property;
+            }
+        }
 
         /// <summary>JSON of an object for the logs; navigation loops of entities are cut.</summary>
         public static string SerializeObject(object value)
