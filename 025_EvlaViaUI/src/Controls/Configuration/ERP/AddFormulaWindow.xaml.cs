@@ -59,6 +59,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 evlaViaClass = new EvlaViaClassRepository().GetByPK(classId);
                 lblName.Content = "Class Name";
                 txtName.Text = evlaViaClass.ClassName;
+                btnMoveClass.Visibility = Visibility.Visible;
                 AddTab(evlaViaClass.ClassName, evlaViaClass.SourceCode);
                 return;
             }
@@ -135,6 +136,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void btnPackages_Click(object sender, RoutedEventArgs e)
         {
             new FormulaPackagesWindow { Owner = this }.ShowDialog();
+        }
+
+        private void btnMoveClass_Click(object sender, RoutedEventArgs e)
+        {
+            new MoveClassWindow(evlaViaClass.Id, evlaViaClass.ClassName) { Owner = this }.ShowDialog();
+            evlaViaClass.Folder_Id = new EvlaViaClassRepository().GetByPK(evlaViaClass.Id).Folder_Id;
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
