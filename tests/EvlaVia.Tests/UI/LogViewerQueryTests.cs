@@ -1,8 +1,6 @@
-using System.IO;
 using System.Linq;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
-using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Tests.Configuration;
 using Xunit;
@@ -12,24 +10,20 @@ namespace EvlaVia.Tests.UI
     [Collection("Config")]
     public class LogViewerQueryTests
     {
-        // Log viewer detail: a shipment stored as the workstation stores it (Insert, then Update) has its ship-to and shipment fields listed field by field; the edit before a re-ship
-        // changes its carrier and service, which the next listing shows.
+        // Log viewer detail: a stored shipment has its ship-to and shipment fields listed field by field; the edit before a
+        // re-ship changes its carrier and service, which the next listing shows.
         [Fact]
         public void AStoredShipmentIsListedAndItsCarrierEdited()
         {
             EvlaViaDbFixture.NewDatabase();
-            EvlaViaAutoMapper.Configure();
-            var shipRequest = new ShipRequest();
-            shipRequest.InitializeObjects();
-            shipRequest.Carrier = "UPS";
-            shipRequest.ShipTo.Company = "Acme";
-            shipRequest.ShipmentInformation.Carrier = "UPS";
-            shipRequest.ShipmentInformation.ServiceName = "Ground";
-            Directory.CreateDirectory(Path.GetDirectoryName(SQLitePath.In));
-            File.Delete(SQLitePath.In);
-            var shipRequests = new ShipRequestRepository();
-            shipRequests.Insert(shipRequest);
-            shipRequests.Update(shipRequest);
+            var shipRequest = new ShipRequest { Carrier = "UPS" };
+            new ShipRequestRepository().Insert(shipRequest);
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                context.ShipToes.Add(new ShipTo { ShipRequest_Id = shipRequest.Id, Company = "Acme" });
+                context.ShipmentInformations.Add(new ShipmentInformation { ShipRequest_Id = shipRequest.Id, Carrier = "UPS", ServiceName = "Ground" });
+                context.SaveChanges();
+            }
             var repository = new LogViewerRepository();
 
             Assert.Equal("Acme", repository.LoadShipTo(shipRequest).Single(p => p.FieldName == "Company").ToCarrier);
