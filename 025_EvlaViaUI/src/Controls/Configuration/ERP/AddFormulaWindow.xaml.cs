@@ -8,6 +8,8 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Expressions.CrossDomainScripting;
+using EvlaVia.Formulas.Core;
 using EvlaVia.UI.Windows;
 using EvlaVia.WPF.UserControls.Editor.Controls;
 using EvlaVia.WPF.UserControls.Prompts;
@@ -60,6 +62,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 lblName.Content = "Class Name";
                 txtName.Text = evlaViaClass.ClassName;
                 btnMoveClass.Visibility = Visibility.Visible;
+                btnTest.Visibility = Visibility.Collapsed;
                 AddTab(evlaViaClass.ClassName, evlaViaClass.SourceCode);
                 return;
             }
@@ -126,6 +129,18 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             if (findReplaceWindow == null || !findReplaceWindow.IsLoaded)
                 findReplaceWindow = new FindReplaceWindow(this) { Owner = this };
             findReplaceWindow.Show();
+        }
+
+        /// <summary>Runs the formula as written, with the values its #parameters# are given, on an empty shipment.</summary>
+        private void btnTest_Click(object sender, RoutedEventArgs e)
+        {
+            string source = new EvlaViaCompiler().GenerateFormulaSource(EvlaViaCompiler.EditorFormulaClassName,
+                new FormulaPart(EvlaViaCompiler.MainPartName, EditorText), new List<FormulaPart>()).Text;
+            List<string> classSources = new EvlaViaClassRepository().GetAllEvlaViaClasses().Select(p => p.SourceCode).ToList();
+            var shipRequest = new ShipRequest();
+            shipRequest.InitializeObjects();
+            var evlaViaObject = new EvlaViaObject { shipRequest = shipRequest, shipResult = new ShipResult() };
+            new DataParemtersWindow(EditorText, source, classSources, evlaViaObject) { Owner = this }.ShowDialog();
         }
 
         private void btnUsings_Click(object sender, RoutedEventArgs e)
