@@ -69,15 +69,27 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             formula = formulaId == 0 ? new Formula { FormulaType = FormulaType.UserDefined.ToString(), IsEnabled = true }
                 : new FormulaRepository().GetFormulaByPK(formulaId);
             txtName.Text = isCopy ? formula.Name + "_Copy" : formula.Name;
+            foreach (FormulaDocument document in formula.FormulaDocuments ?? new List<FormulaDocument>())
+            {
+                AddTab(document.DocumentName, document.DocumentText, document);
+            }
             AddTab("Formula", formula.FormulaText);
         }
 
-        private void AddTab(string name, string text)
+        /// <summary>A tab for the formula (first) or one of its documents (the tab's Tag).</summary>
+        private void AddTab(string name, string text, FormulaDocument document = null)
         {
             var editor = new CodeEditor { Text = text ?? string.Empty };
             editor.TextChanged += (s, e) => NotifyDocumentChanged();
-            tabFormulas.SelectedIndex = tabFormulas.Items.Add(new TabItem { Header = name, Content = editor });
+            var tabItem = new TabItem { Header = name, Content = editor, Tag = document };
+            if (document == null)
+                tabFormulas.Items.Insert(0, tabItem);
+            else
+                tabFormulas.Items.Add(tabItem);
+            tabFormulas.SelectedItem = tabItem;
         }
+
+        private IEnumerable<TabItem> DocumentTabs => Tabs.Where(p => p.Tag is FormulaDocument);
 
         private string EditorText => ((CodeEditor)((TabItem)tabFormulas.Items[0]).Content).Text;
 
@@ -119,6 +131,18 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 {
                     repository.Update(formula);
                 }
+
+                var documents = DocumentTabs.Select(p => new FormulaDocument
+                {
+                    Formula_Id = formula.Id,
+                    DocumentName = ((FormulaDocument)p.Tag).DocumentName,
+                    DocumentType = ((FormulaDocument)p.Tag).DocumentType,
+                    DocumentText = ((CodeEditor)p.Content).Text
+                }).ToList();
+                var documentRepository = new FormulaDocumentRepository();
+                documentRepository.DeleteDocumentsByFormulaId(formula.Id);
+                documentRepository.InsertAll(documents);
+                Config.FormulaList.First(p => p.Id == formula.Id).FormulaDocuments = documents;
             }
             Title = Title.TrimEnd('*');
             DialogResult = true;
@@ -134,8 +158,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         /// <summary>Runs the formula as written, with the values its #parameters# are given, on an empty shipment.</summary>
         private void btnTest_Click(object sender, RoutedEventArgs e)
         {
+            List<FormulaPart> documentParts = DocumentTabs.Select((p, i) => new FormulaPart("document" + i, (string)p.Header, ((CodeEditor)p.Content).Text)).ToList();
             string source = new EvlaViaCompiler().GenerateFormulaSource(EvlaViaCompiler.EditorFormulaClassName,
-                new FormulaPart(EvlaViaCompiler.MainPartName, EditorText), new List<FormulaPart>()).Text;
+                new FormulaPart(EvlaViaCompiler.MainPartName, EditorText), documentParts).Text;
             List<string> classSources = new EvlaViaClassRepository().GetAllEvlaViaClasses().Select(p => p.SourceCode).ToList();
             var shipRequest = new ShipRequest();
             shipRequest.InitializeObjects();
