@@ -1,5 +1,11 @@
 namespace EvlaVia.Library.Shippers.Banyan.Api {
     using System.Xml.Serialization;
+    using ShipType = EvlaVia.Library.Shippers.Banyan.Api.Enums.ShipTypes;
+    using PayType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
+    using ServiceCode = EvlaVia.Library.Shippers.Banyan.Api.Enums.ServiceCodes;
+    using PackageType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PackageTypes;
+    using EquipmentType = EvlaVia.Library.Shippers.Banyan.Api.Enums.EquipmentTypes;
+    using FreightClass = EvlaVia.Library.Shippers.Banyan.Api.Enums.FreightClasses;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
@@ -10,7 +16,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ImportBook_Request))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(UpdateLoad_Request))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(FullLoad_Request))]
-    internal class FullLoad {
+    public class FullLoad {
         
         private Load loadinfoField;
         
@@ -151,7 +157,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ImportBook_Request))]
-    internal class FullLoad_Request : FullLoad {
+    public class FullLoad_Request : FullLoad {
         
         private AuthenticationData authenticationDataField;
         
@@ -274,7 +280,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class ImportBook_Request : FullLoad_Request {
+    public class ImportBook_Request : FullLoad_Request {
         
         private System.DateTime pickupDateTimeField;
         
@@ -785,7 +791,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class BanyanApiShipper : Location {
+    public class BanyanApiShipper : Location {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
@@ -795,7 +801,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(BanyanApiShipper))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Consignee))]
-    internal class Location {
+    public class Location {
         
         private Contact contactInfoField;
         
@@ -991,7 +997,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Consignee : Location {
+    public class Consignee : Location {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.6.1055.0")]
