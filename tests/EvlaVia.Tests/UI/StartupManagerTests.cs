@@ -1,3 +1,4 @@
+using System.Linq;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Tests.Configuration;
@@ -58,6 +59,32 @@ namespace EvlaVia.Tests.UI
 
             Assert.Equal("", Config.SystemSetup.CurrencyConfiguration.BaseCurrency);
             Assert.Equal("", Config.SystemSetup.CurrencyConfiguration.UPSShipmentCurrency);
+        }
+        // The start drops the carrier matches of carriers the licence does not hold; Generic always stays.
+        [Fact]
+        public void StartDropsTheCarrierMatchesOfUnlicensedCarriers()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            Config.License.HasUPS = true;
+            Config.License.HasFedEx = false;
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                var package = context.Packages.Add(new Package { PackageName = "Box" });
+                context.SaveChanges();
+                foreach (string carrier in new[] { "UPS", "FedEx", "Generic" })
+                {
+                    var service = context.CarrierServices.Add(new CarrierService { Carrier = carrier, ServiceName = carrier + " Ground", ServiceCode = "G" });
+                    context.CarrierMatches.Add(new CarrierMatch { CarrierService = service, Package_Id = package.Id, Match = carrier + "-GND", PCId = Config.License.CustomerPC.Id });
+                }
+                context.SaveChanges();
+            }
+
+            new CarrierManager().Start();
+
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                Assert.Equal(new[] { "Generic-GND", "UPS-GND" }, context.CarrierMatches.Select(p => p.Match).OrderBy(p => p).ToArray());
+            }
         }
     }
 }
