@@ -10,7 +10,7 @@ namespace EvlaVia.Configuration.Entities
     {
         [Key]
         public int Id { get; set; }
-        public DateTime? EndedTime { get; set; }
+        public string EndedTime { get; set; }
         public string FormulaName { get; set; }
         public string Interval { get; set; }
         public int? IntervalInHrsMins { get; set; }

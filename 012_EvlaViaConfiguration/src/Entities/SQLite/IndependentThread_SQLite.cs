@@ -11,7 +11,7 @@ namespace EvlaVia.Configuration.Entities.SQLite
     {
         [Key, Autoincrement]
         public long Id { get; set; }
-        public DateTime? EndedTime { get; set; }
+        public string EndedTime { get; set; }
         public string FormulaName { get; set; }
         public string Interval { get; set; }
         public int? IntervalInHrsMins { get; set; }

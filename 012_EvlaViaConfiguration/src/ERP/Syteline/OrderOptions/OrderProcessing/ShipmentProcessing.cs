@@ -24,14 +24,9 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", value, false); }
         }
 
-        /// <summary>The order mode the workstation switches back to from Parent mode (CO when unset).</summary>
         public SytelineConfigMode ShipmentOrderMode
         {
-            get
-            {
-                Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode);
-                return mode;
-            }
+            get { return Enum.TryParse(Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", ""), out SytelineConfigMode mode) ? mode : SytelineConfigMode.CO; }
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingShipmentOrderMode", value.ToString(), false); }
         }
     }
