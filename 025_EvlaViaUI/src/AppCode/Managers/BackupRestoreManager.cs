@@ -97,7 +97,7 @@ namespace EvlaVia.UI.AppCode.Managers
             var erpConnection = new ERPDataSourceRepository().GetPrimaryConnection();
             var objectGetter = new ObjectGetter();
 
-            if (objectGetter.GetAllProperties().Count(p => p.EntityType == EvlaViaEntityType.ERP) > 0)
+            if (objectGetter.GetAllProperties(null, null).Count(p => p.EntityType == EvlaViaEntityType.ERP) > 0)
             {
                 Report(92, "Converting formulas");
                 new FormulaConversion().Convert();

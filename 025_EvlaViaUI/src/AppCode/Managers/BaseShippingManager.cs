@@ -16,7 +16,6 @@ using EvlaVia.Library.Transformers.Inbound.StampsDotCom;
 using EvlaVia.Library.Transformers.Inbound.LTL;
 using EvlaVia.Library.Shippers.LTL;
 using EvlaVia.Library.Shippers.Banyan;
-using EvlaVia.Library.Transformers.Inbound.Banyan.DeveloperTools.RateVerification;
 using EvlaVia.Library.Transformers.Inbound.SwanLeapLTL;
 using EvlaVia.Library.Shippers.SwanLeapLTL;
 using EvlaVia.Library.Shippers.UPS;
