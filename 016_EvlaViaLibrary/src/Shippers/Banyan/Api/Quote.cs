@@ -6,6 +6,9 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     using System.Diagnostics;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
+    using ServiceCode = EvlaVia.Library.Shippers.Banyan.Api.Enums.ServiceCodes;
+    using ShipType = EvlaVia.Library.Shippers.Banyan.Api.Enums.ShipTypes;
+    using PayType = EvlaVia.Library.Shippers.Banyan.Api.Enums.PayTypes;
     using System.ComponentModel;
     
     
@@ -576,7 +579,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Ezrate_Request : Ezrate {
+    public partial class Ezrate_Request : Ezrate {
         
         private AuthenticationData authenticationDataField;
         
@@ -598,7 +601,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Ezrate_Request))]
-    internal partial class Ezrate {
+    public partial class Ezrate {
         
         private Load loadinfoField;
         
