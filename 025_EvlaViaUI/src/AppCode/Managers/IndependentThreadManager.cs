@@ -17,8 +17,8 @@ namespace EvlaVia.UI.AppCode.Managers
         private static IndependentThreadRepository independentThreadRepository = new IndependentThreadRepository();
         private static List<IndependentThreadTask> Tasks = new List<IndependentThreadTask>();
 
-        public static BaseWorkstationWindow mainWindow;
-        public static void StartIndependentThread(BaseWorkstationWindow window, List<IndependentThread> independentThreadList)
+        public static dynamic mainWindow;
+        public static void StartIndependentThread(object window, List<IndependentThread> independentThreadList)
         {
             mainWindow = window; // Store the reference
 
@@ -70,8 +70,9 @@ namespace EvlaVia.UI.AppCode.Managers
                         continue;
                     }
                     if (task.IndependentThread.IsExcludeWeekend && isWeekEnd)
-                        return;
+                        continue;
                     ActionFormulaHelper.ExecuteFormula(task.IndependentThread.FormulaName, null, null, ActionFormulaType.IndependentThread);
+                    task.UpdateNextExecutionTime();
                 }
             }
             catch (Exception ex)
@@ -91,7 +92,7 @@ namespace EvlaVia.UI.AppCode.Managers
         private static void SetTimerInterval()
         {
             
-             var nextTask =  Tasks.Where(t => t.IsDue()).OrderBy(t => t.NextExecutionTime).FirstOrDefault() ;
+             var nextTask =  Tasks.OrderBy(t => t.NextExecutionTime).FirstOrDefault() ;
              if (nextTask != null ) {
               double timeToNextExecution = (nextTask.NextExecutionTime - DateTime.Now).TotalMilliseconds;
              if (timeToNextExecution > 0)
