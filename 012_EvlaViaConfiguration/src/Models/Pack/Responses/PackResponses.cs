@@ -96,5 +96,6 @@ namespace EvlaVia.Configuration.Models.Pack.Responses
     /// </summary>
     public class SLOrder
     {
+        public string OrderNumber { get; set; }
     }
 }
