@@ -46,6 +46,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             }
             this.id = id;
            
+            Browser.CoreWebView2InitializationCompleted += (sender, e) => Browser.CoreWebView2?.AddHostObjectToScript("external", new ScriptManager(this));
             Browser.Source = new Uri(url);
             this.Height = SystemParameters.PrimaryScreenHeight - 40;
             Browser.Height = Convert.ToInt32(this.Height - 120);
