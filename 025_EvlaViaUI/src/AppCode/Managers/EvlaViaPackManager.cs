@@ -10,6 +10,7 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Models.Pack.Requests;
 using EvlaVia.Helpers;
 using EvlaVia.Library.Services.PackingIntegration;
+using ShipApiHelper = EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Managers.ShipApiHelper;
 using EvlaVia.Services;
 using EvlaVia.UI.Windows.Workstation;
 using EvlaVia.WPF.UserControls.Prompts;
@@ -111,16 +112,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 shipRequest.Orders.Add(order);
             }
 
-            foreach (Carton carton in request.PackingInfo.CartonList)
-            {
-                shipRequest.Parcels.Add(new Parcel
-                {
-                    ParActualWeight = (double)carton.Weight,
-                    Length = (double)carton.Length,
-                    Width = (double)carton.Width,
-                    Height = (double)carton.Height
-                });
-            }
+            ShipApiHelper.CreateParcels(request.PackingInfo, shipRequest);
 
             shipRequest.IsPackingProgramShipment = true;
 
