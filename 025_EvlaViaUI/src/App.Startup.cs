@@ -33,7 +33,9 @@ namespace EvlaVia.UI
 
                 splashScreen.AddMessage("Compiling Formulas");
                 FormulaPackages.RegisterAssemblyResolver();
+                FormulaPackages.Restore(System.Threading.CancellationToken.None);
                 new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
+                new Expressions.Compilation.EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList);
 
                 new CurrencyManager().InitializeConfiguration();
                 new ERPManager().Startup();

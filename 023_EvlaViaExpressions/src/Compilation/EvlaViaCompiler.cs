@@ -90,6 +90,8 @@ namespace EvlaVia.Formulas
 }";
         #endregion
         private CSharpCompilation _compilation;
+        // The Action formulas' assembly, kept beside Config.FormulasAssembly (011's formulas), where FormulaInvoker looks next.
+        public static Assembly ActionFormulasAssembly { get; private set; }
         public void CompileAndLoadAssembly(List<Formula> formulas)
         {
             if (formulas == null) return;
@@ -128,6 +130,8 @@ namespace EvlaVia.Formulas
                     }
                 }
                 scriptText = scriptText.Replace("[AdditionalScripts]", additionalScripts);
+                // Where WPF is absent (Mono) its namespace is left out with its reference; on Windows the template stays whole.
+                if (WpfReference(() => typeof(System.Windows.Controls.TextBox)) == null) scriptText = scriptText.Replace("using System.Windows.Controls;", "");
                 SyntaxTree syntax = CSharpSyntaxTree.ParseText(scriptText);
                 syntaxTrees.Add(syntax);
             }
@@ -207,7 +211,7 @@ namespace EvlaVia.Formulas
                 ThrowExceptionIfCompilationFailure(result);
 
                 ms.Seek(0, SeekOrigin.Begin);
-                Config.FormulasAssembly = Assembly.Load(ms.ToArray());
+                ActionFormulasAssembly = Assembly.Load(ms.ToArray());
             }
         }
 

@@ -84,7 +84,7 @@ namespace EvlaVia.Expressions.Compilation
                 }
 
 
-                if (Config.FormulasAssembly == null)
+                if (Config.FormulasAssembly == null && EvlaViaCompiler.ActionFormulasAssembly == null)
                 {
                     return null;
                 }
@@ -96,7 +96,7 @@ namespace EvlaVia.Expressions.Compilation
                 var formulaObj = GetFormulaFieldValue(formulaName);
                 if (formulaObj == null) return null;
                 var formuleType = SLLib.GetLettersOnly(formulaObj.Name) + formulaObj.Id.ToString();
-                var type = Config.FormulasAssembly.GetType("EvlaVia.Formulas." + formuleType);
+                var type = Config.FormulasAssembly?.GetType("EvlaVia.Formulas." + formuleType) ?? EvlaViaCompiler.ActionFormulasAssembly?.GetType("EvlaVia.Formulas." + formuleType);
 
                 if (type == null) return null;
                 var obj = Activator.CreateInstance(type);
