@@ -56,7 +56,7 @@ namespace EvlaVia.Formulas.Core
             }
 
             return formulas
-                .Where(p => ((p.IsEnabled ?? true) && p.FormulaType == FormulaType.Formula.ToString()))
+                .Where(p => ((p.IsEnabled ?? true) && p.FormulaType == FormulaType.UserDefined.ToString()))
                 .ToList();
         }
 

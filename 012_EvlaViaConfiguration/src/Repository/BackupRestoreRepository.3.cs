@@ -35,7 +35,7 @@ namespace EvlaVia.Configuration.Repository
                     context.TabSettings.RemoveRange(lstTabSetting);
 
                     var formulaCategory = FormulaCategoryType.Order.ToString();
-                    var formulaType = FormulaType.Order.ToString();
+                    var formulaType = FormulaType.UserDefined.ToString();
                     if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
                     {
                         var lstAcct = context.Accounts.Where(p => p.PCId == Config.License.CustomerPC.Id)

@@ -1,10 +1,16 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions;
 using EvlaVia.Formulas.Core;
 using EvlaVia.Tests.Configuration;
+using EvlaVia.UI.AppCode.Managers;
 using EvlaVia.WPF.UserControls.Editor.Enums;
 using Xunit;
 
@@ -24,15 +30,22 @@ namespace EvlaVia.Tests.Formulas
             FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
         }
 
+        // Saved as the formula editor saves a new formula (AddFormulaWindow.btnSave_Click): the formula, then its documents.
         private static void AddFormula(string name, string text, FormulaDocument document = null)
         {
-            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
-            {
-                var formula = new Formula { Name = name, FormulaText = text, FormulaType = "Formula", IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() };
-                if (document != null) formula.FormulaDocuments.Add(document);
-                context.Formulas.Add(formula);
-                context.SaveChanges();
-            }
+            var formula = new Formula { FormulaType = FormulaType.UserDefined.ToString(), IsEnabled = true, Name = name, FormulaText = text };
+            new FormulaRepository().Insert(formula);
+            var documents = document == null ? new List<FormulaDocument>() : new List<FormulaDocument> { document };
+            documents.ForEach(p => p.Formula_Id = formula.Id);
+            new FormulaDocumentRepository().DeleteDocumentsByFormulaId(formula.Id);
+            new FormulaDocumentRepository().InsertAll(documents);
+        }
+
+        // The start's compile step (App.Startup): the user's formulas and classes (011), then the Action formulas (023).
+        private static void CompileAsAtStart()
+        {
+            new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
+            new EvlaVia.Expressions.Compilation.EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList);
         }
 
         private static void AddClass(string name, string source)
@@ -54,11 +67,34 @@ namespace EvlaVia.Tests.Formulas
                 new FormulaDocument { DocumentName = "Helpers", DocumentText = "string Prefix() { return \"SV\"; }" });
             Config.LoadSettings();
 
-            new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
+            CompileAsAtStart();
 
             Assert.False(Config.FormulasCompilationFailed);
             var shipRequest = new ShipRequest { ShipTo = new ShipTo { Company = "acme" } };
             Assert.Equal("SV-ACME", FormulaHelper.GetStringResult("formula.Ship Via Code", shipRequest, null));
+        }
+
+        // A closing (Action) formula, compiled at start beside the user's formulas, runs when the program exits.
+        [Fact]
+        public void AnActionFormulaRunsAtProgramExitAndTheUsersFormulasStayLoaded()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            SaveUsingsWithoutWpf();
+            var exitFile = Path.Combine(Path.GetTempPath(), "evlavia-exit-" + Guid.NewGuid().ToString("N") + ".txt");
+            AddFormula("Ship Via Code", "result = \"SV\";");
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                context.Formulas.Add(new Formula { Name = "Close Out", FormulaText = "System.IO.File.WriteAllText(@\"" + exitFile + "\", \"closed\");", FormulaType = FormulaType.Action.ToString(),
+                    FormulaCategoryType = ActionFormulaType.UIClosing.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
+                context.SaveChanges();
+            }
+            Config.LoadSettings();
+            CompileAsAtStart();
+
+            new ProgramExitManager().ExecuteProgramExitFormulas(new BackgroundWorker { WorkerReportsProgress = true });
+
+            Assert.Equal("closed", File.ReadAllText(exitFile));
+            Assert.Equal("SV", FormulaHelper.GetStringResult("formula.Ship Via Code", new ShipRequest()));
         }
         [Fact]
         public void AFormulaWithAnErrorIsReportedAtThePartAndLineWritten()

@@ -60,7 +60,7 @@ namespace EvlaVia.Tests.Library
                     FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
                     using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
                     {
-                        context.Formulas.Add(new Formula { Name = "Posted", FormulaType = "Formula", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
+                        context.Formulas.Add(new Formula { Name = "Posted", FormulaType = "UserDefined", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
                             FormulaText = "shipResult.ShipmentInformation.Reference3 = \"POSTED \" + shipResult.ShipmentInformation.MasterTrackingNumber; result = \"\";" });
                         context.SaveChanges();
                     }

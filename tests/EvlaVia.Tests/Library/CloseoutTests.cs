@@ -79,7 +79,7 @@ namespace EvlaVia.Tests.Library
             FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                context.Formulas.Add(new Formula { Name = name, FormulaText = text, FormulaType = "Formula", IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
+                context.Formulas.Add(new Formula { Name = name, FormulaText = text, FormulaType = "UserDefined", IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
                 context.SaveChanges();
             }
             Config.LoadSettings();

@@ -84,7 +84,7 @@ namespace EvlaVia.Tests.Library
             FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                context.Formulas.Add(new Formula { Name = "Kept", FormulaType = "Formula", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
+                context.Formulas.Add(new Formula { Name = "Kept", FormulaType = "UserDefined", FormulaCategoryType = ActionFormulaType.PostCarrier.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id,
                     FormulaText = "AppDomain.CurrentDomain.SetData(\"shipResult\", shipResult); result = \"\";" });
                 context.SaveChanges();
             }

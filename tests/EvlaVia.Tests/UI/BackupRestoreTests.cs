@@ -21,6 +21,7 @@ namespace EvlaVia.Tests.UI
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 context.SLCSettings.Add(new EvlaViaSetting { Key = "LabelPrinter", Value = "Laser", PCId = 1 });
+                context.Formulas.Add(new Formula { Name = "Old Ship Day", FormulaText = "result = 0;", FormulaType = "UserDefined", PCId = 1 });
                 var backup = context.Backups.Add(new Backup { Name = "Nightly", Version = "1.0", CreatedDate = DateTime.Now, PCId = 1 });
                 context.SaveChanges();
                 backupId = backup.Id;
@@ -28,7 +29,7 @@ namespace EvlaVia.Tests.UI
                 {
                     new[] { "Account", "AccountNumber", "A12345" }, new[] { "Account", "CompanyName", "Acme" }, new[] { "Account", "Carrier", "UPS" },
                     new[] { "EvlaViaSetting", "Key", "LabelPrinter" }, new[] { "EvlaViaSetting", "Value", "Zebra" },
-                    new[] { "Formula", "Name", "Ship Day" }, new[] { "Formula", "FormulaText", "result = 1;" }, new[] { "Formula", "FormulaType", "Formula" }
+                    new[] { "Formula", "Name", "Ship Day" }, new[] { "Formula", "FormulaText", "result = 1;" }, new[] { "Formula", "FormulaType", "UserDefined" }
                 };
                 for (int i = 0; i < rows.Length; i++)
                     context.BackupDatas.Add(new BackupData { Id = i + 1, Backup_Id = backupId, TableName = rows[i][0], PrimaryKey = "1", FieldName = rows[i][1], FieldValue = rows[i][2] });

@@ -27,7 +27,7 @@ namespace EvlaVia.Tests.UI
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 foreach (var task in tasks)
-                    context.Formulas.Add(new Formula { Name = task.FormulaName, FormulaText = "System.IO.File.AppendAllText(@\"" + RunsFile + "\", \"" + task.FormulaName + "\\n\");", FormulaType = "Formula", IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
+                    context.Formulas.Add(new Formula { Name = task.FormulaName, FormulaText = "System.IO.File.AppendAllText(@\"" + RunsFile + "\", \"" + task.FormulaName + "\\n\");", FormulaType = "UserDefined", IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
                 context.SaveChanges();
             }
             Config.LoadSettings();

@@ -82,7 +82,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
     private void LoadSettings()
     {
       #region Load Closing Grid
-      var formulas = Config.FormulaList.Where(p => p.FormulaType == FormulaType.Formula.ToString() && (p.IsEnabled == null || p.IsEnabled == true) && p.FormulaCategoryType == EvlaViaCentralFormulaType.EODCloseout.ToString() && p.DataType == typeof(List).Name).ToList();
+      var formulas = Config.FormulaList.Where(p => p.FormulaType == FormulaType.UserDefined.ToString() && (p.IsEnabled == null || p.IsEnabled == true) && p.FormulaCategoryType == EvlaViaCentralFormulaType.EODCloseout.ToString() && p.DataType == typeof(List).Name).ToList();
       long count = 0;
       count = formulas.Count;
 
