@@ -75,6 +75,19 @@ namespace EvlaVia.Stubs
             ctx.Response.OutputStream.Close();
         }
 
+        /// <summary>The fields of a form-encoded body. Read without System.Web: under Mono, System.Web in an app domain that has its
+        /// own configuration file replaces that domain's appSettings with its own (empty) ones.</summary>
+        protected static System.Collections.Specialized.NameValueCollection Form(string body)
+        {
+            var fields = new System.Collections.Specialized.NameValueCollection();
+            foreach (var pair in (body ?? "").Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int equals = pair.IndexOf('=');
+                fields.Add(WebUtility.UrlDecode(equals < 0 ? pair : pair.Substring(0, equals)), equals < 0 ? "" : WebUtility.UrlDecode(pair.Substring(equals + 1)));
+            }
+            return fields;
+        }
+
         protected static void ReplyJson(HttpListenerContext ctx, int status, object value) =>
             Reply(ctx, status, "application/json", value as string ?? Newtonsoft.Json.JsonConvert.SerializeObject(value));
 

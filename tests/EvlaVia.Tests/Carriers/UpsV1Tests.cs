@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
+using System.Net;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Enums.UPS;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.UPS.V1;
 using EvlaVia.CarrierApi.UPS.V1.Response.Ship;
+using EvlaVia.Common.Helpers.Http;
+using OAuthResponse = EvlaVia.Common.Models.UPS.API.OAuthResponse;
+using EvlaVia.SLC.Library.Helpers;
 using EvlaVia.Stubs;
 using EvlaVia.Stubs.Carriers.UPS;
 using Newtonsoft.Json;
@@ -85,6 +90,48 @@ namespace EvlaVia.Tests.Carriers
                     var again = new UpsShipment("ups-token", "A1B2C3", Mode.Demo).Void(master, new List<string> { master });
                     Assert.False(again.IsSucceeded);
                     Assert.Contains("190117", again.Message.ToString());
+                }
+            });
+        }
+
+        [Fact]
+        public void SignIn_ValidatesTheClient_ItsCodeGivesATokenThatRefreshes_TheRefreshedTokenShips()
+        {
+            InHostsDomain(() =>
+            {
+                using (Stub())
+                {
+                    string baseUrl = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"], clientId = ConfigurationManager.AppSettings["UPS_ClientId"],
+                        secret = ConfigurationManager.AppSettings["UPS_Secret"], redirect = ConfigurationManager.AppSettings["Redirect_URL"];
+
+                    // The setup page's "get access token": the program validates its client, then opens the sign-in page named in the answer.
+                    var client = OAuthCarrierHelper.ValidateClient(EvlaVia.Common.Enums.ApiMode.Demo);
+                    Assert.Equal("success", client.result);
+                    var signIn = (HttpWebRequest)WebRequest.Create(client.LassoRedirectURL + "?client_id=" + clientId + "&redirect_uri=" + redirect + "&response_type=code&scope=read&type=" + client.type);
+                    signIn.AllowAutoRedirect = false;
+                    string code;
+                    using (var answer = signIn.GetResponse())
+                        code = answer.Headers["Location"].Split(new[] { "code=" }, StringSplitOptions.None)[1];
+
+                    // The redirect page trades the code for the token JSON that the setup page stores under UPSOAuthToken; that store is
+                    // EvlaViaCentral (SQL Server), so the test keeps the JSON and refreshes it as OAuthCarrierHelper.GetAccessToken does.
+                    var http = new HttpClient();
+                    http.Options.MediaType = "application/x-www-form-urlencoded";
+                    http.Options.Authorization = HttpClientAuthorization.Basic;
+                    http.Options.UserName = clientId;
+                    http.Options.Password = secret;
+                    var stored = JsonConvert.SerializeObject(http.PostUrlEncodedParms<OAuthResponse>(baseUrl, "/security/v1/oauth/token",
+                        new Dictionary<string, string> { { "grant_type", "authorization_code" }, { "code", code }, { "redirect_uri", redirect } }));
+                    var oauth = JsonConvert.DeserializeObject<OAuthResponse>(stored);
+                    var refreshed = http.PostUrlEncodedParms<OAuthResponse>(baseUrl, "/security/v1/oauth/refresh",
+                        new Dictionary<string, string> { { "grant_type", "refresh_token" }, { "refresh_token", oauth.refresh_token } });
+                    Assert.NotEqual(oauth.access_token, refreshed.access_token);
+                    Assert.True(EvlaVia.Helpers.Utils.ConvertUnixTimeStampToDateTime(refreshed.issued_at).AddSeconds(double.Parse(refreshed.expires_in)) > DateTime.Now.AddMinutes(10));
+
+                    var ups = new UpsShipment(refreshed.access_token, "A1B2C3", Mode.Demo);
+                    var info = new UpsShipmentInformationModel { DescOfGoods = "Parts", LabelOutputType = LabelOutputType.ZPL, FreightPaymentType = FreightPaymentType.Sender };
+                    var shipped = ups.Ship(ups.CreateShipmentRequestRoot(From(), To(), new List<ParcelModel> { Box(4) }, info, null, null, "03"));
+                    Assert.True(shipped.IsSucceeded, shipped.Message.ToString());
                 }
             });
         }

@@ -202,7 +202,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
         {
             Mode mode;
             var endpoint = (Enum.TryParse(Config.SystemSetup.CarrierOptions.UPS.Mode, out mode) ? (int)mode : (int)Mode.Demo)
-                == (int)Mode.Live ? "https://onlinetools.ups.com" : "https://wwwcie.ups.com";
+                == (int)Mode.Live ? ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com" : ConfigurationManager.AppSettings["UPS_BaseUrlDemo"] ?? "https://wwwcie.ups.com";
             var httpClient = new HttpClient();
             httpClient.Options.Authorization = HttpClientAuthorization.Basic;
             httpClient.Options.MediaType = "application/x-www-form-urlencoded";

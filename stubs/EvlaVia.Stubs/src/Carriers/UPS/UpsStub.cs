@@ -1,6 +1,7 @@
-// Stand-in for the UPS REST API (OAuth client-credentials token, Rate/Shop with time in transit, Ship with
-// labels, Void, Track, Address validation). Shipments are kept in memory; rates come from weight, zone and
-// service; errors come as {"response":{"errors":[{"code","message"}]}}.
+// Stand-in for the UPS REST API (OAuth sign-in: validate-client, the sign-in page that answers at once with a
+// redirect carrying an authorization code, code -> token, refresh, and the client-credentials token; Rate/Shop
+// with time in transit, Ship with labels, Void, Track, Address validation). Shipments and tokens are kept in
+// memory; rates come from weight, zone and service; errors come as {"response":{"errors":[{"code","message"}]}}.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -35,14 +36,19 @@ namespace EvlaVia.Stubs.Carriers.UPS
 
         private readonly string clientId;
         private readonly string clientSecret;
+        private readonly string redirectUri;
         private readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
+        private readonly ConcurrentDictionary<string, string> codes = new ConcurrentDictionary<string, string>();
+        private readonly ConcurrentDictionary<string, bool> refreshTokens = new ConcurrentDictionary<string, bool>();
         private readonly ConcurrentDictionary<string, JObject> shipments = new ConcurrentDictionary<string, JObject>();
 
         /// <param name="accessToken">A token the stand-in accepts from the start, besides those it issues.</param>
-        public UpsStub(string clientId = "ups-client", string clientSecret = "ups-secret", string accessToken = "ups-token")
+        /// <param name="redirectUri">The sign-in redirect registered for the client (the app setting Redirect_URL).</param>
+        public UpsStub(string clientId = "ups-client", string clientSecret = "ups-secret", string accessToken = "ups-token", string redirectUri = "http://127.0.0.1:5080/OAuth/UPS")
         {
             this.clientId = clientId;
             this.clientSecret = clientSecret;
+            this.redirectUri = redirectUri;
             tokens[accessToken] = true;
         }
 
@@ -51,16 +57,9 @@ namespace EvlaVia.Stubs.Carriers.UPS
             var path = PathOf(ctx);
             var method = ctx.Request.HttpMethod;
 
-            if (method == "POST" && path == "security/v1/oauth/token")
+            if (path.StartsWith("security/v1/oauth/"))
             {
-                if (!BasicMatches(ctx, clientId, clientSecret) || !body.Contains("grant_type=client_credentials"))
-                {
-                    ReplyJson(ctx, 401, new { response = new { errors = new[] { new { code = "10401", message = "ClientId is Invalid" } } } });
-                    return;
-                }
-                var token = Guid.NewGuid().ToString("N");
-                tokens[token] = true;
-                ReplyJson(ctx, 200, new { token_type = "Bearer", access_token = token, client_id = clientId, expires_in = "14399", status = "approved" });
+                SignIn(ctx, path.Substring("security/v1/oauth/".Length), method, ctx.Request.QueryString, Form(body));
                 return;
             }
             if (!tokens.ContainsKey(BearerToken(ctx)))
@@ -81,6 +80,48 @@ namespace EvlaVia.Stubs.Carriers.UPS
                 Address(ctx, JObject.Parse(body), path.Substring(path.LastIndexOf('/') + 1));
             else
                 Error(ctx, 404, "10001", "The resource " + path + " does not exist.");
+        }
+
+        // validate-client, the sign-in page, code or client credentials -> token, refresh token -> token.
+        private void SignIn(HttpListenerContext ctx, string call, string method, System.Collections.Specialized.NameValueCollection query, System.Collections.Specialized.NameValueCollection form)
+        {
+            if (method == "GET" && (call == "validate-client" || call == "authorize"))
+            {
+                if (query["client_id"] != clientId || query["redirect_uri"] != redirectUri || (call == "authorize" && query["response_type"] != "code"))
+                    Error(ctx, 401, "10400", "Invalid/Missing ClientId or redirect_uri.");
+                else if (call == "validate-client")
+                    ReplyJson(ctx, 200, new { result = "success", type = "ups_com_api", LassoRedirectURL = BaseUrl + "security/v1/oauth/authorize" });
+                else
+                {
+                    // The account holder signs in at once; the browser goes back to the registered redirect with a code.
+                    var code = Guid.NewGuid().ToString("N");
+                    codes[code] = redirectUri;
+                    var redirect = redirectUri + (redirectUri.Contains("?") ? "&" : "?") + "code=" + code;
+                    ctx.Response.Redirect(redirect);
+                    Reply(ctx, 302, "text/plain", redirect);
+                }
+                return;
+            }
+            if (method != "POST" || (call != "token" && call != "refresh")) { Error(ctx, 404, "10001", "The resource security/v1/oauth/" + call + " does not exist."); return; }
+            if (!BasicMatches(ctx, clientId, clientSecret)) { Error(ctx, 401, "10401", "ClientId is Invalid"); return; }
+            var grant = form["grant_type"];
+            bool granted = call == "refresh" ? grant == "refresh_token" && refreshTokens.TryRemove(form["refresh_token"] ?? "", out _)
+                : grant == "authorization_code" ? codes.TryRemove(form["code"] ?? "", out var redirectedTo) && redirectedTo == form["redirect_uri"]
+                : grant == "client_credentials";
+            if (!granted) { Error(ctx, 401, "10403", "The authorization code or refresh token is invalid or expired."); return; }
+            var token = Guid.NewGuid().ToString("N");
+            tokens[token] = true;
+            var issuedAt = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
+            var answer = new JObject { ["token_type"] = "Bearer", ["issued_at"] = issuedAt, ["client_id"] = clientId, ["access_token"] = token, ["expires_in"] = "14399", ["status"] = "approved" };
+            if (grant != "client_credentials")
+            {
+                var refresh = Guid.NewGuid().ToString("N");
+                refreshTokens[refresh] = true;
+                answer["refresh_token"] = refresh;
+                answer["refresh_token_issued_at"] = issuedAt;
+                answer["refresh_token_expires_in"] = "5183999";
+            }
+            ReplyJson(ctx, 200, answer);
         }
 
         private static void Error(HttpListenerContext ctx, int status, string code, string message) =>
