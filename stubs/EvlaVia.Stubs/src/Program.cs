@@ -24,6 +24,8 @@ namespace EvlaVia.Stubs
             { "SpeeDeePortal", () => new Carriers.SpeeDeePortal.SpeeDeePortalStub() },
             { "Banyan", () => new Banyan.BanyanStub() },
             { "FreightPOP", () => new FreightPOP.FreightPopStub() },
+            { "Redwood", () => new Redwood.RedwoodStub() },
+            { "SwanLeap", () => new SwanLeap.SwanLeapStub() },
         };
 
         public static int Main(string[] args)

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Windows;
 using System.Windows.Threading;
 using EvlaVia.Common.Models;
 using EvlaVia.Configuration.Entities;
@@ -14,9 +13,9 @@ namespace EvlaVia.Library.Shippers.Redwood
     /// </summary>
     public class RedwoodShipper : Shipper
     {
-        private readonly Window workstationWindow;
+        private readonly object workstationWindow;
 
-        public RedwoodShipper(ShipRequest shipRequest, Dispatcher dispatcher, Window workstationWindow) : base(shipRequest, dispatcher)
+        public RedwoodShipper(ShipRequest shipRequest, Dispatcher dispatcher, object workstationWindow) : base(shipRequest, dispatcher)
         {
             this.dispatcher = dispatcher;
             this.workstationWindow = workstationWindow;
