@@ -53,7 +53,7 @@ namespace EvlaVia.Library
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
             }
-            else if (erpName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (erpName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 order = manager.LoadByOrderId(orderId, parentOrder);
@@ -108,7 +108,7 @@ namespace EvlaVia.Library
                 var orderIds =  manager.GetOrderIds(json);
                 return orderIds;
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
                 var orderIds = manager.GetOrderIds(json);

@@ -67,7 +67,7 @@ namespace EvlaVia.Library
             {
                 cnString = Config.ERP.Prinetra.GetADONetConnectionStringById(dataSourceId);
             }
-            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 cnString = Config.ERP.Syteline.GetADONetConnectionStringById(dataSourceId);
             }

@@ -15,7 +15,7 @@ namespace EvlaVia.Syteline.Library.API
         {
             var sytelineConfig = EvlaVia.Configuration.Config.ERP.Syteline;
 
-            if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.CO )
+            if ( sytelineConfig.Mode == EvlaVia.Common.Enums.SytelineConfigMode.PickPackShip )
             {
                 // PPS
                 if (sytelineConfig.PickPackShip == EvlaVia.Common.Enums.SytelinePickPackShip.Pack)

@@ -37,6 +37,32 @@ namespace EvlaVia.Tests.Erp
             });
         }
 
+        // A shipment of a Syteline Cloud licence in customer-order mode: the results go to the cloud, the freight onto the CO.
+        [Fact]
+        public void CustomerOrderFreightOfACloudLicenceIsWrittenBackThroughTheCosIdo()
+        {
+            InHostsDomain(() =>
+            {
+                using (var stub = (SytelineCloudStub)StartAt(new SytelineCloudStub("app", "secret", "user", "pw"), "SytelineCloudApiHost"))
+                {
+                    EvlaViaDbFixture.NewDatabase();
+                    new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = "app", ApiKey = "secret", ApiUsername = "user", ApiPassword = "pw", ApiPlant = "TENANT_PRD" });
+                    EvlaVia.Configuration.Mappers.EvlaViaAutoMapper.Configure();
+                    Config.License.ERPName = ERPName.SytelineCloud.GetEnumDescription();
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.CO;
+                    var shipRequest = new ShipRequest();
+                    shipRequest.Orders.Add(new Order { OrderId = "CO0001", ErpFreightCharge = 42.5 });
+                    var shipResult = new ShipResult { ShipmentInformation = new ShipmentInformation(), Parcels = new List<Parcel> { new Parcel() } };
+
+                    new EvlaVia.Library.ResultsReporter().ReportERPResults(shipRequest, shipResult);
+
+                    var properties = stub.Changes["SLCos"].Single()["Properties"].ToDictionary(p => (string)p["Name"], p => (string)p["Value"]);
+                    Assert.Equal("CO0001", properties["CoNum"]);
+                    Assert.Equal("42.5", properties["Freight"]);
+                }
+            });
+        }
+
         [Fact]
         public void TransferFreightIsWrittenBackThroughTheTransfersIdo()
         {

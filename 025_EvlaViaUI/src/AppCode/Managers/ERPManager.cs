@@ -53,7 +53,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 }
             }
 
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 SytelineWorkstationWindow sytelineWorkstationWindow = new SytelineWorkstationWindow();
                 sytelineWorkstationWindow.Show();
@@ -106,7 +106,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 }
             }
 
-            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 SytelineWorkstationWindow sytelineWorkstationWindow = new SytelineWorkstationWindow();
                 sytelineWorkstationWindow.Show();

@@ -205,7 +205,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 entities.Add("MdnMaster");
                 entities.Add("MdnMasterPlus");
             }
-            else if (Config.License.ERPName == Common.Enums.ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.Syteline))
+            else if (Config.License.ERPName == Common.Enums.ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
