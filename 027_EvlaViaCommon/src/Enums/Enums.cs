@@ -195,7 +195,8 @@ namespace EvlaVia.Common.Enums
 		CAI = 53,
 		ABF = 54,
 		RoadRunner = 55,
-		YRC = 56
+		YRC = 56,
+		SpeeDeePortal = 57
 	}
 	public enum ConfigFormulaType
 	{

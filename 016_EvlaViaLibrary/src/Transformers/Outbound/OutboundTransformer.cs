@@ -22,7 +22,7 @@ namespace EvlaVia.Library.Transformers.Outbound
             {
                 return new FedEx_EU.FedexEUSepcialServicesTransformer();
             }
-            if (shipRequest.Carrier == Carriers.SpeeDee.ToString())
+            if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
             {
                 return new SpeeDeePortal.SpeeDeePortalSpecialServicesTransformer();
             }

@@ -292,7 +292,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 internationalDocumentationTransformer = new LTLInternationalDocumentationTransformer();
                 internationalComplianceTransformer = new LTLInternationalComplianceTransformer();
             }
-            else if (shipRequest.Carrier == Carriers.SpeeDee.ToString())
+            else if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
             {
                 shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow) : shipper;
                 asnTransformer = new SpeeDeePortalAsnTransformer();

@@ -49,7 +49,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
         /// <summary>Selects the current SpeeDeePortal service; picks the first configured one otherwise.</summary>
         public static CarrierService GetDefaultService(CarrierService current, List<CarrierService> services)
         {
-            string portal = EvlaVia.Common.Enums.Carriers.SpeeDee.ToString();
+            string portal = EvlaVia.Common.Enums.Carriers.SpeeDeePortal.ToString();
             if (current != null && current.Carrier == portal)
                 return current;
             return services?.FirstOrDefault(s => s.Carrier == portal);

@@ -567,7 +567,7 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
                 });
             }
             string mainTrackingNumber = returnedItems.Count > 0 ? returnedItems[0].Barcode : null;
-            result.ShipmentInformation.Carrier = EvlaVia.Common.Enums.Carriers.SpeeDee.ToString();
+            result.ShipmentInformation.Carrier = EvlaVia.Common.Enums.Carriers.SpeeDeePortal.ToString();
             result.ShipmentInformation.ServiceName = shipment.Service == null ? null : shipment.Service.ServiceName;
             result.ShipmentInformation.ServiceCode = shipment.Service == null ? null : shipment.Service.ServiceCode;
             result.ShipmentInformation.ShipDate = (shipment.ShipDate ?? DateTime.Today).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);

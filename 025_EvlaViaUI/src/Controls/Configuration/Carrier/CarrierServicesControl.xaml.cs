@@ -71,7 +71,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
             {
                 lblPageTitle.Content = "Purolator-CAN Services";
             }
-            else if (CarrierName == Carriers.SpeeDee.ToString())
+            else if (CarrierName == Carriers.SpeeDeePortal.ToString())
             {
                 lblPageTitle.Content = "SpeeDee Portal Services";
             }
