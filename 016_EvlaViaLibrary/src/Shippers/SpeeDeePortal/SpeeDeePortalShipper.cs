@@ -18,11 +18,11 @@ namespace EvlaVia.Library.Shippers.SpeeDeePortal
     public class SpeeDeePortalShipper : Shipper
     {
         #region private members
-        private readonly Window workstationWindow;
+        private readonly object workstationWindow;
         #endregion
 
         #region constructors
-        public SpeeDeePortalShipper(ShipRequest shipRequest, Dispatcher dispatcher, Window workstationWindow) : base(shipRequest, dispatcher)
+        public SpeeDeePortalShipper(ShipRequest shipRequest, Dispatcher dispatcher, object workstationWindow) : base(shipRequest, dispatcher)
         {
             //worksation setup
             this.dispatcher = dispatcher;

@@ -294,7 +294,7 @@ namespace EvlaVia.UI.AppCode.Managers
             }
             else if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
             {
-                shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow) : shipper;
+                shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, (object)workstationWindow) : shipper;
                 asnTransformer = new SpeeDeePortalAsnTransformer();
                 generalTransformer = new SpeeDeePortalGeneralTransformer();
                 specialServicesTransformer = new SpeeDeePortalSpecialServicesTransformer();
