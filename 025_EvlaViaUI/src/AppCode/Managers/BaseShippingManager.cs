@@ -62,7 +62,7 @@ namespace EvlaVia.UI.AppCode.Managers
         protected ERPEntityRepository erpRepository = new ERPEntityRepository();
         protected CrossBorderConsolidationTransformer crossBorderConsolidationTransformer = new CrossBorderConsolidationTransformer();
 
-        protected BaseWorkstationWindow workstationWindow;
+        protected dynamic workstationWindow;
         public Shipper shipper;
 
         protected ASNTransformer asnTransformer;
@@ -292,9 +292,9 @@ namespace EvlaVia.UI.AppCode.Managers
                 internationalDocumentationTransformer = new LTLInternationalDocumentationTransformer();
                 internationalComplianceTransformer = new LTLInternationalComplianceTransformer();
             }
-            else if (shipRequest.Carrier == Carriers.SpeeDee.ToString())
+            else if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
             {
-                shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow) : shipper;
+                shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, (object)workstationWindow) : shipper;
                 asnTransformer = new SpeeDeePortalAsnTransformer();
                 generalTransformer = new SpeeDeePortalGeneralTransformer();
                 specialServicesTransformer = new SpeeDeePortalSpecialServicesTransformer();
