@@ -5,11 +5,13 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Library.Services.ERPs.EVMETEC;
 using EvlaVia.P21Cloud.Library.API;
 using EvlaVia.Prinetra.Library.API.Results;
 using EvlaVia.Prinetra.Library.API.Models;
 using EvlaVia.Stubs.P21Cloud;
 using EvlaVia.Tests.Configuration;
+using EvlaViaDynaChangeRules.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -63,6 +65,36 @@ namespace EvlaVia.Tests.Erp
                 Assert.Equal("1", order.OrderDetails.First().BackOrderQty);
                 Assert.Equal(2 * 10m + 1 * 4m, order.OrdTotalGoodsCharge);
                 Assert.Equal(2 * 1.5m + 1 * 0.25m, order.OrderWeight);
+            }
+        }
+
+        [Fact]
+        public void DynaChangeQuantityIsShippedOnItsPickTicketLine()
+        {
+            // what the P21Cloud workstation does when DynaChange sends a pick ticket (StartServices, BeginTransactionFromEVMETEC)
+            System.ComponentModel.PropertyChangedEventHandler workstation = (s, e) =>
+            {
+                Config.ERP.P21Cloud.ChangedLineItems = PickTicketNotify.Instance.P21LineItemList;
+                Config.ERP.P21Cloud.IsInitiatedFromEVMETEC = true;
+            };
+            PickTicketNotify.Instance.PropertyChanged += workstation;
+            try
+            {
+                using (var stub = StartCloud())
+                {
+                    new DynaChangeService().Send("5001", new List<P21LineItem> { new P21LineItem { PickTicketNumber = "5001", LineId = "2", DBUnitQuanity = "1", UnitQuantity = "3" } });
+
+                    var order = new P21CloudOrderManager().LoadByPickTicket(PickTicketNotify.Instance.PickTicketNumber);
+
+                    Assert.True(order.IsAllowShipment, order.LoadError);
+                    Assert.Equal(new[] { 2m, 3m }, order.OrderDetails.Select(d => decimal.Parse(d.ShipQty, System.Globalization.CultureInfo.InvariantCulture)));
+                }
+            }
+            finally
+            {
+                PickTicketNotify.Instance.PropertyChanged -= workstation;
+                Config.ERP.P21Cloud.IsInitiatedFromEVMETEC = false;
+                Config.ERP.P21Cloud.ChangedLineItems = null;
             }
         }
 

@@ -150,7 +150,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
             decimal unitQty = Convert.ToDecimal(headerLine.UnitQuantity);
             orderDetail.ShipQty = shipQty.ToString();
             LogHelper.LogMessage("IsInitiatedFromEVMETEC : " + Config.ERP.P21Cloud.IsInitiatedFromEVMETEC.ToString());
-            if (Config.ERP.Prinetra.IsInitiatedFromEVMETEC && Config.ERP.P21Cloud.ChangedLineItems != null)
+            if (Config.ERP.P21Cloud.IsInitiatedFromEVMETEC && Config.ERP.P21Cloud.ChangedLineItems != null)
             {
                 var changedItem = Config.ERP.P21Cloud.ChangedLineItems.FirstOrDefault(p=> p.PickTicketNumber == detail.pick_ticket_no.ToString() && p.LineId == detail.line_number.ToString());
                 if (changedItem != null)

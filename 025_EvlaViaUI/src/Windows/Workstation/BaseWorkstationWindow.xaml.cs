@@ -1360,6 +1360,7 @@ namespace EvlaVia.UI.Windows.Workstation
             Config.IsTransactionInProgress = false;
             shipRequest = new ShipRequest();
             Config.ERP.Prinetra.IsInitiatedFromEVMETEC = false;
+            Config.ERP.P21Cloud.IsInitiatedFromEVMETEC = false;
 
             this.Dispatcher.Invoke(new Action(() =>
             {
