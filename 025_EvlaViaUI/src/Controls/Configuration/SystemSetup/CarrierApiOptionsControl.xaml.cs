@@ -424,6 +424,10 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void imgPurolatorTest_MouseDown(object sender, MouseButtonEventArgs e)
         {
+            string retValue;
+            var purolatorShipApi = new EvlaVia.CarrierApi.PurolatorC.V1.PurolatorShipApi(txtPurolatorApiAccessKey.Text, txtPurolatorPassword.Password, rdPurolatorLive.IsChecked.Value ? Mode.Live : Mode.Demo, txtPurolatorUserToken.Text, "");
+            bool isValid = purolatorShipApi.ValidateCredentials(out retValue);
+            EvlaViaMessageBox.Show(retValue, "PurolatorC Service Response", MessageBoxButton.OK, isValid ? MessageBoxImage.Information : MessageBoxImage.Warning);
         }
 
         private void btnGetAccessToken_MouseDown(object sender, MouseButtonEventArgs e)

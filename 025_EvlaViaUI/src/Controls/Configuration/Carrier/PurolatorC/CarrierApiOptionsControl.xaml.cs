@@ -131,6 +131,10 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.PurolatorC
 
         private void imgPurolatorTest_MouseDown(object sender, MouseButtonEventArgs e)
         {
+            string retValue;
+            var purolatorShipApi = new EvlaVia.CarrierApi.PurolatorC.V1.PurolatorShipApi(txtPurolatorApiAccessKey.Text, txtPurolatorPassword.Password, rdPurolatorLive.IsChecked.Value ? EvlaVia.CarrierApi.Common.Enums.Mode.Live : EvlaVia.CarrierApi.Common.Enums.Mode.Demo, txtPurolatorUserToken.Text, "");
+            bool isValid = purolatorShipApi.ValidateCredentials(out retValue);
+            EvlaViaMessageBox.Show(retValue, "PurolatorC Service Response", MessageBoxButton.OK, isValid ? MessageBoxImage.Information : MessageBoxImage.Warning);
         }
 
         #endregion
