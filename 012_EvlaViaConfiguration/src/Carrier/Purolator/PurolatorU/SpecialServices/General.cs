@@ -1,5 +1,5 @@
 /*
- * Stores PurolatorU special-service and billing rules as plain strings under keys prefixed
+ * Stores PurolatorU special-service and billing rules, and the Purolator program's window title, as plain strings under keys prefixed
  * PurolatorUSpecialServicesGeneral. Every getter reads Config afresh with an empty fallback, and
  * every setter writes straight through, so the object keeps no state of its own. Values come back
  * exactly as saved. Nothing here interprets the conditions or checks that only one of the
@@ -91,6 +91,22 @@ namespace EvlaVia.Configuration.Carrier.Purolator.PurolatorU.SpecialServices
             set
             {
                 Config.SetKeyValue(BillingAccountPropName, value);
+            }
+        }
+
+        private string PurolatorWindowTitlePropName = "PurolatorUSpecialServicesGeneralPurolatorWindowTitle";
+        /// <summary>
+        /// The title of the Purolator desktop program's window, which its screen automation looks for.
+        /// </summary>
+        public string PurolatorWindowTitle
+        {
+            get
+            {
+                return Config.GetKeyValue(PurolatorWindowTitlePropName, "");
+            }
+            set
+            {
+                Config.SetKeyValue(PurolatorWindowTitlePropName, value);
             }
         }
     }

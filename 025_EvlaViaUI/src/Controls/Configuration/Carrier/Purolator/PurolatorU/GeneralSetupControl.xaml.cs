@@ -100,6 +100,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorU
 			cbxBillCollectIf.SetSelectedItemFromValue(Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillCollectIf);
 			cbxBillThirdPartyIf.SetSelectedItemFromValue(Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillThirdPartyIf);
 			cbxBillingAccount.SetSelectedItemFromValue(Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillingAccount);
+			txtWindowTitle.Text = Config.Carrier.Purolator.PurolatorU.SpecialServices.General.PurolatorWindowTitle;
 
 			var accountRepository = new ApiAccountRepository();
 			lstAccounts = accountRepository.GetAll(Carriers.Purolator_C.ToString());
@@ -171,6 +172,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorU
 			Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillCollectIf = cbxBillCollectIf.GetValueFromSelectedHierarchy();
 			Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillThirdPartyIf = cbxBillThirdPartyIf.GetValueFromSelectedHierarchy();
 			Config.Carrier.Purolator.PurolatorU.SpecialServices.General.BillingAccount = cbxBillingAccount.GetValueFromSelectedHierarchy();
+			Config.Carrier.Purolator.PurolatorU.SpecialServices.General.PurolatorWindowTitle = txtWindowTitle.Text;
 			UpdateAccountsList();
 			var accountRepository = new ApiAccountRepository();
 			accountRepository.UpdateAll(lstAccounts);
