@@ -144,13 +144,13 @@ namespace EvlaVia.Stubs.Central
             return record;
         }
 
-        // Merges the received fields into the record of the same Id, or adds it.
-        private static JObject Replace(List<JObject> list, JObject record)
+        // Merges the received fields into the record of the same Id, or adds it under a new id.
+        private JObject Replace(List<JObject> list, JObject record)
         {
             var stored = list.FirstOrDefault(p => (long?)p["Id"] == (long?)record["Id"]);
             if (stored == null)
             {
-                list.Add(stored = new JObject());
+                return Store(list, record, "Id");
             }
             stored.Merge(record);
             return stored;
