@@ -1,10 +1,12 @@
 // Stand-in for SQLite.CodeFirst (not served by the registry): an EF6 initializer that creates
-// the tables of the context's store model in its SQLite file, where they are not there yet.
+// the tables of the context's store model in its SQLite file, where they are not there yet (and the file's folder).
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -19,6 +21,9 @@ namespace SQLite.CodeFirst
 
         public virtual void InitializeDatabase(TContext context)
         {
+            // SQLite makes a missing file but not its folder.
+            var file = (string)new DbConnectionStringBuilder { ConnectionString = context.Database.Connection.ConnectionString }["data source"];
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
             var workspace = ((IObjectContextAdapter)context).ObjectContext.MetadataWorkspace;
             var container = workspace.GetItems<EntityContainer>(DataSpace.SSpace).Single();
             var clrTypes = typeof(TContext).GetProperties()

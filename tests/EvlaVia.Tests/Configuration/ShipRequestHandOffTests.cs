@@ -18,9 +18,8 @@ namespace EvlaVia.Tests.Configuration
         {
             EvlaViaDbFixture.NewDatabase();
             EvlaViaAutoMapper.Configure();
-            Directory.CreateDirectory(Path.GetDirectoryName(SQLitePath.In));
-            File.Delete(SQLitePath.In);
-            File.Delete(SQLitePath.Out);
+            // A fresh start: the program's SQLite folder is not there yet.
+            if (Directory.Exists(Path.GetDirectoryName(SQLitePath.In))) Directory.Delete(Path.GetDirectoryName(SQLitePath.In), true);
 
             var shipRequest = new ShipRequest();
             shipRequest.InitializeObjects();
