@@ -31,12 +31,15 @@ namespace EvlaVia.Tests.Carriers
                 var waiting = new AutoResetEvent(false);
                 CarrierApiThrottle.Logger = message => { if (message.Contains("waiting")) waiting.Set(); };
 
-                // The request past the limit waits on a background thread (for the rest of the minute) and is left there.
+                // The request past the limit waits on a background thread (for the rest of the minute) and is aborted there: let go,
+                // it would reach a later test's stand-in on the same port, whose form parsing empties that test's appSettings under Mono.
                 Func<Action, bool> holds = call =>
                 {
                     var thread = new Thread(() => call()) { IsBackground = true };
                     thread.Start();
-                    return waiting.WaitOne(10000) && thread.IsAlive;
+                    bool isHeld = waiting.WaitOne(10000) && thread.IsAlive;
+                    thread.Abort();
+                    return isHeld;
                 };
 
                 using (StartAt(new UpsStub(accessToken: "ups-token"), "UPS_BaseUrlDemo"))
