@@ -62,7 +62,7 @@ namespace EvlaVia.UI.AppCode.Managers
         protected ERPEntityRepository erpRepository = new ERPEntityRepository();
         protected CrossBorderConsolidationTransformer crossBorderConsolidationTransformer = new CrossBorderConsolidationTransformer();
 
-        protected BaseWorkstationWindow workstationWindow;
+        protected dynamic workstationWindow;
         public Shipper shipper;
 
         protected ASNTransformer asnTransformer;

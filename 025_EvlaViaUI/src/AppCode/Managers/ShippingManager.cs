@@ -21,13 +21,13 @@ namespace EvlaVia.UI.AppCode.Managers
     class ShippingManager : BaseShippingManager
     {
         /// <summary>The progress of a FedEx cross-border consolidation; the workstation closes it on a reset.</summary>
-        public FedExCrossBorderSummaryWindow fedExCrossBorderSummaryWindow;
+        public dynamic fedExCrossBorderSummaryWindow;
 
         /// <param name="window">The workstation, or another window of a re-ship; null when shipping automatically.</param>
         /// <returns>Whether the carrier shipped it; else shipRequest.ErrorMessage or IsCancelled says why.</returns>
-        public bool Ship(ShipRequest shipRequest, AutoResetEvent cancelShipment, Window window, Dispatcher dispatcher)
+        public bool Ship(ShipRequest shipRequest, AutoResetEvent cancelShipment, object window, Dispatcher dispatcher)
         {
-            workstationWindow = window as BaseWorkstationWindow;
+            workstationWindow = window;
             this.dispatcher = dispatcher;
             bool isInteractive = !shipRequest.IsAutomatedShipping && dispatcher != null;
 
@@ -61,12 +61,12 @@ namespace EvlaVia.UI.AppCode.Managers
                 crossBorderConsolidationTransformer.Transform(shipRequest);
                 if (isInteractive)
                 {
-                    dispatcher.Invoke(() =>
+                    dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                     {
                         fedExCrossBorderSummaryWindow = new FedExCrossBorderSummaryWindow();
                         fedExCrossBorderSummaryWindow.PopulateShipData(shipRequest, 1, shipRequest.Orders.Count);
                         fedExCrossBorderSummaryWindow.Show();
-                    });
+                    }));
                 }
             }
 
@@ -105,12 +105,12 @@ namespace EvlaVia.UI.AppCode.Managers
             return false;
         }
 
-        private bool ShowDialog(Func<Window> createWindow)
+        private bool ShowDialog(Func<object> createWindow)
         {
             bool? result = false;
             dispatcher.Invoke(() =>
             {
-                Window dialog = createWindow();
+                dynamic dialog = createWindow();
                 if (workstationWindow != null) dialog.Owner = workstationWindow;
                 result = dialog.ShowDialog();
             });
