@@ -146,8 +146,9 @@ namespace EvlaVia.Configuration.Repository
                     return null;
                 }
                 ShipResult shipResult = new ShipResult();
-                shipResult.ShipmentInformation = context.ShipmentInformations.FirstOrDefault(p => p.ShipRequest_Id == shipRequestId);
-                shipResult.ShipTo = context.ShipToes.FirstOrDefault(p => p.ShipRequest_Id == shipRequestId);
+                // The carrier's result is saved after the request's own rows (InsertIntoConfigurationDB): the latest ones are the result.
+                shipResult.ShipmentInformation = context.ShipmentInformations.Where(p => p.ShipRequest_Id == shipRequestId).OrderByDescending(p => p.Id).FirstOrDefault();
+                shipResult.ShipTo = context.ShipToes.Where(p => p.ShipRequest_Id == shipRequestId).OrderByDescending(p => p.Id).FirstOrDefault();
                 shipResult.Parcels = context.Parcels.Where(parcel => parcel.ShipRequest_Id == shipRequestId).ToList();
 
                 shipResult.slcShipmentInformation = context.SLCShipmentInformations.FirstOrDefault(p => p.ShipRequest_Id == shipRequestId);

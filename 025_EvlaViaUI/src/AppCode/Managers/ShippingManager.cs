@@ -16,7 +16,8 @@ namespace EvlaVia.UI.AppCode.Managers
 {
     /// <summary>
     /// Ships one request: completes its addresses and currency, settles the carrier (from the ERP's ship via, the rate-shop
-    /// or the carrier window), runs the carrier's transformers and hands it to the carrier's shipper.
+    /// or the carrier window), runs the carrier's transformers and hands it to the carrier's shipper; the carrier's result is
+    /// saved with the request in EvlaViaDB.
     /// </summary>
     class ShippingManager : BaseShippingManager
     {
@@ -31,6 +32,15 @@ namespace EvlaVia.UI.AppCode.Managers
             this.dispatcher = dispatcher;
             bool isInteractive = !shipRequest.IsAutomatedShipping && dispatcher != null;
 
+            // A new request (a re-ship of a logged one keeps its own) is set up for this transaction, with the number of
+            // boxes asked for as its parcels unless its packing brought them, and saved, so the shipper writes its rows under its Id.
+            if (shipRequest.Id == 0)
+            {
+                shipRequest.InitializeForTransaction();
+                for (int i = shipRequest.Parcels.Count; i < (shipRequest.NumberOfParcels ?? 0); i++)
+                    shipRequest.Parcels.Add(new Parcel());
+                shipRequestRepository.Insert(shipRequest);
+            }
             addressTransformer.PopulateShipFromShipTo(shipRequest);
             if (shipRequest.CountryCode == null && isInteractive)
             {
@@ -95,6 +105,10 @@ namespace EvlaVia.UI.AppCode.Managers
                 {
                     isShipped = uspsShipper.ShipComplete(cancelShipment);
                 }
+            }
+            if (isShipped && shipper.ShipResult != null)
+            {
+                shipRequestRepository.InsertIntoConfigurationDB(shipRequest, shipper.ShipResult);
             }
             return isShipped;
         }
