@@ -73,6 +73,7 @@ namespace EvlaVia.Library.Voiders
 
                     if (!VoidCarrier(voidShipment))
                     {
+                        shipRequest.IsCancelled = true;
                         continue;
                     }
 

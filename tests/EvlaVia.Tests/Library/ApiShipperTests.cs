@@ -133,6 +133,9 @@ namespace EvlaVia.Tests.Library
 
                     Assert.False(new ShipRequestRepository().GetShipRequestByPK(apiShipment.Id).IsVoid);
                     Assert.True(new ShipRequestRepository().GetShipRequestByPK(programShipment.Id).IsVoid);
+                    // The log viewer tells the operator the void was cancelled instead of marked void.
+                    Assert.True(apiShipment.IsCancelled);
+                    Assert.False(programShipment.IsCancelled);
                 }
             });
         }
