@@ -18,7 +18,9 @@ using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions;
 using EvlaVia.Helpers;
 using EvlaVia.Helpers.Reports;
+using EvlaVia.Helpers.Serialization;
 using EvlaVia.SLC.Library.Helpers;
+using EvlaVia.SLC.Library.Repository;
 using EvlaVia.UI.Windows.Workstation;
 
 
@@ -537,6 +539,25 @@ namespace EvlaVia.UI.AppCode.Managers
             autoShipmentShipRequest.OrderIds = string.Join(",", orderIds);
 
             autoShipmentShipRequestRepository.Insert(autoShipmentShipRequest);
+
+            // A failed shipment goes to EvlaViaCentral, where a manual-shipping PC lists it (FailedAutoShipWindow) and ships it again.
+            if (!isShipped)
+            {
+                var fromAddress = new FromAddressRepository().GetPrimaryAddress();
+                new FailedAutoShipRepository().Insert(new FailedAutoShip
+                {
+                    ShipRequestJson = JsonSerializationHelper.SerializeExpandoObject(shipRequest),
+                    OrdersJson = JsonSerializationHelper.SerializeExpandoObject(shipRequest.Orders),
+                    OrderId = orderIds[0],
+                    ErrorMessage = shipRequest.ErrorMessage,
+                    ErrorType = shipRequest.Source,
+                    Status = AutoShipmentStatus.Failed.ToString(),
+                    Attempts = 1,
+                    PCName = Config.License.City + ", " + Config.License.State,
+                    ProcessingByPCName = fromAddress?.City + ", " + fromAddress?.State,
+                    CreatedDate = DateTime.Now
+                });
+            }
         }
 
         public void StopTimer()
