@@ -97,7 +97,7 @@ namespace EvlaVia.UI.AppCode.Managers
             }
             else if (shipRequest.Carrier == Carriers.SwanLeapLTL.ToString())
             {
-                shipper = new SwanLeapLTLShipper(shipRequest, dispatcher, workstationWindow);
+                shipper = Deferred(() => new SwanLeapLTLShipper(shipRequest, dispatcher, workstationWindow));
                 asnTransformer = new SwanLeapLTLAsnTransformer();
                 generalTransformer = new SwanLeapLTLGeneralTransformer();
                 specialServicesTransformer = new SwanLeapLTLSpecialServicesTransformer();
@@ -107,7 +107,7 @@ namespace EvlaVia.UI.AppCode.Managers
             }
             else if (shipRequest.Carrier == Carriers.FreightPOP.ToString())
             {
-                shipper = new FreightPopLTLShipper(shipRequest, dispatcher, workstationWindow);
+                shipper = Deferred(() => new FreightPopLTLShipper(shipRequest, dispatcher, workstationWindow));
                 asnTransformer = new FreightPopLTLAsnTransformer();
                 generalTransformer = new FreightPopLTLGeneralTransformer();
                 specialServicesTransformer = new FreightPopLTLSpecialServicesTransformer();
@@ -136,7 +136,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 {
                     if (!IsShipperInitialized(shipRequest))
                     {
-                        shipper = new UpsShipper(shipRequest, dispatcher, workstationWindow);
+                        shipper = Deferred(() => new UpsShipper(shipRequest, dispatcher, workstationWindow));
                     }
                 }
 
@@ -161,7 +161,7 @@ namespace EvlaVia.UI.AppCode.Managers
             else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
             {
                 /* Instantiate shipper */
-                shipper = !IsShipperInitialized(shipRequest) ? new PurolatorCShipper(shipRequest, dispatcher, workstationWindow) : shipper;
+                shipper = !IsShipperInitialized(shipRequest) ? Deferred(() => new PurolatorCShipper(shipRequest, dispatcher, workstationWindow)) : shipper;
                 asnTransformer = new PurolatorCAsnTransformer();
                 generalTransformer = new PurolatorCGeneralTransformer();
                 specialServicesTransformer = new PurolatorCSpecialServicesTransformer();
@@ -284,7 +284,7 @@ namespace EvlaVia.UI.AppCode.Managers
             }
             else if (shipRequest.Carrier == Carriers.Redwood.ToString())
             {
-                shipper = new RedwoodShipper(shipRequest, dispatcher, workstationWindow);
+                shipper = Deferred(() => new RedwoodShipper(shipRequest, dispatcher, workstationWindow));
                 asnTransformer = new FreightPopLTLAsnTransformer();
                 generalTransformer = new FreightPopLTLGeneralTransformer();
                 specialServicesTransformer = new FreightPopLTLSpecialServicesTransformer();
@@ -294,7 +294,7 @@ namespace EvlaVia.UI.AppCode.Managers
             }
             else if (shipRequest.Carrier == Carriers.SpeeDee.ToString())
             {
-                shipper = !IsShipperInitialized(shipRequest) ? new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow) : shipper;
+                shipper = !IsShipperInitialized(shipRequest) ? Deferred(() => new SpeeDeePortalShipper(shipRequest, dispatcher, workstationWindow)) : shipper;
                 asnTransformer = new SpeeDeePortalAsnTransformer();
                 generalTransformer = new SpeeDeePortalGeneralTransformer();
                 specialServicesTransformer = new SpeeDeePortalSpecialServicesTransformer();
@@ -306,6 +306,15 @@ namespace EvlaVia.UI.AppCode.Managers
             {
                 throw new Exception("Carrier is not yet implemented.");
             }
+        }
+
+        /// <summary>
+        /// Creates a shipper that holds a WPF window in a method of its own: under Mono, where WPF is absent, a method that
+        /// names such a shipper marks its class as not loadable for the whole process, so choosing another carrier must not name it.
+        /// </summary>
+        private static Shipper Deferred(Func<Shipper> createShipper)
+        {
+            return createShipper();
         }
 
         private bool IsShipperInitialized(ShipRequest shipRequest)
