@@ -76,7 +76,7 @@ namespace EvlaVia.Tests.UI
                 var shipRequest = new ShipRequest { IsAutomatedShipping = true, NumberOfParcels = 1 };
                 order.IsParent = true;
                 shipRequest.Orders.Add(order);
-                var managerType = typeof(AutoShippingManager).Assembly.GetType("EvlaVia.UI.AppCode.Managers.ShippingManager");
+                var managerType = typeof(IndependentThreadManager).Assembly.GetType("EvlaVia.UI.AppCode.Managers.ShippingManager");
                 object shippingManager = Activator.CreateInstance(managerType, true);
 
                 bool isShipped = (bool)managerType.GetMethod("Ship").Invoke(shippingManager, new object[] { shipRequest, new AutoResetEvent(false), null, null });
