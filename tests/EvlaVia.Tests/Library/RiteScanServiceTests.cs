@@ -63,10 +63,8 @@ namespace EvlaVia.Tests.Library
 
         private static string[] Send(string message)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            // The program's own port (app.config TcpPort), below the range that the stand-ins' free ports are taken from.
+            int port = 1086;
 
             string configFile = Path.Combine(Path.GetTempPath(), $"ritescan-{Guid.NewGuid():N}.config");
             File.WriteAllText(configFile, $"<?xml version=\"1.0\"?><configuration><appSettings><add key=\"TcpPort\" value=\"{port}\"/></appSettings></configuration>");
