@@ -1,8 +1,14 @@
+using System;
 using System.Configuration;
 using System.Net.Http;
+using System.Reflection;
 using EvlaVia.Common.Models.SwanLeap;
 using EvlaVia.Configuration;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Mappers;
+using EvlaVia.Configuration.Repository;
 using EvlaVia.Helpers;
+using EvlaVia.Library.Shippers;
 using EvlaVia.Stubs.SwanLeap;
 using EvlaVia.Tests.Configuration;
 using Xunit;
@@ -11,10 +17,10 @@ using static EvlaVia.Tests.Carriers.CarrierTestData;
 namespace EvlaVia.Tests.Library
 {
     /// <summary>
-    /// A SwanLeap LTL shipment against the SwanLeap stand-in that the setting SwanLeapTestUrl (App.config) points at: created with the
-    /// request the SwanLeap writer posts, booked on the booking page the shipper opens, read back as the shipper's timer reads it,
-    /// and tracked through ShipmentTracker's SwanLeap tracking link. The shippers themselves need WPF (a WebView2 window and its
-    /// timer), which Mono lacks.
+    /// A SwanLeap LTL shipment against the SwanLeap stand-in that the setting SwanLeapTestUrl (App.config) points at: created by
+    /// the shipper's SwanLeapLTLWriter from a saved request and the SwanLeapLTL settings, booked on the booking page the shipper
+    /// opens, read back as the shipper's timer reads it, and tracked through ShipmentTracker's SwanLeap tracking link. The
+    /// shippers themselves need WPF (a WebView2 window and its timer), which Mono lacks.
     /// </summary>
     [Collection("Carrier hosts")]
     public class SwanLeapTrackingTests
@@ -24,19 +30,30 @@ namespace EvlaVia.Tests.Library
         {
             InHostsDomain(() =>
             {
-                using (StartAt(new SwanLeapStub("swanleap-key"), "SwanLeapTestUrl"))
+                using (var stub = (SwanLeapStub)StartAt(new SwanLeapStub("swanleap-key"), "SwanLeapTestUrl"))
                 {
                     var url = ConfigurationManager.AppSettings["SwanLeapTestUrl"];
                     EvlaViaDbFixture.NewDatabase();
-                    Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.ApiKey = "swanleap-key";
-                    var create = new CreateShipmentRequest("swanleap-key");
-                    var shipment = new ShipmentRequest { pick_ticket_number = "D2001", freight_charge_terms = "PPD", equipment_type = "ltl" };
-                    shipment.origin.zip = "53703";
-                    shipment.destination.zip = "63101";
-                    shipment.commodity_information.Add(new CommodityInformation { freight_package_qty = 2, handling_units = 2, total_weight = 900, package_length = 48, package_width = 40, package_height = 48 });
-                    create.shipment_request.Add(shipment);
-                    var created = ApiClient.PostSwanLeapJson<CreateShipmentRequest, CreateShipmentResponse>(url, "api/v5/shipment/create", create);
+                    EvlaViaAutoMapper.Configure();
+                    var swanLeap = Config.Carrier.SwanLeapLTL.GeneralSetup;
+                    swanLeap.APIOptions.ApiKey = "swanleap-key";
+                    swanLeap.APIOptions.EquipmentType = "LTL";
+                    swanLeap.ShipmentOptions.IsUseOrderWeight = true;
+                    var shipRequest = ShipRequestOf(900);
+                    shipRequest.Orders.Add(new Order { OrderId = "D2001", SalesOrder = "000812", PoNumber1 = "PO-77", OrderWeight = 900 });
+                    shipRequest.Carrier = EvlaVia.Common.Enums.Carriers.SwanLeapLTL.ToString();
+                    shipRequest.ShipmentInformation.CarrierFreightPayTerms = "PPD";
+                    new ShipRequestRepository().Insert(shipRequest);
+
+                    var writer = typeof(Shipper).Assembly.GetType("EvlaVia.Library.Shippers.SwanLeapLTL.SwanLeapLTLWriter");
+                    var created = (CreateShipmentResponse)writer.GetMethod("CreateShipment", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Activator.CreateInstance(writer, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { swanLeap.APIOptions.ApiKey }, null), new object[] { shipRequest });
                     Assert.True(created.success, created.error_message);
+                    var sent = stub.Shipments[created.shipment_id]["request"];
+                    Assert.StartsWith("D2001", (string)sent["pick_ticket_number"]);
+                    Assert.Equal("ltl", (string)sent["equipment_type"]);
+                    Assert.Equal(900, (double)sent["commodity_information"][0]["total_weight"]);
+                    Assert.Equal("PO-77", (string)sent["commodity_information"][0]["po_number"]);
 
                     // The user books the first rate on the booking page.
                     new HttpClient().PostAsync(created.url, new StringContent("rate=0")).Result.EnsureSuccessStatusCode();
