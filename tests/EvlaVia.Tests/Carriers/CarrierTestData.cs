@@ -18,6 +18,10 @@ namespace EvlaVia.Tests.Carriers
     // Shared test data of the carrier tests, and the start of a stand-in where the test settings point its client.
     internal static class CarrierTestData
     {
+        /// <summary>Mono's CreateDomain, called from the test runner's own domain by two tests at once, can fail (a
+        /// NullReferenceException in AppDomain.DefaultDomain); the tests that make domains make them one at a time.</summary>
+        public static readonly object DomainCreation = new object();
+
         /// <summary>Runs a test body (a lambda that captures nothing) in a new app domain with this assembly's App.config.</summary>
         /// <param name="shadowCopy">Loads the domain's assemblies from shadow copies. Mono adds to a new domain every assembly
         /// already loaded that the test assembly references (EvlaVia.UI among them), and Mono's WCF finds the contract of a
@@ -27,7 +31,8 @@ namespace EvlaVia.Tests.Carriers
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             if (shadowCopy) setup.ShadowCopyFiles = "true";
             // Not unloaded: under Mono, unloading a domain that has opened SQLite (EvlaViaDB) ends the test process.
-            var domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
+            AppDomain domain;
+            lock (DomainCreation) domain = AppDomain.CreateDomain("Carrier hosts", null, setup);
             domain.SetData("body", body);
             domain.DoCallBack(RunBody);
             var failure = (string)domain.GetData("failure");

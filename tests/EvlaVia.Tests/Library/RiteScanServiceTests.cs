@@ -69,7 +69,8 @@ namespace EvlaVia.Tests.Library
             string configFile = Path.Combine(Path.GetTempPath(), $"ritescan-{Guid.NewGuid():N}.config");
             File.WriteAllText(configFile, $"<?xml version=\"1.0\"?><configuration><appSettings><add key=\"TcpPort\" value=\"{port}\"/></appSettings></configuration>");
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
-            AppDomain domain = AppDomain.CreateDomain("RiteScan", null, setup);
+            AppDomain domain;
+            lock (Carriers.CarrierTestData.DomainCreation) domain = AppDomain.CreateDomain("RiteScan", null, setup);
             try
             {
                 var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);

@@ -13,7 +13,8 @@ namespace EvlaVia.Tests.Licensing
             File.WriteAllText(configFile, "<?xml version=\"1.0\"?><configuration><appSettings>"
                 + "<add key=\"EvlaViaCentralURL\" value=\"" + centralUrl + "\" /></appSettings></configuration>");
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
-            var domain = AppDomain.CreateDomain("EvlaViaCentral", null, setup);
+            AppDomain domain;
+            lock (Carriers.CarrierTestData.DomainCreation) domain = AppDomain.CreateDomain("EvlaViaCentral", null, setup);
             try
             {
                 domain.DoCallBack(call);

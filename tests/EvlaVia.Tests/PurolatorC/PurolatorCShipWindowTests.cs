@@ -25,7 +25,8 @@ namespace EvlaVia.Tests.PurolatorC
                 string configFile = Path.GetTempFileName();
                 File.WriteAllText(configFile, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"PurolatorCApiUrl\" value=\""
                     + stub.Start().BaseUrl + "api/v1\" /></appSettings></configuration>");
-                var domain = AppDomain.CreateDomain("PurolatorC", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
+                AppDomain domain;
+                lock (Carriers.CarrierTestData.DomainCreation) domain = AppDomain.CreateDomain("PurolatorC", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
                 try
                 {
                     domain.DoCallBack(ShipAndPrint);
