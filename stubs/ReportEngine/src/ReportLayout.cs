@@ -104,13 +104,19 @@ namespace EvlaVia.ReportEngine
                 text.Append(" (").Append(escaped).Append(") Tj T*");
             }
             text.Append(" ET");
+            return OnePagePdf("0 0 612 792", text.ToString());
+        }
+
+        /// <summary>A minimal valid one-page PDF (Helvetica as F1) of a page's size and its content stream.</summary>
+        public static byte[] OnePagePdf(string mediaBox, string content)
+        {
             var objects = new[]
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [" + mediaBox + "] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
                 "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>",
-                "<< /Length " + text.Length + " >>\nstream\n" + text + "\nendstream"
+                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream"
             };
             var pdf = new StringBuilder("%PDF-1.4\n");
             var offsets = new List<int>();

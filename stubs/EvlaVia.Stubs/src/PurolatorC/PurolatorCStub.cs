@@ -128,27 +128,7 @@ namespace EvlaVia.Stubs.PurolatorC
                 return Encoding.ASCII.GetBytes("\u0002L\r\nD11\r\n" + string.Concat(lines.Select((l, i) => $"1911A10{(400 - i * 40):0000}0030{l}\r\n")) + "E\r\n");
 
             string text = "BT /F1 14 Tf 30 380 Td " + string.Concat(lines.Select(l => "(" + l.Replace("(", "").Replace(")", "") + ") Tj 0 -24 Td ")) + "ET";
-            var objects = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 288 432] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
-                "<< /Length " + text.Length + " >>\nstream\n" + text + "\nendstream",
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
-            };
-            var pdf = new StringBuilder("%PDF-1.4\n");
-            var offsets = new List<int>();
-            for (int i = 0; i < objects.Length; i++)
-            {
-                offsets.Add(pdf.Length);
-                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
-            }
-            int xref = pdf.Length;
-            pdf.Append("xref\n0 ").Append(objects.Length + 1).Append("\n0000000000 65535 f \n");
-            foreach (int offset in offsets)
-                pdf.Append(offset.ToString("0000000000", CultureInfo.InvariantCulture)).Append(" 00000 n \n");
-            pdf.Append("trailer\n<< /Size ").Append(objects.Length + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            return Encoding.ASCII.GetBytes(pdf.ToString());
+            return EvlaVia.ReportEngine.ReportLayout.OnePagePdf("0 0 288 432", text);
         }
     }
 }
