@@ -33,10 +33,11 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 };
                 CarrierApiThrottle.WaitForSlot("FEDEX");
                 var response = new HttpClient().PostUrlEncodedParms<OAuthResponse>(_BaseUrl, method, parameters);
-                if (response != null)
+                if (string.IsNullOrEmpty(response?.access_token))
                 {
-                    response.issuedDate = DateTime.UtcNow;
+                    return null;
                 }
+                response.issuedDate = DateTime.UtcNow;
                 return response;
             }
             catch (Exception ex)

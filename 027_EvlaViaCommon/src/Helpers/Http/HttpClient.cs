@@ -79,9 +79,23 @@ namespace EvlaVia.Common.Helpers.Http
             return new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, Options.MediaType);
         }
 
+        // The answer's body whatever its status (a refusal's body holds the server's error object); default when there is none,
+        // or when a refusal's body is not JSON.
         private static T Read<T>(ServiceResponse response)
         {
-            return response.IsSucceeded ? JsonConvert.DeserializeObject<T>((string)response.Message) : default(T);
+            string body = response.Message as string;
+            if (string.IsNullOrWhiteSpace(body))
+            {
+                return default(T);
+            }
+            try
+            {
+                return JsonConvert.DeserializeObject<T>(body);
+            }
+            catch (JsonException) when (!response.IsSucceeded)
+            {
+                return default(T);
+            }
         }
 
         private ServiceResponse Send(HttpMethod method, string baseUrl, string path, HttpContent content)

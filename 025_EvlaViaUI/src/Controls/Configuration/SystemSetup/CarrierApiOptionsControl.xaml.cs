@@ -216,7 +216,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
              };
             var responseJson = httpClient.PostUrlEncodedParms<OAuthResponse>(endpoint, "/security/v1/oauth/refresh", parms);
 
-            if (responseJson != null)
+            if (!string.IsNullOrEmpty(responseJson?.access_token))
             {
                 Config.SystemSetup.CarrierOptions.UPS.TokenResponse = JsonConvert.SerializeObject(responseJson);
                 LoadUPSCarrierApi();
