@@ -1,6 +1,7 @@
-// Start of the stand-ins for a manual run: EvlaVia.Stubs.exe NAME [PORT]
+// Start of the stand-ins for a manual run: EvlaVia.Stubs.exe NAME [PORT [SETTING...]]
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace EvlaVia.Stubs
 {
@@ -9,7 +10,7 @@ namespace EvlaVia.Stubs
         // One line a stand-in: its name on the command line, and how to make it.
         private static readonly Dictionary<string, Func<StubServer>> Servers = new Dictionary<string, Func<StubServer>>(StringComparer.OrdinalIgnoreCase)
         {
-            { "Central", () => new Central.EvlaViaCentralStub() },
+            { "Central", () => settings.Length < 3 ? new Central.EvlaViaCentralStub() : new Central.EvlaViaCentralStub(settings[0], settings[1], settings[2]) },
             { "PurolatorC", () => new PurolatorC.PurolatorCStub() },
             { "PurolatorU", () => new PurolatorU.PurolatorShippingStub() },
             { "Evmetec", () => new Evmetec.EvmetecInteractiveStub() },
@@ -28,13 +29,18 @@ namespace EvlaVia.Stubs
             { "SwanLeap", () => new SwanLeap.SwanLeapStub() },
         };
 
+        // The settings after the port: Central takes the program's UPS host, UPS client id and UPS secret.
+        private static string[] settings = new string[0];
+
         public static int Main(string[] args)
         {
             if (args.Length < 1 || !Servers.ContainsKey(args[0]))
             {
-                Console.WriteLine("Usage: EvlaVia.Stubs.exe NAME [PORT]; NAME is one of: " + string.Join(", ", Servers.Keys));
+                Console.WriteLine("Usage: EvlaVia.Stubs.exe NAME [PORT [SETTING...]]; NAME is one of: " + string.Join(", ", Servers.Keys)
+                    + "; Central takes UPSHOST UPSCLIENTID UPSSECRET after PORT");
                 return 1;
             }
+            settings = args.Skip(2).ToArray();
             using (var server = Servers[args[0]]().Start(args.Length > 1 ? int.Parse(args[1]) : 0))
             {
                 Console.WriteLine($"{args[0]} stand-in listening on {server.BaseUrl}; press Enter to stop.");

@@ -72,6 +72,13 @@ namespace EvlaVia.Tests.Carriers
             }
         }
 
+        /// <summary>The value of a page's hidden field (as the browser's script reads it), or null when the page has no such field.</summary>
+        public static string HiddenField(string page, string id)
+        {
+            var field = System.Text.RegularExpressions.Regex.Match(page, "id=\"" + id + "\" value=\"([^\"]*)\"");
+            return field.Success ? System.Net.WebUtility.HtmlDecode(field.Groups[1].Value) : null;
+        }
+
         public static ShipFromModel From() => new ShipFromModel
         {
             Company = "EvlaVia Warehouse", Attention = "Shipping", Address1 = "1 Dock St", City = "Madison",

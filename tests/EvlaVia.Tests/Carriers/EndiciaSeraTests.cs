@@ -13,6 +13,7 @@ using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Stubs;
 using EvlaVia.Stubs.Carriers.Endicia;
+using EvlaVia.Stubs.Central;
 using EvlaVia.Tests.Configuration;
 using Xunit;
 using static EvlaVia.Tests.Carriers.CarrierTestData;
@@ -23,7 +24,7 @@ namespace EvlaVia.Tests.Carriers
     [Collection("Carrier hosts")]
     public class EndiciaSeraTests
     {
-        private const string Callback = "http://localhost/sera-callback";
+        private static readonly string Callback = System.Configuration.ConfigurationManager.AppSettings["Endicia_Redirect_URL"];
 
         private static StubServer Stub()
         {
@@ -31,13 +32,13 @@ namespace EvlaVia.Tests.Carriers
             return StartAt(new EndiciaStub("sera-id", "sera-secret"), "Endicia_BaseUrlDemo");
         }
 
-        // The browser part of the sign-in: the stand-in signs in at once and redirects back with a code.
+        // The browser part of the sign-in: the stand-in signs in at once and redirects to EvlaViaCentral's OAuth/Endicia page,
+        // whose hfCode field the SERA account window reads.
         private static string SignIn(SERAAccount account)
         {
-            var request = (HttpWebRequest)WebRequest.Create(EndiciaTokenManager.GetAuthorizeUrl(account, Callback));
-            request.AllowAutoRedirect = false;
-            using (var response = (HttpWebResponse)request.GetResponse())
-                return new Uri(response.Headers["Location"]).Query.Split('=')[1];
+            using (StartAt(new EvlaViaCentralStub(), "Endicia_Redirect_URL"))
+            using (var browser = new WebClient())
+                return HiddenField(browser.DownloadString(EndiciaTokenManager.GetAuthorizeUrl(account, Callback)), "hfCode");
         }
 
         private static SERAAccount AuthorizedAccount()

@@ -13,6 +13,7 @@ using OAuthResponse = EvlaVia.Common.Models.UPS.API.OAuthResponse;
 using EvlaVia.SLC.Library.Helpers;
 using EvlaVia.Stubs;
 using EvlaVia.Stubs.Carriers.UPS;
+using EvlaVia.Stubs.Central;
 using Newtonsoft.Json;
 using Xunit;
 using static EvlaVia.Tests.Carriers.CarrierTestData;
@@ -95,36 +96,27 @@ namespace EvlaVia.Tests.Carriers
         }
 
         [Fact]
-        public void SignIn_ValidatesTheClient_ItsCodeGivesATokenThatRefreshes_TheRefreshedTokenShips()
+        public void SignIn_ValidatesTheClient_TheCentralPageGivesTheTokenJson_ItRefreshes_TheRefreshedTokenShips()
         {
             InHostsDomain(() =>
             {
                 using (Stub())
+                using (StartAt(new EvlaViaCentralStub(ConfigurationManager.AppSettings["UPS_BaseUrlDemo"], ConfigurationManager.AppSettings["UPS_ClientId"],
+                    ConfigurationManager.AppSettings["UPS_Secret"]), "Redirect_URL"))
+                using (var browser = new WebClient())
                 {
-                    string baseUrl = ConfigurationManager.AppSettings["UPS_BaseUrlDemo"], clientId = ConfigurationManager.AppSettings["UPS_ClientId"],
-                        secret = ConfigurationManager.AppSettings["UPS_Secret"], redirect = ConfigurationManager.AppSettings["Redirect_URL"];
+                    string clientId = ConfigurationManager.AppSettings["UPS_ClientId"], redirect = ConfigurationManager.AppSettings["Redirect_URL"];
 
-                    // The setup page's "get access token": the program validates its client, then opens the sign-in page named in the answer.
+                    // The setup page's "get access token": the program validates its client, then opens the sign-in page named in the
+                    // answer; the browser follows its redirect to EvlaViaCentral's OAuth/UPS page, whose hfJson field the setup page stores
+                    // under UPSOAuthToken. That store is EvlaViaCentral (SQL Server), so the test keeps the JSON and refreshes it as
+                    // OAuthCarrierHelper.GetAccessToken does.
                     var client = OAuthCarrierHelper.ValidateClient(EvlaVia.Common.Enums.ApiMode.Demo);
                     Assert.Equal("success", client.result);
-                    var signIn = (HttpWebRequest)WebRequest.Create(client.LassoRedirectURL + "?client_id=" + clientId + "&redirect_uri=" + redirect + "&response_type=code&scope=read&type=" + client.type);
-                    signIn.AllowAutoRedirect = false;
-                    string code;
-                    using (var answer = signIn.GetResponse())
-                        code = answer.Headers["Location"].Split(new[] { "code=" }, StringSplitOptions.None)[1];
-
-                    // The redirect page trades the code for the token JSON that the setup page stores under UPSOAuthToken; that store is
-                    // EvlaViaCentral (SQL Server), so the test keeps the JSON and refreshes it as OAuthCarrierHelper.GetAccessToken does.
-                    var http = new HttpClient();
-                    http.Options.MediaType = "application/x-www-form-urlencoded";
-                    http.Options.Authorization = HttpClientAuthorization.Basic;
-                    http.Options.UserName = clientId;
-                    http.Options.Password = secret;
-                    var stored = JsonConvert.SerializeObject(http.PostUrlEncodedParms<OAuthResponse>(baseUrl, "/security/v1/oauth/token",
-                        new Dictionary<string, string> { { "grant_type", "authorization_code" }, { "code", code }, { "redirect_uri", redirect } }));
+                    var stored = HiddenField(browser.DownloadString(client.LassoRedirectURL + "?client_id=" + clientId + "&redirect_uri=" + redirect + "&response_type=code&scope=read&type=" + client.type), "hfJson");
                     var oauth = JsonConvert.DeserializeObject<OAuthResponse>(stored);
-                    var refreshed = http.PostUrlEncodedParms<OAuthResponse>(baseUrl, "/security/v1/oauth/refresh",
-                        new Dictionary<string, string> { { "grant_type", "refresh_token" }, { "refresh_token", oauth.refresh_token } });
+                    Assert.Null(HiddenField(browser.DownloadString(redirect + "?code=not-a-code"), "hfJson"));
+                    var refreshed = Refresh(oauth.refresh_token);
                     Assert.NotEqual(oauth.access_token, refreshed.access_token);
                     Assert.True(EvlaVia.Helpers.Utils.ConvertUnixTimeStampToDateTime(refreshed.issued_at).AddSeconds(double.Parse(refreshed.expires_in)) > DateTime.Now.AddMinutes(10));
 
@@ -134,6 +126,34 @@ namespace EvlaVia.Tests.Carriers
                     Assert.True(shipped.IsSucceeded, shipped.Message.ToString());
                 }
             });
+        }
+
+        [Fact]
+        public void SignIn_WrongClientIdOrSecret_GivesUpsErrorText()
+        {
+            InHostsDomain(() =>
+            {
+                // The program's client (App.config) at a UPS that knows another client id, then another secret.
+                using (StartAt(new UpsStub(clientId: "other-client"), "UPS_BaseUrlDemo"))
+                {
+                    Assert.Equal("Invalid/Missing ClientId or redirect_uri.", OAuthCarrierHelper.ValidateClient(EvlaVia.Common.Enums.ApiMode.Demo).response.errors.Single().message);
+                    Assert.Equal("ClientId is Invalid", Refresh("a-refresh-token").response.errors.Single().message);
+                }
+                using (StartAt(new UpsStub(clientSecret: "other-secret"), "UPS_BaseUrlDemo"))
+                    Assert.Equal("ClientId is Invalid", Refresh("a-refresh-token").response.errors.Single().message);
+            });
+        }
+
+        // The token refresh as OAuthCarrierHelper.GetAccessToken sends it, with the program's UPS client.
+        private static OAuthResponse Refresh(string refreshToken)
+        {
+            var http = new HttpClient();
+            http.Options.MediaType = "application/x-www-form-urlencoded";
+            http.Options.Authorization = HttpClientAuthorization.Basic;
+            http.Options.UserName = ConfigurationManager.AppSettings["UPS_ClientId"];
+            http.Options.Password = ConfigurationManager.AppSettings["UPS_Secret"];
+            return http.PostUrlEncodedParms<OAuthResponse>(ConfigurationManager.AppSettings["UPS_BaseUrlDemo"], "/security/v1/oauth/refresh",
+                new Dictionary<string, string> { { "grant_type", "refresh_token" }, { "refresh_token", refreshToken } });
         }
 
         [Fact]

@@ -3,11 +3,16 @@
 // The other routes work on what they receive: data sources, sites, PC settings, backups and PC updates are kept in
 // memory, notifications are recorded, and each answer returns what was stored. Sign-in (user credentials,
 // Entra) is refused; HTML blocks, e-mail templates and releases are never uploaded here, so none is found.
+// The sign-in redirect pages: OAuth/UPS trades the code for the token at the UPS host it is given, with the program's UPS
+// client, and answers a page whose hidden field hfJson holds the token JSON; OAuth/Endicia answers a page whose hidden
+// field hfCode holds the code. A missing or refused code gives a page without the field.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Text;
 
 namespace EvlaVia.Stubs.Central
 {
@@ -16,7 +21,20 @@ namespace EvlaVia.Stubs.Central
         public const string Refusal = "The serial key is not valid.";
 
         private readonly object sync = new object();
+        private readonly string upsUrl;
+        private readonly string upsClientId;
+        private readonly string upsSecret;
         private int nextId;
+
+        /// <param name="upsUrl">The UPS host the program uses (its app setting UPS_BaseUrlDemo or UPS_BaseUrlLive).</param>
+        /// <param name="upsClientId">The program's UPS client (its app settings UPS_ClientId and UPS_Secret). The defaults are the UPS
+        /// stand-in's own, on the port the README starts it on.</param>
+        public EvlaViaCentralStub(string upsUrl = "http://127.0.0.1:29101/", string upsClientId = "ups-client", string upsSecret = "ups-secret")
+        {
+            this.upsUrl = upsUrl;
+            this.upsClientId = upsClientId;
+            this.upsSecret = upsSecret;
+        }
 
         public List<JObject> DataSources { get; } = new List<JObject>();
         public List<JObject> Sites { get; } = new List<JObject>();
@@ -126,6 +144,12 @@ namespace EvlaVia.Stubs.Central
                     case "api/CustomerPCUpdateApi/CustomerPCUpdate":
                         Answer(ctx, true, Replace(CustomerPCUpdates, request));
                         return;
+                    case "OAuth/UPS":
+                        SignInPage(ctx, "hfJson", UpsToken(ctx.Request.QueryString["code"]));
+                        return;
+                    case "OAuth/Endicia":
+                        SignInPage(ctx, "hfCode", ctx.Request.QueryString["code"]);
+                        return;
                     default:
                         Reply(ctx, 404, "text/plain", "No route " + route);
                         return;
@@ -154,6 +178,38 @@ namespace EvlaVia.Stubs.Central
             }
             stored.Merge(record);
             return stored;
+        }
+
+        // The token JSON UPS gives for the sign-in code (redirect_uri: this page), or null when there is no code or UPS refuses it.
+        private string UpsToken(string code)
+        {
+            if (string.IsNullOrEmpty(code))
+            {
+                return null;
+            }
+            using (var web = new WebClient())
+            {
+                web.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(upsClientId + ":" + upsSecret));
+                web.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                try
+                {
+                    var token = web.UploadString(upsUrl.TrimEnd('/') + "/security/v1/oauth/token", "grant_type=authorization_code&code=" + Uri.EscapeDataString(code)
+                        + "&redirect_uri=" + Uri.EscapeDataString(BaseUrl + "OAuth/UPS"));
+                    return JObject.Parse(token)["access_token"] == null ? null : token;
+                }
+                catch (WebException)
+                {
+                    return null;
+                }
+            }
+        }
+
+        // The page the sign-in browser lands on: one hidden field holding the value, none without a value.
+        private static void SignInPage(HttpListenerContext ctx, string field, string value)
+        {
+            Reply(ctx, 200, "text/html", "<!DOCTYPE html><html><body><form>"
+                + (string.IsNullOrEmpty(value) ? "" : "<input type=\"hidden\" id=\"" + field + "\" value=\"" + WebUtility.HtmlEncode(value) + "\" />")
+                + "</form></body></html>");
         }
 
         private static void Answer(HttpListenerContext ctx, bool isSucceeded, object message)
