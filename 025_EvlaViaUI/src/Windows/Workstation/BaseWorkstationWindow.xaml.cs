@@ -915,7 +915,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 isShipped = shippingManager.Ship(shipRequest, cancelShipment, this, dispatcher);
                 if (isShipped)
                 {
-                    if (shipRequest.Carrier == Carriers.Purolator_C.ToString() || shipRequest.Carrier == Carriers.SpeeDee.ToString())
+                    if (shipRequest.Carrier == Carriers.Purolator_U.ToString() || shipRequest.Carrier == Carriers.SpeeDee.ToString())
                     {
                         ShowPurolatorButton();
                         EnabledDisabledControlsForPurolator(true);
@@ -1266,7 +1266,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     upsScreenTwiddler.ResetCarrierApplication(Config.SystemSetup.AdminOptions.CarrierOptions.CloseImportBoxAfterReset);
                     LogHelper.LogMessage("Reset UPS Worldship ended.", "", "ResetAll");
                 }
-                else if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
+                else if (shipRequest.Carrier == Carriers.Purolator_U.ToString())
                 {
                     PurolatorScreenSimulator purolatorScreenSimulator = new PurolatorScreenSimulator(Config.SystemSetup.AdminOptions.ScreenAutomationAPI == "FLAUI");
                     purolatorScreenSimulator.ResetCarrierApplication();
@@ -1403,7 +1403,7 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             try
             {
-                if (shipRequest.Carrier == Carriers.Purolator_C.ToString())
+                if (shipRequest.Carrier == Carriers.Purolator_U.ToString())
                 {
                     var purolatorXmlDB = new PurolatorUReader();
                     purolatorXmlDB.ReportResults(shipRequest);
