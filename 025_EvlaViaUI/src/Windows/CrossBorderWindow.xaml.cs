@@ -20,6 +20,7 @@ namespace EvlaVia.UI.Windows
     public partial class CrossBorderWindow : Window
     {
         private ShipRequest shipRequest;
+        public ShipRequest ShipRequest => shipRequest;
         public CrossBorderWindow(ShipRequest shipRequest)
         {
             InitializeComponent();

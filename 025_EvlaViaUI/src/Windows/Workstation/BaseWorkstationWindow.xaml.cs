@@ -1633,7 +1633,10 @@ namespace EvlaVia.UI.Windows.Workstation
             if (isConfirmed)
             {
                 EnabledDisabledControls(false);
-                shipRequest.IsCrossBorder = true;
+                shipRequest = crossBorderWindow.ShipRequest;
+                shipRequest.NumberOfParcels = userNumber;
+                shipRequest.IsFedExCrossBorderConsolidation = true;
+                Ship();
             }
             else ResetControls();
         }
