@@ -142,7 +142,8 @@ namespace EvlaVia.Configuration.Repository
 
             if (!string.IsNullOrWhiteSpace(type))
             {
-                FormulaList = FormulaList.Where(p => p.FormulaType == type);
+                // The user's formulas include the Action ones (compiled by 023) that the editor saves of an Action category.
+                FormulaList = FormulaList.Where(p => p.FormulaType == type || (type == FormulaType.UserDefined.ToString() && p.FormulaType == FormulaType.Action.ToString()));
             }
 
             if (!string.IsNullOrWhiteSpace(keyword))
@@ -444,6 +445,7 @@ namespace EvlaVia.Configuration.Repository
                 configEntity.DataSourceId = entity.DataSourceId = formula.DataSourceId;
                 configEntity.ProgramName = entity.ProgramName = formula.ProgramName;
                 configEntity.FormulaCategoryType = entity.FormulaCategoryType = formula.FormulaCategoryType;
+                configEntity.FormulaType = entity.FormulaType = formula.FormulaType;
                 configEntity.ReturnFormat = entity.ReturnFormat = formula.ReturnFormat;
                 configEntity.IsEnabled = entity.IsEnabled = formula.IsEnabled;
 

@@ -30,10 +30,12 @@ namespace EvlaVia.Tests.Formulas
             FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
         }
 
-        // Saved as the formula editor saves a new formula (AddFormulaWindow.btnSave_Click): the formula, then its documents.
-        private static void AddFormula(string name, string text, FormulaDocument document = null)
+        // Saved as the formula editor saves a new formula (AddFormulaWindow.btnSave_Click): the formula with the category
+        // chosen from the builder's list (one of the Action group makes it of type Action), then its documents.
+        private static void AddFormula(string name, string text, FormulaDocument document = null, ActionFormulaType? actionCategory = null)
         {
-            var formula = new Formula { FormulaType = FormulaType.UserDefined.ToString(), IsEnabled = true, Name = name, FormulaText = text };
+            var formula = new Formula { FormulaType = (actionCategory == null ? FormulaType.UserDefined : FormulaType.Action).ToString(), FormulaCategoryType = actionCategory?.ToString(),
+                IsEnabled = true, Name = name, FormulaText = text };
             new FormulaRepository().Insert(formula);
             var documents = document == null ? new List<FormulaDocument>() : new List<FormulaDocument> { document };
             documents.ForEach(p => p.Formula_Id = formula.Id);
@@ -74,20 +76,16 @@ namespace EvlaVia.Tests.Formulas
             Assert.Equal("SV-ACME", FormulaHelper.GetStringResult("formula.Ship Via Code", shipRequest, null));
         }
 
-        // A closing (Action) formula, compiled at start beside the user's formulas, runs when the program exits.
+        // A closing formula saved by the editor with the Action category UIClosing, compiled at start (023) beside the
+        // user's formulas, runs when the program exits.
         [Fact]
-        public void AnActionFormulaRunsAtProgramExitAndTheUsersFormulasStayLoaded()
+        public void AnActionFormulaSavedByTheEditorRunsAtProgramExitAndTheUsersFormulasStayLoaded()
         {
             EvlaViaDbFixture.NewDatabase();
             SaveUsingsWithoutWpf();
             var exitFile = Path.Combine(Path.GetTempPath(), "evlavia-exit-" + Guid.NewGuid().ToString("N") + ".txt");
             AddFormula("Ship Via Code", "result = \"SV\";");
-            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
-            {
-                context.Formulas.Add(new Formula { Name = "Close Out", FormulaText = "System.IO.File.WriteAllText(@\"" + exitFile + "\", \"closed\");", FormulaType = FormulaType.Action.ToString(),
-                    FormulaCategoryType = ActionFormulaType.UIClosing.ToString(), IsEnabled = true, PCId = Config.License.CustomerPC.Id, FormulaDocuments = new List<FormulaDocument>() });
-                context.SaveChanges();
-            }
+            AddFormula("Close Out", "System.IO.File.WriteAllText(@\"" + exitFile + "\", \"closed\");", actionCategory: ActionFormulaType.UIClosing);
             Config.LoadSettings();
             CompileAsAtStart();
 
@@ -95,6 +93,8 @@ namespace EvlaVia.Tests.Formulas
 
             Assert.Equal("closed", File.ReadAllText(exitFile));
             Assert.Equal("SV", FormulaHelper.GetStringResult("formula.Ship Via Code", new ShipRequest()));
+            // The builder lists it among the user's formulas of the Action group.
+            Assert.Contains(new FormulaRepository().GetByCategoryId("Action", "All", FormulaType.UserDefined.ToString(), "", false, "Name asc"), p => p.Name == "Close Out");
         }
         [Fact]
         public void AFormulaWithAnErrorIsReportedAtThePartAndLineWritten()

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Models;
 using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions.CrossDomainScripting;
 using EvlaVia.Formulas.Core;
@@ -62,13 +63,15 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 lblName.Content = "Class Name";
                 txtName.Text = evlaViaClass.ClassName;
                 btnMoveClass.Visibility = Visibility.Visible;
-                btnTest.Visibility = Visibility.Collapsed;
+                btnTest.Visibility = lblCategory.Visibility = cmbCategory.Visibility = Visibility.Collapsed;
                 AddTab(evlaViaClass.ClassName, evlaViaClass.SourceCode);
                 return;
             }
             formula = formulaId == 0 ? new Formula { FormulaType = FormulaType.UserDefined.ToString(), IsEnabled = true }
                 : new FormulaRepository().GetFormulaByPK(formulaId);
             txtName.Text = isCopy ? formula.Name + "_Copy" : formula.Name;
+            cmbCategory.ItemsSource = FormulasMappingControl.Categories();
+            cmbCategory.SelectedValue = formula.FormulaCategoryType;
             foreach (FormulaDocument document in formula.FormulaDocuments ?? new List<FormulaDocument>())
             {
                 AddTab(document.DocumentName, document.DocumentText, document);
@@ -121,6 +124,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 }
                 formula.Name = name;
                 formula.FormulaText = EditorText;
+                // The category as the builder lists it; a user's formula of an Action one is compiled by 023 (type Action), the others by 011.
+                if (cmbCategory.SelectedItem is FormulaCategoryModel category)
+                {
+                    formula.FormulaCategoryType = category.CategoryName;
+                    if (formula.FormulaType == FormulaType.UserDefined.ToString() || formula.FormulaType == FormulaType.Action.ToString())
+                        formula.FormulaType = (category.GroupName == "Action" ? FormulaType.Action : FormulaType.UserDefined).ToString();
+                }
                 if (isNew)
                 {
                     formula.Id = 0;

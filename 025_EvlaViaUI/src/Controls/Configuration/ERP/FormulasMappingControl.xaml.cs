@@ -89,6 +89,25 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void LoadSubCategories()
         {
+            List<FormulaCategoryModel> configCategories = Categories();
+
+            if (cmbCategory.SelectedValue != null && cmbCategory.SelectedValue.ToString() != "All")
+            {
+                configCategories = configCategories.Where(p => p.GroupName == cmbCategory.SelectedValue.ToString()).ToList();
+            }
+
+            configCategories.Insert(0, new FormulaCategoryModel { DisplayCategoryName = "All", CategoryName = "All", GroupName = "" });
+
+            var _icoll = new ListCollectionView(configCategories);
+            cmbSubCategory.ItemsSource = _icoll;
+            cmbSubCategory.SelectedValuePath = "CategoryName";
+            cmbSubCategory.DisplayMemberPath = "DisplayCategoryName";
+            cmbSubCategory.SelectedIndex = 0;
+        }
+
+        /// <summary>The formula categories by group (Configuration, EvlaVia Central, Consolidation, Action), as the builder lists them and the editor sets them.</summary>
+        internal static List<FormulaCategoryModel> Categories()
+        {
             List<FormulaCategoryModel> configCategories = new List<FormulaCategoryModel>();
             foreach (var configCat in EnumHelper.EnumToList<ConfigFormulaType>())
             {
@@ -110,19 +129,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             {
                 configCategories.Add(new FormulaCategoryModel { DisplayCategoryName = EnumHelper.GetEnumDescription(evlaViaCentralCategory), CategoryName = evlaViaCentralCategory.ToString(), GroupName = "Action" });
             }
-
-            if (cmbCategory.SelectedValue != null && cmbCategory.SelectedValue.ToString() != "All")
-            {
-                configCategories = configCategories.Where(p => p.GroupName == cmbCategory.SelectedValue.ToString()).ToList();
-            }
-
-            configCategories.Insert(0, new FormulaCategoryModel { DisplayCategoryName = "All", CategoryName = "All", GroupName = "" });
-
-            var _icoll = new ListCollectionView(configCategories);
-            cmbSubCategory.ItemsSource = _icoll;
-            cmbSubCategory.SelectedValuePath = "CategoryName";
-            cmbSubCategory.DisplayMemberPath = "DisplayCategoryName";
-            cmbSubCategory.SelectedIndex = 0;
+            return configCategories;
         }
 
 
