@@ -96,7 +96,7 @@ namespace EvlaVia.Library
                     $"SLC documents for order {(shipRequest.ParentOrder != null ? shipRequest.ParentOrder.OrderId : "Unknown")}",
                     () =>
                     {
-                        var triggerEvent = TriggerEvent.Closeout;
+                        var triggerEvent = TriggerEvent.Transaction;
                         packingSlipReporter.EmailAndPrintPackingSlipReports(triggerEvent, slcShipmentInformation, shipRequest, shipResult);
                         ActionFormulaHelper.Execute(ActionFormulaType.EODCarrier, shipRequest, shipResult);
                     },
