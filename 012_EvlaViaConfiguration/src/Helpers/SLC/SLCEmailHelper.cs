@@ -117,7 +117,7 @@ namespace EvlaVia.Configuration.Helpers.SLC
 
         private void ComposeEmailMessage(EODEmailMessage eodEmailMessage, EvlaViaCentralDocument packingSlipConfig)
         {
-            var externalReporting = packingSlipConfig.Output == ReportingOutput.External_Report.ToString();
+            var externalReporting = packingSlipConfig.Output == ReportingOutput.EmailAndPrint.ToString();
             var externalProcessing = packingSlipConfig.IsProcessingFormula && !String.IsNullOrEmpty(packingSlipConfig.ProcessingFormula);
 
             if (!packingSlipConfig.EmailTemplateId.HasValue) { return; }
