@@ -20,7 +20,7 @@ namespace EvlaVia.Configuration.ERP.Syteline.OrderOptions.OrderProcessing
 
         public string OrderLength
         {
-            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", ""); }
+            get { return Config.GetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", "0"); }
             set { Config.SetKeyValue("SytelineOrderOptionsOrderProcessingShipmentProcessingOrderLength", value, false); }
         }
 
