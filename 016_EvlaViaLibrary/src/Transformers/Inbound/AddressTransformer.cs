@@ -1,17 +1,23 @@
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions;
 
 namespace EvlaVia.Library.Transformers.Inbound
 {
     /// <summary>
-    /// Fills the ship-to address of a ship request from the ERP's ship-to settings, each a formula
-    /// over the loaded order; a blank setting keeps what the order loading put there.
+    /// Fills the ship-from address of a ship request from the site's primary From Address (the requests that bring their own,
+    /// EDI, packing program and DataScope, keep it), and the ship-to from the ERP's ship-to settings, each a formula over the
+    /// loaded order; a blank setting keeps what the order loading put there.
     /// </summary>
     public class AddressTransformer
     {
         public void PopulateShipFromShipTo(ShipRequest shipRequest)
         {
+            if (!shipRequest.IsEdiShipment && !shipRequest.IsPackingProgramShipment && !shipRequest.IsDataScopeShipment)
+            {
+                PopulateShipFrom(shipRequest);
+            }
             var settings = Config.ERP.OrderOptions.GeneralSetup.ShipTo;
             shipRequest.ShipTo = shipRequest.ShipTo ?? new ShipTo();
             ShipTo shipTo = shipRequest.ShipTo;
@@ -24,6 +30,30 @@ namespace EvlaVia.Library.Transformers.Inbound
             shipTo.PostalCode = GetValue(settings.PostalCode, shipRequest, shipTo.PostalCode);
             shipTo.CountryName = GetValue(settings.Country, shipRequest, shipTo.CountryName);
             shipTo.Telephone = GetValue(settings.PhoneExt, shipRequest, shipTo.Telephone);
+        }
+
+        private static void PopulateShipFrom(ShipRequest shipRequest)
+        {
+            FromAddress fromAddress = new FromAddressRepository().GetPrimaryAddress();
+            if (fromAddress == null)
+            {
+                return;
+            }
+            shipRequest.ShipFrom = shipRequest.ShipFrom ?? new SLShipFrom();
+            SLShipFrom shipFrom = shipRequest.ShipFrom;
+            shipFrom.Company = fromAddress.CompanyName;
+            shipFrom.Attention = fromAddress.Contact;
+            shipFrom.Address1 = fromAddress.Address1;
+            shipFrom.Address2 = fromAddress.Address2;
+            shipFrom.City = fromAddress.City;
+            shipFrom.StateProvinceCounty = fromAddress.State;
+            shipFrom.PostalCode = fromAddress.PostalCode;
+            shipFrom.CountryName = fromAddress.CountryName;
+            shipFrom.CountryCodeIso = new CountryCodeRepository().GetByERPCountry(fromAddress.CountryName)?.CountryCodeISO;
+            shipFrom.Telephone = fromAddress.Phone;
+            shipFrom.Ext = fromAddress.Ext;
+            shipFrom.Email = fromAddress.Email;
+            shipFrom.TaxIdNumber = fromAddress.TaxId;
         }
 
         private static string GetValue(string rule, ShipRequest shipRequest, string currentValue)
