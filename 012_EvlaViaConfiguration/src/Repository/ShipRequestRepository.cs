@@ -115,9 +115,15 @@ namespace EvlaVia.Configuration.Repository
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 context.Configuration.AutoDetectChangesEnabled = false;
-                context.Parcels.AddRange(shipResult.Parcels);
-                context.ShipmentInformations.Add(shipResult.ShipmentInformation);
-                context.ShipToes.Add(shipResult.ShipTo);
+                // A result that hands back the request's own rows (written by Update before the carrier call) saves the
+                // carrier's values onto them; rows of the result's own (a carrier program's rows keep that program's Ids) are added.
+                EntityState StateOf(bool isRequestRow, long id) => isRequestRow && id != 0 ? EntityState.Modified : EntityState.Added;
+                foreach (var parcel in shipResult.Parcels)
+                {
+                    context.Entry(parcel).State = StateOf(shipRequest.Parcels.Contains(parcel), parcel.Id);
+                }
+                context.Entry(shipResult.ShipmentInformation).State = StateOf(shipResult.ShipmentInformation == shipRequest.ShipmentInformation, shipResult.ShipmentInformation.Id);
+                context.Entry(shipResult.ShipTo).State = StateOf(shipResult.ShipTo == shipRequest.ShipTo, shipResult.ShipTo.Id);
 
                 context.SaveChanges();
             }
