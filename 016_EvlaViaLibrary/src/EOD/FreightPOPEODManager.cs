@@ -126,6 +126,8 @@ namespace EvlaVia.Library.EOD
             shipResult.ShipmentInformation.ShipmentPublishedCharge = dataToProcess.Rate.ListCost;
             shipResult.ShipmentInformation.ShipmentAndHandlingNegotiatedCharge = dataToProcess.Rate.DiscountedCost;
             shipResult.ShipmentInformation.ShipmentNegotiatedCharge = dataToProcess.Rate.DiscountedCost;
+            shipResult.ShipmentInformation.ErpFreightCharge = shipResult.ShipmentInformation.ShipmentNegotiatedCharge;
+            shipResult.ShipmentInformation.ErpFreightCost = shipResult.ShipmentInformation.ShipmentPublishedCharge;
             shipResult.ShipmentInformation.CarrierFreightPayTerms = dataToProcess.PaymentTerm.ToString();
             
             if (dataToProcess.PickupDetails != null)

@@ -80,6 +80,8 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             shipResult.ShipmentInformation.ShipmentNegotiatedCharge = Convert.ToDouble(quote.RawPrice.NetPrice);
             shipResult.ShipmentInformation.ShipmentPublishedCharge = Convert.ToDouble(quote.RawPrice.NetPrice);
+            shipResult.ShipmentInformation.ErpFreightCharge = shipResult.ShipmentInformation.ShipmentNegotiatedCharge;
+            shipResult.ShipmentInformation.ErpFreightCost = shipResult.ShipmentInformation.ShipmentPublishedCharge;
 
             shipResult.ShipmentInformation.ShipmentAndHandlingPublishedCharge = Convert.ToDouble(quote.CustomerPrice.NetPrice);
             shipResult.ShipmentInformation.ShipmentAndHandlingNegotiatedCharge = Convert.ToDouble(quote.CustomerPrice.NetPrice);

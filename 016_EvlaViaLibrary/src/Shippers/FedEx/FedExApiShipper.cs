@@ -110,6 +110,8 @@ namespace EvlaVia.Library.Shippers.FedEx
             double negotiated = ToCharge(shipResponse.NegotiatedRateCharges) ?? 0;
             dx.ShipmentInformation.ShipmentPublishedCharge = published;
             dx.ShipmentInformation.ShipmentNegotiatedCharge = negotiated > 0 ? negotiated : published;
+            dx.ShipmentInformation.ErpFreightCharge = dx.ShipmentInformation.ShipmentNegotiatedCharge;
+            dx.ShipmentInformation.ErpFreightCost = dx.ShipmentInformation.ShipmentPublishedCharge;
             CopyShipRequestFieldsIntoShipResult();
             dx.ShipmentInformation.MasterTrackingNumber = shipResponse.MasterTrackingNumber ?? dx.ShipmentInformation.MasterTrackingNumber;
 

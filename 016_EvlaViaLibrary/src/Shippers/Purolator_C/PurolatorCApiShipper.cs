@@ -164,6 +164,8 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             {
                 shipResult.ShipmentInformation.ShipmentNegotiatedCharge = negotiatedRateCharges;
             }
+            shipResult.ShipmentInformation.ErpFreightCharge = shipResult.ShipmentInformation.ShipmentNegotiatedCharge;
+            shipResult.ShipmentInformation.ErpFreightCost = shipResult.ShipmentInformation.ShipmentPublishedCharge;
 
             int count = 0;
             foreach (ShipPackageResponseModel shipPackageResponseModel in shipResponse.ShipPackageResponse)

@@ -219,6 +219,8 @@ public class SERAShipper : Shipper
         dx.ShipmentInformation.TrackingNumber = firstResponse.tracking_number;
         dx.ShipmentInformation.ShipmentPublishedCharge = packagesSum;
         dx.ShipmentInformation.ShipmentNegotiatedCharge = packagesSum;
+        dx.ShipmentInformation.ErpFreightCharge = dx.ShipmentInformation.ShipmentNegotiatedCharge;
+        dx.ShipmentInformation.ErpFreightCost = dx.ShipmentInformation.ShipmentPublishedCharge;
 
         resultsReporter.ReportResults(shipRequest, dx, dispatcher);
     }

@@ -128,6 +128,8 @@ namespace EvlaVia.Library.Shippers.UPS
             double.TryParse(shipmentResults.NegotiatedRateCharges?.TotalCharge?.MonetaryValue, NumberStyles.Any, CultureInfo.InvariantCulture, out negotiated);
             dx.ShipmentInformation.ShipmentPublishedCharge = published;
             dx.ShipmentInformation.ShipmentNegotiatedCharge = negotiated > 0 ? negotiated : published;
+            dx.ShipmentInformation.ErpFreightCharge = dx.ShipmentInformation.ShipmentNegotiatedCharge;
+            dx.ShipmentInformation.ErpFreightCost = dx.ShipmentInformation.ShipmentPublishedCharge;
             CopyShipRequestFieldsIntoShipResult();
             dx.ShipmentInformation.MasterTrackingNumber = shipmentResults.ShipmentIdentificationNumber ?? dx.ShipmentInformation.MasterTrackingNumber;
 

@@ -132,6 +132,8 @@ namespace EvlaVia.Library.Shippers.USPS
             double postage = shipRequest.Parcels.Sum(p => p.ParPublishedCharge ?? 0);
             dx.ShipmentInformation.ShipmentPublishedCharge = postage;
             dx.ShipmentInformation.ShipmentNegotiatedCharge = postage;
+            dx.ShipmentInformation.ErpFreightCharge = dx.ShipmentInformation.ShipmentNegotiatedCharge;
+            dx.ShipmentInformation.ErpFreightCost = dx.ShipmentInformation.ShipmentPublishedCharge;
             CopyShipRequestFieldsIntoShipResult();
 
             resultsReporter.ReportResults(shipRequest, dx, dispatcher);

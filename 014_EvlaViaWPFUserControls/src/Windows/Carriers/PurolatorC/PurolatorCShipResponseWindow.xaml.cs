@@ -181,6 +181,8 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
                 shipResult.ShipmentInformation.ShipmentAndHandlingNegotiatedCharge = response.GrossShipmentCharges;
                 shipResult.ShipmentInformation.ShipmentPublishedCharge = response.GrossShipmentCharges;
                 shipResult.ShipmentInformation.ShipmentAndHandlingPublishedCharge = response.GrossShipmentCharges;
+                shipResult.ShipmentInformation.ErpFreightCharge = shipResult.ShipmentInformation.ShipmentNegotiatedCharge;
+                shipResult.ShipmentInformation.ErpFreightCost = shipResult.ShipmentInformation.ShipmentPublishedCharge;
 
                 ButtonsPanel.Visibility = Visibility.Collapsed;
                 PreviewPanel.Visibility = Visibility.Visible;

@@ -581,6 +581,8 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
             result.ShipmentInformation.ShipmentNegotiatedCharge = total;
             result.ShipmentInformation.ShipmentAndHandlingPublishedCharge = total;
             result.ShipmentInformation.ShipmentAndHandlingNegotiatedCharge = total;
+            result.ShipmentInformation.ErpFreightCharge = result.ShipmentInformation.ShipmentNegotiatedCharge;
+            result.ShipmentInformation.ErpFreightCost = result.ShipmentInformation.ShipmentPublishedCharge;
             result.ShipmentInformation.CurrencyCode = "USD";
             result.ShipmentInformation.IsDelConfirmIndirectSig = shipment.Signature == "Indirect";
             result.ShipmentInformation.IsDelConfirmDirectSig = shipment.Signature == "Direct";
