@@ -761,7 +761,7 @@ namespace EvlaVia.Configuration.Repository
                     }
                     else
                     {
-                        erpShipFroms = dbContext.SLShipFroms.Where(p => p.SLCShipmentInformation_Id == 1).ToList();
+                        erpShipFroms = dbContext.SLShipFroms.Where(p => p.ShipRequest_Id == shipRequest.Id).ToList();
                     }
                 
                 var liststrings = new List<LogViewerModel>();
@@ -803,7 +803,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var slShipFrom = dbContext.SLShipFroms.FirstOrDefault(p => p.SLCShipmentInformation_Id == shipRequestId);
+                var slShipFrom = dbContext.SLShipFroms.FirstOrDefault(p => p.ShipRequest_Id == shipRequestId);
                 if (slShipFrom != null)
                 {
                     if (logViewerModels.FirstOrDefault(p => p.FieldName == "Address1") != null)
