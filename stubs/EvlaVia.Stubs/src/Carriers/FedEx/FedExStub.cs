@@ -1,5 +1,5 @@
 // Stand-in for the FedEx REST API: client-credentials token, rate quotes (list and account rates with
-// transit times) from weight, zone and service, shipments with labels kept in memory, and cancel.
+// transit times) from weight, zone and service, shipments with labels kept in memory (with the shipper they came from), and cancel.
 // Errors come as {"transactionId","errors":[{"code","message"}]}.
 using System;
 using System.Collections.Concurrent;
@@ -31,6 +31,9 @@ namespace EvlaVia.Stubs.Carriers.FedEx
         private readonly string clientSecret;
         private readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
         private readonly ConcurrentDictionary<string, JObject> shipments = new ConcurrentDictionary<string, JObject>();
+
+        /// <summary>The shipments made, by master tracking number: status, pieces and shipper.</summary>
+        public IReadOnlyDictionary<string, JObject> Shipments => shipments;
 
         public FedExStub(string clientId = "fedex-client", string clientSecret = "fedex-secret")
         {
@@ -154,7 +157,7 @@ namespace EvlaVia.Stubs.Carriers.FedEx
                         new JObject { ["rateType"] = "PAYOR_ACCOUNT_PACKAGE", ["netCharge"] = Math.Round(charge * 0.78m, 2) }) }
                 });
             }
-            shipments[master] = new JObject { ["status"] = "CONFIRMED", ["pieces"] = pieces };
+            shipments[master] = new JObject { ["status"] = "CONFIRMED", ["pieces"] = pieces, ["shipper"] = shipment["shipper"] };
             ReplyJson(ctx, 200, new JObject
             {
                 ["transactionId"] = Guid.NewGuid().ToString(),
