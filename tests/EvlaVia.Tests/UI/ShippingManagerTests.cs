@@ -60,7 +60,7 @@ namespace EvlaVia.Tests.UI
         }
 
         /// <summary>A licensed start with the P21Cloud API as its ERP (pick tickets), pick ticket 5001 on the stand-in with ship
-        /// via 77, matched to the carrier service, and a before-carrier formula.</summary>
+        /// via 77, matched to the carrier service, the ship-to's country mapped from the order, and a before-carrier formula.</summary>
         internal static void SetUpPickTicket(P21CloudStub p21, CarrierService service, string beforeCarrierFormula)
         {
             EvlaViaDbFixture.NewDatabase();
@@ -74,7 +74,7 @@ namespace EvlaVia.Tests.UI
             P21CloudToken.ClearAccessToken();
             p21.AddRow("evmetec_view_oe_pick_ticket", new { company_id = "ACME", pick_ticket_no = 5001, order_no = "1001", carrier_id = 77, location_id = 10, delete_flag = "N", pick_and_hold = "N" });
             p21.AddRow("evmetec_view_address", new { id = 77, name = service.ServiceName.ToUpper() });
-            p21.Resources["api/sales/orders/1001"] = JObject.FromObject(new OrderHeader { OrderNo = "1001", CompanyId = "ACME", CustomerId = 123, PoNo = "PO-9", ShipToAddress1 = "1 Main Street", ZipCode = "63101" });
+            p21.Resources["api/sales/orders/1001"] = JObject.FromObject(new OrderHeader { OrderNo = "1001", CompanyId = "ACME", CustomerId = 123, PoNo = "PO-9", ShipToAddress1 = "1 Main Street", ZipCode = "63101", ShipToCountry = "United States" });
             p21.Resources["api/entity/customers/ACME_123"] = JObject.FromObject(new CustomerEntity { CompanyId = "ACME", CustomerId = 123 });
             FormulaUsings.Save(FormulaUsings.Defaults.Where(p => !p.StartsWith("System.Windows") && !p.StartsWith("EvlaVia.WPF")));
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
@@ -87,6 +87,7 @@ namespace EvlaVia.Tests.UI
                     FormulaText = beforeCarrierFormula });
                 context.SaveChanges();
             }
+            Config.ERP.OrderOptions.GeneralSetup.ShipTo.Country = "EvlaVia.ShipRequest.ParentOrder.SoldCountryName";
             Config.LoadSettings();
             new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
         }

@@ -8,7 +8,7 @@ namespace EvlaVia.Library.Transformers.Inbound
     /// <summary>
     /// Fills the ship-from address of a ship request from the site's primary From Address (the requests that bring their own,
     /// EDI, packing program and DataScope, keep it), and the ship-to from the ERP's ship-to settings, each a formula over the
-    /// loaded order; a blank setting keeps what the order loading put there.
+    /// loaded order; a blank setting keeps what the order loading put there. The ship-to's country is then resolved.
     /// </summary>
     public class AddressTransformer
     {
@@ -30,6 +30,24 @@ namespace EvlaVia.Library.Transformers.Inbound
             shipTo.PostalCode = GetValue(settings.PostalCode, shipRequest, shipTo.PostalCode);
             shipTo.CountryName = GetValue(settings.Country, shipRequest, shipTo.CountryName);
             shipTo.Telephone = GetValue(settings.PhoneExt, shipRequest, shipTo.Telephone);
+            shipRequest.CountryCode = new CountryCodeRepository().GetByERPCountry(shipTo.CountryName);
+            PopulateShipToCountry(shipRequest);
+        }
+
+        /// <summary>
+        /// Puts the request's country (found from the ship-to's ERP country as mapped on the Table Maintenance page, else its ISO
+        /// code or name; or picked in the ship-to country window) on the ship-to. The request is international when the ship-to's
+        /// and the ship-from's ISO codes are both known and differ; one that came marked international stays so.
+        /// </summary>
+        public void PopulateShipToCountry(ShipRequest shipRequest)
+        {
+            if (shipRequest.CountryCode != null)
+            {
+                shipRequest.ShipTo.CountryName = shipRequest.CountryCode.CountryName;
+                shipRequest.ShipTo.CountryCodeIso = shipRequest.CountryCode.CountryCodeISO;
+            }
+            string toIso = shipRequest.ShipTo.CountryCodeIso, fromIso = shipRequest.ShipFrom?.CountryCodeIso;
+            shipRequest.IsInternational |= !string.IsNullOrEmpty(toIso) && !string.IsNullOrEmpty(fromIso) && toIso != fromIso;
         }
 
         private static void PopulateShipFrom(ShipRequest shipRequest)

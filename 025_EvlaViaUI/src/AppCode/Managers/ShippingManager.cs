@@ -46,6 +46,7 @@ namespace EvlaVia.UI.AppCode.Managers
             {
                 if (!ShowDialog(() => new ShipToCountryWindow(shipRequest)))
                     return Cancel(shipRequest);
+                addressTransformer.PopulateShipToCountry(shipRequest);
             }
             currencyTransformer.Transform(shipRequest);
 

@@ -6,7 +6,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Web;
 using Newtonsoft.Json.Linq;
 
 namespace EvlaVia.Stubs.Carriers.FedEx
@@ -47,7 +46,7 @@ namespace EvlaVia.Stubs.Carriers.FedEx
             var method = ctx.Request.HttpMethod;
             if (method == "POST" && path == "oauth/token")
             {
-                var form = HttpUtility.ParseQueryString(body);
+                var form = Form(body);
                 if (form["grant_type"] != "client_credentials" || form["client_id"] != clientId || form["client_secret"] != clientSecret)
                 {
                     Error(ctx, 401, "NOT.AUTHORIZED.ERROR", "The given client credentials were not valid. Please modify your request and try again.");
@@ -76,6 +75,7 @@ namespace EvlaVia.Stubs.Carriers.FedEx
         {
             if (string.IsNullOrWhiteSpace((string)shipment?["shipper"]?["address"]?["postalCode"])) return "SHIPPER.POSTALCODE.INVALID";
             if (string.IsNullOrWhiteSpace((string)recipient?["address"]?["postalCode"])) return "RECIPIENT.POSTALCODE.INVALID";
+            if (string.IsNullOrWhiteSpace((string)recipient?["address"]?["countryCode"])) return "RECIPIENT.COUNTRYCODE.INVALID";
             if (!(shipment["requestedPackageLineItems"] is JArray items) || items.Count == 0) return "PACKAGE.LINEITEMS.REQUIRED";
             return null;
         }
