@@ -19,8 +19,7 @@ namespace EvlaVia.Tests.Library
             shipRequest.IsInternational = true;
             shipRequest.CarrierService = new CarrierService();
             shipRequest.Parcels.Add(new Parcel { ParActualWeight = 4 });
-            shipRequest.Orders.Add(new Order { OrderId = "SO-1001" });
-            shipRequest.ShipmentDetails.Add(new OrderDetail { PartNumber = "P-7", PartDesc = "Valve", ShipQty = "3", ItemUom = "EA", ItemPrice = 12.5m, ManuCountryCode = "US" });
+            shipRequest.Orders.Add(new Order { OrderId = "SO-1001", OrderDetails = new List<OrderDetail> { new OrderDetail { PartNumber = "P-7", PartDesc = "Valve", ShipQty = "3", ItemUom = "EA", ItemPrice = 12.5m, CountryOfOrigin = "US", IsCommodity = true } } });
             return shipRequest;
         }
 

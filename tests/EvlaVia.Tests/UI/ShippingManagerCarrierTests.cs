@@ -34,19 +34,13 @@ namespace EvlaVia.Tests.UI
                     p21.Start();
                     ShippingManagerTests.SetUpPickTicket(p21, new CarrierService { Carrier = "FedEx", ServiceName = "FedEx Ground", ServiceCode = "92", ApiServiceId = "FEDEX_GROUND" },
                         "shipRequest.ShipTo.PostalCode = shipRequest.ParentOrder.ShipPostalCode; shipRequest.Parcels.ForEach(p => p.ParActualWeight = 3); result = \"\";");
-                    Config.License.CustomerSites.Add(new CustomerSite { CustomerSiteId = Config.License.CustomerPC.CustomerSiteId, SiteName = "Main", CountryCode = "US" });
-                    var setup = Config.SystemSetup.CarrierOptions.FedEx;
-                    setup.ApiKey = "key";
-                    setup.Password = "secret";
-                    setup.AccountNo = "510087000";
-                    setup.Mode = "Demo";
+                    SetUpFedExAccount();
 
                     var refused = ShippingManagerTests.ShipPickTicket(2, out bool isShipped);
                     Assert.False(isShipped);
                     Assert.Contains("SHIPPER.POSTALCODE.INVALID", refused.ErrorMessage);
 
-                    new CountryCodeRepository().Insert(new CountryCode { CountryName = "United States", CountryCodeISO = "US" });
-                    new FromAddressRepository().Insert(new FromAddress { IsPrimary = true, CompanyName = "EvlaVia Warehouse", Address1 = "1 Dock St", City = "Madison", State = "WI", PostalCode = "53703", CountryName = "United States", Phone = "6085550100" });
+                    AddPrimaryShipFrom();
                     var shipRequest = ShippingManagerTests.ShipPickTicket(2, out isShipped);
 
                     Assert.True(isShipped, shipRequest.ErrorMessage);
@@ -60,6 +54,24 @@ namespace EvlaVia.Tests.UI
                     Assert.Equal(result.ShipmentInformation.ShipmentNegotiatedCharge.ToString(), (string)freight["Value"]);
                 }
             });
+        }
+
+        /// <summary>The site (US) and the FedEx API account ("key"/"secret") of the FedEx stand-in, in demo mode.</summary>
+        internal static void SetUpFedExAccount()
+        {
+            Config.License.CustomerSites.Add(new CustomerSite { CustomerSiteId = Config.License.CustomerPC.CustomerSiteId, SiteName = "Main", CountryCode = "US" });
+            var setup = Config.SystemSetup.CarrierOptions.FedEx;
+            setup.ApiKey = "key";
+            setup.Password = "secret";
+            setup.AccountNo = "510087000";
+            setup.Mode = "Demo";
+        }
+
+        /// <summary>The site's primary From Address, in Madison WI.</summary>
+        internal static void AddPrimaryShipFrom()
+        {
+            new CountryCodeRepository().Insert(new CountryCode { CountryName = "United States", CountryCodeISO = "US" });
+            new FromAddressRepository().Insert(new FromAddress { IsPrimary = true, CompanyName = "EvlaVia Warehouse", Address1 = "1 Dock St", City = "Madison", State = "WI", PostalCode = "53703", CountryName = "United States", Phone = "6085550100" });
         }
 
         // The shipping manager's carrier choice: an order whose ship via is matched to a SpeeDee Portal service is handed to

@@ -91,14 +91,14 @@ namespace EvlaVia.Tests.UI
             new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
         }
 
-        /// <summary>Ships pick ticket 5001 as AutoShippingManager.ExecuteShipment builds it (the boxes asked for, the loaded order
-        /// as the parent) through 025's ShippingManager, and saves the request's state as it does.</summary>
-        internal static ShipRequest ShipPickTicket(int numberOfParcels, out bool isShipped)
+        /// <summary>Ships pick ticket 5001 (or the one given) as AutoShippingManager.ExecuteShipment builds it (the boxes asked for,
+        /// the loaded order as the parent) through 025's ShippingManager, and saves the request's state as it does.</summary>
+        internal static ShipRequest ShipPickTicket(int numberOfParcels, out bool isShipped, string pickTicketNo = "5001", bool isInternational = false)
         {
             var orderManager = new OrderManager();
-            var order = orderManager.GetOrderByOrderId("5001");
+            var order = orderManager.GetOrderByOrderId(pickTicketNo);
             Assert.True(orderManager.IsOrderLoaded, order.LoadError);
-            var shipRequest = new ShipRequest { IsAutomatedShipping = true, NumberOfParcels = numberOfParcels };
+            var shipRequest = new ShipRequest { IsAutomatedShipping = true, NumberOfParcels = numberOfParcels, IsInternational = isInternational };
             order.IsParent = true;
             shipRequest.Orders.Add(order);
             var managerType = typeof(IndependentThreadManager).Assembly.GetType("EvlaVia.UI.AppCode.Managers.ShippingManager");

@@ -84,6 +84,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
         private async Task PopulateOrderDetails(Order order, evmetec_view_oe_pick_ticket pickTicket, OrderHeader oeHeader)
         {
             order.OrderDetails = new List<OrderDetail>();
+            order.OrderedValue = 0m;
             var pTicketDeatailDataObject = await p21CloudClient.GetDataObject<DataPickTicketDetail>(typeof(evmetec_view_oe_pick_ticket_detail), "evmetec_view_oe_pick_ticket_detail", "pick_ticket_no", pickTicket.pick_ticket_no.ToString());
             foreach (var detail in pTicketDeatailDataObject.Value)
             {
