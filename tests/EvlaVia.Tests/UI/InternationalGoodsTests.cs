@@ -17,7 +17,7 @@ namespace EvlaVia.Tests.UI
     [Collection("Carrier hosts")]
     public class InternationalGoodsTests
     {
-        // A two-line P21Cloud pick ticket to Toronto, shipped by the FedEx API as an international request: each line is a good
+        // A two-line P21Cloud pick ticket to Toronto, Canada, international from the US ship-from, shipped by the FedEx API: each line is a good
         // under the pick ticket's order id, with the country of origin of the International page, and the goods are saved in
         // EvlaViaDB with the request. The loaded order's value is the lines' total.
         [Fact]
@@ -34,6 +34,7 @@ namespace EvlaVia.Tests.UI
                         "shipRequest.ShipTo.PostalCode = shipRequest.ParentOrder.ShipPostalCode; shipRequest.Parcels.ForEach(p => p.ParActualWeight = 3); result = \"\";");
                     ShippingManagerCarrierTests.SetUpFedExAccount();
                     ShippingManagerCarrierTests.AddPrimaryShipFrom();
+                    new CountryCodeRepository().Insert(new CountryCode { CountryName = "Canada", CountryCodeISO = "CA" });
                     p21.AddRow("evmetec_view_oe_pick_ticket", new { company_id = "ACME", pick_ticket_no = 7201, order_no = "7200", carrier_id = 77, location_id = 10, delete_flag = "N", pick_and_hold = "N" });
                     p21.AddRow("evmetec_view_oe_pick_ticket_detail", new { pick_ticket_no = 7201, line_number = 1, oe_line_no = 1, inv_mast_uid = 41, print_quantity = 100m, unit_of_measure = "EA" });
                     p21.AddRow("evmetec_view_oe_pick_ticket_detail", new { pick_ticket_no = 7201, line_number = 2, oe_line_no = 2, inv_mast_uid = 42, print_quantity = 200m, unit_of_measure = "EA" });
@@ -49,7 +50,7 @@ namespace EvlaVia.Tests.UI
                     });
                     Config.ERP.International.GoodsDetail.COO = "Static Values.US";
 
-                    var shipRequest = ShippingManagerTests.ShipPickTicket(1, out bool isShipped, "7201", isInternational: true);
+                    var shipRequest = ShippingManagerTests.ShipPickTicket(1, out bool isShipped, "7201");
 
                     Assert.True(isShipped, shipRequest.ErrorMessage);
                     Assert.Equal(165.00m, shipRequest.ParentOrder.OrderedValue);

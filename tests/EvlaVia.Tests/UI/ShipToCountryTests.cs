@@ -2,7 +2,6 @@ using System.Linq;
 using EvlaVia.CarrierApi;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.UPS.V1;
-using EvlaVia.Common.Models.Licensing;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
@@ -36,12 +35,7 @@ namespace EvlaVia.Tests.UI
                     p21.Start();
                     ShippingManagerTests.SetUpPickTicket(p21, new CarrierService { Carrier = "FedEx", ServiceName = "FedEx Ground", ServiceCode = "92", ApiServiceId = "FEDEX_GROUND" },
                         "shipRequest.Parcels.ForEach(p => p.ParActualWeight = 3); result = \"\";");
-                    Config.License.CustomerSites.Add(new CustomerSite { CustomerSiteId = Config.License.CustomerPC.CustomerSiteId, SiteName = "Main", CountryCode = "US" });
-                    var fedex = Config.SystemSetup.CarrierOptions.FedEx;
-                    fedex.ApiKey = "key";
-                    fedex.Password = "secret";
-                    fedex.AccountNo = "510087000";
-                    fedex.Mode = "Demo";
+                    ShippingManagerCarrierTests.SetUpFedExAccount();
                     var shipTo = Config.ERP.OrderOptions.GeneralSetup.ShipTo;
                     shipTo.City = "EvlaVia.ShipRequest.ParentOrder.SoldCity";
                     shipTo.State = "EvlaVia.ShipRequest.ParentOrder.SoldStateProv";

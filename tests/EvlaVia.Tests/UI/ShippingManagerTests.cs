@@ -94,12 +94,12 @@ namespace EvlaVia.Tests.UI
 
         /// <summary>Ships pick ticket 5001 (or the one given) as AutoShippingManager.ExecuteShipment builds it (the boxes asked for,
         /// the loaded order as the parent) through 025's ShippingManager, and saves the request's state as it does.</summary>
-        internal static ShipRequest ShipPickTicket(int numberOfParcels, out bool isShipped, string pickTicketNo = "5001", bool isInternational = false)
+        internal static ShipRequest ShipPickTicket(int numberOfParcels, out bool isShipped, string pickTicketNo = "5001")
         {
             var orderManager = new OrderManager();
             var order = orderManager.GetOrderByOrderId(pickTicketNo);
             Assert.True(orderManager.IsOrderLoaded, order.LoadError);
-            var shipRequest = new ShipRequest { IsAutomatedShipping = true, NumberOfParcels = numberOfParcels, IsInternational = isInternational };
+            var shipRequest = new ShipRequest { IsAutomatedShipping = true, NumberOfParcels = numberOfParcels };
             order.IsParent = true;
             shipRequest.Orders.Add(order);
             var managerType = typeof(IndependentThreadManager).Assembly.GetType("EvlaVia.UI.AppCode.Managers.ShippingManager");
