@@ -74,7 +74,8 @@ namespace EvlaVia.Library.Transformers.Inbound
             shipFrom.TaxIdNumber = fromAddress.TaxId;
         }
 
-        private static string GetValue(string rule, ShipRequest shipRequest, string currentValue)
+        /// <summary>A setting's formula evaluated over the request; a blank setting keeps the current value.</summary>
+        internal static string GetValue(string rule, ShipRequest shipRequest, string currentValue)
         {
             if (string.IsNullOrWhiteSpace(rule))
             {

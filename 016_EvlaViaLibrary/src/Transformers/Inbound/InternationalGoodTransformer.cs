@@ -51,12 +51,12 @@ namespace EvlaVia.Library.Transformers.Inbound
                     {
                         OrderId = order.OrderId,
                         InitLineNumber = orderDetail.InitLineNumber,
-                        PartNumber = GetGoodsValue(goodsDetail.PartNumber, orderDetail.PartNumber),
-                        DescOfGood = GetGoodsValue(goodsDetail.PartsDescription, orderDetail.PartDesc),
-                        InvNAFTACN22TariffCode = GetGoodsValue(goodsDetail.DefaultTariffCode, orderDetail.TariffCode),
-                        InvNAFTACOCN22CountryOrigin = GetGoodsValue(goodsDetail.COO, orderDetail.EvlaViaInvMaster?.CountryOfOrigin ?? orderDetail.CountryOfOrigin),
-                        InvoiceCN22Units = GetGoodsValue(goodsDetail.Qty, orderDetail.ShipQty),
-                        InvoiceCN22UOM = GetGoodsValue(goodsDetail.PartUOM, orderDetail.ItemUom),
+                        PartNumber = AddressTransformer.GetValue(goodsDetail.PartNumber, shipRequest, orderDetail.PartNumber),
+                        DescOfGood = AddressTransformer.GetValue(goodsDetail.PartsDescription, shipRequest, orderDetail.PartDesc),
+                        InvNAFTACN22TariffCode = AddressTransformer.GetValue(goodsDetail.DefaultTariffCode, shipRequest, orderDetail.TariffCode),
+                        InvNAFTACOCN22CountryOrigin = AddressTransformer.GetValue(goodsDetail.COO, shipRequest, orderDetail.EvlaViaInvMaster?.CountryOfOrigin ?? orderDetail.CountryOfOrigin),
+                        InvoiceCN22Units = AddressTransformer.GetValue(goodsDetail.Qty, shipRequest, orderDetail.ShipQty),
+                        InvoiceCN22UOM = AddressTransformer.GetValue(goodsDetail.PartUOM, shipRequest, orderDetail.ItemUom),
                         InvoiceEEICN22UnitPrice = unitPrice,
                         EEIPrintGoodOnEEI = isPrintGoodsOnEEI ? "Y" : "N",
                         IsNAFTAPrintGoodOnNAFTA = FormulaHelper.GetBooleanResult(goodsQualifyForNaftaIfConfig, shipRequest)
@@ -65,12 +65,6 @@ namespace EvlaVia.Library.Transformers.Inbound
                     shipRequest.InternationalGoods.Add(internationalGood);
                 }
             }
-        }
-
-        /// <summary>A goods setting of the International page evaluated for the current line; a blank setting keeps the line's own value.</summary>
-        private string GetGoodsValue(string setting, string lineValue)
-        {
-            return string.IsNullOrWhiteSpace(setting) ? lineValue : FormulaHelper.GetStringResult(setting, shipRequest);
         }
 
         internal abstract void InitializeConfigurationFields();
