@@ -156,7 +156,10 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
 
             using (var imageFile = new MemoryStream(bytes))
             {
-                System.Drawing.Image.FromStream(imageFile).Save(labelFilePath);
+                using (var labelImage = System.Drawing.Image.FromStream(imageFile))
+                {
+                    labelImage.Save(labelFilePath);
+                }
             };
 
 
