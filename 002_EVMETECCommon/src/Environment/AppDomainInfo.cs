@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 
 namespace EVMETEC.Common.Environment
 {
@@ -49,7 +50,16 @@ namespace EVMETEC.Common.Environment
 
             foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
             {
-                type = a.GetTypes().FirstOrDefault(t => t.Name == typeName);
+                Type[] types;
+                try
+                {
+                    types = a.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types;
+                }
+                type = types.FirstOrDefault(t => t != null && t.Name == typeName);
                 if (type != null)
                     return type;
             }
