@@ -54,7 +54,7 @@ namespace EVMETEC.Common.Exceptions
 
         public override string ToString()
         {
-            var result = Message + "\n" + StackTrace;
+            var result = Message + "\n" + base.StackTrace;
             if (InnerException != null)
             {
                 result += "\n" + InnerException.ToString();
