@@ -98,7 +98,7 @@ namespace EVMETEC.Common.FileHandler
         {
             get
             {
-                return System.IO.Path.Combine(Path, Name);
+                return System.IO.Path.Combine(Path ?? string.Empty, Name ?? string.Empty);
             }
         }
 
