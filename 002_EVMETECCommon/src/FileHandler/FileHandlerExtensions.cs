@@ -12,7 +12,7 @@ namespace EVMETEC.Common.FileHandler
             var response = new FileDetails(fileInfo.DirectoryName, System.IO.Path.GetFileName(fileInfo.FullName), FileResourceKind.File)
             {
                 SizeInBytes = fileInfo.Length,
-                LastModificationTime = fileInfo.LastWriteTime
+                LastModificationTime = fileInfo.LastWriteTimeUtc
             };
 
             response.Properties["is-hidden"] = fileInfo.Attributes.HasFlag(FileAttributes.Hidden).ToString();
