@@ -32,10 +32,10 @@ namespace EVMETEC.Common.FileHandler
             {
                 var companyName =
                     (Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false)
-                        ?[0] as AssemblyCompanyAttribute)?.Company;
+                        ?.FirstOrDefault() as AssemblyCompanyAttribute)?.Company;
                 var productName =
                     (Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false)
-                        ?[0] as AssemblyProductAttribute)?.Product;
+                        ?.FirstOrDefault() as AssemblyProductAttribute)?.Product;
 
                 var folderName = typeof(LocalFileHandler).Name;
 
@@ -128,7 +128,7 @@ namespace EVMETEC.Common.FileHandler
 
             try
             {
-                return File.Open(file, FileMode.Open);
+                return File.Open(file, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
             catch (FileNotFoundException fnf)
             {
@@ -221,14 +221,33 @@ namespace EVMETEC.Common.FileHandler
             Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
 
             // UPLOAD THE FILE HERE
-            using (var destination = File.Create(targetPath))
+            var tempPath = Path.Combine(Path.GetDirectoryName(targetPath), Path.GetRandomFileName());
+            try
             {
-                fileContent.CopyTo(destination);
+                using (var destination = File.Create(tempPath))
+                {
+                    fileContent.CopyTo(destination);
+                }
+
+                MaximumFileSizeCheck(new FileInfo(tempPath).ToFileDetails(GetType()));
+
+                if (File.Exists(targetPath))
+                {
+                    File.Replace(tempPath, targetPath, null);
+                }
+                else
+                {
+                    File.Move(tempPath, targetPath);
+                }
+            }
+            catch
+            {
+                // Delete the file that was saved
+                File.Delete(tempPath);
+                throw;
             }
 
             var fileResponse = new FileInfo(targetPath).ToFileDetails(GetType());
-
-            MaximumFileSizeCheck(fileResponse);
 
             return fileResponse;
         }
@@ -287,15 +306,13 @@ namespace EVMETEC.Common.FileHandler
         {
             if(fileDetails != null)
             {
-                var fileSizeInMb = int.Parse(fileDetails.SizeInKB)/1024;
+                var fileSizeInMb = int.Parse(fileDetails.SizeInKB)/1024d;
 
                 var maxFileSize = Config.SystemSettings.GetSetting("maximum_file_size_upload").Value ??
                                   DefaultMaxFileSize;
 
                 if (fileSizeInMb > int.Parse(maxFileSize))
                 {
-                    // Delete the file that was saved
-                    File.Delete(fileDetails.FullPath);
                     throw new FileHandlerException($"File cannot be uploaded. Maximum file size allowed to upload is '{maxFileSize}' MB.");
                 }
             }
