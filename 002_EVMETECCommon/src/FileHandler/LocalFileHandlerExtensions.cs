@@ -16,7 +16,7 @@ namespace EVMETEC.Common.FileHandler
                     new Uri(filePath, UriKind.RelativeOrAbsolute);
                 }
             }
-            catch (InvalidOperationException opEx)
+            catch (UriFormatException opEx)
             {
                 throw new FileHandlerException($"The filePath {filePath} must be a valid, relative folder path", opEx, fileHandler);
             }
