@@ -139,7 +139,7 @@ namespace EVMETEC.Common.FileHandler
         private bool TryProcessMultiStatusResponse(XElement response, XNamespace ns, XNamespace p21ns, out List<FileDetails> details)
         {
             var href = GetFirstDescendantValue(response, ns + "href");
-            var hrefUri = new Uri(href ?? BaseUrl);
+            var hrefUri = new Uri(new Uri(BaseUrl), href ?? BaseUrl);
 
             var propStat = response.Descendants(ns + "propstat")
                 .FirstOrDefault(s => s.Descendants(ns + "status").First().Value.Contains("200 OK"));
@@ -316,9 +316,10 @@ namespace EVMETEC.Common.FileHandler
                 httpRequest.SendChunked = true;
             }
 
-            var requestStream = request.GetRequestStream();
-            fileContent.CopyTo(requestStream);
-            requestStream.Close();
+            using (var requestStream = request.GetRequestStream())
+            {
+                fileContent.CopyTo(requestStream);
+            }
 
             using (request.GetResponse())
             {
@@ -357,7 +358,7 @@ namespace EVMETEC.Common.FileHandler
             {
                 if (response is HttpWebResponse httpResponse)
                 {
-                    return httpResponse.StatusCode == HttpStatusCode.OK || httpResponse.StatusCode == HttpStatusCode.NotFound;
+                    return httpResponse.StatusCode == HttpStatusCode.OK || httpResponse.StatusCode == HttpStatusCode.NoContent || httpResponse.StatusCode == HttpStatusCode.NotFound;
                 }
             }
 
