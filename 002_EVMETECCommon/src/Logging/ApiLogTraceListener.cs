@@ -47,10 +47,18 @@ namespace EVMETEC.Common.Logging
         public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id,
             string format, params object[] args)
         {
-            var sessionId = args[0].ToString();
-            var threadId = int.Parse(args[1].ToString());
-            var p21Level = int.Parse(args[2].ToString());
-            WriteLog(format, eventType.ToString().ToUpper(), sessionId, threadId, p21Level);
+            var message = format != null && args != null && args.Length > 0 ? string.Format(format, args) : format;
+            int threadId, p21Level;
+            if (args != null && args.Length >= 3 && int.TryParse(args[1]?.ToString(), out threadId) &&
+                int.TryParse(args[2]?.ToString(), out p21Level))
+            {
+                var sessionId = args[0]?.ToString() ?? "UNDEFINED";
+                WriteLog(message, eventType.ToString().ToUpper(), sessionId, threadId, p21Level);
+            }
+            else
+            {
+                WriteLog(message, eventType.ToString().ToUpper());
+            }
         }
 
         public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id,
