@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
+using System.Threading;
 using EVMETEC.Common.Collections;
 
 namespace EVMETEC.Common.Logging
@@ -49,6 +50,15 @@ namespace EVMETEC.Common.Logging
             CreateMsgQueue();
         }
 
+        private BlockingMethodQueue MsgQueue
+        {
+            get
+            {
+                CreateMsgQueue();
+                return _logMsgQueue;
+            }
+        }
+
         private void CreateMsgQueue()
         {
             lock (_queueCreationLock)
@@ -65,28 +75,33 @@ namespace EVMETEC.Common.Logging
 
         public override void Write([SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")] string message)
         {
-            _logMsgQueue.Add(() => base.Write(message));
+            MsgQueue.Add(() => base.Write(message));
         }
 
         public override void WriteLine([SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")] string message)
         {
-            _logMsgQueue.Add(() => base.WriteLine(message));
+            MsgQueue.Add(() => base.WriteLine(message));
         }
 
         public override void Write([SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")] object o)
         {
-            _logMsgQueue.Add(() => base.Write(o));
+            MsgQueue.Add(() => base.Write(o));
         }
 
         public override void WriteLine([SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")] object o)
         {
-            _logMsgQueue.Add(() => base.WriteLine(o));
+            MsgQueue.Add(() => base.WriteLine(o));
         }
 
         public new void Dispose()
         {
-            _logMsgQueue?.Dispose();
             base.Dispose();
+        }
+
+        public override void Close()
+        {
+            Interlocked.Exchange(ref _logMsgQueue, null)?.Dispose();
+            base.Close();
         }
 
         #region Fields
