@@ -62,7 +62,8 @@ namespace EVMETEC.Common.Logging
                     ts.Listeners.Remove(listener);
                 }
 
-                _disabledTraceListeners.TryAdd(ts.Name, textWriterListeners);
+                _disabledTraceListeners.AddOrUpdate(ts.Name, textWriterListeners,
+                    (key, existing) => existing.Concat(textWriterListeners).ToArray());
             }
         }
 
