@@ -56,9 +56,11 @@ namespace EvlaVia.Syteline.Library.API.Helpers
                 request.ContentLength = data.Length;
                 request.Accept = "application/json";
                 request.Headers.Add(HttpRequestHeader.Authorization, "Basic " + authHeader);
-                Stream newStream = request.GetRequestStream();
-                newStream.Write(data, 0, data.Length);
-                newStream.Close();
+                using (Stream newStream = request.GetRequestStream())
+                {
+                    newStream.Write(data, 0, data.Length);
+                    newStream.Close();
+                }
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
                     using (StreamReader reader = new StreamReader(response.GetResponseStream()))
