@@ -29,12 +29,14 @@ namespace EvlaVia.Syteline.Library.API.Repository.TRO
                     new Property
                     {
                         Name = "Weight",
-                        Value = shipResult.ShipmentInformation.ShipActualWeight.Value.ToString()
+                        Value = shipResult?.ShipmentInformation?.ShipActualWeight?.ToString(),
+                        Modified = shipResult?.ShipmentInformation?.ShipActualWeight != null
                     },
                     new Property
                     {
                         Name = "QtyPackages",
-                        Value = shipResult.Parcels.Count.ToString()
+                        Value = shipResult?.Parcels?.Count.ToString(),
+                        Modified = shipResult?.Parcels != null
                     },
                     new Property
                     {
