@@ -29,11 +29,20 @@ namespace EvlaVia.Syteline.Library.API.Results
             {
                 this.shipResult = shipResult;
                 this.shipRequest = shipRequest;
-                var specificNotesToken = InsertSpecificNotes();
+                var parcelAndLoadData = Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData;
+                if (string.IsNullOrEmpty(parcelAndLoadData.NoteHeaderToken) || string.IsNullOrEmpty(parcelAndLoadData.NoteType)
+                    || Decimal.Parse(parcelAndLoadData.NoteHeaderToken) == 0)
+                {
+                    LogHelper.LogMessage("ObjectNotes skipped, note header token or note type is not configured.", "", "Report");
+                    return;
+                }
+
+                decimal specificNotesToken;
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip &&
                         Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Ship)
                 {
                     var packs = packDetailRepositoryDapper.GetCoByShipmentId(order.OrderId);
+                    specificNotesToken = InsertSpecificNotes();
                     foreach (var pack in packs)
                     {
                         InsertObjectNotes(pack.RowPointer, specificNotesToken);
@@ -48,6 +57,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                     return;
                 }
 
+                specificNotesToken = InsertSpecificNotes();
                 InsertObjectNotes(refRowPointer.Value, specificNotesToken);
             }
             catch (Exception ex)
