@@ -38,6 +38,11 @@ namespace EvlaVia.Syteline.Library.API.Results
                 else if (Config.ERP.Syteline.PickPackShip == Common.Enums.SytelinePickPackShip.Pack)
                 {
                     decimal shipmentId = InsertShipment(order);
+                    if (shipmentId == 0)
+                    {
+                        LogHelper.LogMessage("Shipment was not inserted; CoShip lines were not posted.", "", "Report");
+                        return;
+                    }
                     bool isUpdateCoShip = Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.IsUpdateCoShip_PickPackShip;
                     InsertCoShipLines(order, isUpdateCoShip, shipmentId.ToString());
                 }
@@ -160,7 +165,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                 {
                     shipmentsChange.Properties.Add(new Property() { Name = "TrackingURL", Value = shipResult.ShipmentInformation.TrackingUrl });
                 }
-                if (DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out DateTime shipDate))
+                if (Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.IsShipDate && DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out DateTime shipDate))
                 {
                     shipmentsChange.Properties.Add(new Property() { Name = "ShipDate", Value = shipDate.ToString("yyyy/MM/dd HH:mm:ss") });
                 }
