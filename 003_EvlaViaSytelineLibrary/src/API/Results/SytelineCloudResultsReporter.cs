@@ -92,6 +92,7 @@ namespace EvlaVia.Syteline.Library.API.Results
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(), "", "DoReportResults");
+                throw;
             }
 
             return Task.CompletedTask;
