@@ -146,24 +146,24 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
                 foreach (var coShipItem in db.Query<dynamic>(sql, new { co_num = orderId }).ToList())
                 {
-                    var cureentCo_item = coItemList.FirstOrDefault(p => p.co_line == coShipItem.co_line && p.date_seq != coShipItem.date_seq);
+                    var cureentCo_item = coItemList.FirstOrDefault(p => p.co_line == coShipItem.co_line && p.co_release == coShipItem.co_release && p.date_seq != coShipItem.date_seq);
 
                     if (cureentCo_item == null)
                     {
                         coItemList.Add(coShipItem);
+                    }
+                }
 
-                        if (coItemList.Count == 0 && isUtilizeOrderQty)
-                        {
-                            sql = "Select * From " + coItemMst + " where co_num = @co_num and (qty_ordered-qty_invoiced) > 0";
+                if (coItemList.Count == 0 && isUtilizeOrderQty)
+                {
+                    sql = "Select * From " + coItemMst + " where co_num = @co_num and (qty_ordered-qty_invoiced) > 0";
 
-                            coItemList = db.Query<dynamic>(sql, new { co_num = orderId }).ToList();
+                    coItemList = db.Query<dynamic>(sql, new { co_num = orderId }).ToList();
 
-                            foreach (var coItem in coItemList)
-                            {
-                                //set the co line to replace the shipping line
-                                coItem.qty_shipped = coItem.qty_ordered - coItem.qty_invoiced;
-                            }
-                        }
+                    foreach (var coItem in coItemList)
+                    {
+                        //set the co line to replace the shipping line
+                        coItem.qty_shipped = coItem.qty_ordered - coItem.qty_invoiced;
                     }
                 }
             }
@@ -195,24 +195,24 @@ namespace EvlaVia.Syteline.Library.Repository.CO
 
                 foreach (var coShipItem in db.Query<dynamic>(sql, new { co_num = orderId }).ToList())
                 {
-                    var cureentCo_item = coShipList.FirstOrDefault(p => p.co_line == coShipItem.co_line && p.date_seq != coShipItem.date_seq);
+                    var cureentCo_item = coShipList.FirstOrDefault(p => p.co_line == coShipItem.co_line && p.co_release == coShipItem.co_release && p.date_seq != coShipItem.date_seq);
 
                     if (cureentCo_item == null)
                     {
                         coShipList.Add(coShipItem);
+                    }
+                }
 
-                        if (coShipList.Count == 0 && isUtilizeOrderQty)
-                        {
-                            sql = "Select * From " + coItemMst + " where co_num = @co_num and (qty_ordered-qty_invoiced) > 0";
+                if (coShipList.Count == 0 && isUtilizeOrderQty)
+                {
+                    sql = "Select * From " + coItemMst + " where co_num = @co_num and (qty_ordered-qty_invoiced) > 0";
 
-                            coShipList = db.Query<dynamic>(sql, new { co_num = orderId }).ToList();
+                    coShipList = db.Query<dynamic>(sql, new { co_num = orderId }).ToList();
 
-                            foreach (var coShip in coShipList)
-                            {
-                                //set the co line to replace the shipping line
-                                coShip.qty_shipped = coShip.qty_ordered - coShip.qty_invoiced;
-                            }
-                        }
+                    foreach (var coShip in coShipList)
+                    {
+                        //set the co line to replace the shipping line
+                        coShip.qty_shipped = coShip.qty_ordered - coShip.qty_invoiced;
                     }
                 }
             }
