@@ -75,11 +75,11 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                     }
                     var query2 = "select * from co_mst where co_num in (select distinct ref_num FROM pick_list_ref_mst where pick_list_id in (select pick_list_id from shipment_line_mst where site_ref = @site_ref and shipment_id = @shipment_id))";
                     coList = db.Query<dynamic>(query2, new { site_ref = shipment.site_ref, shipment_id = orderId }).ToList();
-                    string query3 = "Select * From shipment_line Where site_ref = @site_ref and shipment_id = @shipment_id";
+                    string query3 = "Select * From shipment_line_mst Where site_ref = @site_ref and shipment_id = @shipment_id";
                     linesList = db.Query<dynamic>(query3, new { site_ref = shipment.site_ref, shipment_id = orderId }).ToList();
-                    string query4 = "Select * From shipment_seq Where site_ref = @site_ref and shipment_id = @shipment_id";
+                    string query4 = "Select * From shipment_seq_mst Where site_ref = @site_ref and shipment_id = @shipment_id";
                     seqList = db.Query<dynamic>(query4, new { site_ref = shipment.site_ref, shipment_id = orderId }).ToList();
-                    string query5 = "Select * From pick_list where pick_list_id in(Select pick_list_id from shipment_line where site_ref = @site_ref and shipment_id = @shipment_id)";
+                    string query5 = "Select * From pick_list_mst where site_ref = @site_ref and pick_list_id in(Select pick_list_id from shipment_line_mst where site_ref = @site_ref and shipment_id = @shipment_id)";
                     pickList = db.Query<dynamic>(query5, new { site_ref = shipment.site_ref, shipment_id = orderId }).ToList();
                 }
             }
