@@ -186,7 +186,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pick
 
                 siteRef = SytelineHelper.GetSiteRef();
 
-                conditions = " and site_ref = @site_ref";
+                conditions = " and It.site_ref = @site_ref";
             }
             else
             {
