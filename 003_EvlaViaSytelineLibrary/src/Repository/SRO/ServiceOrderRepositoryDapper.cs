@@ -79,6 +79,43 @@ namespace EvlaVia.Syteline.Library.Repository.SRO
 
                 }
             }
+            else
+            {
+                using (IDbConnection db = new System.Data.SqlClient.SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
+                {
+                    // fs_sro
+                    sro = db.Query("Select * From fs_sro where sro_num = @sro_num", new { sro_num = orderId }).FirstOrDefault();
+
+                    // Make sure we have fs_sro
+                    if (sro == null)
+                    {
+                        // Write to the log
+                        LogHelper.LogMessage("fs_sro record is not found for Order : " + order.SalesOrder, "", "LoadBySalesOrder");
+                        return null;
+                    }
+
+                    // Custmst
+                    if (sro.cust_num != null && sro.cust_seq != null)
+                    {
+                        customer = db.Query("Select * From customer where cust_num = @cust_num and cust_seq = @cust_seq", new { cust_num = sro.cust_num, cust_seq = sro.cust_seq }).FirstOrDefault();
+
+                        // Handle sold address
+                        soldcust = db.Query("Select * From custaddr where cust_num = @cust_num and cust_seq = @cust_seq", new { cust_num = sro.cust_num, cust_seq = sro.cust_seq }).FirstOrDefault();
+                    }
+
+                    // ShipTo if available
+                    if (sro.ship_code != null)
+                    {
+                        shipCode = db.Query("Select * From shipcode where ship_code = @ship_code", new { ship_code = sro.ship_code }).FirstOrDefault();
+                    }
+
+                    // Drop Num
+                    if (sro.drop_num != null)
+                    {
+                        shipto = db.Query("Select * From shipto where drop_ship_no = @drop_num", new { drop_num = sro.drop_num }).FirstOrDefault();
+                    }
+                }
+            }
 
             order.OrderStatus = string.IsNullOrWhiteSpace(sro.sro_stat) ? "" : sro.sro_stat;
             order.ShipViaCode = sro.ship_code;
