@@ -117,6 +117,11 @@ namespace EvlaVia.Syteline.Library.Repository.TRO
                 if (address2 != null) { shipAddress2 = address2.ToString(); }
 
                 shipOrder.ShipCustomerName = fromWarehouse.name;
+                shipOrder.ShipAddress1 = shipAddress1;
+                shipOrder.ShipAddress2 = shipAddress2;
+                shipOrder.ShipCity = fromWarehouse.city;
+                shipOrder.ShipStateProv = fromWarehouse.state;
+                shipOrder.ShipCountryName = fromWarehouse.country;
                 shipOrder.ShipPostalCode = fromWarehouse.zip;
 
                 #endregion
