@@ -63,7 +63,8 @@ namespace EvlaVia.Syteline.Library.Results
 
             totalFreightCharge = (decimal)freightChargeReporter.GetFreightCharges(order, shipRequest);
 
-            bol.freight_charges = (totalFreightCharge * parcelWeight) / totalWeight; // parcel freight charges
+            if (totalWeight != 0)
+                bol.freight_charges = (totalFreightCharge * parcelWeight) / totalWeight; // parcel freight charges
 
             if (shipResult.ShipmentInformation.CODAmount.HasValue)
                 bol.cod_amount = (decimal)shipResult.ShipmentInformation.CODAmount.Value;
