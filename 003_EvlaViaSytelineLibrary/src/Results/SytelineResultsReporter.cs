@@ -81,6 +81,7 @@ namespace EvlaVia.Syteline.Library.Results
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString());
+                throw;
             }
         }
         #endregion
