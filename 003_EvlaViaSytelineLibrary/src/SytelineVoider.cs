@@ -44,7 +44,7 @@ namespace EvlaVia.Syteline.Library
                     if (!rowPointer.HasValue)
                     {
                         LogHelper.LogMessage("Voider failed, RowPointer didn't receive for order: " + order, "", "DeleteObjectNotes");
-                        return;
+                        continue;
                     }
                     DeleteObjectNotesRecord(rowPointer.Value);
                 }
