@@ -130,7 +130,7 @@ namespace EvlaVia.CarrierApi.FedEx
                 rateRspModel.Exception = soapEx.StackTrace;
 
                 LogHelper.CarrierApiLogMessage("---------Fedex Rate Web Service returns error----------------");
-                LogHelper.CarrierApiLogMessage("SoapException Inner Text= " + soapEx.Detail.InnerText);
+                LogHelper.CarrierApiLogMessage("SoapException Inner Text= " + soapEx.Detail?.InnerText);
                 LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + soapEx.StackTrace);
             }
             catch (Exception ex)
