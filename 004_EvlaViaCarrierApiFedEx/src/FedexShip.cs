@@ -140,8 +140,8 @@ namespace EvlaVia.CarrierApi.FedEx
                 fedexShipmentResponse.Message = ex.Message;
                 fedexShipmentResponse.Exception = ex.StackTrace;
                 LogHelper.CarrierApiLogMessage("---------Fedex Ship Web Service returns error----------------");
-                // Detail is read without a null check.
-                LogHelper.CarrierApiLogMessage("SoapException Inner Text= " + ex.Detail.InnerText);
+                // Detail may be absent, in which case empty text is logged.
+                LogHelper.CarrierApiLogMessage("SoapException Inner Text= " + (ex.Detail != null ? ex.Detail.InnerText : string.Empty));
                 LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + ex.StackTrace);
             }
             catch (Exception ex)
