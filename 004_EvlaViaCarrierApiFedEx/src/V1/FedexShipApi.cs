@@ -65,6 +65,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 this.logHelper.CarrierApiLogMessage("---------Fedex Ship API CreateShipmentRequest error----------------");
                 this.logHelper.CarrierApiLogMessage("General Exception= " + ex.Message);
                 this.logHelper.CarrierApiLogMessage("General Exception-StackTrace= " + ex.ToString());
+                throw;
             }
 
             return request;
@@ -463,7 +464,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
         {
             if (boxes.Count == 0) return;
 
-            request.requestedShipment.totalWeight = boxes.Sum(x => x.ParActualWeight.Value);
+            request.requestedShipment.totalWeight = boxes.Sum(x => x.ParActualWeight.GetValueOrDefault());
             bool containSequenceNumber = (boxes.FirstOrDefault(x => !String.IsNullOrEmpty(x.SequenceNumber)) != null);
 
             List<RequestedPackageLineItem> lineItems = new List<RequestedPackageLineItem>();
