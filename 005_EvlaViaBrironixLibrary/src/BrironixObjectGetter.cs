@@ -105,6 +105,7 @@ namespace EvlaVia.Brironix.Library
             AddERPEntity(ds.Tables[5].TableName, ds.Tables[5], ref lstERPObject, isDefaultDisplay: false);
             AddERPEntity(ds.Tables[6].TableName, ds.Tables[6], ref lstERPObject, isDefaultDisplay: false);
             AddERPEntity(ds.Tables[7].TableName, ds.Tables[7], ref lstERPObject,isDefaultDisplay:false);
+            AddERPEntity(ds.Tables[8].TableName, ds.Tables[8], ref lstERPObject, isDefaultDisplay: false);
             return lstERPObject;
         }
 
