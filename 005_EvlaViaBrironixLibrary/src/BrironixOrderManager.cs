@@ -65,6 +65,7 @@ namespace EvlaVia.Brironix.Library
         private void ParseOrderDetailLines(Order order)
         {
             lstItems = new List<Tuple<string, string, string>>();
+            ourStockQtyFailed = false;
             foreach (var orderDetail in order.OrderDetails)
             {
                 var orRelEntity = orderDetail.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderRel").EntityObject;
