@@ -23,7 +23,7 @@ namespace EvlaVia.Brironix.Library.Helpers
 
                 var apiModel = new PriceCheckApiModel();
 
-                var custData = order.ERPEntities.FirstOrDefault(p => p.EntityName == "Customer").EntityObject;
+                var custData = order.ERPEntities.FirstOrDefault(p => p.EntityName == "Customer")?.EntityObject;
 
                 if (custData != null)
                 {
