@@ -71,17 +71,17 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                         ERPEntities = new List<EvlaViaEntity>(),
                         LineNumber = Convert.ToString(ordRelLine.OrderLine),
                         PartNumber = ordRelLine.PartNum,
-                        PartDesc = Utils.Left(part.PartDescription, 50),
+                        PartDesc = (part == null ? string.Empty : Utils.Left(part.PartDescription, 50)),
                         LineType = (string.IsNullOrWhiteSpace(ordRelLine.LineType) ? string.Empty : ordRelLine.LineType),
                         Warehouse = (string.IsNullOrWhiteSpace(ordRelLine.WarehouseCode) ? string.Empty : ordRelLine.WarehouseCode),
-                        TariffCode = (string.IsNullOrWhiteSpace(part.SchedBCode) ? string.Empty : part.SchedBCode),
+                        TariffCode = (part == null || string.IsNullOrWhiteSpace(part.SchedBCode) ? string.Empty : part.SchedBCode),
                         ItemPrice = (decimal?)ordDetail.UnitPrice,
                         OrderQty = Convert.ToString(ordDetail.OrderQty),
                         ItemUom = (string.IsNullOrWhiteSpace(ordDetail.IUM) ? string.Empty : ordDetail.IUM),
-                        ProductClass = (string.IsNullOrWhiteSpace(part.ClassID) ? string.Empty : part.ClassID),
+                        ProductClass = (part == null || string.IsNullOrWhiteSpace(part.ClassID) ? string.Empty : part.ClassID),
                         ShipQty = Convert.ToString(ordRelLine.OurReqQty),
-                        ItemWeight = Convert.ToString(part.NetWeight),
-                        ItemVolume = Convert.ToString(part.NetVolume)
+                        ItemWeight = (part == null ? string.Empty : Convert.ToString(part.NetWeight)),
+                        ItemVolume = (part == null ? string.Empty : Convert.ToString(part.NetVolume))
                     };
 
                     decimal quantity, shipQty;
@@ -253,7 +253,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                     primBinSQL = primBinSQL + " and WarehouseCode = @warehouseCode";
                 }
                 var parameters = new { company = company, plant = plant, partNum = partNumber, warehouseCode = warehouseCode };
-                primBins = cn.QuerySingle<dynamic>(primBinSQL, parameters);
+                primBins = cn.QuerySingleOrDefault<dynamic>(primBinSQL, parameters);
             }
 
             return primBins;
