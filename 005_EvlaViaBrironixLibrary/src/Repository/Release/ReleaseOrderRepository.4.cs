@@ -17,6 +17,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
         {
             try
             {
+                ordRel = ord = udOrd = customer = udCustomer = shipTo = udShipTo = shipVia = udShipVia = null;
                 using (var con = new SqlConnection(Config.ERP.Brironix.GetADONetConnectionString()))
                 {
                     ordRel = con.Query<dynamic>("Select * From " + dbOwner + "OrderRel where LineType = 'PART' and Company = @company and Plant = @plant and OrderNum = @orderNum and OrderRelNum = @orderRelNum", new { company = company, plant = plant, orderNum = ordNum, orderRelNum = ordRelNum }).FirstOrDefault();
