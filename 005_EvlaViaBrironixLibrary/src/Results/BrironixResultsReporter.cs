@@ -104,7 +104,7 @@ namespace EvlaVia.Brironix.Library.Results
             shipOrderApiModel.custNum = Convert.ToInt32(shipRequest.ParentOrder.Customer.CustomerNumber);
 
             // Load CustID
-            var customerObject = shipRequest.ParentOrder.ERPEntities.FirstOrDefault(p => p.EntityName == "Customer").EntityObject;
+            var customerObject = shipRequest.ParentOrder.ERPEntities.FirstOrDefault(p => p.EntityName == "Customer")?.EntityObject;
             if (customerObject != null)
             {
                 shipOrderApiModel.custID = SLLib.GetDynamicFieldValue(customerObject, "CustID");
@@ -178,8 +178,8 @@ namespace EvlaVia.Brironix.Library.Results
             string warehouse = orderDetail.Warehouse;
             string relNum = orderDetail.Order.OrderId.Split('-')[1];
 
-            var orderRelObject = orderDetail.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderRel").EntityObject;
-            var orderDtlObject = orderDetail.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderDtl").EntityObject;
+            var orderRelObject = orderDetail.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderRel")?.EntityObject;
+            var orderDtlObject = orderDetail.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderDtl")?.EntityObject;
             if (orderRelObject != null)
             {
                 revisionNum = SLLib.GetDynamicFieldValue(orderRelObject, "RevisionNum");
@@ -227,7 +227,7 @@ namespace EvlaVia.Brironix.Library.Results
             }
 
             // Check whether Sum of all partBins is greater or equal to ShipQty
-            double sumOnHandQty = Convert.ToDouble(partBins.Sum(p => Convert.ToInt32(p.OnhandQty)));
+            double sumOnHandQty = partBins.Sum(p => Convert.ToDouble(p.OnhandQty));
             if (sumOnHandQty < shipQty)
             {
                 LogHelper.LogMessage("Part " + partNumber + ": Total OnHand Qty available in Bin(s) is less than the ShipQty", "", nameof(LoadPartBins));
@@ -332,6 +332,7 @@ namespace EvlaVia.Brironix.Library.Results
             catch (Exception ex)
             {
                 LogHelper.LogMessage("Exception at UpdateParcelTrackingNumber" + Environment.NewLine + ex.ToString(), "", nameof(UpdateParcelTrackingNumber));
+                throw;
             }
         }
     }
