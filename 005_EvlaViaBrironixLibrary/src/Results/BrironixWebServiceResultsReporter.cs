@@ -40,7 +40,7 @@ namespace EvlaVia.Brironix.Library.Results
         private void DoReportResults()
         {
             LogHelper.LogMessage("--------------------------------- Reporting Results to Brironix started ------------------------", "", "DoReportResults");
-            this.ComposeResult();
+            this.ComposeResult().GetAwaiter().GetResult();
             LogHelper.LogMessage("--------------------------------- Reporting Results to Brironix ended ------------------------", "", "DoReportResults");
         }
 
@@ -134,7 +134,7 @@ namespace EvlaVia.Brironix.Library.Results
             {
                 try
                 {
-                    await Config.HubProxy.Invoke("SendOutputFile", xmlInfo, false, Config.ERP.Brironix.StationId);
+                    await Config.HubProxy.Invoke("SendOutputFile", xmlInfo, false, Config.ERP.Brironix.StationId).ConfigureAwait(false);
                     LogHelper.LogMessage("SendOutputFile succeeded", fileName, "ComposeResult");
                 }
                 catch (Exception hubEx)
@@ -145,7 +145,7 @@ namespace EvlaVia.Brironix.Library.Results
             }
             else
             {
-                LogHelper.LogMessage("SendOutputFile SKIPPED — HubProxy state: " + (Config.HubProxy == null ? "null" : Config.Connection.State.ToString()), fileName, "ComposeResult");
+                LogHelper.LogMessage("SendOutputFile SKIPPED — HubProxy state: " + (Config.HubProxy == null || Config.Connection == null ? "null" : Config.Connection.State.ToString()), fileName, "ComposeResult");
             }
         }
 
