@@ -68,6 +68,7 @@ namespace EvlaVia.Brironix.Library.Results
             }
             catch (Exception exception)
             {
+                success = false;
                 LogHelper.LogMessage("Error in FreightChargeReporter: " + exception, "", "GetOrderFreightChargesData");
             }
 
