@@ -21,6 +21,7 @@ namespace EvlaVia.SLC.Library.Helpers
 
         public static ServiceResponse GetAccessToken()
         {
+            var result = new ServiceResponse { IsSucceeded = true };
 
             try
             {
