@@ -54,7 +54,7 @@ namespace EvlaVia.SLC.Library.Helpers
                         FieldName = item.Name, 
                         DATA_TYPE = item.TypeName, 
                         Max_Length = item.MaxLength, 
-                        FieldPK = item.IsStoreGeneratedComputed, 
+                        FieldPK = item.DeclaringType is EntityType && ((EntityType)item.DeclaringType).KeyMembers.Contains(item), 
                         IS_NULLABLE_STR = item.Nullable ? "NULL" : "NOT NULL",
                     });
                 }
