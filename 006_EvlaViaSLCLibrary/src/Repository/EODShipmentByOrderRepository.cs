@@ -139,7 +139,7 @@ namespace EvlaVia.SLC.Library.Repository
                 siCostMultiplier = siLoadResult.FreightCost / dFreightCost;
             }
 
-            this.UpdateProcess(eodShipmentInformation.ShipDate.Value,
+            this.UpdateProcess(eodShipmentInformation.ShipDate.GetValueOrDefault(),
                                eodShipmentInformation.Id,
                                siChargeMultiplier,
                                siCostMultiplier,
