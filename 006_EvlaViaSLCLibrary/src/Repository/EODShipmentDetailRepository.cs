@@ -106,7 +106,7 @@ namespace EvlaVia.SLC.Library.Repository
                 eodShipmentDetail.IsSerialNumberReq = orderDetail.IsSerialNumberReq;
                 eodShipmentDetail.BOMFlag = orderDetail.BOMFlag;
                 eodShipmentDetail.ProductClass = orderDetail.ProductClass;
-                eodShipmentDetail.IsTaxable = eodShipmentDetail.IsTaxable;
+                eodShipmentDetail.IsTaxable = orderDetail.IsTaxable;
 
                 orderDetail.AddToShipRequest(shipRequest);
 
