@@ -118,6 +118,7 @@ namespace EvlaVia.SLC.Library.Repository
                         }
                     }
 
+                    PackCount = 0;
                     if (parcelPackageID > 0)
                     {
                         PackCount = 1;
@@ -362,6 +363,10 @@ namespace EvlaVia.SLC.Library.Repository
             }
 
             var shipment1 = lstShipments.OrderByDescending(o => o.ShipDate).FirstOrDefault();
+            if (shipment1 == null)
+            {
+                return;
+            }
             var bolNumber = "";
             foreach (var item in shipment1.Items)
             {
@@ -385,15 +390,19 @@ namespace EvlaVia.SLC.Library.Repository
 
             using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
-                entities.SLCShipmentInformations.Attach(eodShipmentInformation);
-                eodShipmentInformation.IsVoidIndicator = true;
-                eodShipmentInformation.RecordStatus = "C";
-                eodShipmentInformation.ShipDate = shipment1.ShipDate;
-                eodShipmentInformation.CarrierServiceName = shipment1.Carrier.Service.Name;
-                eodShipmentInformation.Weight = Convert.ToDecimal(shipment1.Items.Sum(p => p.Weight));
-                eodShipmentInformation.TrackingNumber = trackingNumber;
-                eodShipmentInformation.BolNumber = bolNumber;
-                eodShipmentInformation.PalletQty = shipment1.Items.Count;
+                var eodRecord = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == eodShipmentInformation.Id);
+                if (eodRecord == null)
+                {
+                    return;
+                }
+                eodRecord.VoidIndicator = true;
+                eodRecord.RecordStatus = "C";
+                eodRecord.ShipDate = shipment1.ShipDate;
+                eodRecord.CarrierServiceName = shipment1.Carrier.Service.Name;
+                eodRecord.Weight = Convert.ToDecimal(shipment1.Items.Sum(p => p.Weight));
+                eodRecord.TrackingNumber = trackingNumber;
+                eodRecord.BolNumber = bolNumber;
+                eodRecord.PalletQty = shipment1.Items.Count;
                 entities.SaveChanges();
             }
         }
@@ -422,6 +431,10 @@ namespace EvlaVia.SLC.Library.Repository
             using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.TrackingNumber == trackingNumber);
+                if (eodShipmentInformation == null)
+                {
+                    return;
+                }
                 eodShipmentInformation.VoidIndicator = isVoid;
                 entities.SaveChanges();
             }
@@ -432,6 +445,10 @@ namespace EvlaVia.SLC.Library.Repository
             using (var entities = new SLCEntities(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 var eodShipmentInformation = entities.EODShipmentInformations.FirstOrDefault(p => p.Id == id);
+                if (eodShipmentInformation == null)
+                {
+                    return;
+                }
                 eodShipmentInformation.VoidIndicator = true;
                 entities.SaveChanges();
             }
