@@ -182,9 +182,10 @@ namespace EvlaVia.SLC.Library.Repository
                 }
                 if (!string.IsNullOrEmpty(filters.ToDate))
                 {
-                    if (DateTime.TryParse(filters.ToDate + " 23:59", out DateTime toDate))
+                    if (DateTime.TryParse(filters.ToDate + " 00:00", out DateTime toDate))
                     {
-                        queryOut = queryOut.Where(p => p.InitiatedAt <= toDate);
+                        DateTime nextDay = toDate.AddDays(1);
+                        queryOut = queryOut.Where(p => p.InitiatedAt < nextDay);
                     }
                 }
 
