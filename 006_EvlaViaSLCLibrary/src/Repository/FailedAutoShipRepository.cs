@@ -31,9 +31,9 @@ namespace EvlaVia.SLC.Library.Repository
                 var incorrectstatusevents = context.FailedAutoShips.Where(failedAutoShip => failedAutoShip.OrderId == orderNumber);
                 if (!string.IsNullOrEmpty(shipDate))
                 {
-                    DateTime.TryParse(shipDate + " 00:00", out var fromDate);
-                    DateTime.TryParse(shipDate + " 23:59", out var toDate);
-                    incorrectstatusevents = incorrectstatusevents.Where(p => p.CreatedDate >= fromDate && p.CreatedDate <= toDate);
+                    var fromDate = DateTime.Parse(shipDate).Date;
+                    var toDate = fromDate.AddDays(1);
+                    incorrectstatusevents = incorrectstatusevents.Where(p => p.CreatedDate >= fromDate && p.CreatedDate < toDate);
                 }
 
                 return incorrectstatusevents.FirstOrDefault();
