@@ -72,9 +72,19 @@ namespace EvlaVia.SLC.Library.Repository.Internal
                 {                   
                     List<dynamic> coitems = GetCoItemsByPackageId(packageId);
                     lstPackageShipmentPackages = GetShipmentPackagesByPackageId(packageId);
+                    if (lstPackageShipmentPackages.Count == 0)
+                    {
+                        LogHelper.LogMessage($"slcPackage null for Package Id: {packageId}", "", "InsertSytelinePack");
+                        continue;
+                    }
                     foreach (dynamic packageItem in coitems)
                     {
                         long shipmentDetailId = GetShipmentDetailId(packageItem.co_num, packageItem.co_line);
+                        if (shipmentDetailId == 0)
+                        {
+                            LogHelper.LogMessage("slcDetail is null", "", "InsertSytelinePack");
+                            continue;
+                        }
                         int packageQuantity = 1;
                         for (int iPackQty = 0; iPackQty < packageQuantity; iPackQty++)
                         {
@@ -98,7 +108,7 @@ namespace EvlaVia.SLC.Library.Repository.Internal
 
         private long GetShipmentDetailId(string co_num, int lineNumber)
         {
-            return lstSLCShipmentDetail.Where(x => x.Custom1 == co_num && x.LineNumber == lineNumber).FirstOrDefault().Id;
+            return lstSLCShipmentDetail.Where(x => x.Custom1 == co_num && x.LineNumber == lineNumber).FirstOrDefault()?.Id ?? 0;
         }
 
         private List<SLCShipmentPackage> GetShipmentPackagesByPackageId(int packageId)
