@@ -137,8 +137,11 @@ namespace EvlaVia.SLC.Library.Repository.Internal
                 if (!string.IsNullOrEmpty(filters.ToDate))
                 {
                     var toDate = new DateTime();
-                    if (DateTime.TryParse(filters.ToDate + " 23:59", out toDate))
-                        q = q.Where(p => p.InitiatedAt <= toDate);
+                    if (DateTime.TryParse(filters.ToDate + " 00:00", out toDate))
+                    {
+                        var endDate = toDate.AddDays(1);
+                        q = q.Where(p => p.InitiatedAt < endDate);
+                    }
                 }
 
                 var result = q.ToList();
