@@ -152,7 +152,7 @@ namespace EvlaVia.SLC.Library.Repository
             if (costValue > 0 && costValue != siLoadResult.FreightCost)
                 freightCostMultiplier = siLoadResult.FreightCost / costValue;
 
-            UpdateProcess(eodShipmentInformation.ShipDate.Value, eodShipmentInformation.Id,
+            UpdateProcess(eodShipmentInformation.ShipDate.GetValueOrDefault(), eodShipmentInformation.Id,
                 freightChargeMultiplier, freightCostMultiplier, ltlHeaderMessage, ltlDetailMessage,
                 siLoadResult.PayType.ToUpper());
         }
