@@ -503,7 +503,7 @@ namespace EvlaVia.SLC.Library.Repository
         {
             using (EvlaViaDBContext context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
-                if (context.SLCShipmentPackages.FirstOrDefault(p => p.UCCId == shipmentPackage.UCCId) != null)
+                if (shipmentPackage.SLCPackageType != SLCPackageType.Carton.ToString() && context.SLCShipmentPackages.FirstOrDefault(p => p.UCCId == shipmentPackage.UCCId) != null)
                 {
                     return 0;
                 }
