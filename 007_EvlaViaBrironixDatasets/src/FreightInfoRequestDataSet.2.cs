@@ -294,7 +294,7 @@ namespace EvlaVia.Brironix.Datasets {
                 this.columnNumber20.Caption = "Number 20";
                 this.columnDate01.Caption = "Date 01";
                 this.columnDate02.Caption = "Date 02";
-                this.columnDate03.Caption = "Date 04";
+                this.columnDate03.Caption = "Date 03";
                 this.columnDate04.Caption = "Date 04";
                 this.columnDate05.Caption = "Date 05";
                 this.columnDate06.Caption = "Date 06";
