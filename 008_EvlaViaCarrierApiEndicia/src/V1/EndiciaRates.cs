@@ -84,13 +84,24 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                     else
                     {
                         RateResponseModel rates = GetPackageRates(fromAddress, toAddress, box, ServiceCode);
+                        if (!rates.IsSuccess)
+                        {
+                            return rates;
+                        }
                         // Only services priced for the first box are summed; services returned
-                        // only for later boxes are not added.
+                        // only for later boxes are not added, and services missing for a later
+                        // box are dropped from the result.
+                        List<RateModel> unmatched = new List<RateModel>();
                         foreach (RateModel rate in rateResponse.Rates)
                         {
                             // A rate matches only when both ServiceCode and the display Service,
                             // which includes the packaging type, are equal.
                             RateModel _rate = rates.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
+                            if (_rate == null)
+                            {
+                                unmatched.Add(rate);
+                                continue;
+                            }
                             double rt = double.Parse(rate.Rate);
                             double _rt = double.Parse(_rate.Rate);
                             // Example: 8.50 for the first box plus 9.25 for the second gives
@@ -103,6 +114,7 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                             _rt = double.Parse(_rate.NegotiatedRate);
                             rate.NegotiatedRate = (rt + _rt).ToString("0.00");
                         }
+                        rateResponse.Rates = rateResponse.Rates.Where(r => !unmatched.Contains(r)).ToList();
                     }
                     i++;
                 }
@@ -114,9 +126,14 @@ namespace EvlaVia.CarrierApi.Endicia.V1
             }
             catch(Exception ex)
             {
-                // An exception stops the merge and is logged; whatever was merged so far is still
-                // returned.
+                // An exception stops the merge and is logged; the model is marked failed.
                 logHelper.LogMessage("Endicia GetRates: " + ex.ToString(), "");
+                if (rateResponse.IsSuccess)
+                {
+                    rateResponse.IsSuccess = false;
+                    rateResponse.Message = ex.Message;
+                    rateResponse.Exception = ex.ToString();
+                }
             }
             return rateResponse;
         }
