@@ -40,15 +40,8 @@ namespace EvlaVia.Helpers
 
             try
             {
-                // Opening first and creating only on null avoids recreating a key that already
-                // exists under HKCU.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(IEEmulationRegKey, true) ??
-                    Registry.CurrentUser.CreateSubKey(IEEmulationRegKey);
-
-                if (key != null)
-                {
-                    key.SetValue(programName, (int)BrowserEmulationVersion.Version11Edge, RegistryValueKind.DWord);
-                }
+                // Registry.SetValue opens (or creates) the key under HKCU and closes it again.
+                Registry.SetValue(Registry.CurrentUser.Name + "\\" + IEEmulationRegKey, programName, (int)BrowserEmulationVersion.Version11Edge, RegistryValueKind.DWord);
             }
             catch (SecurityException sx)
             {
@@ -71,7 +64,7 @@ namespace EvlaVia.Helpers
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(IEEmulationRegKey, true);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(IEEmulationRegKey, false))
 
                 if (key != null)
                 {
