@@ -40,6 +40,11 @@ namespace EvlaVia.Prinetra.Library.API.InteractiveAPI
                 }
 
                  result = window.SaveData();
+                if(result.Status != EVMETEC.UI.Service.Model.Interactive.V2.ResultStatus.Success)
+                {
+                    LogHelper.LogMessage($"{result.Messages?.Count} Error Messages");
+                    throw new System.Exception(result.Messages?[0].ToString());
+                }
             }
             catch (System.Exception ex)
             {
