@@ -29,34 +29,38 @@ namespace EvlaVia.Prinetra.Library.API.Models
         public static async Task<HttpResponseMessage> TokenCallAsync(string baseUrl, string user, string password)
         {
             var uri = new Uri(baseUrl);
-            var http = new HttpClient();
-            http.DefaultRequestHeaders.Accept.Clear();
-            http.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            http.DefaultRequestHeaders.Add("username", user);
-            http.DefaultRequestHeaders.Add("password", password);
+            using (var http = new HttpClient())
+            {
+                http.DefaultRequestHeaders.Accept.Clear();
+                http.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                http.DefaultRequestHeaders.Add("username", user);
+                http.DefaultRequestHeaders.Add("password", password);
 
-            var url = $"{uri}/api/security/token/";
-            return await http.PostAsync(url, new StringContent(""));
+                var url = $"{uri.ToString().TrimEnd('/')}/api/security/token/";
+                return await http.PostAsync(url, new StringContent(""));
+            }
         }
 
         public static async Task<HttpResponseMessage> ConsumerKeyTokenCallAsync(string baseUrl, string consumerKey)
         {
             string normalizedBaseUrl = new Uri(baseUrl).ToString().TrimEnd('/');
-            var http = new HttpClient();
-            http.DefaultRequestHeaders.Accept.Clear();
-            http.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-
-            ConsumerKeyTokenRequest request = new ConsumerKeyTokenRequest
+            using (var http = new HttpClient())
             {
-                ConsumerKey = consumerKey,
-                UserName = "",
-                GrantType = "client_credentials",
-                ExpiresSeconds = Int32.MaxValue
-            };
-            string jsonContent = JsonConvert.SerializeObject(request);
+                http.DefaultRequestHeaders.Accept.Clear();
+                http.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-            string url = $"{normalizedBaseUrl}/api/security/token/v2";
-            return await http.PostAsync(url, new StringContent(jsonContent, Encoding.UTF8, "application/json"));
+                ConsumerKeyTokenRequest request = new ConsumerKeyTokenRequest
+                {
+                    ConsumerKey = consumerKey,
+                    UserName = "",
+                    GrantType = "client_credentials",
+                    ExpiresSeconds = Int32.MaxValue
+                };
+                string jsonContent = JsonConvert.SerializeObject(request);
+
+                string url = $"{normalizedBaseUrl}/api/security/token/v2";
+                return await http.PostAsync(url, new StringContent(jsonContent, Encoding.UTF8, "application/json"));
+            }
         }
 
         public static async Task<HttpResponseMessage> TokenCallAsync(
