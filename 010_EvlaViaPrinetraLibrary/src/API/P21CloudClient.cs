@@ -43,18 +43,21 @@ namespace EvlaVia.Prinetra.Library.API
 
             var queryHeader = $"uiserver0/api/v2/definition/{serviceName}";
 
-            HttpClient client = new HttpClient();
-            client.DefaultRequestHeaders.Accept.Clear();
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
-            var url = new Uri(baseUrl + "/" + queryHeader);
-            HttpResponseMessage response = await client.GetAsync(url);
-
-            if (!response.IsSuccessStatusCode)
+            using (HttpClient client = new HttpClient())
             {
-                throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                client.DefaultRequestHeaders.Accept.Clear();
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
+                var url = new Uri(baseUrl + "/" + queryHeader);
+                using (HttpResponseMessage response = await client.GetAsync(url))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                    }
+                    return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
+                }
             }
-            return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
         }
 
         public async Task<T> GetDataObject<T>(Type type,string viewName, string filterField, string filterValue) where T : class
@@ -63,18 +66,21 @@ namespace EvlaVia.Prinetra.Library.API
             var customFilter = "&$filter=" + filterField + " eq " + filterValue;
             var queryHeader = $"data/erp/views/v1/" + viewName + $"?$format=json{customFilter}";
 
-            HttpClient client = new HttpClient();
-            client.DefaultRequestHeaders.Accept.Clear();
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
-            var url = new Uri(baseUrl + "/" + queryHeader);
-            HttpResponseMessage response = await client.GetAsync(url);
-
-            if (!response.IsSuccessStatusCode)
+            using (HttpClient client = new HttpClient())
             {
-                throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                client.DefaultRequestHeaders.Accept.Clear();
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
+                var url = new Uri(baseUrl + "/" + queryHeader);
+                using (HttpResponseMessage response = await client.GetAsync(url))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                    }
+                    return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
+                }
             }
-            return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
         }
       
         public async Task<T> GetExtendedObject<T>(string viewName,bool isExtended = true) where T : class
@@ -83,18 +89,21 @@ namespace EvlaVia.Prinetra.Library.API
             var extendedFilter = isExtended ? $"?extendedproperties=*" : "";
             var queryHeader = $"{viewName}{extendedFilter}";
 
-            HttpClient client = new HttpClient();
-            client.DefaultRequestHeaders.Accept.Clear();
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
-            var url = new Uri(baseUrl + "/" + queryHeader);
-            HttpResponseMessage response = await client.GetAsync(url);
-
-            if (!response.IsSuccessStatusCode)
+            using (HttpClient client = new HttpClient())
             {
-                throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                client.DefaultRequestHeaders.Accept.Clear();
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
+                var url = new Uri(baseUrl + "/" + queryHeader);
+                using (HttpResponseMessage response = await client.GetAsync(url))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                    }
+                    return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
+                }
             }
-            return JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().Result);
         }
 
         public async Task<TResponse> PostTransactionApi<TRequest, TResponse>(string apiMethod, TRequest request,bool isPost = true) 
@@ -102,28 +111,33 @@ namespace EvlaVia.Prinetra.Library.API
         {
             var Receipt = await P21CloudToken.GetAccessToken(this.baseUrl, this.user, this.password, this.consumerKey, this.authMode);
 
-            HttpClient client = new HttpClient();
-            client.DefaultRequestHeaders.Accept.Clear();
-            client.DefaultRequestHeaders.Accept.Add(
-                new MediaTypeWithQualityHeaderValue("application/json"));
+            using (HttpClient client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.Accept.Clear();
+                client.DefaultRequestHeaders.Accept.Add(
+                    new MediaTypeWithQualityHeaderValue("application/json"));
 
-            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
-            var url = new Uri(baseUrl + "/" + apiMethod);
-            HttpResponseMessage response = null;
-            if (isPost)
-            {
-                response = await client.PostAsJsonAsync(url, request);
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + Receipt);
+                var url = new Uri(baseUrl + "/" + apiMethod);
+                HttpResponseMessage response = null;
+                if (isPost)
+                {
+                    response = await client.PostAsJsonAsync(url, request);
+                }
+                else
+                {
+                    response = await client.PutAsJsonAsync(url, request);
+                }
+
+                using (response)
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
+                    }
+                    return JsonConvert.DeserializeObject<TResponse>(response.Content.ReadAsStringAsync().Result);
+                }
             }
-            else
-            {
-                response = await client.PutAsJsonAsync(url, request);
-            }
-            
-            if (!response.IsSuccessStatusCode)
-            {
-                throw new Exception(Error.getErrorMessage(response.Content.ReadAsStringAsync().Result));
-            }
-            return JsonConvert.DeserializeObject<TResponse>(response.Content.ReadAsStringAsync().Result);
         }
     }
 }
