@@ -114,7 +114,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
                     if (invMasterExtended.UserDefinedFields != null)
                     {
                             dynamic ExpObject2 = JsonConvert.DeserializeObject<ExpandoObject>(invMasterExtended.UserDefinedFields.ToString(), new ExpandoObjectConverter());
-                            order.ERPEntities.Add(new EvlaViaEntity(default(EvlaViaEntityType)) { EntityName = "inv_mast_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(ExpObject2) });
+                            orderDetail.ERPEntities.Add(new EvlaViaEntity(default(EvlaViaEntityType)) { EntityName = "inv_mast_ud", EntityObject = DynamicEntityHelper.CreateEntityDapper(ExpObject2) });
                             invMasterExtended.UserDefinedFields = null;
                     }
 
@@ -158,6 +158,7 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
                 {
                     LogHelper.LogMessage("Changed Shipped Quantity for : " + detail.pick_ticket_no + " Line Number : " + detail.line_number);
                     orderDetail.ShipQty = changedItem.UnitQuantity;
+                    shipQty = Convert.ToDecimal(changedItem.UnitQuantity);
                 }
             }
             orderDetail.OrderQty = unitQty.ToString();
@@ -166,11 +167,6 @@ namespace EvlaVia.Prinetra.Library.API.PickTicket
             orderDetail.ItemCost = unitPrice.ToString();
             orderDetail.TotalLineCharge = orderDetail.ItemDiscPrice.Value * shipQty;
             orderDetail.TotalLineCost = decimal.Parse(orderDetail.ItemCost) * shipQty;
-            if (shipQty > 0 && unitQty > 0)
-            {
-                orderDetail.TotalLineCharge = shipQty * Convert.ToDecimal(headerLine.ExtendedPrice);
-                orderDetail.TotalLineCost = shipQty * Convert.ToDecimal(headerLine.ExtendedPrice);
-            }
         }
 
         private async Task PopulateOrder(Order order, evmetec_view_oe_pick_ticket pickTicket, OrderHeader oeHeader)
