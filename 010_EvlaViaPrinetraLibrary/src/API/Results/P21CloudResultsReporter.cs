@@ -424,7 +424,7 @@ namespace EvlaVia.Prinetra.Library.API.Results
                     Keys = new List<string> { "pick_ticket_no" }
                 };
                 var row2 = new Row();
-                row2.Edits.Add(new Edit { Name = "freight_out", Value = $"{shipResult.ShipmentInformation.ErpFreightCharge}" });
+                row2.Edits.Add(new Edit { Name = "freight_out", Value = Convert.ToString(shipResult.ShipmentInformation.ErpFreightCharge, CultureInfo.InvariantCulture) });
                 dataElement2.Rows.Add(row2);
                 transaction.DataElements.Add(dataElement2);
 
@@ -445,6 +445,7 @@ namespace EvlaVia.Prinetra.Library.API.Results
                 if (postRes == null)
                 {
                     LogHelper.LogMessage($"P21CloudResultsReporter.ReportPickTicketSpecialInstructions: API returned null result.", "", "ReportPickTicketSpecialInstructions");
+                    throw new InvalidOperationException("Shipping returned no transaction result.");
                 }
                 else
                 {
@@ -452,6 +453,7 @@ namespace EvlaVia.Prinetra.Library.API.Results
                     if (postRes.Summary != null && postRes.Summary.Failed > 0)
                     {
                         LogHelper.LogMessage($"P21CloudResultsReporter.ReportPickTicketSpecialInstructions: Failure message: {postRes.Messages?.FirstOrDefault() ?? string.Empty}", "", "ReportPickTicketSpecialInstructions");
+                        throw new InvalidOperationException("Shipping did not succeed: " + string.Join(Environment.NewLine, postRes.Messages ?? new List<string>()));
                     }
                 }
 
@@ -520,21 +522,27 @@ namespace EvlaVia.Prinetra.Library.API.Results
                     Keys = new List<string> { "pick_ticket_no" }
                 };
                 var row2 = new Row();
-                row2.Edits.Add(new Edit { Name = "freight_out", Value = $"{shipResult.ShipmentInformation.ErpFreightCharge}" });
+                row2.Edits.Add(new Edit { Name = "freight_out", Value = Convert.ToString(shipResult.ShipmentInformation.ErpFreightCharge, CultureInfo.InvariantCulture) });
                 dataElement2.Rows.Add(row2);
                 transaction.DataElements.Add(dataElement2);
 
                 var client = new P21CloudClient();
                 LogHelper.LogMessage($"P21CloudResultsReporter.ReportPickTicketUserDefinedFields: Posting transaction to P21Cloud API (Shipping)...", "", "ReportPickTicketUserDefinedFields");
 
+                TransactionResult? udfRes = null;
                 try
                 {
-                    await client.PostTransactionApi<TransactionRequest, object?>("uiserver0/api/v2/transaction", transactionRequest, true).ConfigureAwait(false);
+                    udfRes = await client.PostTransactionApi<TransactionRequest, TransactionResult>("uiserver0/api/v2/transaction", transactionRequest, true).ConfigureAwait(false);
                 }
                 catch (Exception apiEx)
                 {
                     LogHelper.LogMessage($"P21CloudResultsReporter.ReportPickTicketUserDefinedFields: API call failed: {apiEx}", "", "ReportPickTicketUserDefinedFields");
                     throw;
+                }
+
+                if (udfRes?.Summary != null && udfRes.Summary.Failed > 0)
+                {
+                    throw new InvalidOperationException("Shipping did not succeed: " + string.Join(Environment.NewLine, udfRes.Messages ?? new List<string>()));
                 }
 
                 LogHelper.LogMessage($"P21CloudResultsReporter.ReportPickTicketUserDefinedFields: Completed.", "", "ReportPickTicketUserDefinedFields");
