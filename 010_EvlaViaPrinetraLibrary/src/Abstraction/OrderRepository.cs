@@ -21,12 +21,15 @@ namespace EvlaVia.Prinetra.Library.Abstraction
             using (var connection = new SqlConnection(Config.ERP.Prinetra.GetADONetConnectionString()))
             {
                 var pOeHdr = connection.Query<dynamic>("select * from oe_hdr where order_no = @orderNo", new { orderNo = orderNo.ToString() }).FirstOrDefault();
+                if (pOeHdr == null)
+                    throw new InvalidOperationException("Order " + orderNo + " was not found.");
                 var pCustomerId = (decimal)pOeHdr.customer_id;
                 var pCustomer = connection.Query<dynamic>("select * from customer where customer_id = @customerId", new { customerId = pCustomerId }).FirstOrDefault();
 
                 PopulateCustomer(order, pCustomer);
-                PopulateOrder(connection, order, pOeHdr);
+                order.OrderId = pOeHdr.order_no;
                 PopulateOrderDetails(connection, order);
+                PopulateOrder(connection, order, pOeHdr);
 
                 #region OrderHeader (SourceEntity)
 
@@ -182,8 +185,8 @@ namespace EvlaVia.Prinetra.Library.Abstraction
                 detail.CusPartNumber = pOeLine.customer_part_number;
 
                 var pItemCost = 0m;
-                if (string.IsNullOrWhiteSpace(detail.ItemCost) && decimal.TryParse(detail.ItemCost, out pItemCost))
-                    detail.TotalLineCost = pItemCost * (string.IsNullOrWhiteSpace(detail.ShipQty) ? decimal.Parse(detail.ShipQty) : 0);
+                if (!string.IsNullOrWhiteSpace(detail.ItemCost) && decimal.TryParse(detail.ItemCost, out pItemCost))
+                    detail.TotalLineCost = pItemCost * (!string.IsNullOrWhiteSpace(detail.ShipQty) ? decimal.Parse(detail.ShipQty) : 0);
 
                 detail.IsCommodity = true;
 
