@@ -87,7 +87,7 @@ namespace EvlaVia.Prinetra.Library
                 }
                 else
                 {
-                    return InvalidOrder("Shipment Type: Pick Ticket (" + order.OrderId.ToString() + ") -- Cannot combine invoices with pick tickets");
+                    return InvalidOrder("Shipment Type: Pick Ticket (" + parentOrder.OrderId.ToString() + ") -- Cannot combine invoices with pick tickets");
                 }
             }
 
