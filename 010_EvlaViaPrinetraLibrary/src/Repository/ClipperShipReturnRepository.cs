@@ -109,7 +109,7 @@ namespace EvlaVia.Prinetra.Library.Repository
 
                 if (serviceNameLength > 21)
                 {
-                    serviceName = serviceName.Substring(0, 21).Trim();
+                    serviceName = serviceName.Substring(0, Math.Min(21, serviceName.Length)).Trim();
                 }
             }
 
