@@ -14,10 +14,13 @@ namespace EvlaVia.Prinetra.Library.Repository
 
         private bool isNewNoteIdInserted = true;
 
+        private long? lastNoteCounterNum;
+
         internal bool InsertNote(OrderNotesModel orderNotes)
         {
             using (var entities = new PrinetraEntities(Config.ERP.Prinetra.GetConnectionString()))
             {
+                isNewNoteIdInserted = true;
                 var noteId = GenerateNoteId();
 
                 if (!isNewNoteIdInserted)
@@ -77,6 +80,7 @@ namespace EvlaVia.Prinetra.Library.Repository
                     }
                 }
                 SetNotesCounter(entities, returnedNoteId);
+                returnedNoteId = lastNoteCounterNum;
 
                 return returnedNoteId;
             }
@@ -89,6 +93,7 @@ namespace EvlaVia.Prinetra.Library.Repository
             {
                 try
                 {
+                    lastNoteCounterNum = counter_num;
                     entities.evmetec_set_counter("NOTE", counter_num, true, false, false);
 
                     break;
