@@ -37,6 +37,11 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
             {
                 LogHelper.LogMessage("Changed Shipped Quantity for : " + detail.pick_ticket_no + " Line Number : " + detail.line_number);
                 orderDetail.ShipQty = changedLineItem.UnitQuantity;
+                decimal changedQuantity;
+                if (decimal.TryParse(orderDetail.ShipQty, out changedQuantity))
+                {
+                    printQuantity = changedQuantity;
+                }
             }
             orderDetail.OrderQty = orderQuantity.ToString();
             orderDetail.ItemPrice = unitPrice;
