@@ -80,7 +80,11 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
                 DateTime shippeddate = DateTime.Now;
                 if (!string.IsNullOrWhiteSpace(shipResult.ShipmentInformation.ShipDate))
                 {
-                    DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out shippeddate);
+                    DateTime parsedShipDate;
+                    if (DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out parsedShipDate))
+                    {
+                        shippeddate = parsedShipDate;
+                    }
                 }
                 transferShipment.print_date = shippeddate;
                 transferShipment.ship_date = shippeddate;
