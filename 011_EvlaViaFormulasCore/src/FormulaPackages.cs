@@ -57,10 +57,7 @@ namespace EvlaVia.Formulas.Core
         {
             try
             {
-                return EvlaVia.Configuration.SystemSetup.FormulaPackagesConfig.GetPackages()
-                    .Select(FormulaPackage.Parse)
-                    .Where(p => p != null)
-                    .ToList();
+                return ReadAll();
             }
             catch (Exception ex)
             {
@@ -71,6 +68,14 @@ namespace EvlaVia.Formulas.Core
                 }
                 return new List<FormulaPackage>();
             }
+        }
+
+        private static List<FormulaPackage> ReadAll()
+        {
+            return EvlaVia.Configuration.SystemSetup.FormulaPackagesConfig.GetPackages()
+                .Select(FormulaPackage.Parse)
+                .Where(p => p != null)
+                .ToList();
         }
 
         public static List<string> GetSources()
@@ -318,7 +323,7 @@ namespace EvlaVia.Formulas.Core
 
             // The packages the user installed are resolved again together with the new one,
             // so that all of them settle on versions which fit them all.
-            var installed = GetAll()
+            var installed = ReadAll()
                 .Where(p => !p.IsDependency && !string.Equals(p.Id, packageId, StringComparison.OrdinalIgnoreCase))
                 .Select(p => new PackageIdentity(p.Id, NuGetVersion.Parse(p.Version)))
                 .ToList();
@@ -354,7 +359,7 @@ namespace EvlaVia.Formulas.Core
 
         public static void Uninstall(string packageId)
         {
-            var all = GetAll();
+            var all = ReadAll();
             var map = all.GroupBy(p => p.Id, StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(p => p.Key, p => p.First(), StringComparer.OrdinalIgnoreCase);
 
