@@ -41,7 +41,7 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 		/// Compares Mode against enum member names by exact, case-sensitive string equality. With
 		/// no stored mode, Mode returns Logistics, which gives the logistics host over https, and
 		/// Integration gives the integration host over https. Any other text, such as integration in lower
-		/// case, falls through to the integration host over plain http. This property is read-only,
+		/// case, falls through to the integration host over https. This property is read-only,
 		/// so change the address by setting Mode.
 		/// </summary>
 		public string ServiceLocation
@@ -50,7 +50,7 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 			{
 				// Starts from the fallback address and overwrites it only when Mode matches one of
 				// the two enum names.
-				string serviceLocation = "http://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
+				string serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
 				if (Mode == BanyanShipmentMode.Integration.ToString())
 				{
 					serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
