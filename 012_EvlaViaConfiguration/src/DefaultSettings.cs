@@ -26,6 +26,7 @@ namespace EvlaVia.Configuration
             {
                 var n = Convert.ToInt32(TID);
                 n--;
+                if (n < 0) { n = 9998; }
                 return n.ToString().PadLeft(4, '0');
             } 
         }
