@@ -137,7 +137,7 @@ namespace EvlaVia.Configuration.ERP
             if (!erpDataSource.IsWindowsAuthentication)
             {
                 var password = erpDataSource.Password;
-                if (erpDataSource.Password.StartsWith("enc_"))
+                if (password != null && password.StartsWith("enc_"))
                 {
                     password = Common.Helpers.EncryptionHelper.Decrypt(erpDataSource.Password.Replace("enc_", ""));
                 }
@@ -182,7 +182,7 @@ namespace EvlaVia.Configuration.ERP
             if (!erpDataSource.IsWindowsAuthentication)
             {
                 var password = erpDataSource.Password;
-                if (erpDataSource.Password.StartsWith("enc_"))
+                if (password != null && password.StartsWith("enc_"))
                 {
                     password = Common.Helpers.EncryptionHelper.Decrypt(erpDataSource.Password.Replace("enc_", ""));
                 }
