@@ -95,6 +95,8 @@ namespace EvlaVia.Configuration.Entities.Models
             {
                 try
                 {
+                    if (ErrorMessage == null)
+                        return ErrorMessage;
                     var errorJson = JObject.Parse(ErrorMessage);
                     var firstMessage = errorJson["response"]?["errors"]?.First?["message"];
                     return firstMessage?.ToString() ?? ErrorMessage;
