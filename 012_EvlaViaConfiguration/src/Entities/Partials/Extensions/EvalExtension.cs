@@ -65,7 +65,10 @@ namespace EvlaVia.Configuration.Entities.Partials.Extensions
         public static DateTime EvalDateTime(this IExtension extension, string expression)
         {
             DateTime result = DateTime.Now;
-            DateTime.TryParse(EvalString(expression, extension), out result);
+            if (!DateTime.TryParse(EvalString(expression, extension), out result))
+            {
+                result = DateTime.Now;
+            }
 
             return result;
         }
