@@ -70,10 +70,13 @@ namespace EvlaVia.Configuration.Entities
             {
                 this.InitializeObjects();
             }
-            ShipmentInformation.ParentOrderId = ParentOrder.OrderId;
-            ShipmentInformation.ParentPoNumber1 = this.ParentOrder.PoNumber1;
-            ShipmentInformation.ParentPoNumber2 = this.ParentOrder.PoNumber2;
-            ShipmentInformation.ParentCustomerNumber = this.ParentOrder.CustomerNumber;
+            if (ParentOrder != null)
+            {
+                ShipmentInformation.ParentOrderId = ParentOrder.OrderId;
+                ShipmentInformation.ParentPoNumber1 = this.ParentOrder.PoNumber1;
+                ShipmentInformation.ParentPoNumber2 = this.ParentOrder.PoNumber2;
+                ShipmentInformation.ParentCustomerNumber = this.ParentOrder.CustomerNumber;
+            }
             this.InitializePONumbers();
             this.GetCummulativeFields();
         }
