@@ -84,6 +84,7 @@ namespace EvlaVia.Configuration.Helpers
             catch (Exception e)
             {
                 LogHelper.LogMessage(e.ToString(), "", "GetDataTable");
+                throw;
             }
 
             return dtbl;
@@ -138,7 +139,7 @@ namespace EvlaVia.Configuration.Helpers
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(), "", "GetFieldValue");
-                result = "";
+                throw;
             }
 
             return result;
