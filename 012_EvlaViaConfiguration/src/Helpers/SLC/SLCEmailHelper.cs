@@ -70,7 +70,7 @@ namespace EvlaVia.Configuration.Helpers.SLC
                     eodEmailMessage.Ord_FreightChargeTerms = order.FreightChargeTerms;
                     eodEmailMessage.Ord_FreightChargeType = order.FreightChargeType;
                     eodEmailMessage.Ord_FreightCostType = order.FreightCostType;
-                    eodEmailMessage.FreightTerms = order.FreightPayAcct ;
+                    eodEmailMessage.FreightTerms = order.FreightChargeTerms ;
                     eodEmailMessage.Ord_DeliveryTerms = order.DeliveryTerms;
                     eodEmailMessage.Ord_SalespersonEmail = order.SalespersonEmail;
                     eodEmailMessage.Ord_Branch = order.Branch;
@@ -137,11 +137,6 @@ namespace EvlaVia.Configuration.Helpers.SLC
             if (externalProcessing)
             {
                 file = packingSlipConfig.TargetFolder + @"\" + packingSlipConfig.ReportName+".zip";
-            }
-            else if (isCrystalReport && !string.IsNullOrWhiteSpace(packingSlipConfig.ReportPath))
-            {
-                // Crystal reports are attached straight from their configured path, without re-exporting.
-                file = packingSlipConfig.ReportPath;
             }
             else
             {
