@@ -71,7 +71,7 @@ namespace EvlaVia.Configuration.Helpers.SLC
                 eodEmailMessage.Ord_FreightChargeTerms = order.FreightChargeTerms;
                 eodEmailMessage.Ord_FreightChargeType = order.FreightChargeType;
                 eodEmailMessage.Ord_FreightCostType = order.FreightCostType;
-                eodEmailMessage.FreightTerms = order.FreightPayAcct;
+                eodEmailMessage.FreightTerms = order.FreightChargeTerms;
                 eodEmailMessage.Ord_DeliveryTerms = order.DeliveryTerms;
                 eodEmailMessage.Ord_SalespersonEmail = order.SalespersonEmail;
                 eodEmailMessage.Ord_Branch = order.Branch;
