@@ -217,7 +217,7 @@ namespace EvlaVia.Configuration.Mappers
             })
             .ForMember(slc => slc.ItemWeight, orderDetail =>
             {
-                orderDetail.MapFrom(src => ConvertIntoNullableDecimal(src.ItemVolume));
+                orderDetail.MapFrom(src => ConvertIntoNullableDecimal(src.ItemWeight));
             })
             .ForMember(slc => slc.ItemVolume, orderDetail =>
             {
@@ -259,7 +259,7 @@ namespace EvlaVia.Configuration.Mappers
             })
             .ForMember(slc => slc.ItemWeight, orderDetail =>
             {
-                orderDetail.MapFrom(src => ConvertIntoNullableDecimal(src.ItemVolume));
+                orderDetail.MapFrom(src => ConvertIntoNullableDecimal(src.ItemWeight));
             })
             .ForMember(slc => slc.ItemVolume, orderDetail =>
             {
@@ -290,7 +290,7 @@ namespace EvlaVia.Configuration.Mappers
             {
                 eodSiteClose.MapFrom(src => src.EODSiteClose_Id);
             })
-            .ForMember(slc => slc.SLCEvent_Id, eodSiteClose =>
+            .ForMember(slc => slc.SLCShipmentInformation_Id, eodSiteClose =>
             {
                 eodSiteClose.MapFrom(src => src.EODShipmentInformation_Id);
             });            
