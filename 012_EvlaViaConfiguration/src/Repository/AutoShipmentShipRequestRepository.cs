@@ -93,6 +93,12 @@ namespace EvlaVia.Configuration.Repository
                     else
                     {
                         var shipRequest = context.ShipRequests.FirstOrDefault(p => p.Id == model.ShipRequest_Id);
+                        if (shipRequest == null)
+                        {
+                            model.Id = -1;
+                            model.ServiceName = model.IsInternationalStr = model.IsMultiOrderStr = model.Status = "N/A";
+                            continue;
+                        }
                         var shipmentInformation = context.ShipmentInformations.FirstOrDefault(p => p.ShipRequest_Id == model.ShipRequest_Id);
                         var firstOrder = context.Orders.FirstOrDefault(p => p.ShipRequest_Id == model.ShipRequest_Id && p.IsParent == true);
 
