@@ -542,10 +542,12 @@ namespace EvlaVia.Configuration.Repository
                     }
                     catch { }
                 }
+                throw;
             }
             catch (Exception ex)
             {
                 LogHelper.LogMessage("BackupRestoreRepository.ClearDB(): " + ex.ToString(), "", "ClearDB");
+                throw;
             }
         }
     }
