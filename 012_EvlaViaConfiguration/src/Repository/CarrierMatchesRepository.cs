@@ -361,6 +361,11 @@ namespace EvlaVia.Configuration.Repository
             {
                 var carrierMatchFromDB = ctx.CarrierMatches.FirstOrDefault(p => p.Id == carrierMatch.Id);
 
+                if (carrierMatchFromDB == null)
+                {
+                    return;
+                }
+
                 carrierMatchFromDB.Match = carrierMatch.Match;
                 carrierMatchFromDB.CarrierService_Id = carrierMatch.CarrierService_Id;
                 carrierMatchFromDB.Package_Id = carrierMatch.Package_Id;
