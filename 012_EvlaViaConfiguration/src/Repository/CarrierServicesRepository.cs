@@ -119,6 +119,10 @@ namespace EvlaVia.Configuration.Repository
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var carrierServiceEntity = context.CarrierServices.FirstOrDefault(p => p.Id == carrierService.Id);
+                if (carrierServiceEntity == null)
+                {
+                    return;
+                }
 
                 carrierServiceEntity.ServiceName = carrierService.ServiceName;
 
