@@ -80,7 +80,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var ctx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                ctx.Database.ExecuteSqlCommand("DELETE FROM SQLITE_SEQUENCE WHERE NAME = 'CountryCode'");
+                ctx.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('CountryCode', RESEED, 0)");
             }
         }
 
