@@ -213,7 +213,7 @@ namespace EvlaVia.Configuration.Repository
                         var erpDataSource = reportDataSource.ERPDataSource;
                         var decryptedPassword = erpDataSource.Password;
                         //Decrypt Password
-                        if (decryptedPassword.StartsWith("enc_"))
+                        if (decryptedPassword != null && decryptedPassword.StartsWith("enc_"))
                         {
                             decryptedPassword = Common.Helpers.EncryptionHelper.Decrypt(decryptedPassword.Replace("enc_", ""));
                         }
