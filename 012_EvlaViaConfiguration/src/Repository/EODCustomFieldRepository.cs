@@ -108,6 +108,8 @@ namespace EvlaVia.Configuration.Repository
             using (EvlaViaDBContext ent = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var model = ent.EODCustomFields.FirstOrDefault(p => p.Id == eodCustomField.Id);
+                if (model == null)
+                    return;
                 model.TableName = eodCustomField.TableName;
                 model.FieldName = eodCustomField.FieldName;
                 model.FieldValue = eodCustomField.FieldValue;
