@@ -20,7 +20,8 @@ namespace EvlaVia.Configuration.Repository
                         ERPEntity entity = new ERPEntity();
                         entity.ShipRequest_Id = shipRequestId;
                         entity.EntityName = item.EntityName;
-                        int count = ((object)item.EntityObject).GetType().GetProperties().Count();
+                        var members = ((object)item.EntityObject) as IDictionary<string, object>;
+                        int count = members != null ? members.Count : ((object)item.EntityObject).GetType().GetProperties().Count();
                         if (count >= 1)
                         {
                             entity.EntitySerialized = JsonSerializationHelper.SerializeExpandoObject(item.EntityObject);
