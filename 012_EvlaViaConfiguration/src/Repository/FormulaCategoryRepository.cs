@@ -157,6 +157,10 @@ namespace EvlaVia.Configuration.Repository
             using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var exist = _dbContext.FormulaCategories.FirstOrDefault(p => p.Id == formulaCategory.Id);
+                if (exist == null)
+                {
+                    return;
+                }
                 exist.CategoryName = formulaCategory.CategoryName;
 
                 _dbContext.SaveChanges();
