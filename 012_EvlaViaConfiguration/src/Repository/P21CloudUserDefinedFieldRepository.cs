@@ -69,6 +69,7 @@ namespace EvlaVia.Configuration.Repository
             using (var _context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var existing = _context.P21CloudUserDefinedField.FirstOrDefault(p => p.Id == p21UDF.Id);
+                if (existing == null) return;
                 existing.P21CloudField = p21UDF.P21CloudField;
                 existing.EvlaViaField = p21UDF.EvlaViaField;
 
