@@ -221,8 +221,6 @@ namespace EvlaVia.Configuration.Repository.SQLite
             {
                 var erpRepo_SQLite = new ERPDataSourceRepository_SQLite();
                 var sLCERPConnection_SQLite = erpRepo_SQLite.GetSLCLiveConnection();
-                //Clear existing values in configuration db to load from the backup db      
-                ClearDB(connectionString, isRestoreFromCloud);
 
                 var lstAccount = new List<Account_SQLite>();
                 var lstApiAccount = new List<ApiAccount_SQLite>();
@@ -284,6 +282,9 @@ namespace EvlaVia.Configuration.Repository.SQLite
                 lstUspsRole = PopulateTable(backupData, new UspsRole_SQLite().GetType(), "UspsRole").Cast<UspsRole_SQLite>().ToList();
                 lstEvlaViaClass = PopulateTable(backupData, new EvlaViaClass_SQLite().GetType(), "EvlaViaClass").Cast<EvlaViaClass_SQLite>().ToList();
                 lstFolder = PopulateTable(backupData, new Folder_SQLite().GetType(), "Folder").Cast<Folder_SQLite>().ToList();
+
+                //Clear existing values in configuration db to load from the backup db
+                ClearDB(connectionString, isRestoreFromCloud);
 
                 using (var context = new ConfigContext_SQLite(connectionString))
                 {                  
@@ -399,7 +400,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                             {
                                 foreach (var formulaPath in formulaFoldersPath)
                                 {
-                                    item.DocumentText = item.DocumentText.Replace(formulaPath, @"SLLib.GetBasePath()");
+                                    item.DocumentText = item.DocumentText.Replace(formulaPath, @"SLLib.GetBasePath() + """);
                                 }
                             }
                             formula.FormulaDocuments.Add(item);
