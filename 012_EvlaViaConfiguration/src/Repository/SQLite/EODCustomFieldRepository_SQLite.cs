@@ -58,7 +58,10 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
-                context.EODCustomFields.Remove(context.EODCustomFields.FirstOrDefault(p => p.TableName == tableName && p.FieldName == fieldName));
+                var customField = context.EODCustomFields.FirstOrDefault(p => p.TableName == tableName && p.FieldName == fieldName);
+                if (customField == null)
+                    return;
+                context.EODCustomFields.Remove(customField);
                 context.SaveChanges();
             }
         }
