@@ -185,7 +185,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                 data = data.Where(p => p.FormulaType == formulaType);
             }
 
-            var lst = data.OrderBy(p => p.Id).ToList();
+            var lst = data.ToList();
             formulaList.Clear();
 
             foreach (var item in lst)
