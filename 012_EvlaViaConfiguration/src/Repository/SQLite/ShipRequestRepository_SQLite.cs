@@ -71,7 +71,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
                 context.InternationalGoods.AddRange(shipRequest.InternationalGoods);
                 context.ShipFroms.Add(shipRequest.ShipFrom);
                 context.ShipToes.Add(shipRequest.ShipTo);
-                context.SaveChangesAsync();
+                context.SaveChanges();
             }
         }
 
