@@ -79,7 +79,7 @@ namespace EvlaVia.Configuration.Repository
                 throw ex;
             }
         }
-        private async void InsertIntoConfigurationDB(Entities.ShipRequest shipRequest)
+        private void InsertIntoConfigurationDB(Entities.ShipRequest shipRequest)
         {
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
@@ -93,7 +93,7 @@ namespace EvlaVia.Configuration.Repository
                 context.SLShipFroms.Add(shipRequest.ShipFrom);
                 context.ShipToes.Add(shipRequest.ShipTo);
 
-                await context.SaveChangesAsync();
+                context.SaveChanges();
             }
         }
         public void InsertIntoConfigurationDB(Entities.ShipRequest shipRequest, Entities.ShipResult shipResult)
