@@ -54,9 +54,9 @@ namespace EvlaVia.Configuration.SystemSetup.DeviceSetup
         {
             get
             {
-                // The fallback "None" parses to the StopBits.None member, under the same
+                // The fallback "One" parses to the StopBits.One member, under the same
                 // case-insensitive rules as Parity.
-                var val = Config.GetKeyValue(StopBitsPropName, "None");
+                var val = Config.GetKeyValue(StopBitsPropName, "One");
                 return (StopBits)System.Enum.Parse(typeof(StopBits), val, true);
             }
             set => Config.SetKeyValue(StopBitsPropName, value.ToString());
