@@ -60,8 +60,9 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
             labelRequest.ShipToAddress.CountryCode = "US";
 
             labelRequest.PackageDetail = new PackageDetails();
-            labelRequest.PackageDetail.Packages = new PackageInfo[1];
+            labelRequest.PackageDetail.Packages = new PackageInfo[] { new PackageInfo() };
             labelRequest.PackageDetail.Packages[0].SpecialServices = new SpecialServicesData();
+            labelRequest.PackageDetail.Packages[0].SpecialServices.DangerousGoodsData = new DangerousGoodsInfo();
 
             labelRequest.PackageDetail.Packages.FirstOrDefault().SpecialServices.DangerousGoodsData.DangerousGoodsTypeCode = DangerousGoodsCodes.ORMD;
             PackageInfo package = labelRequest.PackageDetail.Packages.FirstOrDefault();
@@ -71,7 +72,7 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
                 package.SpecialServices.DangerousGoodsData = new DangerousGoodsInfo();
                 package.SpecialServices.DangerousGoodsData.DangerousGoodsTypeCode = DangerousGoodsCodes.ORMD;
                 package.SpecialServices.DangerousGoodsData.EmergencyContactNumber = "1112223333";
-                package.SpecialServices.SpecialServicesTypes[0] = SpecialServicesType.DANGEROUS_GOODS;
+                package.SpecialServices.SpecialServicesTypes = new[] { SpecialServicesType.DANGEROUS_GOODS };
             }
             //end of special services
 
@@ -95,13 +96,25 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
             labelRequest.PackageDimensions.LengthInches = 2;
             labelRequest.WeightLbs = 12M;
 
-            var response = client.GetLabel(labelRequest);
+            try
+            {
+                var response = client.GetLabel(labelRequest);
 
-            var hasErrors = response.Errors.Length > 0;
+                var hasErrors = response.Errors.Length > 0;
+                if (hasErrors)
+                {
+                    throw new InvalidOperationException("The label service returned errors: " + string.Join("; ", response.Errors));
+                }
 
-            File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + "Logs/FirstMileLabel", response.LabelImage);
+                File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + "Logs/FirstMileLabel", response.LabelImage);
 
-            client.Close();
+                client.Close();
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
         }
 
         /// <summary>
@@ -160,11 +173,19 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
             labelRequest.PackageDimensions.LengthInches = 2;
             labelRequest.WeightLbs = 2;
 
-            var response = client.GetLabel(labelRequest);
+            try
+            {
+                var response = client.GetLabel(labelRequest);
 
-            var hasErrors = response.Errors.Length > 0;
+                var hasErrors = response.Errors.Length > 0;
 
-            client.Close();
+                client.Close();
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
         }
     }
 }
