@@ -12,6 +12,9 @@ namespace EvlaVia.WPF.UserControls.Prompts.Controls
 {
     public class EvlaViaTextBox : TextBox
     {
+        private Brush _originalBorderBrush;
+        private bool _isMarkedInvalid;
+
         /// <summary>
         /// Sets up if this textbox is required or not.
         /// If set as true, it validates the text is not empty or whitespace.
@@ -69,11 +72,22 @@ namespace EvlaVia.WPF.UserControls.Prompts.Controls
 
                 if (invalid)
                 {
+                    if (!_isMarkedInvalid)
+                    {
+                        _originalBorderBrush = this.BorderBrush;
+                        _isMarkedInvalid = true;
+                    }
                     this.BorderBrush = Brushes.Red; // Set red border for invalid input
                     // Focus is requested by the getter itself, so every read of IsInvalid on a
                     // failing box moves focus to it.
                     Focus();
                     return true;
+                }
+
+                if (_isMarkedInvalid)
+                {
+                    this.BorderBrush = _originalBorderBrush;
+                    _isMarkedInvalid = false;
                 }
 
                 return false;
