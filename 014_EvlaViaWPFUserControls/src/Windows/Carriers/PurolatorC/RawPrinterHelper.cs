@@ -165,9 +165,21 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
 
                 using (var proc = Process.Start(psi))
                 {
-                    if (proc != null && !proc.WaitForExit(60000))
+                    if (proc == null)
+                    {
+                        errors.Add(new ErrorModel { Description = $"PDF print process did not start for printer '{printerName}'." });
+                        return false;
+                    }
+                    if (!proc.WaitForExit(60000))
                     {
                         try { proc.Kill(); } catch { }
+                        errors.Add(new ErrorModel { Description = $"PDF print process timed out for printer '{printerName}'." });
+                        return false;
+                    }
+                    if (proc.ExitCode != 0)
+                    {
+                        errors.Add(new ErrorModel { Code = proc.ExitCode.ToString(), Description = $"PDF print process failed for printer '{printerName}'." });
+                        return false;
                     }
                 }
 
