@@ -370,6 +370,10 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
             {
                 e.CancelCommand();
             }
+            else
+            {
+                e.DataObject = new DataObject(DataFormats.UnicodeText, pasted.Trim());
+            }
         }
 
         // Space still types a space even with the digits-only filter - a lone space is not a value.
