@@ -84,7 +84,15 @@ namespace EvlaVia.WPF.UserControls.Windows
                 var timeoutInMs = this.timeout.Value * 1000;
 
                 // Apply a timeout
-                await this.TimeoutAfter(this.task(), timeoutInMs);
+                try
+                {
+                    await this.TimeoutAfter(this.task(), timeoutInMs);
+                }
+                catch (TimeoutException)
+                {
+                    this.lblLoadingText.Content = "Task has timed out.";
+                    this.CloseWindow();
+                }
             }
             else
             {
