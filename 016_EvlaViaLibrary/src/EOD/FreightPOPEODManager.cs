@@ -34,6 +34,11 @@ namespace EvlaVia.Library.EOD
                 return;
             }
             var accessToken = GetAccessToken();
+            if (string.IsNullOrEmpty(accessToken))
+            {
+                LogHelper.SLCLogMessage("FreightPop access token not available for EODShipmentInformation Id : " + eodShipmentInformation.Id);
+                return;
+            }
             var result = ApiClient.GetJson<GetShipmentResponse>(FreightPopLTLUrlHelper.Url, string.Format("shipment/getShipment?id={0}&type={1}", eodShipmentInformation.ParentOrderId, "4"), accessToken);
             if (result == null)
                 return;
@@ -182,12 +187,13 @@ namespace EvlaVia.Library.EOD
             {
                 trackingNumber = currentValue.TrackingNumbers.FirstOrDefault();
             }
-            bool bolMatch = eodShipmentInformation.BolNumber == bolValue || eodShipmentInformation.BolNumber.Trim().ToLower() == bolValue.ToLower();
+            bool bolMatch = eodShipmentInformation.BolNumber == bolValue || (eodShipmentInformation.BolNumber ?? "").Trim().ToLower() == (bolValue ?? "").ToLower();
+            bool trackingMatch = (proNumber ?? "") == (trackingNumber ?? "").Trim().ToLower();
             bool carrierNameMatch = eodShipmentInformation.CarrierName.Trim().ToLower() == currentValue.Carrier.Name.Trim().ToLower();
             bool carrierServiceMatch = eodShipmentInformation.CarrierServiceName.Trim().ToLower() == currentValue.Carrier.Service.Name.Trim().ToLower();
             bool weightMatch = eodShipmentInformation.Weight == totalWeight;
 
-            if (bolMatch && carrierNameMatch && carrierServiceMatch && weightMatch)
+            if (bolMatch && carrierNameMatch && carrierServiceMatch && weightMatch && trackingMatch)
                 return true;
             else
                 return false;
@@ -227,9 +233,9 @@ namespace EvlaVia.Library.EOD
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //ignore
+                LogHelper.SLCLogMessage("FreightPop token request failed: " + ex.Message);
             }
             return accessToken;
         }
