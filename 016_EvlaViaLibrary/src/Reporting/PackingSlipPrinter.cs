@@ -135,6 +135,18 @@ namespace EvlaVia.Library.Reporting
                                 dataSourceType
                             );
                         }
+                        else
+                        {
+                            reportsHelper.PrintAndExport(
+                               reportType,
+                               packingSlipConfig.ReportPath,
+                               targetPrinter,
+                               lstReportParameter,
+                               numberOfCopies,
+                               lstReportDataSources,
+                               packingSlipConfig.TargetFolder,
+                               pdfFileName);
+                        }
                     }
                     else //multiple subreports from different databases
                     {
