@@ -56,12 +56,12 @@ namespace EvlaVia.Library.SLC
                         Message = description
                     });
 
-                    List<SLCShipmentInformation> selectedSLCShipmentInformations = slcShipmentInformations.Where(p =>
+                    List<SLCShipmentInformation> selectedSLCShipmentInformations = slcShipmentInformations.Where(p => p.IsVoidIndicator == false && (
                         p.Email1 == email ||
                         p.Email2 == email ||
                         p.Email3 == email ||
                         p.Email4 == email ||
-                        p.Email5 == email
+                        p.Email5 == email)
                     ).ToList();
 
                     ShipRequest shipRequest = new ShipRequest { SLCShipmentInformations = selectedSLCShipmentInformations };
