@@ -28,6 +28,7 @@ namespace EvlaVia.Library.SLC
 
         public void PerformEndOfDayAndCloseout(bool isFormula, string closeoutFormulaName, DateTime closeoutDate, IProgress<ProgressReportModel> Progress)
         {
+            bool isCompleted = false;
             try
             {
                 ltlCloseoutManager.LTLCloseout(Progress);
@@ -38,15 +39,17 @@ namespace EvlaVia.Library.SLC
 
                 if (slcShipmentInformations.Count < 1)
                 {
+                    isCompleted = true;
                     return;
                 }
 
                 consolidatedEmailsManager.PerformConsolidation(slcShipmentInformations, Progress);
                 closeoutManager.Closeout(isFormula, closeoutFormulaName, slcShipmentInformations, Progress);
+                isCompleted = true;
             }
             finally
             {
-                Progress.Report(new ProgressReportModel { Value = 100, Message = "The entire Closeout process has been completed.", IsError = false, IsDone = true });
+                Progress.Report(new ProgressReportModel { Value = 100, Message = isCompleted ? "The entire Closeout process has been completed." : "The Closeout process has failed.", IsError = !isCompleted, IsDone = true });
             }
         }
 
