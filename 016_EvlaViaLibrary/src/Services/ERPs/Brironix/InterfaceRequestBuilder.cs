@@ -155,7 +155,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
             shipRequest.ShipmentInformation.CarrierFreightPayTerms = requestFromBrironix.PackInfo[0].IsPayFlagNull() ? string.Empty : requestFromBrironix.PackInfo[0].PayFlag.Trim();
             shipRequest.ShipmentInformation.FreightPayTerms = TranslateBrironixPayFlag(shipRequest.ShipmentInformation.CarrierFreightPayTerms);
             shipRequest.ShipmentInformation.FreightPayAccount = requestFromBrironix.MasterPackInfo[0].IsPayAccountNull() ? string.Empty : requestFromBrironix.MasterPackInfo[0].PayAccount.Trim();
-            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsPayBTCountryNull() ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
+            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsNull(requestFromBrironix.PackInfo.ReferenceNotesColumn) ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
             shipRequest.ShipmentInformation.IsSaturdayDel = !requestFromBrironix.PackInfo[0].IsSaturdayDeliveryFlagNull() && requestFromBrironix.PackInfo[0].SaturdayDeliveryFlag;
             shipRequest.ShipmentInformation.IsResidential = !requestFromBrironix.PackInfo[0].IsResidentialDeliveryFlagNull() && requestFromBrironix.PackInfo[0].ResidentialDeliveryFlag;
             shipRequest.Parcels = new List<Parcel>();
@@ -284,7 +284,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
             shipRequest.ShipmentInformation.CarrierFreightPayTerms = requestFromBrironix.PackInfo[0].IsPayFlagNull() ? string.Empty : requestFromBrironix.PackInfo[0].PayFlag.Trim();
             shipRequest.ShipmentInformation.FreightPayTerms = TranslateBrironixPayFlag(shipRequest.ShipmentInformation.CarrierFreightPayTerms);
             shipRequest.ShipmentInformation.FreightPayAccount = requestFromBrironix.PackInfo[0].IsPayAccountNull() ? string.Empty : requestFromBrironix.PackInfo[0].PayAccount.Trim();
-            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsPayBTCountryNull() ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
+            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsNull(requestFromBrironix.PackInfo.ReferenceNotesColumn) ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
             shipRequest.ShipmentInformation.IsSaturdayDel = !requestFromBrironix.PackInfo[0].IsSaturdayDeliveryFlagNull() && requestFromBrironix.PackInfo[0].SaturdayDeliveryFlag;
             shipRequest.ShipmentInformation.IsResidential = !requestFromBrironix.PackInfo[0].IsResidentialDeliveryFlagNull() && requestFromBrironix.PackInfo[0].ResidentialDeliveryFlag;
             shipRequest.Parcels = new List<Parcel>();
@@ -413,7 +413,7 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
             shipRequest.ShipmentInformation.CarrierFreightPayTerms = requestFromBrironix.PackInfo[0].IsPayFlagNull() ? string.Empty : requestFromBrironix.PackInfo[0].PayFlag.Trim();
             shipRequest.ShipmentInformation.FreightPayTerms = TranslateBrironixPayFlag(shipRequest.ShipmentInformation.CarrierFreightPayTerms);
             shipRequest.ShipmentInformation.FreightPayAccount = requestFromBrironix.PackInfo[0].IsPayAccountNull() ? string.Empty : requestFromBrironix.PackInfo[0].PayAccount.Trim();
-            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsPayBTCountryNull() ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
+            shipRequest.ShipmentInformation.SpecialInstructionsForDelivery = requestFromBrironix.PackInfo[0].IsNull(requestFromBrironix.PackInfo.ReferenceNotesColumn) ? string.Empty : requestFromBrironix.PackInfo[0].ReferenceNotes.Trim();
             shipRequest.ShipmentInformation.IsSaturdayDel = !requestFromBrironix.PackInfo[0].IsSaturdayDeliveryFlagNull() && requestFromBrironix.PackInfo[0].SaturdayDeliveryFlag;
             shipRequest.ShipmentInformation.IsResidential = !requestFromBrironix.PackInfo[0].IsResidentialDeliveryFlagNull() && requestFromBrironix.PackInfo[0].ResidentialDeliveryFlag;
 
