@@ -39,6 +39,8 @@ namespace EvlaVia.Library.Services.ERPs.EVMETEC
             catch (Exception ex)
             {
                 LogHelper.LogMessage($"{ex.ToString()}", "", System.Reflection.MethodInfo.GetCurrentMethod().Name);
+                ascServiceHost?.Abort();
+                ascServiceHost = null;
                 return false;
             }
             return true;
