@@ -45,7 +45,7 @@ namespace EvlaVia.Library.Services.PackingIntegration
             return response;
         }
 
-        public void StartService()
+        public bool StartService()
         {
             try
             {
@@ -59,7 +59,11 @@ namespace EvlaVia.Library.Services.PackingIntegration
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(),"", "StartService");
+                serviceHost?.Abort();
+                serviceHost = null;
+                return false;
             }
+            return true;
         }
 
         public void StopService()
