@@ -199,7 +199,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
 
             if (String.IsNullOrWhiteSpace(clientId) || String.IsNullOrWhiteSpace(tenantId))
             {
-                return new EntraConfig { IsEnabled = configModel.IsEnabled };
+                return new EntraConfig { IsEnabled = false };
             }
 
             if (String.IsNullOrWhiteSpace(scope))
