@@ -151,6 +151,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                 string trackingServiceCode = request.PackingInfo.Carrier?.CarrierName;
 
                 List<CarrierVoid_SQLite> cartonsForVoiding = new List<CarrierVoid_SQLite>();
+                bool cancelFailed = false;
 
                 foreach (Configuration.Models.Pack.Requests.Carton cartonRequest in request.PackingInfo.CartonList)
                 {
@@ -184,6 +185,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                             $"Exception while processing carton {cartonRequest.UCCId}:{Environment.NewLine}{ex}",
                             "",
                             "HandleCancelShipment");
+                        cancelFailed = true;
                     }
                 }
 
@@ -201,16 +203,17 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                             $"Exception while performing voiding:{Environment.NewLine}{ex}",
                             "",
                             "HandleCancelShipment");
+                        cancelFailed = true;
                     }
                 }
 
                 PostShipmentResponse postShipmentResponse = new PostShipmentResponse
                 {
                     Response = "PostShipment",
-                    IsSuccess = true,
+                    IsSuccess = !cancelFailed,
                     IsCancel = request.IsCancel,
                     IsRepost = request.IsRepost,
-                    ErrorMessage = null
+                    ErrorMessage = cancelFailed ? "Shipment cancellation failed" : null
                 };
 
                 // Cache the populated response so the PostVoidPackedShipment formula and
