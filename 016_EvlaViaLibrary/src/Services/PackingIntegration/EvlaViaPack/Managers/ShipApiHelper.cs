@@ -23,7 +23,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Managers
                 if (!orderManager.IsOrderLoaded)
                 {
                     shipRequest.ErrorMessage = "Order not loaded";
-                    return null;
+                    return shipRequest;
                 }
 
                 order.IsParent = true;
