@@ -105,7 +105,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.RiteSCAN
                         if (iWriteBuffer == 0)
                             return;
                         string request = Encoding.ASCII.GetString(bytes, 0, iWriteBuffer);
-                        if (!int.TryParse(request, out shipmentId))
+                        if (!int.TryParse(request, out shipmentId) || shipmentId <= 0)
                         {
                             response = "Invalid Shipment Id";
                         }
