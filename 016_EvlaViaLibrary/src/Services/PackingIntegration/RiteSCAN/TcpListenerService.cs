@@ -99,7 +99,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.RiteSCAN
                             return;
                         }
                         string clientMessage = Encoding.ASCII.GetString(buffer, 0, bytesRead);
-                        if (!int.TryParse(clientMessage, out shipId))
+                        if (!int.TryParse(clientMessage, out shipId) || shipId <= 0)
                         {
                             response = "Invalid Shipment Id";
                         }
