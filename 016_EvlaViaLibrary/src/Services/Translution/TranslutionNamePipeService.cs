@@ -32,7 +32,7 @@ namespace EvlaVia.Library.Services.Translution
 
             if (xmlDoc.ChildNodes.Count < 1) return ReturnErrorResponse("Invalid XML: Shipment Node is not found.");
 
-            XmlNode shipmentNode = xmlDoc.ChildNodes[0];
+            XmlNode shipmentNode = xmlDoc.DocumentElement;
             if (shipmentNode.Name != "Shipment") return ReturnErrorResponse("Invalid XML: Shipment Node is not found.");
 
             if (shipmentNode.Attributes["ShipmentId"] == null) return ReturnErrorResponse("Invalid XML: Shipment Id is not found.");
@@ -44,7 +44,7 @@ namespace EvlaVia.Library.Services.Translution
             response.Result += "received with " + shipmentNode.ChildNodes.Count + " Parcels [";
             foreach (XmlNode parcelNode in shipmentNode.ChildNodes)
             {
-                if (parcelNode.Attributes["ParcelId"] == null) return ReturnErrorResponse("Invalid XML: Parcel Id is not found.");
+                if (parcelNode.Attributes == null || parcelNode.Attributes["ParcelId"] == null) return ReturnErrorResponse("Invalid XML: Parcel Id is not found.");
 
                 response.Result += parcelNode.Attributes["ParcelId"].Value + ",";
             }
