@@ -50,7 +50,6 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             parcel.BOL = order_tracking_number2;
             parcel.TrackingNumber = order_tracking_number;  ;
-            parcel.ParActualWeight = Convert.ToDouble(rateService.WeightUom);
 
             shipResult.Parcels.Add(parcel);
 
@@ -110,6 +109,7 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             shipResult.ShipmentInformation.ShipRoundedWeight = ltlWeight;
             shipResult.ShipmentInformation.ShipActualWeight = ltlWeight;
+            parcel.ParActualWeight = ltlWeight;
 
             if (!String.IsNullOrWhiteSpace(rateService.ShippingQty))
             {
@@ -226,7 +226,7 @@ namespace EvlaVia.Library.Shippers.Banyan
             shipRequest.ShipTo.Attention = HttpUtility.HtmlDecode(loadDetail.Consignee.ContactInfo.FirstName + " " + loadDetail.Consignee.ContactInfo.LastName);
             shipRequest.ShipTo.Address1 = HttpUtility.HtmlDecode(loadDetail.Consignee.AddressInfo.Address1);
             shipRequest.ShipTo.Address2 = HttpUtility.HtmlDecode(loadDetail.Consignee.AddressInfo.Address2);
-            this.shipRequest.ShipTo.Address3 = string.Empty;
+            shipRequest.ShipTo.Address3 = string.Empty;
             shipRequest.ShipTo.City = loadDetail.Consignee.AddressInfo.City;
             shipRequest.ShipTo.StateProvinceCounty = loadDetail.Consignee.AddressInfo.State;
             shipRequest.ShipTo.PostalCode = loadDetail.Consignee.AddressInfo.Zipcode;
