@@ -122,7 +122,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
         private void ProcessOutFile(string file)
         {
             string outFileData = File.ReadAllText(file);
-            string[] fields = outFileData.Split(',');
+            string[] fields = SplitFields(outFileData);
 
             if (fields[0] != "0" || !fields[1].StartsWith("\"120\""))
             {
@@ -280,6 +280,27 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             }
         }
 
+        private static string[] SplitFields(string data)
+        {
+            var parts = new System.Collections.Generic.List<string>();
+            bool inQuotes = false;
+            int start = 0;
+            for (int i = 0; i < data.Length; i++)
+            {
+                if (data[i] == '"')
+                {
+                    inQuotes = !inQuotes;
+                }
+                else if (data[i] == ',' && !inQuotes)
+                {
+                    parts.Add(data.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(data.Substring(start));
+            return parts.ToArray();
+        }
+
         private Tuple<string, string> GetFieldData(string fieldNumber, string fieldValue)
         {
             fieldNumber = fieldNumber.Substring(fieldNumber.LastIndexOf("\"") + 1);
@@ -312,6 +333,10 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             string directory = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\FedExAlt";
             string filename = $"{shipRequest.ParentOrder.OrderId}_{shipRequest.Id}.out";
             string newPath = string.Format("{0}\\{1}", directory, filename);
+            if (File.Exists(newPath))
+            {
+                File.Delete(newPath);
+            }
             File.Move(file, newPath);
         }
     }
