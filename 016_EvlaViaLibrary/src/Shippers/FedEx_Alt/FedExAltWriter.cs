@@ -105,7 +105,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             {
                 if (parcel.ParActualWeight.HasValue)
                 {
-                    weightFields += GetFieldData("2461-" + parcelNumber, Convert.ToString(parcel.ParActualWeight.Value * 100), maxLength: 12);
+                    weightFields += GetFieldData("2461-" + parcelNumber, (parcel.ParActualWeight.Value * 100).ToString("F0", CultureInfo.InvariantCulture), maxLength: 12);
                 }
                 
                 if (parcel.ParActualWeight.HasValue)
@@ -117,7 +117,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             }
 
             returnData += weightFields.TrimEnd(',');
-            returnData += GetFieldData("2460", Convert.ToString(totalWeight * 100), maxLength: 13);
+            returnData += GetFieldData("2460", (totalWeight * 100).ToString("F0", CultureInfo.InvariantCulture), maxLength: 13);
 
             string weightUnit = "KGS";
             if (shipRequest.ShipmentInformation.ShipmentWeightUom == "lbs" || shipRequest.ShipmentInformation.ShipmentWeightUom == "lb")
@@ -306,7 +306,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             }
             if (shipRequest.InternationalDocumentation.InvoiceChargesOther != null)
             {
-                returnData += GetFieldData("534", shipRequest.InternationalDocumentation.InvoiceChargesOther.Value.ToString(), maxLength: 9);
+                returnData += GetFieldData("534", Convert.ToString(shipRequest.InternationalDocumentation.InvoiceChargesOther.Value * 100), maxLength: 9);
             }
             returnData += GetFieldData("1681", "N", maxLength: 1);
             returnData += GetFieldData("418", shipRequest.InternationalDocumentation.InvAdditionalComments, maxLength: 0);
@@ -341,6 +341,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
         }
         private string GetFieldData(string fieldNumber, string value, int maxLength = 0)
         {
+            value = value?.Replace("\"", "'");
             if (string.IsNullOrWhiteSpace(value))
             {
                 return string.Empty;
