@@ -184,7 +184,6 @@ namespace EvlaVia.Library.Shippers.FedEx_EU
             line += GetFieldData("1202", shipRequest.ASN.EmailAddress2);
             line += GetFieldData("1203", shipRequest.ASN.Memo);
             line += GetFieldData("1266", shipRequest.ShipmentInformation.IsSaturdayDelStr);
-            line += GetFieldData("1266", shipRequest.ShipmentInformation.IsSaturdayDelStr);
             line += GetFieldData("1462", shipRequest.ShipFrom.Attention);
             // 1486 to 1492 repeat the sender details already written in 4 to 9 and 183.
             line += GetFieldData("1486", shipRequest.ShipFrom.Company);
