@@ -19,6 +19,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
         private ImportOrder importOrderRequest = new ImportOrder();
         private ShipRequest shipRequest;
         private ShipRequestRepository shipRequestRepository = new ShipRequestRepository();
+        private bool isLTLDetailsInserted;
 
         internal ShipmentResponse CreateShipment(ShipRequest shipRequest, string token)
         {
@@ -30,6 +31,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             var resultGetShipment = ApiClient.GetJson<GetShipmentResponse>(FreightPopLTLUrlHelper.Url, $"shipment/getShipment/V3?id={shipRequest.ParentOrder.OrderId}&type={"4"}", token, false, false);
             if (resultGetShipment != null && resultGetShipment.Code == 200)
             {
+                importOrderRequest.OrderNumber = shipRequest.ParentOrder.OrderId;
                 var data = new List<Data>();
                 foreach (var item in resultGetShipment.Data)
                 {
@@ -327,9 +329,10 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             item.Weight = 1;
             item.PackageType = GetPackageType(Config.Carrier.FreightPop.GeneralSetup.APIOptions.PackageType.ToLower());
 
-            if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.IsDisplayLineItems)
+            if (Config.Carrier.FreightPop.GeneralSetup.APIOptions.IsDisplayLineItems && !isLTLDetailsInserted)
             {
                 LoadGoodsInformationList(item);
+                isLTLDetailsInserted = true;
             }
 
             return item;
@@ -541,7 +544,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             shipperAddress.City = shipFrom.City;
             shipperAddress.Company = shipFrom.Company;
             shipperAddress.Country = shipFrom.CountryCodeIso;
-            shipperAddress.Email = shipFrom.Email.Trim();
+            shipperAddress.Email = shipFrom.Email?.Trim();
             shipperAddress.State = shipFrom.StateProvinceCounty;
             shipperAddress.Phone = shipFrom.Telephone;
             shipperAddress.Street1 = shipFrom.Address1;
@@ -550,7 +553,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             shipperAddress.CompanyId = FormulaHelper.GetStringResult(Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.CompanyId, shipRequest);
 
             var glCode = shipRequest.ShipmentInformation.GLCode;
-            var glCodeList = glCode.Split('-');
+            var glCodeList = (glCode ?? string.Empty).Split('-');
             if (glCodeList.Length > 1)
             {
                 if (glCodeList[0] == "Shipper")
@@ -587,7 +590,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
             consigneeAddress.Zip = shipTo.PostalCode;
 
             var glCode = shipRequest.ShipmentInformation.GLCode;
-            var glCodeList = glCode.Split('-');
+            var glCodeList = (glCode ?? string.Empty).Split('-');
             if (glCodeList.Length > 1)
             {
                 if (glCodeList[0] == "Consignee")
