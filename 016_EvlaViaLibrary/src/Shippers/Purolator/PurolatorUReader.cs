@@ -9,6 +9,7 @@ using EvlaVia.Configuration.Repository;
 using EvlaVia.Expressions;
 using EvlaVia.Library.PurolatorService.Live;
 using EvlaVia.Common.Enums;
+using System.ServiceModel;
 
 namespace EvlaVia.Library.Shippers.Purolator
 {
@@ -51,7 +52,7 @@ namespace EvlaVia.Library.Shippers.Purolator
                 string acc_index = FormulaHelper.GetStringResult(Config.Carrier.Purolator.PurolatorU.GeneralSetup.APIOptions.AccountIndex, shipRequest, null, null, true, null);
 
                 int index;
-                if (!int.TryParse(acc_index, out index))
+                if (!int.TryParse(acc_index, out index) || index < 0 || index >= lstAccounts.Count)
                     return sr;
 
                 apiAccount = lstAccounts[index];
@@ -83,7 +84,14 @@ namespace EvlaVia.Library.Shippers.Purolator
                 purolatorCredentials.ClientID = apiAccount.Custom2;
             else
                 purolatorCredentials.ClientID = apiAccount.Custom1;
-            orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(purolatorCredentials, key);
+            try
+            {
+                orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(purolatorCredentials, key);
+            }
+            finally
+            {
+                CloseClient(purolatorShippingServicesV3);
+            }
 
             string resultsXML = (mode == PurolatorMode.Live.ToString()) ? Utils.SerializeObject(orderResponseV3, typeof(EvlaVia.Library.PurolatorService.Live.OrderResponseV3)) :
                 Utils.SerializeObject(orderResponseV3, typeof(EvlaVia.Library.PurolatorService.Sandbox.OrderResponseV3));
@@ -122,7 +130,8 @@ namespace EvlaVia.Library.Shippers.Purolator
                         Parcel p = new Parcel();
                         p.TrackingNumber = package.TrackingNumber;
                         p.ParPublishedCharge = (double)package.ShippingCharge;
-                        p.ParActualWeight = shipRequest.Parcels[i].ParActualWeight.Value;
+                        if (i < shipRequest.Parcels.Count() && shipRequest.Parcels[i].ParActualWeight.HasValue)
+                            p.ParActualWeight = shipRequest.Parcels[i].ParActualWeight.Value;
                         sr.Parcels.Add(p);
                         i = i + 1;
                     }
@@ -153,7 +162,15 @@ namespace EvlaVia.Library.Shippers.Purolator
                     };
 
                     EvlaVia.Library.PurolatorService.Sandbox.ShippingServicesV3SoapClient purolatorShippingServicesV3 = new EvlaVia.Library.PurolatorService.Sandbox.ShippingServicesV3SoapClient("ShippingServicesV3Soap_Sandbox");
-                    EvlaVia.Library.PurolatorService.Sandbox.OrderResponseV3 orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(Credentials, "Test-0001");
+                    EvlaVia.Library.PurolatorService.Sandbox.OrderResponseV3 orderResponseV3;
+                    try
+                    {
+                        orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(Credentials, "Test-0001");
+                    }
+                    finally
+                    {
+                        CloseClient(purolatorShippingServicesV3);
+                    }
 
                     if (orderResponseV3.Messages.Length != 0 && orderResponseV3.Messages[0].Number == 1) return false;
                 }
@@ -167,7 +184,15 @@ namespace EvlaVia.Library.Shippers.Purolator
                     };
 
                     EvlaVia.Library.PurolatorService.Live.ShippingServicesV3SoapClient purolatorShippingServicesV3 = new EvlaVia.Library.PurolatorService.Live.ShippingServicesV3SoapClient("ShippingServicesV3Soap_Live");
-                    EvlaVia.Library.PurolatorService.Live.OrderResponseV3 orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(Credentials, "Test-0001");
+                    EvlaVia.Library.PurolatorService.Live.OrderResponseV3 orderResponseV3;
+                    try
+                    {
+                        orderResponseV3 = purolatorShippingServicesV3.GetOrderStatus(Credentials, "Test-0001");
+                    }
+                    finally
+                    {
+                        CloseClient(purolatorShippingServicesV3);
+                    }
 
                     if (orderResponseV3.Messages.Length != 0 && orderResponseV3.Messages[0].Number == 1) return false;
                 }
@@ -178,6 +203,23 @@ namespace EvlaVia.Library.Shippers.Purolator
                 return false;
             }
             return true;
+        }
+
+        private static void CloseClient(ICommunicationObject client)
+        {
+            if (client.State == CommunicationState.Faulted)
+            {
+                client.Abort();
+                return;
+            }
+            try
+            {
+                client.Close();
+            }
+            catch (Exception)
+            {
+                client.Abort();
+            }
         }
 
         private string ShipMethod(ShipRequest shipRequest)
