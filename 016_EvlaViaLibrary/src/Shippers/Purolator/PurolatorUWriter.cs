@@ -249,6 +249,7 @@ namespace EvlaVia.Library.Shippers.Purolator
                 service.Items = customInfo.ToArray();
 
                 string myTarget = "";
+                client.Password = "";
                 if (mode == PurolatorMode.Live.ToString())
                 {
                     if (shipMethod == "LTL")
@@ -271,12 +272,23 @@ namespace EvlaVia.Library.Shippers.Purolator
                         myTarget = Utils.SerializeObject(service, typeof(PurolatorService.Sandbox.OrderRequestV3));
                     }
                 }
+                client.Password = apiAccount.Password;
                 LogHelper.LogMessage("New Purolator request: \n" + myTarget, "", "Process");
 
                 // Create a shipment
-                var orderResponse = shipMethod == "LTL"
-                    ? target.AddLTLOrder(service)
-                    : target.AddOrder(service);
+                dynamic orderResponse;
+                try
+                {
+                    orderResponse = shipMethod == "LTL"
+                        ? target.AddLTLOrder(service)
+                        : target.AddOrder(service);
+                }
+                catch
+                {
+                    target.Abort();
+                    throw;
+                }
+                target.Close();
 
                 if (orderResponse.Packages != null && orderResponse.Packages.Length > 0)
                 {
@@ -559,7 +571,7 @@ namespace EvlaVia.Library.Shippers.Purolator
                 customItem.SKU = string.IsNullOrWhiteSpace(item.PartNumber) ? "" : item.PartNumber.Trim();
                 customItem.CustomsDesc = string.IsNullOrWhiteSpace(item.DescOfGood) ? "" : item.DescOfGood.Trim();
                 customItem.Quantity = Convert.ToInt32(Math.Floor(Convert.ToDecimal(item.InvoiceCN22Units)));
-                customItem.TotalValue = (decimal)item.InvoiceEEICN22UnitPrice.Value * Convert.ToDecimal(item.InvoiceCN22Units);
+                customItem.TotalValue = (decimal)item.InvoiceEEICN22UnitPrice.GetValueOrDefault() * Convert.ToDecimal(item.InvoiceCN22Units);
                 customItem.Currency = string.IsNullOrWhiteSpace(item.InvoiceEEICN22CurrencyCode) ? "" : item.InvoiceEEICN22CurrencyCode.Trim();
                 customItem.CountryOfOrigin = string.IsNullOrWhiteSpace(item.InvNAFTACOCN22CountryOrigin) ? "" : item.InvNAFTACOCN22CountryOrigin.Trim();
                 customItem.HSCode = string.IsNullOrWhiteSpace(item.InvNAFTACN22TariffCode) ? "" : item.InvNAFTACN22TariffCode.Trim();
