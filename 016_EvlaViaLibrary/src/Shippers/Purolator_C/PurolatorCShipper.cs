@@ -233,10 +233,10 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             {
                 char[] trimChars = new char[] { ' ', '/' };
                 ftpDirectory = ftpDirectory.Trim(trimChars);
-                string requestUri = "ftp://" + serverAddress + "/" + filename;
+                string requestUri = "ftp://" + ftpHost + "/" + filename;
                 if (!string.IsNullOrEmpty(ftpDirectory))
                 {
-                    requestUri = "ftp://" + serverAddress + "/" + ftpDirectory + "/" + filename;
+                    requestUri = "ftp://" + ftpHost + "/" + ftpDirectory + "/" + filename;
                 }
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(requestUri);
                 request.Credentials = new NetworkCredential(ftpUser, ftpPwd);
@@ -244,13 +244,15 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 request.Method = "RETR";
                 request.UseBinary = true;
                 request.Proxy = null;
-                FtpWebResponse response = (FtpWebResponse)await request.GetResponseAsync();
-                responseStream = response.GetResponseStream();
-                using (FileStream fileStream = new FileStream(Path.Combine(localFolder, filename), FileMode.Create, FileAccess.ReadWrite))
+                using (FtpWebResponse response = (FtpWebResponse)await request.GetResponseAsync())
                 {
-                    await responseStream.CopyToAsync(fileStream);
+                    responseStream = response.GetResponseStream();
+                    using (FileStream fileStream = new FileStream(Path.Combine(localFolder, filename), FileMode.Create, FileAccess.ReadWrite))
+                    {
+                        await responseStream.CopyToAsync(fileStream);
+                    }
+                    response.Close();
                 }
-                response.Close();
                 LogHelper.LogMessage(filename + " file downloaded at " + localFolder, string.Empty, "DownloadEssOutputFileAsync");
             }
             catch (Exception ex)
