@@ -38,17 +38,22 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 );
 
 
-            var message = ConnectEShipServer();
-            if (string.IsNullOrEmpty(message))
+            try
             {
-                return purolatorResponse;
+                var message = ConnectEShipServer();
+                if (string.IsNullOrEmpty(message))
+                {
+                    return purolatorResponse;
+                }
+
+                CreateShipment();
+
+                DisconnectEShipServer();
             }
-
-            CreateShipment();
-
-            DisconnectEShipServer();
-
-            telnetConnection.Disconnect();
+            finally
+            {
+                telnetConnection.Disconnect();
+            }
 
             return purolatorResponse;
         }
@@ -170,7 +175,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             dictionary.Add("SERVICE", shipRequest.ShipmentInformation.ServiceCode);
             dictionary.Add("SPCDLVYFLAG", shipRequest.ShipmentInformation.IsSaturdayDelStr);
 
-            if (shipRequest.ShipmentInformation.CarrierFreightPayTerms == PurolatorCFreightPayTerms.CustomerPC.ToString())
+            if (shipRequest.ShipmentInformation.CarrierFreightPayTerms == ((int)PurolatorCFreightPayTerms.CustomerPC).ToString())
             {
                 dictionary.Add("S2CUSTNUM", shipRequest.ShipmentInformation.FreightPayAccount);
             }
@@ -215,7 +220,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             dictionary.Add("REFERENCE5", Utils.Left(reference5, 35));
             dictionary.Add("SPECIAL_INSTRUCTIONS", Utils.Left(specialInstructions, 30));
 
-            shipmentInfo = string.Join("|", dictionary.Select(x => x.Key + "|" + x.Value));
+            shipmentInfo = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
             return shipmentInfo;
         }
@@ -240,7 +245,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             dictionary.Add("SFPCODE", string.IsNullOrWhiteSpace(shipFrom.PostalCode) ? "" : shipFrom.PostalCode.Trim());
             dictionary.Add("SFPHONE", string.IsNullOrWhiteSpace(shipFrom.Telephone) ? "" : shipFrom.Telephone.Trim());
 
-            shipFromStatement = string.Join("|", dictionary.Select(x => x.Key + "|" + x.Value));
+            shipFromStatement = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
             return shipFromStatement;
         }
@@ -264,7 +269,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             AddAsnNotification(ref dictionary);
             dictionary.Add("S2RESFLAG", shipRequest.ShipTo.IsResidentialStr);
 
-            shipToStatement = string.Join("|", dictionary.Select(x => x.Key + "|" + x.Value));
+            shipToStatement = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
             return shipToStatement;
         }
@@ -354,7 +359,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 package += 1;
             }
 
-            pacakgeInformation = string.Join("|", dictionary.Select(x => x.Key + "|" + x.Value));
+            pacakgeInformation = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
             string purolatorCPackage = pacakgeInformation;
             return purolatorCPackage;
@@ -406,11 +411,16 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 i++;
             }
 
-            internationalInfo = string.Join("|", dictionary.Select(x => x.Key + "|" + x.Value));
+            internationalInfo = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
             string returnInternationalInformation = internationalInfo;
 
             return returnInternationalInformation;
+        }
+
+        private static string StripDelimiter(string value)
+        {
+            return value?.Replace("|", " ");
         }
     }
 }
