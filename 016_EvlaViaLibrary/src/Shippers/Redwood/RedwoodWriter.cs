@@ -184,7 +184,7 @@ namespace EvlaVia.Library.Shippers.Redwood
                             int.TryParse(Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.PalletWeight, out palletWeight);
 
                         }
-                        item.Weight.Value += shipRequest.Parcels.Count * palletWeight;
+                        item.Weight.Value += items.Count == 0 ? shipRequest.Parcels.Count * palletWeight : 0;
                     }
                 }
 
@@ -275,10 +275,14 @@ namespace EvlaVia.Library.Shippers.Redwood
                     if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.IsUseOrderWeight)
                     {
                         item.Weight.Value = Convert.ToInt32(item.Weight.Value + (itemWeight * shipQty));
-                        item.Quantity.Value = item.Quantity.Value + Convert.ToInt32(shipQty);
+                        item.Quantity.Value = Convert.ToInt32(shipQty);
                     }
                    
                 }
+            }
+            if (items.Count > 0)
+            {
+                items[0].Weight.Value += Convert.ToInt32(palletWeight);
             }
         }
 
