@@ -255,7 +255,7 @@ public class SERAShipper : Shipper
         {
             var outputType = package.Request.label_options?.label_output_type ?? "url";
             var suffix = i == 0 ? string.Empty : $"_{i + 1}";
-            var labelImage = Convert.FromBase64String(labels[i].label_data);
+            var labelImage = string.IsNullOrWhiteSpace(labels[i].label_data) ? null : Convert.FromBase64String(labels[i].label_data);
 
             if (format == "zpl_ascii")
             {
@@ -277,6 +277,11 @@ public class SERAShipper : Shipper
                     throw new InvalidOperationException($"SERA returned no label URL for {package.Response.label_id}");
                 }
 
+                var imageFilePath = Path.Combine(labelFolder, $"{fileStem}{suffix}.{format}");
+                File.WriteAllBytes(imageFilePath, httpClient.GetByteArrayAsync(labels[i].href).GetAwaiter().GetResult());
+            }
+            else
+            {
                 var imageFilePath = Path.Combine(labelFolder, $"{fileStem}{suffix}.{format}");
                 File.WriteAllBytes(imageFilePath, labelImage);
             }
