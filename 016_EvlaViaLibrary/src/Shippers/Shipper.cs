@@ -49,22 +49,24 @@ namespace EvlaVia.Library.Shippers
         {
             try
             {
-                var db = new BE.EvlaViaDBContext(ConnectionString.EvlaViaDB);
-                Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipTo);
-                Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipFrom);
-                Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipmentInformation);
-                Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ASN);
-                if (shipRequest.InternationalDocumentation != null)
+                using (var db = new BE.EvlaViaDBContext(ConnectionString.EvlaViaDB))
                 {
-                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.InternationalDocumentation);
-                }
-                foreach (var parcel in shipRequest.Parcels)
-                {
-                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, parcel);
-                }
-                foreach (var good in shipRequest.InternationalGoods)
-                {
-                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, good);
+                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipTo);
+                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipFrom);
+                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ShipmentInformation);
+                    Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.ASN);
+                    if (shipRequest.InternationalDocumentation != null)
+                    {
+                        Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, shipRequest.InternationalDocumentation);
+                    }
+                    foreach (var parcel in shipRequest.Parcels)
+                    {
+                        Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, parcel);
+                    }
+                    foreach (var good in shipRequest.InternationalGoods)
+                    {
+                        Helpers.Library.EntityCleaner.TrimEntityStringsToEf6Max(db, good);
+                    }
                 }
             }
             catch (Exception ex)
