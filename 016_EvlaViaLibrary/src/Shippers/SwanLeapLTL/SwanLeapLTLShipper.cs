@@ -136,6 +136,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapLTL
 				browserWindow.ReloadButton.Visibility = Visibility.Visible;
 				browserWindow.ReloadButton.Click += ReloadButton_Click;
 				browserWindow.ShowDialog();
+				browserWindow.Timer?.Stop();
 			});
 			return true;
 		}
@@ -151,6 +152,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapLTL
 
 		private void StartTimer()
 		{
+			browserWindow.Timer?.Stop();
 			browserWindow.Timer = new DispatcherTimer();
 			browserWindow.Timer.Tick += dispatcherTimer_Tick;
 			browserWindow.Timer.Interval = new TimeSpan(0, 0, 4);
@@ -323,7 +325,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapLTL
 			var origin = result.shipment_data.origin;
 			request.ShipFrom.Company = origin.company;
 			request.ShipFrom.Address1 = origin.street1;
-			request.ShipFrom.Address2 = origin.street3;
+			request.ShipFrom.Address2 = origin.street2;
 			request.ShipFrom.City = origin.city;
 			request.ShipFrom.StateProvinceCounty = origin.state;
 			request.ShipFrom.PostalCode = origin.zip;
