@@ -71,7 +71,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
 
             swanLeapParcelURL = SwanLeapParcelUrlHelper.Url + "/create_shipment/" + result_shipment_response.shipment_id + "/" +Config.Carrier.SwanLeapLTL.GeneralSetup.APIOptions.ApiKey;
 
-            LogHelper.LogMessage("SwanLeapParcel URL : " + swanLeapParcelURL, "", "ShipToCarrier");
+            LogHelper.LogMessage("SwanLeapParcel URL : " + SwanLeapParcelUrlHelper.Url + "/create_shipment/" + result_shipment_response.shipment_id, "", "ShipToCarrier");
 
             shipmentId = result_shipment_response.shipment_id;
             this.cancelShipment = cancelShipment;
@@ -106,6 +106,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
 
         private void StartTimer()
         {
+            browserWindow.Timer?.Stop();
             browserWindow.Timer = new DispatcherTimer();
             browserWindow.Timer.Tick += new EventHandler(dispatcherTimer_Tick);
             browserWindow.Timer.Interval = new TimeSpan(0, 0, 4);
@@ -133,6 +134,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
             catch (Exception ex)
             {
                 LogHelper.LogMessage("SwanLeapParcel exception while trying to get the current status of the transaction." + ex.ToString(), "", "dispatcherTimer_Tick");
+                browserWindow.Timer.Start();
                 return;
             }
             if (!response.success)
@@ -187,7 +189,11 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
                 
                 if (!string.IsNullOrWhiteSpace(result.shipment_data.tracking_numbers))
                 {
-                    parcel.TrackingNumber = result.shipment_data.tracking_numbers.Split(" ".ToCharArray())[i];                
+                    string[] trackingNumbers = result.shipment_data.tracking_numbers.Split(" ".ToCharArray());
+                    if (i < trackingNumbers.Length)
+                    {
+                        parcel.TrackingNumber = trackingNumbers[i];
+                    }
                 }
 
                 dx.Parcels.Add(parcel);
