@@ -120,6 +120,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
         private void LoadPackageInformation(ShipmentRequest shipmentRequest)
         {
             List<CommodityInformation> commodityInformations = new List<CommodityInformation>();
+            Dictionary<CommodityInformation, double> parcelWeights = new Dictionary<CommodityInformation, double>();
 
             foreach (Parcel parcel in shipRequest.Parcels)
             {
@@ -128,7 +129,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
                 decimal parcelWidth = parcel.Width.HasValue ? Convert.ToDecimal(parcel.Width.Value) : 0;
                 decimal parcelLength = parcel.Length.HasValue ? Convert.ToDecimal(parcel.Length.Value) : 0;
                
-                var commodityInformation = commodityInformations.FirstOrDefault(p => p.total_weight == parcelWeight && p.package_width == parcelWidth && p.package_height == parcelHeight && p.package_length == parcelLength);
+                var commodityInformation = commodityInformations.FirstOrDefault(p => parcelWeights[p] == parcelWeight && p.package_width == parcelWidth && p.package_height == parcelHeight && p.package_length == parcelLength);
                 if (commodityInformation == null)
                 {
                     commodityInformation = new CommodityInformation();
@@ -148,10 +149,15 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
                     commodityInformation.po_number = GetPONumber();
                     commodityInformation.so_number = shipRequest.ParentOrder.SalesOrder.TrimStart("0".ToCharArray());
                     commodityInformations.Add(commodityInformation);
+                    parcelWeights[commodityInformation] = parcelWeight;
                 }
                 else
                 {
                     commodityInformation.freight_package_qty += 1;
+                    if (Config.Carrier.SwanLeapLTL.GeneralSetup.ShipmentOptions.IsUseOrderWeight)
+                    {
+                        commodityInformation.total_weight = commodityInformation.total_weight + parcelWeight;
+                    }
                 }
             }
 
