@@ -80,7 +80,9 @@ namespace EvlaVia.Library.Shippers.UPS
 
                 // closing imported box
                 var simulator = new UpsScreenSimulator();
-                var closeImportBoxTask = Task.Factory.StartNew(() => simulator.CloseImportBox());
+                var closeImportBoxTask = shipRequest.IsPackingProgramShipment
+                    ? null
+                    : Task.Factory.StartNew(() => simulator.CloseImportBox());
 
                 try
                 {
@@ -88,6 +90,7 @@ namespace EvlaVia.Library.Shippers.UPS
                     {
                         // Report Results to Database if packing program, this requires the data on the destination udt, so we cannot run in parallel
                         resultsReporter.ReportResults(shipRequest, dx, dispatcher);
+                        simulator.CloseImportBox();
                     }
                     else // for normal shipments we are reporting results and closing the import box in parallel for faster throughput
                     {
