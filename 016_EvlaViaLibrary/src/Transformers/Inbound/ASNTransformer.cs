@@ -49,23 +49,23 @@ namespace EvlaVia.Library.Transformers.Inbound
 				asn.IsPackList5 = en.IsPackList5;
 
 				string stringResult = FormulaHelper.GetStringResult(en.EmailAddress1, shipRequest);
-				asn.EmailAddress1 = asn.IsShipNotify1 || asn.IsDeliveryNotify1 || asn.IsExceptionNotify1 ? stringResult : "";
+				asn.EmailAddress1 = asn.IsShipNotify1 || asn.IsDeliveryNotify1 || asn.IsExceptionNotify1 || asn.IsInTransitNotify1 ? stringResult : "";
 				asn.PackListEmailAddress1 = asn.IsPackList1 ? stringResult : "";
 
 				stringResult = FormulaHelper.GetStringResult(en.EmailAddress2, shipRequest);
-				asn.EmailAddress2 = asn.IsShipNotify2 || asn.IsDeliveryNotify2 || asn.IsExceptionNotify2 ? stringResult : "";
+				asn.EmailAddress2 = asn.IsShipNotify2 || asn.IsDeliveryNotify2 || asn.IsExceptionNotify2 || asn.IsInTransitNotify2 ? stringResult : "";
 				asn.PackListEmailAddress2 = asn.IsPackList2 ? stringResult : "";
 
 				stringResult = FormulaHelper.GetStringResult(en.EmailAddress3, shipRequest);
-				asn.EmailAddress3 = asn.IsShipNotify3 || asn.IsDeliveryNotify3 || asn.IsExceptionNotify3 ? stringResult : "";
+				asn.EmailAddress3 = asn.IsShipNotify3 || asn.IsDeliveryNotify3 || asn.IsExceptionNotify3 || asn.IsInTransitNotify3 ? stringResult : "";
 				asn.PackListEmailAddress3 = asn.IsPackList3 ? stringResult : "";
 
 				stringResult = FormulaHelper.GetStringResult(en.EmailAddress4, shipRequest);
-				asn.EmailAddress4 = asn.IsShipNotify4 || asn.IsDeliveryNotify4 || asn.IsExceptionNotify4 ? stringResult : "";
+				asn.EmailAddress4 = asn.IsShipNotify4 || asn.IsDeliveryNotify4 || asn.IsExceptionNotify4 || asn.IsInTransitNotify4 ? stringResult : "";
 				asn.PackListEmailAddress4 = asn.IsPackList4 ? stringResult : "";
 
 				stringResult = FormulaHelper.GetStringResult(en.EmailAddress5, shipRequest);
-				asn.EmailAddress5 = asn.IsShipNotify5 || asn.IsDeliveryNotify5 || asn.IsExceptionNotify5 ? stringResult : "";
+				asn.EmailAddress5 = asn.IsShipNotify5 || asn.IsDeliveryNotify5 || asn.IsExceptionNotify5 || asn.IsInTransitNotify5 ? stringResult : "";
 				asn.PackListEmailAddress5 = asn.IsPackList5 ? stringResult : "";
 
 				asn.FailedEmailAddress = en.FailedEmailAddress;
