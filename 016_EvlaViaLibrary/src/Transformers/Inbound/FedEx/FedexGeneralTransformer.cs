@@ -40,7 +40,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
                 shipRequest.ShipmentInformation.IsSaturdayDelStr = "False";
             }
 
-            if (shipRequest.CarrierService.ShipmentType == ShipmentType.Parcel.ToString())
+            if (shipRequest.CarrierService.ShipmentType != ShipmentType.Parcel.ToString())
             {
                 shipRequest.ShipmentInformation.IsFreightStr = "True";
             }
