@@ -1,6 +1,7 @@
 namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
 {
     using System;
+    using System.Globalization;
     using EvlaVia.Common.Enums;
     using EvlaVia.Configuration;
     using EvlaVia.Expressions;
@@ -92,7 +93,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
             {
                 if (days > 0)
                 {
-                    shipRequest.ShipmentInformation.ExpirationDate = string.Format("{0:MM/dd/yyyy}", DateTime.Today.AddDays(days));
+                    shipRequest.ShipmentInformation.ExpirationDate = string.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy}", DateTime.Today.AddDays(days));
                 }
             }
         }
