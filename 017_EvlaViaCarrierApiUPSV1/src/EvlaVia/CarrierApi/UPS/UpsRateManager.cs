@@ -52,7 +52,7 @@ namespace EvlaVia.CarrierApi.UPS
             
             /* based on mapping, a pre-sorted which has weight less than 1lb will be shipped via SurePost Third-party (code 92), where if weight is more than 1lb, it is shipped via SurePost BPM (code 93) */
 
-            if (bxs.ParDimWeight < 1)
+            if (bxs.ParDimWeight > 0 && bxs.ParDimWeight < 1)
             {
                 // Pounds are converted to ounces for the under-one-pound service, e.g. 0.5 lb
                 // becomes 8 oz.
