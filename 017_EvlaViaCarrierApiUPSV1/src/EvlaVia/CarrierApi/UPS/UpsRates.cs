@@ -43,6 +43,7 @@ namespace EvlaVia.CarrierApi.UPS
         public RateResponseModel GetRates(ShipFrom FromAddress, ShipTo ToAddress,
             List<Parcel> Boxes, string ServiceCode = null, bool IsResidential = false)
         {
+            var baseWeightUnit = _BaseWeightUnit;
             string requestOption = "RateTimeInTransit";
             string PackageBillType = "03";
             if (string.IsNullOrEmpty(ServiceCode))
@@ -278,14 +279,14 @@ namespace EvlaVia.CarrierApi.UPS
             catch (SoapException soapEx)
             {
                 response.IsSuccess = false;
-                response.Message = soapEx.Message + " " + soapEx.Detail.LastChild.InnerText;
+                response.Message = soapEx.Message + " " + soapEx.Detail?.LastChild?.InnerText;
                 response.Exception = soapEx.StackTrace;
 
                 LogHelper.CarrierApiLogMessage("---------UPS Rate Web Service returns error----------------");
                 LogHelper.CarrierApiLogMessage("---------\"Hard\" is user error \"Transient\" is system error----------------");
                 LogHelper.CarrierApiLogMessage("SoapException Message= " + soapEx.Message);
-                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + soapEx.Detail.LastChild.InnerText);
-                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + soapEx.Detail.LastChild.OuterXml);
+                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + soapEx.Detail?.LastChild?.InnerText);
+                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + soapEx.Detail?.LastChild?.OuterXml);
                 LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + soapEx.StackTrace);
                 LogHelper.CarrierApiLogMessage("-------------------------");
 
@@ -311,6 +312,10 @@ namespace EvlaVia.CarrierApi.UPS
                 LogHelper.CarrierApiLogMessage(" General Exception= " + ex.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + ex.StackTrace);
             }
+            finally
+            {
+                _BaseWeightUnit = baseWeightUnit;
+            }
             return response;
         }
 
@@ -326,6 +331,7 @@ namespace EvlaVia.CarrierApi.UPS
         private UPSRateWebResponse GetRatesWebResponse(ShipFrom FromAddress, ShipTo ToAddress,
             List<Parcel> Boxes, string ServiceCode = null, bool IsResidential = false)
         {
+            var baseWeightUnit = _BaseWeightUnit;
             string requestOption = "RateTimeInTransit";
             string PackageBillType = "03";
             if (string.IsNullOrEmpty(ServiceCode))
@@ -558,8 +564,8 @@ namespace EvlaVia.CarrierApi.UPS
                 LogHelper.CarrierApiLogMessage("---------UPS Rate Web Service returns error----------------");
                 LogHelper.CarrierApiLogMessage("---------\"Hard\" is user error \"Transient\" is system error----------------");
                 LogHelper.CarrierApiLogMessage("SoapException Message= " + soapEx.Message);
-                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + soapEx.Detail.LastChild.InnerText);
-                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + soapEx.Detail.LastChild.OuterXml);
+                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + soapEx.Detail?.LastChild?.InnerText);
+                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + soapEx.Detail?.LastChild?.OuterXml);
                 LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + soapEx.StackTrace);
                 LogHelper.CarrierApiLogMessage("-------------------------");
 
@@ -576,6 +582,10 @@ namespace EvlaVia.CarrierApi.UPS
                 LogHelper.CarrierApiLogMessage("---------UPS Rate Web Service returns error----------------");
                 LogHelper.CarrierApiLogMessage(" General Exception= " + ex.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + ex.StackTrace);
+            }
+            finally
+            {
+                _BaseWeightUnit = baseWeightUnit;
             }
             return response;
         }
