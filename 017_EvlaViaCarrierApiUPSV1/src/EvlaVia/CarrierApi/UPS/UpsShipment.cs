@@ -233,7 +233,10 @@ namespace EvlaVia.CarrierApi.UPS
         if (UpsResponse.ShipmentResults.NegotiatedRateCharges != null)
         {
           ShipmentResponse.NegotiatedRateCharges = UpsResponse.ShipmentResults.NegotiatedRateCharges.TotalCharge.MonetaryValue;
-          ShipmentResponse.NegotiatedRateChargesWithTaxes = UpsResponse.ShipmentResults.NegotiatedRateCharges.TotalChargesWithTaxes.MonetaryValue;
+          if (UpsResponse.ShipmentResults.NegotiatedRateCharges.TotalChargesWithTaxes != null)
+          {
+            ShipmentResponse.NegotiatedRateChargesWithTaxes = UpsResponse.ShipmentResults.NegotiatedRateCharges.TotalChargesWithTaxes.MonetaryValue;
+          }
         }
         if (UpsResponse.ShipmentResults.ShipmentCharges != null)
         {
@@ -271,13 +274,14 @@ namespace EvlaVia.CarrierApi.UPS
       catch (SoapException ex)
       {
         ShipmentResponse.IsSuccess = false;
-        ShipmentResponse.Message = ex.Message + " " + ex.Detail.LastChild.InnerText;
+        System.Xml.XmlNode DetailNode = ex.Detail != null ? ex.Detail.LastChild : null;
+        ShipmentResponse.Message = ex.Message + " " + (DetailNode != null ? DetailNode.InnerText : "");
         ShipmentResponse.Exception = ex.StackTrace;
         LogHelper.CarrierApiLogMessage("---------UPS Ship Web Service returns error----------------");
         LogHelper.CarrierApiLogMessage("---------\"Hard\" is user error \"Transient\" is system error----------------");
         LogHelper.CarrierApiLogMessage("SoapException Message= " + ex.Message);
-        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + ex.Detail.LastChild.InnerText);
-        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + ex.Detail.LastChild.OuterXml);
+        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + (DetailNode != null ? DetailNode.InnerText : ""));
+        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + (DetailNode != null ? DetailNode.OuterXml : ""));
         LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + ex.StackTrace);
         LogHelper.CarrierApiLogMessage("-------------------------");
       }
