@@ -113,7 +113,7 @@ namespace EvlaVia.CarrierApi.UPS
                     {
                         response.ScheduledDeliveryDate = DateTime.ParseExact(trackResponse.Shipment[0].DeliveryDetail[0].Date, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
                     }
-                    if (response.StatusCode.ToUpper() == "DELIVERED")
+                    if (response.StatusCode != null && response.StatusCode.ToUpper() == "DELIVERED")
                     {
                         response.DeliveryDate = DateTime.ParseExact(trackResponse.Shipment[0].DeliveryDetail[0].Date, "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
                     }
@@ -134,8 +134,8 @@ namespace EvlaVia.CarrierApi.UPS
 
                 // Note: Since the SoapException handling does not have the error information in Message field we are trying to get the information from Detail field.
                 LogHelper.CarrierApiLogMessage("SoapException Message= " + e.Message);
-                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + e.Detail.LastChild.InnerText);
-                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + e.Detail.LastChild.OuterXml);
+                LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + e.Detail?.LastChild?.InnerText);
+                LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + e.Detail?.LastChild?.OuterXml);
                 LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + e.StackTrace);
                 LogHelper.CarrierApiLogMessage("-------------------------");
             }
@@ -148,6 +148,8 @@ namespace EvlaVia.CarrierApi.UPS
             }
             catch (Exception e)
             {
+                response.IsSuccess = false;
+                response.Message = e.Message;
                 LogHelper.CarrierApiLogMessage("-------------------------");
                 LogHelper.CarrierApiLogMessage(" General Exception= " + e.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + e.StackTrace);
