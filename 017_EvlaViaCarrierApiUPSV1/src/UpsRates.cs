@@ -71,13 +71,14 @@ namespace EvlaVia.CarrierApi.UPS.V1
                     {
                         _RateModel.Guaranteed = true;
                     }
-                    if (ratedShipment.TimeInTransit != null)
+                    if (ratedShipment.TimeInTransit != null && ratedShipment.TimeInTransit.ServiceSummary != null)
                     {
                         _RateModel.NumberOfDays = ratedShipment.TimeInTransit.ServiceSummary.EstimatedArrival.BusinessDaysInTransit;
 
                     }
 
-                    if (ratedShipment.TimeInTransit != null && ratedShipment.TimeInTransit.ServiceSummary.SaturdayDelivery
+                    if (ratedShipment.TimeInTransit != null && ratedShipment.TimeInTransit.ServiceSummary != null
+                        && ratedShipment.TimeInTransit.ServiceSummary.SaturdayDelivery
                         != null)
                     {
                         _RateModel.SaturdayDelivery = ratedShipment.TimeInTransit.ServiceSummary.SaturdayDelivery.Equals("1")
@@ -128,13 +129,14 @@ namespace EvlaVia.CarrierApi.UPS.V1
             string _RequestOption = "Rate";
             string _PackageBillType = "03";
             string _AdditionalInfo = "?additionalinfo=timeintransit";
+            string _WeightUnit = _BaseWeightUnit;
             if (string.IsNullOrEmpty(ServiceCode))
             {
                 _RequestOption = "Shop";
             }
             else if (ServiceCode == "92")
             {
-                _BaseWeightUnit = "OZS";
+                _WeightUnit = "OZS";
                 _RequestOption = "Rate";
                 _PackageBillType = "02";
                 _AdditionalInfo = "";
@@ -261,7 +263,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                     }
 
                     UnitOfMeasurement weightUnit = new UnitOfMeasurement();
-                    weightUnit.Code = _BaseWeightUnit;
+                    weightUnit.Code = _WeightUnit;
                     packageWeight.UnitOfMeasurement = weightUnit;
                     package.PackageWeight = packageWeight;
 
