@@ -319,13 +319,13 @@ namespace EvlaVia.CarrierApi.UPS.V1
                     LogHelper.CarrierApiLogMessage("---------UPS Shipment Void request parameters----------------");
                     LogHelper.CarrierApiLogMessage("PackageTrackingNumbers list is null");
                 }
-                if (PackageTrackingNumbers.Count > 1)
+                if (PackageTrackingNumbers != null && PackageTrackingNumbers.Count > 1)
                 {
                     packages = "[" + string.Join(",", PackageTrackingNumbers.Select(x => @"""" + x.ToString() + @"""")) + "]";
                 }
                 else
                 {
-                    packages = PackageTrackingNumbers.FirstOrDefault();
+                    packages = PackageTrackingNumbers?.FirstOrDefault();
                 }
                 apiUrl = $"{voidMethod}/{MasterTrackingNumber}?trackingnumber={packages}";
                 LogHelper.CarrierApiLogMessage("---------UPS Shipment Void request data----------------");
