@@ -9,6 +9,7 @@ using EvlaVia.Helpers;
 using EvlaVia.Helpers.Serialization;
 using System;
 using System.Globalization;
+using System.Linq;
 using System.ServiceModel;
 using System.Web.Services.Protocols;
 using EvlaVia.Common.Helpers.Throttling;
@@ -109,6 +110,13 @@ namespace EvlaVia.CarrierApi.UPS.V1
 
 
 
+                if (package.activity == null || package.activity.Count() == 0 || package.activity[0].status == null)
+                {
+                    model.IsSuccess = false;
+                    model.Message = "No activity is found";
+                    return model;
+                }
+
                 if (package.activity[0].status.type != null)
                     model.StatusCode = GetActivityStatusType(package.activity[0].status.type);
                 model.StatusDescription = package.activity[0].status.description;
@@ -134,7 +142,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                         model.ScheduledDeliveryDate = DateTime.ParseExact(package.deliveryDate[0].date, "yyyyMMdd", CultureInfo.InvariantCulture);
                     }
 
-                    if (model.StatusCode.ToUpper() == "DELIVERED")
+                    if (model.StatusCode != null && model.StatusCode.ToUpper() == "DELIVERED")
                     {
                         model.DeliveryDate = DateTime.ParseExact(package.deliveryDate[0].date, "yyyyMMdd", CultureInfo.InvariantCulture); 
                     }
@@ -164,6 +172,8 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 LogHelper.CarrierApiLogMessage("-------------------------");
                 LogHelper.CarrierApiLogMessage(" General Exception= " + ex.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + ex.StackTrace);
+                model.IsSuccess = false;
+                model.Message = ex.Message;
                 LogHelper.CarrierApiLogMessage("-------------------------");
             }
             return model;
