@@ -70,8 +70,10 @@ namespace EvlaVia.CarrierApi.USPS
                 LogHelper.CarrierApiLogMessage((String)"---------USPS Verify Address request data----------------");
                 LogHelper.CarrierApiLogMessage(this.MaskUserId(xmlData.ToString()));
 
-                var webClient = new WebClient();
-                uspsResponse = webClient.DownloadString(urlWithData);
+                using (var webClient = new WebClient())
+                {
+                    uspsResponse = webClient.DownloadString(urlWithData);
+                }
 
                 LogHelper.CarrierApiLogMessage((String)"---------USPS Verify Address response data----------------");
                 LogHelper.CarrierApiLogMessage(uspsResponse);
