@@ -148,11 +148,11 @@ namespace EvlaVia.CarrierApi.USPS
 
 		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Soft_Pack_Tier_3 = "USPS Ground Advantage Machinable Cubic Soft Pack Tier 3";
 
-		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_1 = " Machinable Cubic Non-Soft Pack Tier 1";
+		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_1 = "USPS Ground Advantage Machinable Cubic Non-Soft Pack Tier 1";
 
-		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_2 = " Machinable Cubic Non-Soft Pack Tier 2";
+		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_2 = "USPS Ground Advantage Machinable Cubic Non-Soft Pack Tier 2";
 
-		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_3 = " Machinable Cubic Non-Soft Pack Tier 3";
+		public readonly string USPS_Ground_Advantage_Machinable_Cubic_Non_Soft_Pack_Tier_3 = "USPS Ground Advantage Machinable Cubic Non-Soft Pack Tier 3";
 
 		public readonly string USPS_Ground_Advantage_Machinable_Single_piece = "USPS Ground Advantage Machinable Single-piece";
 
