@@ -410,11 +410,11 @@ namespace EvlaVia.CarrierApi.USPS
                            select new
                            {
                                // CommercialRate is zero for the whole group when the first entry
-                               // lacks it; otherwise every entry's value is parsed and summed.
+                               // lacks it; otherwise each entry's value, or zero when absent, is summed.
                                // Commitment date, time and name come from the first entry only.
                                Name = g.Key,
                                TotalCharges = g.Sum(x => decimal.Parse((string)x.Element("Rate"))),
-                               CommercialRate = ((string)g.Select(x => (string)x.Element("CommercialRate")).FirstOrDefault() == null ? decimal.Zero : g.Sum(x => decimal.Parse((string)x.Element("CommercialRate")))),
+                               CommercialRate = ((string)g.Select(x => (string)x.Element("CommercialRate")).FirstOrDefault() == null ? decimal.Zero : g.Sum(x => (string)x.Element("CommercialRate") == null ? decimal.Zero : decimal.Parse((string)x.Element("CommercialRate")))),
                                DeliveryDate = (string)g.Select(x => (string)x.Element("CommitmentDate")).FirstOrDefault(),
                                DeliveryTime = (string)g.Select(x => (string)x.Element("CommitmentTime")).FirstOrDefault(),
                                NumberOfDays = (string)g.Select(x => (string)x.Element("CommitmentName")).FirstOrDefault(),
