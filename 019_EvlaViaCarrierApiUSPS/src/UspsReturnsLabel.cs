@@ -73,9 +73,9 @@ namespace EvlaVia.CarrierApi.USPS
                 {
                     name = "";
                 }
-                string[] names = name.Split(' ');
+                string[] names = name.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 string firstName = names.Length > 0 ? names[0] : "";
-                string lastName = names.Length > 1 ? names[1] : "";
+                string lastName = names.Length > 1 ? names[names.Length - 1] : "";
 
                 xmlWriter.WriteElementString("CustomerFirstName", firstName.Length > 50 ? firstName.Substring(0, 50) : firstName);
                 xmlWriter.WriteElementString("CustomerLastName", lastName.Length > 50 ? lastName.Substring(0, 50) : lastName);
