@@ -160,10 +160,10 @@ namespace EvlaVia.CarrierApi.USPS
             List<(string Description, string HelpContext, string HelpFile, string Number)> result = error
               .Descendants("Error")
               .Select(item => (
-                  item.Element("Description").ToString(),
-                  item.Element("HelpContext").ToString(),
-                  item.Element("HelpFile").ToString(),
-                  item.Element("Number").ToString()
+                  (string)item.Element("Description"),
+                  (string)item.Element("HelpContext"),
+                  (string)item.Element("HelpFile"),
+                  (string)item.Element("Number")
               ))
               .ToList();
 
