@@ -75,6 +75,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 this.logHelper.CarrierApiLogMessage("---------Exception caught while calling USPS Verify Address Api----------------");
                 this.logHelper.CarrierApiLogMessage("General Exception= " + ex.Message);
                 this.logHelper.CarrierApiLogMessage("General Exception-StackTrace= " + ex.StackTrace);
+                return null;
             }
             return this.addressResponse;
         }
