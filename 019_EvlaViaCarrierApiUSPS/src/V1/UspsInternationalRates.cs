@@ -61,6 +61,11 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     else
                     {
                         RateResponseModel packageRates = this.GetPackageRates(fromAddress, toAddress, parcelModel, ServiceCode);
+                        if (!packageRates.IsSuccess)
+                        {
+                            return packageRates;
+                        }
+                        this.rateResponse.Rates.RemoveAll(r => !packageRates.Rates.Any(p => p.ServiceCode == r.ServiceCode && p.Service == r.Service));
                         foreach (RateModel rate in this.rateResponse.Rates)
                         {
                             RateModel rateModel = packageRates.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
@@ -81,6 +86,12 @@ namespace EvlaVia.CarrierApi.USPS.V1
             catch (Exception ex)
             {
                 this.logHelper.LogMessage("USPS GetRates: " + ex.ToString(), "");
+                if (this.rateResponse.IsSuccess)
+                {
+                    this.rateResponse.IsSuccess = false;
+                    this.rateResponse.Message = ex.Message;
+                    this.rateResponse.Exception = ex.ToString();
+                }
             }
             return this.rateResponse;
         }
