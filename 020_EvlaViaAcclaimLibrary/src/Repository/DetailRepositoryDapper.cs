@@ -40,10 +40,10 @@ namespace EvlaVia.Acclaim.Library.Repository
                     {
                         var orderDetail = new OrderDetail();
                         orderDetail.ERPEntities = new List<EvlaViaEntity>();
-                        orderDetail.LineNumber = Convert.ToString(newOrderLine.LINE_NUMBER);
+                        orderDetail.LineNumber = Convert.ToString(ordShip.LINE_NUMBER);
                         orderDetail.LineType = "";
-                        orderDetail.PartNumber = newOrderLine.ITEM_CODE;
-                        orderDetail.PartDesc = newOrderLine.DESC1;
+                        orderDetail.PartNumber = newOrderLine != null ? newOrderLine.ITEM_CODE : null;
+                        orderDetail.PartDesc = newOrderLine != null ? newOrderLine.DESC1 : null;
                         var itemPrice = (ordShip as IDictionary<string, object>).FirstOrDefault(p => p.Key == string.Format("SHIP_DETAIL_EXT_PRICE@{0}", slotNumber)).Value;
                         var itemCost = (ordShip as IDictionary<string, object>).FirstOrDefault(p => p.Key == string.Format("SHIP_DETAIL_EXT_COST@{0}", slotNumber)).Value;
                         if (itemPrice != null)
@@ -55,11 +55,11 @@ namespace EvlaVia.Acclaim.Library.Repository
                             orderDetail.ItemCost = itemCost.ToString();
                         }
                         orderDetail.ShipQty = Convert.ToString(value.ToString());
-                        orderDetail.OrderQty = Convert.ToString(newOrderLine.ORD_QTY);
+                        orderDetail.OrderQty = newOrderLine != null ? Convert.ToString(newOrderLine.ORD_QTY) : null;
                         orderDetail.TaxCode = "";
                         orderDetail.CusPartNumber = orderDetail.PartNumber;
-                        orderDetail.ItemWeight = Convert.ToString(newOrderLine.UT_WEIGHT);
-                        orderDetail.AltPrice = orderDetail.ItemPrice.Value.ToString();
+                        orderDetail.ItemWeight = newOrderLine != null ? Convert.ToString(newOrderLine.UT_WEIGHT) : null;
+                        orderDetail.AltPrice = orderDetail.ItemPrice.HasValue ? orderDetail.ItemPrice.Value.ToString() : null;
                         orderDetail.ItemDiscPrice = orderDetail.ItemPrice;
                         decimal backOrderQty = GetBackOrderQty(ordShip, shipNumber,orderDetail.OrderQty);
                         orderDetail.BackOrderQty = Convert.ToString(backOrderQty);
