@@ -90,10 +90,10 @@ namespace EvlaVia.Acclaim.Library.Repository
             order.ShipViaDesc = "";
             order.InvoiceNumber = orderId;
             order.PoNumber1 = ((!string.IsNullOrWhiteSpace(shpConOrder.CUST_PO)) ? shpConOrder.CUST_PO : "");
-            order.JobNumber = Convert.ToString(ord2Row.JOB_NUMBER);
+            order.JobNumber = Convert.ToString(ord2Row?.JOB_NUMBER);
             order.OrderType = shpConOrder.TYPE_DISP;
             order.ReqShipDate = shpConOrder.SHIP_DATE;
-            order.InvoiceTerms = Convert.ToString(orderRow.TERMS);
+            order.InvoiceTerms = Convert.ToString(orderRow?.TERMS);
             order.Salesperson = Convert.ToString(shpConOrder.SLM_NUMBER);
             order.Warehouse = "";
             order.Branch = Convert.ToString(shpConOrder.SHIP_BRANCH);
@@ -102,17 +102,17 @@ namespace EvlaVia.Acclaim.Library.Repository
             order.Operator = "";
             order.CustomerNumber = ((!string.IsNullOrWhiteSpace(shpConOrder.CUST_CODE)) ? shpConOrder.CUST_CODE : "");
             order.SpecialInstructions = "";
-            order.ShipPostalCode = orderRow.SHIP_TO_ZIP;
+            order.ShipPostalCode = orderRow?.SHIP_TO_ZIP;
             if (customerRow != null)
             {
                 order.ShipCustomerName = customerRow.SHIP_TO_NAME;
-                order.CurrencyCode = custShipRow.CURRENCY_ID;
+                order.CurrencyCode = custShipRow?.CURRENCY_ID;
                 order.SoldCustomerName = customerRow.SHIP_TO_NAME;
                 order.SoldAddress1 = customerRow.SHIP_TO_ADDR1;
                 order.SoldAddress2 = customerRow.SHIP_TO_ADDR2;
                 order.SoldCity = customerRow.SHIP_TO_CITY;
                 order.SoldStateProv = customerRow.SHIP_TO_STATE;
-                order.SoldCountryName = ((!string.IsNullOrWhiteSpace(custShipRow.SHIP_COUNTRY)) ? custShipRow.SHIP_COUNTRY : "");
+                order.SoldCountryName = ((!string.IsNullOrWhiteSpace(custShipRow?.SHIP_COUNTRY)) ? custShipRow.SHIP_COUNTRY : "");
                 order.SoldPostalCode = customerRow.SHIP_TO_ZIP;
                 Customer customer = new Customer();
                 customer.Name = customerRow.SHIP_TO_NAME;
