@@ -20,10 +20,16 @@ namespace EvlaVia.Expressions
                 if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.Domain.ToString())
                 {
                     AppDomain newDomain = AppDomain.CreateDomain("Rosyln");
-                    var exeObject = (Executor)newDomain.CreateInstanceAndUnwrap(typeof(CSharpEvaluator).Assembly.FullName,
-                                        typeof(Executor).FullName);
-                    result = exeObject.ExecuteCode(cSharpCode, shipRequest, shipResult);
-                    AppDomain.Unload(newDomain);
+                    try
+                    {
+                        var exeObject = (Executor)newDomain.CreateInstanceAndUnwrap(typeof(CSharpEvaluator).Assembly.FullName,
+                                            typeof(Executor).FullName);
+                        result = exeObject.ExecuteCode(cSharpCode, shipRequest, shipResult);
+                    }
+                    finally
+                    {
+                        AppDomain.Unload(newDomain);
+                    }
                 }
                 else if (Config.ERP.FormulaOptions.ExecutionMethod == FormulaExecutionMthod.Task.ToString())
                 {
