@@ -231,7 +231,7 @@ namespace EvlaVia.Formulas
                 //to get formula or script name
                 string FormulaName = diagnostic.Location.SourceTree.GetRoot().
                     DescendantNodes().OfType<ClassDeclarationSyntax>().
-                    Last().Identifier.ToString();
+                    First().Identifier.ToString();
 
                 string ID = diagnostic.Id;
                 string Message = diagnostic.GetMessage();
