@@ -100,7 +100,7 @@ namespace EvlaVia.Expressions.CrossDomainScripting
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(), string.Empty, "ExecuteCode");
-                return ex.Message;
+                return null;
             }
         }
 
