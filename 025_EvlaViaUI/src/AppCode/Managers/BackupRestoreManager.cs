@@ -60,10 +60,12 @@ namespace EvlaVia.UI.AppCode.Managers
 
                 if (logoImageData != null)
                 {
-                    var imageFrom64 = ImageHelper.Base64ToImage(logoImageData.FieldValue);
-                    var path = Utils.GetDestinationPath("logo.png", "EvlaVia");
+                    using (var imageFrom64 = ImageHelper.Base64ToImage(logoImageData.FieldValue))
+                    {
+                        var path = Utils.GetDestinationPath("logo.png", "EvlaVia");
 
-                    imageFrom64.Save(path, imageFrom64.RawFormat);
+                        imageFrom64.Save(path, imageFrom64.RawFormat);
+                    }
                 }
             }
             else
