@@ -207,6 +207,10 @@ namespace EvlaVia.UI.AppCode.Managers
                         InitializeFedEx(shipRequest);
                     }
                 }
+                else
+                {
+                    InitializeFedEx(shipRequest);
+                }
             }
             else if (shipRequest.Carrier == Carriers.USPS.ToString())
             {
