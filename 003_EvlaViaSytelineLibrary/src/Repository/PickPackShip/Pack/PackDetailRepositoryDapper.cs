@@ -149,7 +149,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                 tblPickList = "pick_list_ref_mst";
                 tblShipmentLine = "shipment_line_mst";
                 siteRef = SytelineHelper.GetSiteRef();
-                filter = " and site_ref = @site_ref";
+                filter = " and line.site_ref = @site_ref";
             }
             else
             {
@@ -182,7 +182,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                 tblShipmentLine = "shipment_line_mst";
                 tblShipmentSeq = "shipment_seq_mst";
                 siteRef = SytelineHelper.GetSiteRef();
-                filter = " and site_ref = @site_ref";
+                filter = " and line.site_ref = @site_ref";
             }
             else
             {
@@ -219,7 +219,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                 tblShipmentLine = "shipment_line_mst";
                 tblShipmentSeq = "shipment_seq_mst";
                 siteRef = SytelineHelper.GetSiteRef();
-                filter = " and site_ref = @site_ref";
+                filter = " and line.site_ref = @site_ref";
             }
             else
             {
@@ -260,7 +260,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
                 tblShipmentLine = "shipment_line_mst";
                 tblShipmentSeq = "shipment_seq_mst";
                 siteRef = SytelineHelper.GetSiteRef();
-                filter = " and site_ref = @site_ref";
+                filter = " and line.site_ref = @site_ref";
             }
             else
             {
