@@ -34,11 +34,17 @@ namespace EvlaVia.Syteline.Library.Results
                 this.shipResult = shipResult;
                 this.shipRequest = shipRequest;
 
-
-                InsertSpecificNotes();
+                var parcelAndLoadData = Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData;
+                if (string.IsNullOrEmpty(parcelAndLoadData.NoteHeaderToken) || string.IsNullOrEmpty(parcelAndLoadData.NoteType)
+                    || decimal.Parse(parcelAndLoadData.NoteHeaderToken) == decimal.Zero)
+                {
+                    LogHelper.LogMessage("ObjectNotes skipped, note header token or note type is not configured.", "", "Report");
+                    return;
+                }
 
                 if (Config.ERP.Syteline.Mode == SytelineConfigMode.PickPackShip && Config.ERP.Syteline.PickPackShip == SytelinePickPackShip.Ship)
                 {
+                    InsertSpecificNotes();
                     foreach (var package in packDetailRepositoryDapper.GetCoByShipmentId(order.OrderId))
                     {
                         InsertObjectNotes(package.RowPointer);
@@ -54,6 +60,7 @@ namespace EvlaVia.Syteline.Library.Results
                     return;
                 }
 
+                InsertSpecificNotes();
                 InsertObjectNotes(refRowPointer.Value);
             }
             catch (Exception ex)
