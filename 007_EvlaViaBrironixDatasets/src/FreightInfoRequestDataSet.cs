@@ -324,7 +324,7 @@ namespace EvlaVia.Brironix.Datasets {
                 this.columnNumber02.Caption = "Number 02";
                 this.columnNumber03.Caption = "Number 03";
                 this.columnNumber04.Caption = "Number 04";
-                this.columnNumber05.Caption = "Number 06";
+                this.columnNumber05.Caption = "Number 05";
                 this.columnNumber06.Caption = "Number 06";
                 this.columnNumber07.Caption = "Number 07";
                 this.columnNumber08.Caption = "Number 08";
