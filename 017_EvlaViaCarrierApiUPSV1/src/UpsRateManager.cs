@@ -42,7 +42,7 @@ namespace EvlaVia.CarrierApi.UPS.V1{
             UpsRates ups = new UpsRates(accessToken, this.accountNumber, mode);
 
             var clonedParcelSurePost = ObjectCopier.ShallowClone(Boxes[0]);
-            if (clonedParcelSurePost.ParDimWeight != null)
+            if (clonedParcelSurePost.ParDimWeight > 0)
             {
                 if (clonedParcelSurePost.ParDimWeight < 1)
                 {
