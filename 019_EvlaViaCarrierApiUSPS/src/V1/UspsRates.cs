@@ -48,6 +48,11 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     else
                     {
                         var r = this.GetPackageRates(fromAddress, toAddress, box, ServiceCode);
+                        if (!r.IsSuccess)
+                        {
+                            return r;
+                        }
+                        rateResponse.Rates.RemoveAll(x => !r.Rates.Any(p => p.ServiceCode == x.ServiceCode && p.Service == x.Service));
                         foreach (var rate in rateResponse.Rates)
                         {
                             var newRate = r.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
@@ -70,6 +75,12 @@ namespace EvlaVia.CarrierApi.USPS.V1
             catch (Exception ex)
             {
                 logHelper.LogMessage("USPS GetRates: " + ex.ToString(), "");
+                if (rateResponse.IsSuccess)
+                {
+                    rateResponse.IsSuccess = false;
+                    rateResponse.Message = ex.Message;
+                    rateResponse.Exception = ex.ToString();
+                }
             }
 
             return rateResponse;
