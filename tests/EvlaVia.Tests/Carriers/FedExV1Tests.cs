@@ -78,5 +78,25 @@ namespace EvlaVia.Tests.Carriers
                 }
             });
         }
+
+        [Fact]
+        public void Ship_ABoxWithoutAWeight_StillShipsEveryBox()
+        {
+            InHostsDomain(() =>
+            {
+                using (Stub())
+                {
+                    var token = new FedexOauthApi("key", "secret", Mode.Demo).Authenticate().access_token;
+                    var api = new FedexShipApi("510087000", token, Mode.Demo);
+                    var info = new FedexShipmentInformationModel { ServiceType = "FEDEX_GROUND", ShipDateTime = System.DateTime.Today };
+                    var unweighed = Box(1);
+                    unweighed.ParActualWeight = null;
+                    var shipment = api.Ship(api.CreateShipmentRequest(From(), To(), new List<ParcelModel> { Box(5), unweighed }, info));
+
+                    Assert.True(shipment.IsSuccess, shipment.Message);
+                    Assert.Equal(2, shipment.ShipPackageResponse.Count);
+                }
+            });
+        }
     }
 }
