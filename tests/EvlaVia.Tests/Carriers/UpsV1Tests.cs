@@ -49,6 +49,24 @@ namespace EvlaVia.Tests.Carriers
         }
 
         [Fact]
+        public void GetRates_AfterASurePostOunceQuote_TheSameClientQuotesInPounds()
+        {
+            InHostsDomain(() =>
+            {
+                using (Stub())
+                {
+                    var ups = new UpsRates("ups-token", "A1B2C3", Mode.Demo);
+                    var ground = ups.GetRates(From(), To(), new List<ParcelModel> { Box(5) }, "03");
+                    Assert.True(ups.GetRates(From(), To(), new List<ParcelModel> { Box(0.5) }, "92").IsSuccess);
+                    var again = ups.GetRates(From(), To(), new List<ParcelModel> { Box(5) }, "03");
+
+                    Assert.True(again.IsSuccess, again.Message);
+                    Assert.Equal(ground.Rates.Single().Rate, again.Rates.Single().Rate);
+                }
+            });
+        }
+
+        [Fact]
         public void GetRates_UnknownToken_FailsWithTheCarriersError()
         {
             InHostsDomain(() =>
