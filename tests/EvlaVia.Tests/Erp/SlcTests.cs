@@ -34,6 +34,25 @@ namespace EvlaVia.Tests.Erp
         }
 
         [Fact]
+        public void EverySytelineCartonIsSaved()
+        {
+            var path = EvlaViaDbFixture.NewDatabase();
+#pragma warning disable 618
+            Database.DefaultConnectionFactory = new SqliteCatalogConnectionFactory();
+#pragma warning restore 618
+            new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 2, Server = "127.0.0.1,9", DatabaseName = path, UserId = "sa", Password = "x" });
+            var repository = new ShipmentPackageRepository(true);
+
+            // Cartons all carry the UCC id "Carton"; their inner boxes point at the carton's id.
+            Assert.NotEqual(0, repository.Insert(new SLCShipmentPackage { SLCPackageType = "Carton", UCCId = "Carton", ShipmentId = "7" }));
+            Assert.NotEqual(0, repository.Insert(new SLCShipmentPackage { SLCPackageType = "Carton", UCCId = "Carton", ShipmentId = "8" }));
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
+            {
+                Assert.Equal(2, context.SLCShipmentPackages.Count(p => p.UCCId == "Carton"));
+            }
+        }
+
+        [Fact]
         public void ShipmentIsLoggedCentrallyAndVoided()
         {
             var path = EvlaViaDbFixture.NewDatabase();
