@@ -91,5 +91,58 @@ namespace EvlaVia.Tests.Erp
                 }
             });
         }
+
+        // A void passes no ship result; the transfer's freight is still zeroed.
+        [Fact]
+        public void TransferFreightOfAVoidedShipmentIsZeroedThroughTheTransfersIdo()
+        {
+            InHostsDomain(() =>
+            {
+                using (var stub = (SytelineCloudStub)StartAt(new SytelineCloudStub("app", "secret", "user", "pw"), "SytelineCloudApiHost"))
+                {
+                    EvlaViaDbFixture.NewDatabase();
+                    new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = "app", ApiKey = "secret", ApiUsername = "user", ApiPassword = "pw", ApiPlant = "TENANT_PRD" });
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
+                    var shipRequest = new ShipRequest();
+                    shipRequest.Orders.Add(new Order { OrderId = "TR0001" });
+                    var voidShipment = new EvlaVia.Configuration.Entities.Models.VoidShipment(new CarrierVoid { TrackingNumber = "1Z0001" }, shipRequest, null);
+
+                    // The later co_ship steps read the Syteline database, which these tests do not have.
+                    try { new EvlaVia.Syteline.Library.API.SytelineCloudVoider().Void(voidShipment); } catch (Exception) { }
+
+                    var properties = stub.Changes["SLTransfers"].Single()["Properties"].ToDictionary(p => (string)p["Name"], p => (string)p["Value"]);
+                    Assert.Equal("TR0001", properties["TrnNum"]);
+                    Assert.Equal("0", properties["FreightAmtT"]);
+                }
+            });
+        }
+
+        // Without a note header token the note cannot be linked to the order, so none is inserted.
+        [Fact]
+        public void NoSpecificNoteIsInsertedWithoutANoteHeaderToken()
+        {
+            InHostsDomain(() =>
+            {
+                using (var stub = (SytelineCloudStub)StartAt(new SytelineCloudStub("app", "secret", "user", "pw"), "SytelineCloudApiHost"))
+                {
+                    EvlaViaDbFixture.NewDatabase();
+                    new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = "app", ApiKey = "secret", ApiUsername = "user", ApiPassword = "pw", ApiPlant = "TENANT_PRD" });
+                    Config.ERP.Syteline.Mode = SytelineConfigMode.TRO;
+                    Config.ERP.Syteline.OrderOptions.OrderProcessing.ParcelAndLoadData.IsInsertShipmentDetailsAsOrderNotes = true;
+                    var shipRequest = new ShipRequest();
+                    shipRequest.Orders.Add(new Order { OrderId = "TR0001", ErpFreightCharge = 42.5 });
+                    var shipResult = new ShipResult
+                    {
+                        ShipmentInformation = new ShipmentInformation { ShipActualWeight = 7.5 },
+                        Parcels = new List<Parcel> { new Parcel { TrackingNumber = "1Z0001", ParActualWeight = 7.5 } }
+                    };
+
+                    new SytelineCloudResultsReporter().ReportResults(shipRequest, shipResult).Wait();
+
+                    Assert.Single(stub.Changes["SLTransfers"]);
+                    Assert.False(stub.Changes.ContainsKey("SpecificNotes"));
+                }
+            });
+        }
     }
 }
