@@ -56,6 +56,27 @@ namespace EvlaVia.Tests.UI
             });
         }
 
+        // A FedEx shipment on a PC whose site is not in the licence's site list gets the FedEx shipper, not none.
+        [Fact]
+        public void AFedExShipmentWithNoLicensedSiteGetsTheFedExShipper()
+        {
+            InHostsDomain(() =>
+            {
+                EvlaViaDbFixture.NewDatabase();
+                EvlaViaAutoMapper.Configure();
+                Config.License.HasSwanLeapParcel = false;
+                Config.License.HasFreightPOParcel = false;
+                Config.License.CustomerSites.Clear();
+                var shipRequest = ShipRequestOf(5);
+                shipRequest.Carrier = EvlaVia.Common.Enums.Carriers.FedEx.ToString();
+                shipRequest.IsAutomatedShipping = true;
+                var manager = System.Activator.CreateInstance(typeof(ERPManager).Assembly.GetType("EvlaVia.UI.AppCode.Managers.ShippingManager"), true);
+                manager.GetType().GetMethod("InitializeObjectsByCarrier", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { shipRequest });
+
+                Assert.IsType<EvlaVia.Library.Shippers.FedEx.FedExApiShipper>(manager.GetType().GetField("shipper").GetValue(manager));
+            });
+        }
+
         /// <summary>The site (US) and the FedEx API account ("key"/"secret") of the FedEx stand-in, in demo mode.</summary>
         internal static void SetUpFedExAccount()
         {
