@@ -69,6 +69,17 @@ namespace EvlaVia.Tests.Erp
         }
 
         [Fact]
+        public void LineChargeIsTheShippedQuantityAtTheUnitPrice_NotTimesTheLineTotal()
+        {
+            using (var stub = StartCloud())
+            {
+                stub.Resources["api/sales/orders/1001"]["Lines"]["list"][0]["ExtendedPrice"] = 30m; // 3 ordered at 10
+                var order = new P21CloudOrderManager().LoadByPickTicket("5001");
+                Assert.Equal(new decimal?[] { 20m, 4m }, order.OrderDetails.Select(d => d.TotalLineCharge));
+            }
+        }
+
+        [Fact]
         public void DynaChangeQuantityIsShippedOnItsPickTicketLine()
         {
             // what the P21Cloud workstation does when DynaChange sends a pick ticket (StartServices, BeginTransactionFromEVMETEC)
