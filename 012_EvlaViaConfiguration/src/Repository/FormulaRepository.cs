@@ -223,7 +223,7 @@ namespace EvlaVia.Configuration.Repository
                 formulaData = formulaData.Where(p => p.FormulaType == formulaType);
             }
 
-            var lstFilteredData = formulaData.OrderBy(p => p.Id).ToList();
+            var lstFilteredData = formulaData.ToList();
             lstModel.Clear();
             foreach (var item in lstFilteredData)
             {
