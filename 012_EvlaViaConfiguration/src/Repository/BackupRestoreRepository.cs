@@ -28,9 +28,6 @@ namespace EvlaVia.Configuration.Repository
 
             try
             {
-                onProgress(0, "Clearing current configuration");
-                ClearDB(connectionString, isRestoreFromCloud);
-
                 List<Account> accounts = new List<Account>();
                 List<ApiAccount> apiAccounts = new List<ApiAccount>();
                 List<FromAddCarrierAcct> fromAddCarrierAccts = new List<FromAddCarrierAcct>();
@@ -63,7 +60,7 @@ namespace EvlaVia.Configuration.Repository
 
                 #region read backupdata
 
-                onProgress(10, "Reading backup contents");
+                onProgress(0, "Reading backup contents");
 
                 accounts = PopulateTable(backupData, new Account().GetType(), "Account").Cast<Account>().ToList();
                 apiAccounts = PopulateTable(backupData, new ApiAccount().GetType(), "ApiAccount").Cast<ApiAccount>().ToList();
@@ -96,6 +93,9 @@ namespace EvlaVia.Configuration.Repository
                 folders = PopulateTable(backupData, new Folder().GetType(), "Folder").Cast<Folder>().ToList();
 
                 #endregion
+
+                onProgress(10, "Clearing current configuration");
+                ClearDB(connectionString, isRestoreFromCloud);
 
                 onProgress(30, "Preparing configuration records");
                 using (var context = new EvlaViaDBContext(connectionString))
@@ -438,7 +438,7 @@ namespace EvlaVia.Configuration.Repository
                             {
                                 foreach (var location in oldLocations)
                                 {
-                                    document.DocumentText = document.DocumentText.Replace(location, "SLLib.GetBasePath()");
+                                    document.DocumentText = document.DocumentText.Replace(location, "SLLib.GetBasePath() + \"");
                                 }
                             }
 
