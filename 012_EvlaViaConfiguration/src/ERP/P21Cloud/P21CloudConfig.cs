@@ -141,10 +141,10 @@ namespace EvlaVia.Configuration.ERP.P21Cloud
             {
                 sqlStringBuilder.UserID = dataSource.UserId;
 
-                string password = dataSource.Password;
+                string password = dataSource.Password ?? string.Empty;
                 // A password starting with "enc_" is decrypted after Replace removes the marker.
                 // Any other password is used as stored.
-                if (dataSource.Password.StartsWith("enc_"))
+                if (password.StartsWith("enc_"))
                 {
                     password = Common.Helpers.EncryptionHelper.Decrypt(dataSource.Password.Replace("enc_", ""));
                 }
