@@ -121,8 +121,8 @@ namespace EvlaVia.Configuration.ERP.Syteline
             {
                 sqlBuilder.UserID = erpDataSource.UserId;
 
-                var password = erpDataSource.Password;
-                if (erpDataSource.Password.StartsWith("enc_"))
+                var password = erpDataSource.Password ?? string.Empty;
+                if (password.StartsWith("enc_"))
                 {
                     password = Common.Helpers.EncryptionHelper.Decrypt(erpDataSource.Password.Replace("enc_", ""));
                 }
