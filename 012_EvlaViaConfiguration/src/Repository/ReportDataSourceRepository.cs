@@ -112,7 +112,7 @@ namespace EvlaVia.Configuration.Repository
                     if (erpDataSource is not null)
                     {
                         string erpPassword = erpDataSource.Password;
-                        if (erpPassword.StartsWith("enc_"))
+                        if (erpPassword != null && erpPassword.StartsWith("enc_"))
                         {
                             erpPassword = EncryptionHelper.Decrypt(erpPassword.Replace("enc_", ""));
                         }
