@@ -89,6 +89,7 @@ namespace EvlaVia.Configuration.Repository
             using (EvlaViaDBContext _EvlaViaDBContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var data = _EvlaViaDBContext.ShipmentIndicators.FirstOrDefault(p => p.Id == shipmentIndicator.Id);
+                if (data == null) { return; }
 
                 data.Indicator = shipmentIndicator.Indicator;
 
