@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EvlaVia.Configuration;
@@ -44,6 +45,24 @@ namespace EvlaVia.Tests.Configuration
                 Assert.Equal("A12345", account.AccountNumber);
                 Assert.Equal(1, account.PCId);
                 Assert.Equal("Zebra", context.SLCSettings.Single(p => p.Key == "LabelPrinter" && p.PCId == 1).Value);
+            }
+        }
+
+        [Fact]
+        public void AFormulaDocumentNamingTheOldInstallFolderIsRestoredWithTheBasePath()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            var backupData = new List<BackupData>();
+            void Row(string table, string field, string value) => backupData.Add(new BackupData { TableName = table, PrimaryKey = "1", FieldName = field, FieldValue = value });
+            Row("Formula", "Id", "1"); Row("Formula", "Name", "Logo"); Row("Formula", "FormulaType", "UserDefined"); Row("Formula", "DataType", "String"); Row("Formula", "FormulaText", "result = Logo();");
+            Row("FormulaDocument", "Id", "1"); Row("FormulaDocument", "Formula_Id", "1"); Row("FormulaDocument", "DocumentName", "Paths");
+            Row("FormulaDocument", "DocumentText", @"string Logo() { return ""C:\Program Files (x86)\EvlaVia 2019\logo.png""; }");
+
+            Assert.True(new BackupRestoreRepository().RestoreSqliteDB(ConnectionString.EvlaViaDB, backupData));
+
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                Assert.Equal(@"string Logo() { return SLLib.GetBasePath() + ""\logo.png""; }", context.FormulaDocuments.Single().DocumentText);
             }
         }
     }
