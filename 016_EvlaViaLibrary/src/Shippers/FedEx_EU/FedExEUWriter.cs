@@ -215,6 +215,7 @@ namespace EvlaVia.Library.Shippers.FedEx_EU
 
         private string GetFieldData(string fieldNumber, string value)
         {
+            value = value?.Replace("\"", "'");
             return (fieldNumber + ",\"" + value + "\"");
         }
 
