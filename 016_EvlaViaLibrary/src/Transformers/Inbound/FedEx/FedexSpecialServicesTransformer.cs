@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
@@ -100,7 +101,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
             {
                 if (expirationDays > 0)
                 {
-                    shipRequest.ShipmentInformation.ExpirationDate = string.Format("{0:MM/dd/yyyy}", DateTime.Today.AddDays(expirationDays));
+                    shipRequest.ShipmentInformation.ExpirationDate = string.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy}", DateTime.Today.AddDays(expirationDays));
                 }
             }
         }
