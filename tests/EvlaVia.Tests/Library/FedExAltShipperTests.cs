@@ -76,6 +76,18 @@ namespace EvlaVia.Tests.Library
         }
 
         [Fact]
+        public void AnAddressWithACommaIsReadBackWhole()
+        {
+            var shipRequest = Request("60601");
+            shipRequest.ShipTo.Address1 = "Dock \"B\", 12 Main St";
+
+            Assert.True(Ship(shipRequest, new AutoResetEvent(false), out _));
+
+            Assert.Equal("Dock 'B', 12 Main St", shipRequest.ShipTo.Address1);
+            Assert.Equal("Chicago", shipRequest.ShipTo.City);
+        }
+
+        [Fact]
         public void AnErrorInTheOutFileCancelsTheShipment()
         {
             var shipRequest = Request("");
