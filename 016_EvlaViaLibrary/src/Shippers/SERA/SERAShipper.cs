@@ -277,14 +277,11 @@ public class SERAShipper : Shipper
                     throw new InvalidOperationException($"SERA returned no label URL for {package.Response.label_id}");
                 }
 
-                var imageFilePath = Path.Combine(labelFolder, $"{fileStem}{suffix}.{format}");
-                File.WriteAllBytes(imageFilePath, httpClient.GetByteArrayAsync(labels[i].href).GetAwaiter().GetResult());
+                labelImage = httpClient.GetByteArrayAsync(labels[i].href).GetAwaiter().GetResult();
             }
-            else
-            {
-                var imageFilePath = Path.Combine(labelFolder, $"{fileStem}{suffix}.{format}");
-                File.WriteAllBytes(imageFilePath, labelImage);
-            }
+
+            var imageFilePath = Path.Combine(labelFolder, $"{fileStem}{suffix}.{format}");
+            File.WriteAllBytes(imageFilePath, labelImage);
         }
     }
 

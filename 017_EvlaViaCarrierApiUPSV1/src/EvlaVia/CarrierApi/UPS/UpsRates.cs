@@ -43,14 +43,14 @@ namespace EvlaVia.CarrierApi.UPS
         public RateResponseModel GetRates(ShipFrom FromAddress, ShipTo ToAddress,
             List<Parcel> Boxes, string ServiceCode = null, bool IsResidential = false)
         {
-            var baseWeightUnit = _BaseWeightUnit;
+            string _WeightUnit = _BaseWeightUnit;
             string requestOption = "RateTimeInTransit";
             string PackageBillType = "03";
             if (string.IsNullOrEmpty(ServiceCode))
                 requestOption = "ShopTimeInTransit";
             else if (ServiceCode == "92")
             {
-                _BaseWeightUnit = "OZS";
+                _WeightUnit = "OZS";
                 requestOption = "Rate";
                 PackageBillType = "02";
             }
@@ -154,7 +154,7 @@ namespace EvlaVia.CarrierApi.UPS
                     else
                         packWeight.Weight = "1";//Atleast 1lb
                     CodeDescriptionType weightUnit = new CodeDescriptionType();
-                    weightUnit.Code = _BaseWeightUnit;
+                    weightUnit.Code = _WeightUnit;
                     packWeight.UnitOfMeasurement = weightUnit;
                     package.PackageWeight = packWeight;
 
@@ -312,10 +312,6 @@ namespace EvlaVia.CarrierApi.UPS
                 LogHelper.CarrierApiLogMessage(" General Exception= " + ex.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + ex.StackTrace);
             }
-            finally
-            {
-                _BaseWeightUnit = baseWeightUnit;
-            }
             return response;
         }
 
@@ -331,14 +327,14 @@ namespace EvlaVia.CarrierApi.UPS
         private UPSRateWebResponse GetRatesWebResponse(ShipFrom FromAddress, ShipTo ToAddress,
             List<Parcel> Boxes, string ServiceCode = null, bool IsResidential = false)
         {
-            var baseWeightUnit = _BaseWeightUnit;
+            string _WeightUnit = _BaseWeightUnit;
             string requestOption = "RateTimeInTransit";
             string PackageBillType = "03";
             if (string.IsNullOrEmpty(ServiceCode))
                 requestOption = "ShopTimeInTransit";
             else if (ServiceCode == "92")
             {
-                _BaseWeightUnit = "OZS";
+                _WeightUnit = "OZS";
                 requestOption = "Rate";
                 PackageBillType = "02";
             }
@@ -441,7 +437,7 @@ namespace EvlaVia.CarrierApi.UPS
                     else
                         packWeight.Weight = "1";//Atleast 1lb
                     CodeDescriptionType weightUnit = new CodeDescriptionType();
-                    weightUnit.Code = _BaseWeightUnit;
+                    weightUnit.Code = _WeightUnit;
                     packWeight.UnitOfMeasurement = weightUnit;
                     package.PackageWeight = packWeight;
 
@@ -582,10 +578,6 @@ namespace EvlaVia.CarrierApi.UPS
                 LogHelper.CarrierApiLogMessage("---------UPS Rate Web Service returns error----------------");
                 LogHelper.CarrierApiLogMessage(" General Exception= " + ex.Message);
                 LogHelper.CarrierApiLogMessage(" General Exception-StackTrace= " + ex.StackTrace);
-            }
-            finally
-            {
-                _BaseWeightUnit = baseWeightUnit;
             }
             return response;
         }
