@@ -65,7 +65,7 @@ namespace EvlaVia.UI.AppCode.Managers
             int divider = 0;
             decimal number = (decimal)90 / Convert.ToDecimal(lstOrderIds.Count);
             decimal incrementer = new decimal();
-            if (number > 0)
+            if (number >= 1)
             {
                 divider = Convert.ToInt32(Math.Round(number));
             }
@@ -83,13 +83,13 @@ namespace EvlaVia.UI.AppCode.Managers
                     order.IsParent = (shipRequest.Orders.Count == 0);
                     shipRequest.Orders.Add(order);
 
-                    if (number < 0)
+                    if (number < 1)
                     {
                         incrementer += number;
-                        if (incrementer > 0)
+                        if (incrementer >= 1)
                         {
                             percentProgress++;
-                            incrementer = new decimal();
+                            incrementer -= 1;
                         }
                     }
                     percentProgress += divider;
