@@ -28,15 +28,27 @@ namespace EvlaVia.UI.AppCode.Managers
         {
             try
             {
-                InitializeUPSWS();
-                InitializeFedEx();
-                InitializeUsps();
-                InitializeSpeeDee();
-                InitializeDhl();
+                RunCarrierInit(InitializeUPSWS);
+                RunCarrierInit(InitializeFedEx);
+                RunCarrierInit(InitializeUsps);
+                RunCarrierInit(InitializeSpeeDee);
+                RunCarrierInit(InitializeDhl);
             }
             catch (Exception ex)
             {
-                EvlaVia.Helpers.LogHelper.LogMessage(ex.StackTrace, "", "InitliazeAndAutoStartCarriersApp");
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString(), "", "InitliazeAndAutoStartCarriersApp");
+            }
+        }
+
+        private void RunCarrierInit(Action init)
+        {
+            try
+            {
+                init();
+            }
+            catch (Exception ex)
+            {
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString(), "", "InitliazeAndAutoStartCarriersApp");
             }
         }
 
