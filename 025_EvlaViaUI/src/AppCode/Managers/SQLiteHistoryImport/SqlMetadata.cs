@@ -154,8 +154,13 @@ WHERE c.object_id = OBJECT_ID(@table)", conn, tx))
                     case "datetime2":
                     case "smalldatetime":
                         DateTime date = ToDateTime(value);
-                        // Dates before 1 Jan 1753 are replaced for datetime and smalldatetime
-                        // columns, while date and datetime2 columns keep them.
+                        // smalldatetime only holds 1 Jan 1900 to 6 Jun 2079 23:59.
+                        if (column.DataType == "smalldatetime" && (date < new DateTime(1900, 1, 1) || date > new DateTime(2079, 6, 6, 23, 59, 0)))
+                        {
+                            return column.IsNullable ? (object)DBNull.Value : DefaultFor(column);
+                        }
+                        // Dates before 1 Jan 1753 are replaced for datetime columns, while
+                        // date and datetime2 columns keep them.
                         if (date < SqlMinDate && column.DataType != "datetime2" && column.DataType != "date")
                         {
                             return column.IsNullable ? (object)DBNull.Value : (object)SqlMinDate;
@@ -168,17 +173,18 @@ WHERE c.object_id = OBJECT_ID(@table)", conn, tx))
                     case "binary":
                     case "image":
                     case "varbinary":
-                        // Only a byte[] is passed through; any other value becomes DBNull.
-                        return value is byte[] ? value : (object)DBNull.Value;
+                        // Only a byte[] is passed through; any other value becomes DBNull or the default.
+                        return value is byte[] ? value : (column.IsNullable ? (object)DBNull.Value : DefaultFor(column));
                     default:
                         // Every other type, text included, is written as invariant-culture text. A
                         // DateTime gets a fixed pattern with milliseconds, so the result does not
                         // depend on the machine's culture.
                         string text = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) : global::System.Convert.ToString(value, CultureInfo.InvariantCulture);
-                        // A MaxLength of -1 (MAX) or 0 skips the cut. For example, a 60-character
+                        // A MaxLength of -1 (MAX) or 0 skips the cut, as do text and ntext, whose
+                        // catalog max_length is a pointer size. For example, a 60-character
                         // value for nvarchar(50) keeps its first 50 characters and adds one to
                         // truncatedCount.
-                        if (column.MaxLength > 0 && text.Length > column.MaxLength)
+                        if (column.MaxLength > 0 && column.DataType != "text" && column.DataType != "ntext" && text.Length > column.MaxLength)
                         {
                             truncatedCount++;
                             text = text.Substring(0, column.MaxLength);
