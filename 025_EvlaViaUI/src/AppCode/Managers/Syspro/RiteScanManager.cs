@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -76,7 +77,7 @@ namespace EvlaVia.UI.AppCode.Managers.Syspro
                     {
                         LogHelper.LogMessage("riteScanDataSourceType: " + riteScanDataSourceType, source: "BeginTransaction");
                         dtBox = this.LoadSqlServerTable(shipmentId, isDeliveryConfig);
-                        orderIdColumnName = isDeliveryConfig ? "OrderNumber" : "OrderNumber";
+                        orderIdColumnName = isDeliveryConfig ? "OrderNumber" : "DispatchNumber";
                     }
 
                     var hasNoParcel = dtBox == null || dtBox.Rows.Count < 1;
@@ -119,8 +120,15 @@ namespace EvlaVia.UI.AppCode.Managers.Syspro
 
                     LogHelper.LogMessage("orders are loaded", source: "BeginTransaction");
 
+                    HashSet<string> loadedBoxIds = new HashSet<string>();
                     foreach (DataRow rowBox in dtBox.Rows)
                     {
+                        // one parcel per box when box items are joined in
+                        if (riteScanDataSourceType == RiteScanDataSourceType.SQLite.ToString() && !loadedBoxIds.Add(rowBox["BoxId"].ToString()))
+                        {
+                            continue;
+                        }
+
                         Parcel parcel = new Parcel();
 
                         double value;
