@@ -37,15 +37,24 @@ namespace EvlaVia.UI.AppCode.Managers
 			LogHelper.LogMessage("Disable the Voiding Service Timer to perform void action", voiderLogFileName);
 			timer.Enabled = false;
 
-			lock (locker)
+			try
 			{
-				Voider voider = new Voider();
-				new CarrierVoidSeeder().Seed();
-				voider.PerformVoiding();
+				lock (locker)
+				{
+					Voider voider = new Voider();
+					new CarrierVoidSeeder().Seed();
+					voider.PerformVoiding();
+				}
 			}
-
-			LogHelper.LogMessage("Enable the Voiding Service Timer to perform the next iteration after configured interval of time.", voiderLogFileName);
-			timer.Enabled = true;
+			catch (Exception ex)
+			{
+				LogHelper.LogMessage(ex.ToString(), voiderLogFileName);
+			}
+			finally
+			{
+				LogHelper.LogMessage("Enable the Voiding Service Timer to perform the next iteration after configured interval of time.", voiderLogFileName);
+				timer.Enabled = true;
+			}
 		}
 	}
 }
