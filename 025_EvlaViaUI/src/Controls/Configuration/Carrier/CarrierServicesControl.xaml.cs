@@ -156,7 +156,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
             List<string> allCarrierNames = AppUtility.GetSupportedCarriers();
             foreach (CarrierMatchModel model in dataGridCarrierCodes.Items)
             {
-                if (model.IsEmptyRow)
+                if (IsUnusedRow(model))
                     continue;
                 var entity = new CarrierMatch
                 {
@@ -170,12 +170,20 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
                 };
 
                 if (entity.Id == 0)
+                {
                     repository.Insert(entity, allCarrierNames);
+                    model.Id = entity.Id;
+                }
                 else
                     repository.Update(entity);
             }
 
             EvlaViaMessageBox.Show("Carrier Services has been saved successfully.", "Confirmation");
+        }
+
+        private static bool IsUnusedRow(CarrierMatchModel item)
+        {
+            return item.IsEmptyRow || (item.IsFirstRow && string.IsNullOrWhiteSpace(item.Match) && item.CarrierService_Id == -1);
         }
 
         private bool Validate()
@@ -189,13 +197,13 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
             List<string> list = new List<string>();
             foreach (CarrierMatchModel item in dataGridCarrierCodes.Items)
             {
-                if (item.IsFirstRow || item.IsEmptyRow) continue;
+                if (IsUnusedRow(item)) continue;
                 list.Add(item.Match.ToLower());
             }
 
             foreach (CarrierMatchModel carrierMatch in dataGridCarrierCodes.Items)
             {
-                if (carrierMatch.IsFirstRow || carrierMatch.IsEmptyRow) continue;
+                if (IsUnusedRow(carrierMatch)) continue;
                 if (string.IsNullOrWhiteSpace(carrierMatch.Match))
                 {
                     EvlaViaMessageBox.Show("Please enter code", "Input Error", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -384,6 +392,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
 
         private void dataGridCarrierCodes_PreviewKeyDown(object sender, KeyEventArgs e)
         {
+            if (dataGridCarrierCodes.CurrentCell.Column == null || dataGridCarrierCodes.CurrentItem == null) return;
             var row = dataGridCarrierCodes.ItemContainerGenerator.IndexFromContainer(dataGridCarrierCodes.ItemContainerGenerator.ContainerFromItem(dataGridCarrierCodes.CurrentItem));
             var col = dataGridCarrierCodes.CurrentCell.Column.DisplayIndex;
             Control control = new Control();
@@ -502,7 +511,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier
             var list = new List<CarrierMatchModel>();
             foreach (CarrierMatchModel item in dataGridCarrierCodes.Items)
             {
-                if(!item.IsFirstRow && !item.IsEmptyRow)
+                if(!IsUnusedRow(item))
                 {
                     var carrierMatch = new CarrierMatchModel
                     {
