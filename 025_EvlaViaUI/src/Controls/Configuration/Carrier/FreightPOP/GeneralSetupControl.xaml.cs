@@ -267,6 +267,8 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
                     w.DoWork += (o, ea) => { new Library.Seed().SynchronizeFreightPOPCarriers(); };
                     w.RunWorkerCompleted += (o, ea) =>
                     {
+                        if (ea.Error != null)
+                            EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox.Show(ea.Error.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
                     };
                     w.RunWorkerAsync();
                 }
@@ -445,9 +447,14 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FreightPOP
             }
             var loginRes = new Common.Models.FreightPop.GetTokenRequest() {Username= username,Password= password };
             var tokenRes = EvlaVia.Helpers.ApiClient.PostJson<Common.Models.FreightPop.GetTokenRequest, Common.Models.FreightPop.GetTokenResponse>(baseUrl, "token/getToken", loginRes, "", "").Result;
-            if (tokenRes.Code == 200 || tokenRes.Message== "Success")
+            if (tokenRes?.Code == 200 || tokenRes?.Message== "Success")
             {
                 token = tokenRes.Data.AccessToken;
+            }
+            else
+            {
+                EvlaVia.WPF.UserControls.Prompts.EvlaViaMessageBox.Show("Unable to get token. " + tokenRes?.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             
             List<string> reqOrder = new List<string>();
