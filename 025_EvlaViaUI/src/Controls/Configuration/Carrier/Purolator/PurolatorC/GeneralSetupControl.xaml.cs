@@ -295,8 +295,10 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Purolator.PurolatorC
 
         private void imgOutputFilePath_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog();
-            folderDialog.ShowDialog();
+            using (System.Windows.Forms.FolderBrowserDialog folderDialog = new System.Windows.Forms.FolderBrowserDialog())
+            {
+                folderDialog.ShowDialog();
+            }
         }
 
         private void imgPurolatorTest_MouseDown(object sender, MouseButtonEventArgs e)
