@@ -32,6 +32,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
 
         bool isSuccessfullLogin = false;
         int attempts = 0;
+        bool isLoginSubmitted = false;
         private Microsoft.Web.WebView2.Wpf.WebView2 webView2 = new Microsoft.Web.WebView2.Wpf.WebView2();
         Shared.LoadingControl.AdornedControl loadingControl = new Shared.LoadingControl.AdornedControl();
         Image img = new Image();
@@ -327,6 +328,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
                 {
                     isSuccessfullLogin = false;
                     attempts = 0;
+                    isLoginSubmitted = false;
                     spContainer.Children.Clear();
                     webView2 = new Microsoft.Web.WebView2.Wpf.WebView2();
                     webView2.Source = new Uri(redwoodURL);
@@ -357,11 +359,12 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
                     });
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.LogMessage(ex.ToString());
                 this.Dispatcher.Invoke(() =>
                 {
-                    EvlaViaMessageBox.Show("Invalid login permissions.", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                    EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
                 });
             }
         }
@@ -371,6 +374,11 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
             string status = await webView2.ExecuteScriptAsync("document.getElementById('UserId');");
             if (status != "null")
             {
+                if (isLoginSubmitted)
+                {
+                    return;
+                }
+                isLoginSubmitted = true;
                 string userName = "";
                 string password = "";
                 this.Dispatcher.Invoke(() =>
