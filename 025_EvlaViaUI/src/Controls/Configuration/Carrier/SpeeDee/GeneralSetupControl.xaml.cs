@@ -153,7 +153,6 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SpeeDee
             }
 
             // Reference 4            
-            Config.Carrier.SpeeDee.GeneralSetup.AdditionalFields.IsFixedReference4 = true;
             if (Config.Carrier.SpeeDee.GeneralSetup.AdditionalFields.IsFixedReference4)
             {
                 ctrlShipInstruction2.txtFixed.Text = Config.Carrier.SpeeDee.GeneralSetup.AdditionalFields.Reference4;
