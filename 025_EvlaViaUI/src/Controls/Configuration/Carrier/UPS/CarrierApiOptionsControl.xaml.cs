@@ -296,6 +296,11 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
             catch (Exception ex1)
             {
                 LogHelper.LogMessage(ex1.ToString(), "", "Worker_DoWork");
+                res = new ValidateClient();
+                Dispatcher.Invoke(() =>
+                {
+                    EvlaViaMessageBox.Show("Unable to request the UPS access token. Please try again.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
             }
         }
 
