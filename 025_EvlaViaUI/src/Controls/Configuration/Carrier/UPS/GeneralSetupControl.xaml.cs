@@ -331,7 +331,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
       {
 
         count++;
-        if (account.IsCrossBorder)
+        if (account.IsCrossBorder && count > 1)
         {
 
           if (lstAddress.Count <= count - 2)
