@@ -247,6 +247,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.UPS
 				if (shipFromCountry == "Canada")
 				{
 					chkSecuredShippingCharges.IsChecked = chkUnsecuredShippingCharges.IsChecked = false;
+					chkSecuredShippingCharges.IsEnabled = chkUnsecuredShippingCharges.IsEnabled = false;
 				}
 			}
 		}
