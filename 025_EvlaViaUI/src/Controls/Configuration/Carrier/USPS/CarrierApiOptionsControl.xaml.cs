@@ -501,6 +501,12 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
                     return EndiciaTokenManager.Renew(account, out error, true);
                 });
             }
+            catch (Exception ex)
+            {
+                LogHelper.LogMessage(ex.ToString());
+                EvlaViaMessageBox.Show(ex.Message, "Renew SERA Token", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             finally
             {
                 loadingControl.IsAdornerVisible = false;
