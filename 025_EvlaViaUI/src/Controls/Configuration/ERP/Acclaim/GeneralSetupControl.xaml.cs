@@ -60,6 +60,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             cbBTPCity.Bind();
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             
             gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
@@ -155,6 +157,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
                 else if (cmbShipmentMode.Text == "UI Shipping") Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.UIShipping.ToString(); 
                 else if (cmbShipmentMode.Text == "Disconnected UI Shipping") Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();      
             }
+            else if (Enum.TryParse(cmbPackingType.Text, true, out PackagingOptionType otherPackType))
+            {
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = otherPackType.ToString();
+            }
             #endregion
 
             EvlaViaMessageBox.Show("General Setup has been sucessfully saved.");
@@ -217,11 +223,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
 
         private void btnBrowse_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
-
-            if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtFileLocation.Text = folderBrowserDialog1.SelectedPath;
+                if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtFileLocation.Text = folderBrowserDialog1.SelectedPath;
+                }
             }
         }
 
@@ -241,11 +248,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
 
         private void btnDataScopeBrowse_Click(object sender, RoutedEventArgs e)
         {
-            var folderBrowser = new System.Windows.Forms.FolderBrowserDialog();
-
-            if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (var folderBrowser = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtDataScopeFileLocation.Text = folderBrowser.SelectedPath;
+                if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtDataScopeFileLocation.Text = folderBrowser.SelectedPath;
+                }
             }
         }
 
