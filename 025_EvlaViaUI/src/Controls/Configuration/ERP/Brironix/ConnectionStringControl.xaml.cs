@@ -71,6 +71,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
         /// </summary>
         private void LoadSettings()
         {
+            cmbDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
 
@@ -248,7 +250,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                 erpConnection.ApiKey = apiKey;
                 erpConnection.ApiPlant = plant;
                 erpConnection.ApiUsername = apiUsername;
-                erpConnection.ApiPassword = apiPassword;
+                erpConnection.ApiPassword = "enc_" + EncryptionHelper.Encrypt(apiPassword);
 
                 if (isNew)
                     connectionRepository.Insert(erpConnection);
@@ -379,8 +381,14 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                     }
                 }));
             }
-            catch (SqlException)
+            catch (SqlException ex)
             {
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString(), "", "DataSourceComboBoxOpened_DoWork");
+                Dispatcher.Invoke(new Action(() =>
+                {
+                    (callBy == "cmbAlternateDatabaseName" ? cmbAlternateDatabaseName : cmbDatabaseName).Items.Clear();
+                    EvlaViaMessageBox.Show("Connection error. Check server & credentials", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                }));
             }
             catch (Exception ex)
             {
@@ -580,7 +588,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             BackgroundWorker worker = new BackgroundWorker();
 
             callBy = ((Image)sender).Name;
-            worker.DoWork += new DoWorkEventHandler(async (o, ea) =>
+            worker.DoWork += new DoWorkEventHandler((o, ea) =>
             {
                 try
                 {
@@ -630,6 +638,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                             serverName = txtAlternateServerName.Text;
                             username = txtAlternateUserName.Text;
                             password = txtAlternatePassword.Password;
+                            isPostTransactionScript = callBy == "alternativeTest";
+                            if (!isPostTransactionScript)
+                            {
+                                serverName = txtAlternateAppServer.Text;
+                                username = txtAlternateUserName2.Text;
+                                password = txtAlternatePassword2.Password;
+                            }
                         }
                     }));
 
@@ -645,9 +660,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                         }
                     }
 
-                    else if (callBy == "primaryTestApi" || (callBy == "alternativeTest" && !isPostTransactionScript))
+                    else if (callBy == "primaryTestApi" || (callBy == "AlternateTestApi" && !isPostTransactionScript))
                     {
-                        HttpResponseMessage response = await EvlaVia.Prinetra.Library.API.Models.P21CloudToken.TokenCallAsync(serverName, username, password);
+                        HttpResponseMessage response = EvlaVia.Prinetra.Library.API.Models.P21CloudToken.TokenCallAsync(serverName, username, password).GetAwaiter().GetResult();
                         if (!response.IsSuccessStatusCode)
                         {
                             string error = response.Content.ReadAsStringAsync().Result;
@@ -778,6 +793,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             else
             {
                 rdbtnAlternateVariable.IsChecked = true;
+                cmbAlternateDatabaseName.Items.Clear();
                 cmbAlternateDatabaseName.Items.Add(erpConnection.DatabaseName);
                 cmbAlternateDatabaseName.Text = erpConnection.DatabaseName;
             }
@@ -896,6 +912,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
         {
             ERPDataSourceRepository erpRepo = new ERPDataSourceRepository();
             ERPDataSource erpConnection = erpRepo.GetPrimaryConnection2();
+            if (erpConnection == null) return;
             erpConnection.IsPrimary = false;
             erpConnection.DataSourceType = 1;
             erpRepo.Insert(erpConnection);
