@@ -69,6 +69,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
 
         #region Custom Methods
         private void LoadSettings() {
+            cmbDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             var connectionRepo = new ERPDataSourceRepository();
@@ -225,7 +227,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                 dataSource.ApiKey = apiKey;
                 dataSource.ApiPlant = plant;
                 dataSource.ApiUsername = apiUsername;
-                dataSource.ApiPassword = apiPassword;
+                dataSource.ApiPassword = "enc_" + EncryptionHelper.Encrypt(apiPassword);
                 if (isInsert) {
                     connectionRepo.Insert(dataSource);
                 } else {
@@ -323,7 +325,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                     }
                 }));
             } catch (SqlException sqlEx) {
-
+                LogHelper.LogMessage(sqlEx.ToString(), "", "DataSourceComboBoxOpened_DoWork");
+                Dispatcher.Invoke(new Action(() => {
+                    EvlaViaMessageBox.Show("Connection error. Check server & credentials", "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }));
             } catch (Exception ex) {
                 LogHelper.LogMessage(ex.ToString(), "", "DataSourceComboBoxOpened_DoWork");
             }
@@ -469,7 +474,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
         private void Test_MouseDown(object sender, MouseButtonEventArgs e) {
             var worker = new BackgroundWorker();
             callBy = (sender as Image).Name;
-            worker.DoWork += async (o, ea) => {
+            worker.DoWork += (o, ea) => {
                 try {
                     bool isWindowsAuthenticated = true;
                     bool IsAlternativeDatasource = false;
@@ -502,6 +507,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                             if (rdbtnAlternateFixed.IsChecked.Value) {
                                 databaseName = txtAlternateDatabaseName.Text;
                             }
+                            IsAlternativeDatasource = true;
                             serverName = txtAlternateServerName.Text;
                             username = txtAlternateUserName.Text;
                             password = txtAlternatePassword.Password;
@@ -513,7 +519,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                             return;
                         }
                     } else if (callBy == "primaryTestApi" || (callBy == "alternativeTest" && !IsAlternativeDatasource)) {
-                        HttpResponseMessage response = await P21CloudToken.TokenCallAsync(serverName, username, password);
+                        HttpResponseMessage response = P21CloudToken.TokenCallAsync(serverName, username, password).GetAwaiter().GetResult();
                         if (!response.IsSuccessStatusCode) {
                             var result = response.Content.ReadAsStringAsync().Result;
                             Dispatcher.Invoke(new Action(() => {
@@ -539,6 +545,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                 }
             };
             worker.RunWorkerCompleted += (o, ea) => {
+                loadingControl.IsAdornerVisible = false;
                 spPrimaryDataSource.IsEnabled = true;
                 if (chkAlternative.IsChecked.Value) {
                     this.AlternativeDatasource.IsEnabled = true;
@@ -619,6 +626,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
                 this.txtAlternateDatabaseName.Text = dataSource.DatabaseName;
             } else {
                 this.rdbtnAlternateVariable.IsChecked = true;
+                this.cmbAlternateDatabaseName.Items.Clear();
                 this.cmbAlternateDatabaseName.Items.Add(dataSource.DatabaseName);
                 this.cmbAlternateDatabaseName.Text = dataSource.DatabaseName;
             }
@@ -730,6 +738,9 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions {
             //save the Primary datasource
             var connectionRepo = new ERPDataSourceRepository();
             var dataSource = connectionRepo.GetPrimaryConnection2();
+            if (dataSource == null) {
+                return;
+            }
             dataSource.IsPrimary = false;
             dataSource.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             connectionRepo.Insert(dataSource);
