@@ -34,7 +34,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix {
                     string warehouseCode = "";
                     string shipTo = "";
                     string ShipViaCode = "";
-                    var orderRel = item.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderRel").EntityObject;
+                    var orderRel = item.ERPEntities.FirstOrDefault(p => p.EntityName == "OrderRel")?.EntityObject;
                     if (orderRel != null)
                     {
                         warehouseCode = (string)EvlaVia.Helpers.Library.SLLib.GetDynamicFieldValue(orderRel, "WarehouseCode");
