@@ -122,8 +122,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             if (!string.IsNullOrWhiteSpace(txtLastBulkShipmentID.Text))
             {
-                int lastBulkShipmentNo = Convert.ToInt32(txtLastBulkShipmentID.Text);
-                if (!string.IsNullOrWhiteSpace(txtNextBulkShipmentID.Text) && Convert.ToInt32(txtNextBulkShipmentID.Text) <= lastBulkShipmentNo)
+                int lastBulkShipmentNo, nextBulkShipmentNo;
+                if (!int.TryParse(txtLastBulkShipmentID.Text, out lastBulkShipmentNo) || !int.TryParse(txtNextBulkShipmentID.Text, out nextBulkShipmentNo))
+                {
+                    EvlaViaMessageBox.Show("Please enter a valid numeric Bulk Shipment ID", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+                if (!string.IsNullOrWhiteSpace(txtNextBulkShipmentID.Text) && nextBulkShipmentNo <= lastBulkShipmentNo)
                 {
                     EvlaViaMessageBox.Show("Next Bulk Shipment ID should be greater than Last Bulk Shipment ID", "", MessageBoxButton.OK, MessageBoxImage.Error);
                     txtNextBulkShipmentID.Focus();
