@@ -197,6 +197,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             chkPickList5.IsChecked = Config.ERP.OrderOptions.EmailNotifications.IsPackList5;
 
             cmbEmailSubjectLine.Text = Config.ERP.OrderOptions.EmailNotifications.SubjectLine;
+            cbxPackListSubjectLine.SetSelectedItemFromValue(Config.ERP.OrderOptions.EmailNotifications.PackListSubjectLine);
 
             txtAddressForBouncebacks.Text = Config.ERP.OrderOptions.EmailNotifications.FailedEmailAddress;
          
