@@ -167,6 +167,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     {
                         impact.Add(new ImpactRow
                         {
+                            Source = sourceType + " " + group.Name,
                             Where = sourceType + " " + group.Name + (string.IsNullOrEmpty(diagnostic.SourceName) ? string.Empty : ", " + diagnostic.Location),
                             Code = diagnostic.Code,
                             Description = diagnostic.Description
@@ -268,7 +269,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         /// </returns>
         private bool ConfirmSaveWithImpact(List<ImpactRow> impact)
         {
-            int brokenCount = impact.Select(p => p.Where).Distinct().Count();
+            int brokenCount = impact.Select(p => p.Source ?? p.Where).Distinct().Count();
 
             MessageBoxResult result = EvlaViaMessageBox.Show(
                 string.Format("This list breaks {0} formula(s) or class(es), {1} error(s) in total.", brokenCount, impact.Count) + Environment.NewLine + Environment.NewLine
@@ -490,6 +491,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         /// </summary>
         private class ImpactRow
         {
+            /// <summary>
+            /// Gets or sets the formula or the class the error is in.
+            /// </summary>
+            public string Source { get; set; }
+
             /// <summary>
             /// Gets or sets the formula or the class the error is in, and where in it.
             /// </summary>
