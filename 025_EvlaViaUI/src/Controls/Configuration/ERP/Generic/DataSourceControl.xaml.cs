@@ -114,7 +114,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Generic
                 dataSource.DataSourceType = (int)ERPDataSourceKind.Database;
                 dataSource.Server = txtServer.Text.Trim();
                 dataSource.DatabaseName = txtDatabase.Text.Trim();
-                dataSource.IsWindowsAuthentication = true;
+                if (isNew) dataSource.IsWindowsAuthentication = true;
 
                 switch (kind)
                 {
