@@ -87,6 +87,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
 
         private void LoadSettings()
         {
+            cmbDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
 
@@ -385,7 +387,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                 string connectionString = "";
                 if (!isWindowsAuthenticated)
                 {
-                    connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password);
+                    connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password.Replace("\"", "\"\""));
                 }
                 else
                 {
@@ -415,7 +417,14 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                     }
                 }));
             }
-            catch (SqlException) { }
+            catch (SqlException ex)
+            {
+                LogHelper.LogMessage(ex.ToString(), "", "DataSourceComboBoxOpened_DoWork");
+                this.Dispatcher.Invoke(new Action(() =>
+                {
+                    EvlaViaMessageBox.Show("Connection error. Check server & credentials", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                }));
+            }
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(), "", "DataSourceComboBoxOpened_DoWork");
@@ -432,7 +441,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
             }
             else
             {
-                constring = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password, databaseName);
+                constring = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
             }
 
             try
@@ -619,7 +628,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
             var bkgroundThread = new BackgroundWorker();
             this.callBy = (sender as Image).Name;
 
-            bkgroundThread.DoWork += async delegate (object o, DoWorkEventArgs ea)
+            bkgroundThread.DoWork += delegate (object o, DoWorkEventArgs ea)
                                      {
                                          try
                                          {
@@ -655,6 +664,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                                                  }
                                                  else
                                                  {
+                                                     isAlternativeDataSource = true;
                                                      if (this.cmbAlternateAuthentication.Text == "SQL Server Authentication")
                                                      {
                                                          isWindowsAuthenticated = false;
@@ -698,7 +708,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
                                                      return;
                                                  }
 
-                                                 HttpResponseMessage response = await P21CloudToken.TokenCallAsync(serverName, username, password, consumerKey, apiAuthMode);
+                                                 HttpResponseMessage response = P21CloudToken.TokenCallAsync(serverName, username, password, consumerKey, apiAuthMode).GetAwaiter().GetResult();
                                                  if (!response.IsSuccessStatusCode)
                                                  {
                                                      string json = response.Content.ReadAsStringAsync().Result;
@@ -851,6 +861,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
             else
             {
                 this.rdbtnAlternateVariable.IsChecked = true;
+                this.cmbAlternateDatabaseName.Items.Clear();
                 this.cmbAlternateDatabaseName.Items.Add(obj.DatabaseName);
                 this.cmbAlternateDatabaseName.Text = obj.DatabaseName;
             }
@@ -956,6 +967,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.P21Cloud
         {
             var repo = new ERPDataSourceRepository();
             var obj = repo.GetPrimaryConnection2();
+            if (obj == null)
+            {
+                return;
+            }
             obj.IsPrimary = false;
             obj.DataSourceType = (int)ERPDataSourceType.ERP;
             repo.Insert(obj);
