@@ -334,6 +334,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void dgParcels_PreviewKeyDown(object sender, KeyEventArgs e)
         {
+            if (dgParcels.CurrentCell.Column == null || dgParcels.CurrentItem == null) return;
             int index = dgParcels.ItemContainerGenerator.IndexFromContainer(dgParcels.ItemContainerGenerator.ContainerFromItem(dgParcels.CurrentItem));
 
             if (dgParcels.CurrentCell.Column.DisplayIndex == 6 && e.Key == Key.Return)
@@ -374,7 +375,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             var validatedList = new List<RateShopPackageType>();
 
-            foreach (RateShopPackageModel row in lstRateShopPackages.Where(p => !string.IsNullOrWhiteSpace(p.PackageName) && p.IsInputControlEnabled).ToList())
+            foreach (RateShopPackageModel row in lstRateShopPackages.Where(p => !string.IsNullOrWhiteSpace(p.PackageName)).ToList())
             {
                 RateShopPackageType rateShopPackageType = new RateShopPackageType();
 
