@@ -111,7 +111,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             PopupMessageRepository repository = new PopupMessageRepository();
             foreach (PopupMessageModel obj in PopupMessagesDataGrid.Items)
             {
-                if (!obj.IsFirstRow && !obj.IsEmptyRow)
+                if (!IsPendingRow(obj))
                 {
                     PopupMessage dbObj = new PopupMessage();
                     dbObj.Id = obj.Id;
@@ -138,7 +138,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             //Name Validation
             foreach (PopupMessageModel obj in PopupMessagesDataGrid.Items)
             {
-                if (!obj.IsFirstRow && !obj.IsEmptyRow)
+                if (!IsPendingRow(obj))
                 {
                     nameList.Add(obj.Name.ToLower());
                 }
@@ -146,7 +146,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
             foreach (PopupMessageModel popupMessage in PopupMessagesDataGrid.Items)
             {
-                if (!popupMessage.IsFirstRow && !popupMessage.IsEmptyRow)
+                if (!IsPendingRow(popupMessage))
                 {
                     if (string.IsNullOrWhiteSpace(popupMessage.Name))
                     {
@@ -173,6 +173,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             return true;
         }
 
+        private static bool IsPendingRow(PopupMessageModel obj)
+        {
+            return obj.IsEmptyRow || (obj.IsFirstRow && string.IsNullOrWhiteSpace(obj.Name) && obj.ActionFormulaId == -1);
+        }
+
         private void imgAdd_MouseDown(object sender, MouseButtonEventArgs e)
         {
             AddNewRow(true, true);
@@ -181,13 +186,19 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void imgDelete_MouseDown(object sender, MouseButtonEventArgs e)
         {
             var model = (sender as Image).DataContext as PopupMessageModel;
-            if (model.IsFirstRow || model.IsEmptyRow)
+            if (IsPendingRow(model))
             {
                 this.model.PopupMessages.Remove(model);
                 return;
             }
 
             if (EvlaViaMessageBox.Show($"Name: {model.Name}{Environment.NewLine + Environment.NewLine} Are you sure you want to delete?", "Delete Popup Message", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes) return;
+
+            if (model.Id != 0 && !Config.IsConfigurationAccess)
+            {
+                var prompt = new PasswordProtectionWindow("CustomerCofig");
+                if (prompt.ShowDialog() != true) return;
+            }
 
             this.model.PopupMessages.Remove(model);
 
