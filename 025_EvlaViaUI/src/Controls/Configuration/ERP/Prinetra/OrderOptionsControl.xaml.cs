@@ -203,10 +203,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
 
         private void ShipmentMode_Checked(object sender, RoutedEventArgs e)
         {
-            this.SetConfigMode();
-
-            // After change the option will apply enable / disable some option, so need to reload again the UI.
-            this.LoadSettings();
+            // After change the option will apply enable / disable some option.
+            this.spPickTicket.IsEnabled = this.rbPickTicket.IsChecked.Value;
         }
 
         private void SetConfigMode()
