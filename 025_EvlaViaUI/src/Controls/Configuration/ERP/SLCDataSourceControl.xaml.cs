@@ -189,6 +189,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     else
                         dataSource.Port = null;
                 }
+                else
+                {
+                    dataSource.Port = null;
+                }
 
                 if (isAdd)
                 {
@@ -262,6 +266,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void LoadSettings()
         {
             ERPDataSourceRepository dataSourceRepository = new ERPDataSourceRepository();
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             AlternativeDatasource.IsEnabled = false;
 
@@ -294,6 +299,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
 
             chkAlternative.IsChecked = Config.ERP.EvlaViaCentral.IsTestSLC;
+            AlternativeDatasource.IsEnabled = chkAlternative.IsChecked.Value;
             
             dataSource = dataSourceRepository.GetSLCTestConnection();
             if (dataSource != null)
@@ -391,7 +397,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 string connectionString = "";
                 if (!isWindowsAuthenticated)
                 {
-                    connectionString = $"Server={serverName};uid={username};pwd=\"{password}\"";
+                    connectionString = $"Server={serverName};uid={username};pwd=\"{password.Replace("\"", "\"\"")}\"";
                 }
                 else
                 {
@@ -462,7 +468,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             else
             {
-                connectionString = $"Server={serverName};uid={userName};pwd=\"{password}\";Initial Catalog={databaseName}";
+                connectionString = $"Server={serverName};uid={userName};pwd=\"{password.Replace("\"", "\"\"")}\";Initial Catalog={databaseName}";
             }
 
             try
@@ -534,7 +540,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             else
             {
-                connectionString = $"Server={serverName};uid={userName};pwd=\"{password}\";Initial Catalog={databaseName}";
+                connectionString = $"Server={serverName};uid={userName};pwd=\"{password.Replace("\"", "\"\"")}\";Initial Catalog={databaseName}";
             }
 
             try
