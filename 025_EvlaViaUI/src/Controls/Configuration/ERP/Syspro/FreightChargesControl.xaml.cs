@@ -309,12 +309,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
 
         private void rbBasicTaxSystem_Checked(object sender, RoutedEventArgs e)
         {
-            spTaxSystem.IsEnabled = rbBasicTaxSystem.IsChecked.Value;
+            spTaxSystem.IsEnabled = rbBasicTaxSystem.IsChecked.Value && chkFreightTaxable.IsChecked.Value;
         }
 
         private void RbGeoGraphicArea_Checked(object sender, RoutedEventArgs e)
         {
-            spGeoGraphicArea.IsEnabled = rbGeoGraphicArea.IsChecked.Value;
+            spGeoGraphicArea.IsEnabled = rbGeoGraphicArea.IsChecked.Value && chkFreightTaxable.IsChecked.Value;
         }
         #endregion
     }
