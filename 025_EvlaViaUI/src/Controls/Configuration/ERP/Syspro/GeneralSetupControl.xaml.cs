@@ -60,6 +60,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syspro
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
             cbBTPCountry.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
 
