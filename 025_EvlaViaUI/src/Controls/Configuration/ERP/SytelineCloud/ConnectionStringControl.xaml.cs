@@ -82,6 +82,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
         private void LoadSettings()
         {
+            this.cmbDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
+            this.cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             this.cmbDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             this.cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
 
@@ -356,7 +358,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 if (isWindowsAuthenticated == false)
                 {
                     conString = string.Format("Server={0};uid={1};pwd=\"{2}\"",
-                                serverName, username, password);
+                                serverName, username, password.Replace("\"", "\"\""));
                 }
                 else
                 {
@@ -387,9 +389,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                     }
                 });
             }
-            catch (SqlException)
+            catch (SqlException ex)
             {
-
+                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString());
+                Dispatcher.Invoke(() =>
+                {
+                    EvlaViaMessageBox.Show("Connection error. Check server & credentials", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
             }
             catch (Exception ex)
             {
@@ -407,7 +413,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             }
             else
             {
-                conString = $"Server={serverName};uid={userName};pwd=\"{password}\";Initial Catalog={databaseName}";
+                conString = $"Server={serverName};uid={userName};pwd=\"{(password ?? "").Replace("\"", "\"\"")}\";Initial Catalog={databaseName}";
             }
             try
             {
@@ -466,7 +472,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             }
             else
             {
-                conString = $"Server={serverName};uid={userName};pwd=\"{password}\";Initial Catalog={databaseName}";
+                conString = $"Server={serverName};uid={userName};pwd=\"{password.Replace("\"", "\"\"")}\";Initial Catalog={databaseName}";
             }
             try
             {
@@ -818,6 +824,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             else
             {
                 this.rdbtnAlternateVariable.IsChecked = true;
+                this.cmbAlternateDatabaseName.Items.Clear();
                 this.cmbAlternateDatabaseName.Items.Add(item.DatabaseName);
                 this.cmbAlternateDatabaseName.Text = item.DatabaseName;
             }
@@ -972,6 +979,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             var repo = new ERPDataSourceRepository();
 
             var item = repo.GetPrimaryConnection2();
+            if (item == null)
+                return;
             item.IsPrimary = false;
             item.DataSourceType = 1;
             repo.Insert(item);
