@@ -25,7 +25,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
         #region Private variables
         Image img = new Image();
         AdornedControl loadingControl = new AdornedControl();
-        Window parentWindow = new Window();
+        Window parentWindow = null;
         double left, top;
         #endregion
 
@@ -179,15 +179,17 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += (o, ea) =>
             {
-                Dispatcher.Invoke(new Action(() =>
-                {
-                    LoadData();
-                }));
+                LoadData();
             };
             worker.RunWorkerCompleted += (o, ea) =>
             {
                 loadingControl.IsAdornerVisible = false;
                 BackupDataGrid.IsEnabled = true;
+                if (ea.Error != null)
+                {
+                    LogHelper.LogMessage(ea.Error.ToString(), "", "imgAdd_MouseDown");
+                    EvlaViaMessageBox.Show(ea.Error.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             };
 
             loadingControl.IsAdornerVisible = true;
