@@ -244,71 +244,71 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom1", FieldValue = cmbSICustomField1.SelectedValue.ToString() });
             if (cmbSICustomField2.SelectedValue != null && cmbSICustomField2.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom2", FieldValue = cmbSICustomField2.SelectedValue.ToString() });
-            if (cmbSICustomField3.SelectedValue != null)
+            if (cmbSICustomField3.SelectedValue != null && cmbSICustomField3.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom3", FieldValue = cmbSICustomField3.SelectedValue.ToString() });
-            if (cmbSICustomField4.SelectedValue != null)
+            if (cmbSICustomField4.SelectedValue != null && cmbSICustomField4.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom4", FieldValue = cmbSICustomField4.SelectedValue.ToString() });
-            if (cmbSICustomField5.SelectedValue != null)
+            if (cmbSICustomField5.SelectedValue != null && cmbSICustomField5.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom5", FieldValue = cmbSICustomField5.SelectedValue.ToString() });
-            if (cmbSICustomField6.SelectedValue != null)
+            if (cmbSICustomField6.SelectedValue != null && cmbSICustomField6.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom6", FieldValue = cmbSICustomField6.SelectedValue.ToString() });
-            if (cmbSICustomField7.SelectedValue != null)
+            if (cmbSICustomField7.SelectedValue != null && cmbSICustomField7.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom7", FieldValue = cmbSICustomField7.SelectedValue.ToString() });
-            if (cmbSICustomField8.SelectedValue != null)
+            if (cmbSICustomField8.SelectedValue != null && cmbSICustomField8.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom8", FieldValue = cmbSICustomField8.SelectedValue.ToString() });
-            if (cmbSICustomField9.SelectedValue != null)
+            if (cmbSICustomField9.SelectedValue != null && cmbSICustomField9.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom9", FieldValue = cmbSICustomField9.SelectedValue.ToString() });
-            if (cmbSICustomField10.SelectedValue != null)
+            if (cmbSICustomField10.SelectedValue != null && cmbSICustomField10.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom10", FieldValue = cmbSICustomField10.SelectedValue.ToString() });
 
             //Shipping By Order fields.
             table = "EODShipmentByOrder";
             if (Config.ERP.EvlaViaCentral.IsNewSLC)
                 table = "SLCShipmentByOrder";
-            if (cmbSBOCustomField1.SelectedValue != null)
+            if (cmbSBOCustomField1.SelectedValue != null && cmbSBOCustomField1.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom1", FieldValue = cmbSBOCustomField1.SelectedValue.ToString() });
-            if (cmbSBOCustomField2.SelectedValue != null)
+            if (cmbSBOCustomField2.SelectedValue != null && cmbSBOCustomField2.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom2", FieldValue = cmbSBOCustomField2.SelectedValue.ToString() });
-            if (cmbSBOCustomField3.SelectedValue != null)
+            if (cmbSBOCustomField3.SelectedValue != null && cmbSBOCustomField3.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom3", FieldValue = cmbSBOCustomField3.SelectedValue.ToString() });
-            if (cmbSBOCustomField4.SelectedValue != null)
+            if (cmbSBOCustomField4.SelectedValue != null && cmbSBOCustomField4.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom4", FieldValue = cmbSBOCustomField4.SelectedValue.ToString() });
-            if (cmbSBOCustomField5.SelectedValue != null)
+            if (cmbSBOCustomField5.SelectedValue != null && cmbSBOCustomField5.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom5", FieldValue = cmbSBOCustomField5.SelectedValue.ToString() });
-            if (cmbSBOCustomField6.SelectedValue != null)
+            if (cmbSBOCustomField6.SelectedValue != null && cmbSBOCustomField6.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom6", FieldValue = cmbSBOCustomField6.SelectedValue.ToString() });
-            if (cmbSBOCustomField7.SelectedValue != null)
+            if (cmbSBOCustomField7.SelectedValue != null && cmbSBOCustomField7.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom7", FieldValue = cmbSBOCustomField7.SelectedValue.ToString() });
-            if (cmbSBOCustomField8.SelectedValue != null)
+            if (cmbSBOCustomField8.SelectedValue != null && cmbSBOCustomField8.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom8", FieldValue = cmbSBOCustomField8.SelectedValue.ToString() });
-            if (cmbSBOCustomField9.SelectedValue != null)
+            if (cmbSBOCustomField9.SelectedValue != null && cmbSBOCustomField9.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom9", FieldValue = cmbSBOCustomField9.SelectedValue.ToString() });
-            if (cmbSBOCustomField10.SelectedValue != null)
+            if (cmbSBOCustomField10.SelectedValue != null && cmbSBOCustomField10.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom10", FieldValue = cmbSBOCustomField10.SelectedValue.ToString() });
 
             //Shipping Detail fields.
             table = "EODShipmentDetail";
             if (Config.ERP.EvlaViaCentral.IsNewSLC)
                 table = "SLCShipmentDetail";
-            if (cmbSDCustomField1.SelectedValue != null)
+            if (cmbSDCustomField1.SelectedValue != null && cmbSDCustomField1.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom1", FieldValue = cmbSDCustomField1.SelectedValue.ToString() });
-            if (cmbSDCustomField2.SelectedValue != null)
+            if (cmbSDCustomField2.SelectedValue != null && cmbSDCustomField2.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom2", FieldValue = cmbSDCustomField2.SelectedValue.ToString() });
-            if (cmbSDCustomField3.SelectedValue != null)
+            if (cmbSDCustomField3.SelectedValue != null && cmbSDCustomField3.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom3", FieldValue = cmbSDCustomField3.SelectedValue.ToString() });
-            if (cmbSDCustomField4.SelectedValue != null)
+            if (cmbSDCustomField4.SelectedValue != null && cmbSDCustomField4.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom4", FieldValue = cmbSDCustomField4.SelectedValue.ToString() });
-            if (cmbSDCustomField5.SelectedValue != null)
+            if (cmbSDCustomField5.SelectedValue != null && cmbSDCustomField5.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom5", FieldValue = cmbSDCustomField5.SelectedValue.ToString() });
-            if (cmbSDCustomField6.SelectedValue != null)
+            if (cmbSDCustomField6.SelectedValue != null && cmbSDCustomField6.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom6", FieldValue = cmbSDCustomField6.SelectedValue.ToString() });
-            if (cmbSDCustomField7.SelectedValue != null)
+            if (cmbSDCustomField7.SelectedValue != null && cmbSDCustomField7.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom7", FieldValue = cmbSDCustomField7.SelectedValue.ToString() });
-            if (cmbSDCustomField8.SelectedValue != null)
+            if (cmbSDCustomField8.SelectedValue != null && cmbSDCustomField8.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom8", FieldValue = cmbSDCustomField8.SelectedValue.ToString() });
-            if (cmbSDCustomField9.SelectedValue != null)
+            if (cmbSDCustomField9.SelectedValue != null && cmbSDCustomField9.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom9", FieldValue = cmbSDCustomField9.SelectedValue.ToString() });
-            if (cmbSDCustomField10.SelectedValue != null)
+            if (cmbSDCustomField10.SelectedValue != null && cmbSDCustomField10.SelectedValue.ToString() != string.Empty)
                 lstCustomField.Add(new EODCustomField { TableName = table, FieldName = "Custom10", FieldValue = cmbSDCustomField10.SelectedValue.ToString() });
 
             objEODCustomFieldRepository.DeleteAll();
