@@ -139,8 +139,9 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
                     List<CustomerEmailTemplateModel> lstCustomerEmailTemplates = JsonConvert.DeserializeObject<List<CustomerEmailTemplateModel>>(serviceResponse.Message.ToString());
                     this.Dispatcher.Invoke(() =>
                     {
-                        lstCustomerEmailTemplates.Insert(0, new CustomerEmailTemplateModel() { CustomerEmailTemplateId = -1, TemplateName = "                                                                          " });
-                        cmbEmailTemplates.ItemsSource = lstCustomerEmailTemplates.Where(p=>(p.TemplateType == "StandardTemplate")).ToList();
+                        List<CustomerEmailTemplateModel> lstCustomerStandardEmailTemplates = lstCustomerEmailTemplates.Where(p=>(p.TemplateType == "StandardTemplate")).ToList();
+                        lstCustomerStandardEmailTemplates.Insert(0, new CustomerEmailTemplateModel() { CustomerEmailTemplateId = -1, TemplateName = "                                                                          " });
+                        cmbEmailTemplates.ItemsSource = lstCustomerStandardEmailTemplates;
                         cmbEmailTemplates.SelectedValuePath = "CustomerEmailTemplateId";
                         cmbEmailTemplates.DisplayMemberPath = "TemplateName";
 
@@ -788,10 +789,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
         private void imgTargetFolder_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            var dialog = new System.Windows.Forms.FolderBrowserDialog();
-            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (var dialog = new System.Windows.Forms.FolderBrowserDialog())
             {
-                this.txtTargetFolder.Text = dialog.SelectedPath;
+                if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.txtTargetFolder.Text = dialog.SelectedPath;
+                }
             }
         }
 
@@ -1006,6 +1009,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             worker.RunWorkerCompleted += (o, ea) =>
             {
                 loadingControl.IsAdornerVisible = false;
+                if (ea.Error != null)
+                {
+                    LogHelper.LogMessage("Read report parameters:" + ea.Error.ToString());
+                    EvlaViaMessageBox.Show("Unable to read report parameters.", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 Window parentWindow = Window.GetWindow(this);
                 ReportParameterWindow reportParameterWindow = new ReportParameterWindow(this.documentId, lstParameters, lstSubReports);
                 reportParameterWindow.Owner = parentWindow;
@@ -1060,6 +1069,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             if (customerReporting.ProcessingFormula != null)
             {
                 this.cbxProcessingFormula.SelectedValue = customerReporting.ProcessingFormula;
+                cbxProcessingFormula_SelectionChanged(null, null);
+            }
+            else
+            {
+                this.cbxProcessingFormula.SelectedValue = "";
                 cbxProcessingFormula_SelectionChanged(null, null);
             }
             this.chkProcessingFormula.IsChecked = customerReporting.IsProcessingFormula;
