@@ -194,11 +194,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             
             CSharpEvaluator csEvaluator = new CSharpEvaluator();
             // The formula text is executed as code; Convert.ToString turns a null result into an
-            // empty string, which renders as an empty page.
+            // empty string, which is passed on as a single space and renders as an empty page.
             String result = Convert.ToString(csEvaluator.ExecuteCode(formula.FormulaText));
 
             webBrowser.Visibility = System.Windows.Visibility.Visible;
-            this.webBrowser.NavigateToString(result);
+            this.webBrowser.NavigateToString(String.IsNullOrEmpty(result) ? " " : result);
         }
         #endregion
 
