@@ -262,6 +262,9 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 			int i = 1;
 			foreach (var parm in ReportParamters)
 			{
+				if (i > 5)
+					break;
+
 				long id = -1;
 				string parameterName = "";
 				string parameterValue = "";
@@ -345,6 +348,9 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
 			foreach (var parm in SubReports)
 			{
+				if (i > 4)
+					break;
+
 				long id = -1;
 				string subReportName = "";
 				selectedDBValue = -1;
