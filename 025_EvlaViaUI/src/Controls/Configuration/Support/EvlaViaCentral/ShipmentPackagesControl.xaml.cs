@@ -142,15 +142,15 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             {
                 eodCustomFields.Add(new EODCustomField { TableName = tableName, FieldName = "Custom2", FieldValue = cmbSICustomField2.SelectedValue.ToString(), IsShipmentPackage = true });
             }
-            if (cmbSICustomField3.SelectedValue != null)
+            if (cmbSICustomField3.SelectedValue != null && cmbSICustomField3.SelectedValue.ToString() != string.Empty)
             {
                 eodCustomFields.Add(new EODCustomField { TableName = tableName, FieldName = "Custom3", FieldValue = cmbSICustomField3.SelectedValue.ToString(), IsShipmentPackage = true });
             }
-            if (cmbSICustomField4.SelectedValue != null)
+            if (cmbSICustomField4.SelectedValue != null && cmbSICustomField4.SelectedValue.ToString() != string.Empty)
             {
                 eodCustomFields.Add(new EODCustomField { TableName = tableName, FieldName = "Custom4", FieldValue = cmbSICustomField4.SelectedValue.ToString(), IsShipmentPackage = true });
             }
-            if (cmbSICustomField5.SelectedValue != null)
+            if (cmbSICustomField5.SelectedValue != null && cmbSICustomField5.SelectedValue.ToString() != string.Empty)
             {
                 eodCustomFields.Add(new EODCustomField { TableName = tableName, FieldName = "Custom5", FieldValue = cmbSICustomField5.SelectedValue.ToString(), IsShipmentPackage = true });
             }
