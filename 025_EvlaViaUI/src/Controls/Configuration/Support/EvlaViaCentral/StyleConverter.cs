@@ -17,7 +17,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             string nodeType = (values[0] as String);
             Style first = (values[1] as Style);
             Style second = (values[2] as Style);
-            if (!nodeType.Equals("variableRow"))
+            if (!"variableRow".Equals(nodeType))
             {
                 return second;
             }
