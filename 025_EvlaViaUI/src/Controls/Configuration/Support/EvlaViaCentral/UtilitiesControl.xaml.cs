@@ -99,6 +99,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
       #region Load Document Grid
       CustomerReportingRepository customerReportingRepository = new CustomerReportingRepository();
+      lstDocuments.Clear();
 
       foreach (var customerReporting in customerReportingRepository.GetByTriggerEvent(TriggerEvent.Closeout.ToString()).ToList())
       {
@@ -401,7 +402,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
       var formula = (dataGrid.SelectedItem as Formula);
 
-      if (formula.Id == 0)
+      if (formula == null || formula.Id == 0)
       {
         return;
       }
@@ -469,6 +470,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         {
           EvlaViaMessageBox.Show(ex.Message);
         }));
+        throw;
       }
     }
     #endregion
