@@ -68,7 +68,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             LogViewerRepository repo = new LogViewerRepository();
             List<SLInternationalGood> lstInternationalGoodsModel = repo.LoadInternationalGoods(this.shipRequestId);
             int currentIndex = lstInternationalGoodsModel.FindIndex(p => p.Id == Id);
-            if (currentIndex == 0)
+            if (currentIndex <= 0)
             {
                 return;
             }
