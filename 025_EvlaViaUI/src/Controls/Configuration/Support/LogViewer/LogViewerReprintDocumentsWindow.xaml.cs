@@ -148,6 +148,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             if (rdbtnReprintLabels.IsChecked.Value)
             {
                 PrintLabels();
+                return;
             }
             else if (rdbtnReprintDocuments.IsChecked.Value)
             {
@@ -187,7 +188,12 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                     EvlaViaMessageBox.Show("Enter Number Of Copies", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
-                Int16 copies = Convert.ToInt16(txtReprintIntlNoCopies.Text);
+                Int16 copies;
+                if (!Int16.TryParse(txtReprintIntlNoCopies.Text.Trim(), out copies))
+                {
+                    EvlaViaMessageBox.Show("Enter a valid Number Of Copies", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 new InternationalReportsManager().PrintReports(shipRequest, copies);
             }
             else if (rdbtnReprintBulkReport.IsChecked.Value)
@@ -213,6 +219,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
             if (string.IsNullOrWhiteSpace(shipRequest.ShipmentInformation.MultiOrderId))
             {
                 LogHelper.LogMessage($"Can't print label because Multi OrderId in ShipmentInformation is null", "", "PrintLabels");
+                EvlaViaMessageBox.Show("Label could not be printed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
@@ -231,11 +238,17 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                 try
                 {
                     RawPrinterHelper.SendFileToPrinter(labelPrinter, filePath);
+                    EvlaViaMessageBox.Show("Reprinting has been queued.", "Reprint Documents");
                 }
                 catch (Exception ex)
                 {
                     LogHelper.LogMessage($"Print Label Error at LogViewer: " + ex.Message + ex.StackTrace, "", "PrintLabels");
+                    EvlaViaMessageBox.Show("Label could not be printed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
+            }
+            else
+            {
+                EvlaViaMessageBox.Show("Label could not be printed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
