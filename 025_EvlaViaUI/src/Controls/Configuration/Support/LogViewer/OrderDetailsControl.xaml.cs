@@ -25,6 +25,14 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
 
         public void LoadData(Order order, bool isImportTransaction = false)
         {
+			if (order == null)
+			{
+				dgOrder.ItemsSource = null;
+				dgOrderDetails.ItemsSource = null;
+				lbResults.Content = "0 Items";
+				return;
+			}
+
 			LogViewerRepository logViewerrepository = new LogViewerRepository();
 			dgOrder.ItemsSource = logViewerrepository.LoadOrdersVerticalView(order);
 
