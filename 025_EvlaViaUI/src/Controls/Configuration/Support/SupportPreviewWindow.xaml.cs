@@ -181,7 +181,16 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
 			if (lblFileName.Content.ToString() != "")
 			{
-				byte[] filebytes = File.ReadAllBytes(lblFileName.Tag.ToString());
+				byte[] filebytes;
+				try
+				{
+					filebytes = File.ReadAllBytes(lblFileName.Tag.ToString());
+				}
+				catch (IOException ex)
+				{
+					EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
+					return;
+				}
 				model.AttachFileBytes = filebytes;
 				model.FileName = lblFileName.Content.ToString();
 			}
