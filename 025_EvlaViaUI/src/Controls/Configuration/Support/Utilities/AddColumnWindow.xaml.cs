@@ -41,7 +41,8 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             string dataType = (cmbDataType.SelectedItem as ComboBoxItem).Content.ToString().ToLower();
             bool needsSize2 = dataType == "decimal" || dataType == "numeric";
             bool needsSize1 = needsSize2 || dataType == "char" || dataType == "varchar";
-            if ((needsSize1 && !IsValidSize(txtSize1.Text)) || (needsSize2 && !IsValidSize(txtSize2.Text)))
+            if ((needsSize1 && !IsValidSize(txtSize1.Text)) || (needsSize2 && !IsValidSize(txtSize2.Text))
+                || (needsSize2 && ((txtSize1.Text ?? string.Empty).Trim().ToLower() == "max" || (txtSize2.Text ?? string.Empty).Trim().ToLower() == "max")))
             {
                 EvlaViaMessageBox.Show("Please enter a valid size", "Add Column", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
