@@ -49,6 +49,13 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
                 worker.RunWorkerCompleted += (o, ea) =>
                 {
                     loadingControl.IsAdornerVisible = false;
+                    if (ea.Error != null)
+                    {
+                        LogHelper.LogMessage(ea.Error.Message + Environment.NewLine + ea.Error.StackTrace, "", "Worker_DoWork");
+                        Label lblError = new Label();
+                        lblError.Content = "Validation scan failed: " + ea.Error.Message;
+                        this.spErrors.Children.Add(lblError);
+                    }
                 };
                 loadingControl.IsAdornerVisible = true;
                 worker.RunWorkerAsync();
