@@ -218,7 +218,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
 
             foreach (var key in keywords)
             {
-                if (sql.StartsWith(key))
+                if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"\b" + key + @"\b"))
                 {
                     return false;
                 }
@@ -237,7 +237,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
                 lblTableHeading.Visibility = cmbTables.Visibility = Visibility.Visible;
             }
 
-            if (cmbTables.SelectedValue is System.Windows.Controls.ComboBoxItem)
+            if (cmbTables.SelectedValue is string && cmbTables.Visibility == Visibility.Visible)
             {
                 cmbTables_SelectionChanged(null, null);
             }
