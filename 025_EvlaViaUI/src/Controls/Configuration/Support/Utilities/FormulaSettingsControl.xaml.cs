@@ -175,6 +175,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
                     if (_si.Id == -1)
                     {
                         shipmentIndicatorRepository.Insert(_si);
+                        modelSI.Id = _si.Id;
                     }
                     else
                     {
