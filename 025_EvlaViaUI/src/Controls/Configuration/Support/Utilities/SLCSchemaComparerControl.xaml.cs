@@ -70,6 +70,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             Dictionary<string, Brush> SchemaStatus = schemaManager.GetSchemaSynchronizedDetails();
 
             #region add tables into cmb
+            int previousIndex = cmbTables.SelectedIndex;
             cmbTables.Items.Clear();
             foreach (var item in SchemaStatus)
                 cmbTables.Items.Add(new ComboBoxItem() { Content = item.Key,Foreground= item.Value });
@@ -88,7 +89,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             }
             #endregion
 
-            cmbTables.SelectedIndex = 0; // set auto click
+            cmbTables.SelectedIndex = previousIndex >= 0 && previousIndex < cmbTables.Items.Count ? previousIndex : 0; // set auto click
         }
 
         private void cmbTables_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -223,8 +224,6 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
             if (result.Value)
             {
                 PerformComparer();
-
-                cmbTables_SelectionChanged(null, null);
             }
             
         }
