@@ -219,7 +219,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             if (!string.IsNullOrEmpty(responseJson?.access_token))
             {
                 Config.SystemSetup.CarrierOptions.UPS.TokenResponse = JsonConvert.SerializeObject(responseJson);
-                LoadUPSCarrierApi();
+                this.Dispatcher.Invoke(() => LoadUPSCarrierApi());
             }
         }
 
@@ -517,6 +517,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString(), "", "Worker_DoWork");
+                res = new ValidateClient();
+                this.Dispatcher.Invoke(() =>
+                {
+                    EvlaViaMessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
             }
 
         }
