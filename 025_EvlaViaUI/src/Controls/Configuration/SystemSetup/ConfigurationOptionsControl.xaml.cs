@@ -280,7 +280,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             List<EvlaViaSetting> lstConfigurationAccessType = new List<EvlaViaSetting>();
             lstConfigurationAccessType.Add(new EvlaViaSetting { Value = "Company", Key = EvlaViaSettings.License.CompanyName });
-            lstConfigurationAccessType.Add(new EvlaViaSetting { Value = "Site", Key = site.SiteName });
+            lstConfigurationAccessType.Add(new EvlaViaSetting { Value = "Site", Key = site?.SiteName });
             lstConfigurationAccessType.Add(new EvlaViaSetting { Value = "PC", Key = "PC Specific" });
             lstConfigurationAccessType.Add(new EvlaViaSetting { Value = "Group", Key = "Group Specific" });
 
@@ -300,6 +300,11 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 RunWorkerCompletedEventArgs ea)
             {
                 loadingControl.IsAdornerVisible = false;
+                if (ea.Error != null)
+                {
+                    LogHelper.LogMessage(ea.Error.ToString(), "", "Worker_DoWork");
+                    EvlaViaMessageBox.Show(ea.Error.Message, "", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
             };
 
             loadingControl.IsAdornerVisible = true;
