@@ -43,7 +43,8 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             lstUspsRoles = repo.GetAll();
             if (lstUspsRoles.Count == 0)
             {
-                AddNewRole();                
+                AddNewRole();
+                LoadRolesFromList();
             }
             else
             {
@@ -280,7 +281,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
             if (lstUspsRoles.Count == 0)
             {
-                imgAddRole_MouseDown(null, null);
+                AddNewRole();
             }
             else if(currentIndexRole == lstUspsRoles.Count)
             {
