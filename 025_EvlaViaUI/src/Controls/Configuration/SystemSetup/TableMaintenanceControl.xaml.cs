@@ -58,6 +58,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
         {
             //Country Code
             cmbCountryCode.SelectedValuePath = "Tag";
+            cmbCountryCode.Items.Clear();
             cmbCountryCode.Items.Add(new System.Windows.Controls.ComboBoxItem { Content = "All", Tag = -1, IsSelected = true });
 
             foreach (var country in model.CountryCodes)
