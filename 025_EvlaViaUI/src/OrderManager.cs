@@ -55,6 +55,10 @@ namespace EvlaVia.UI
                     {
                         IsOrderLoaded = true;
                     }
+                    else
+                    {
+                        orderLoadError = order.LoadError;
+                    }
 
                     return order;
                 }
@@ -71,7 +75,7 @@ namespace EvlaVia.UI
                 {
                     orderLoadError = order.LoadError;
                     var result = EvlaViaMessageBox.Show(order.LoadError, "Add Order", MessageBoxButton.YesNo, MessageBoxImage.Question);
-                    IsOrderLoaded = result == MessageBoxResult.Yes;
+                    IsOrderLoaded = result == MessageBoxResult.Yes && (parentOrder == null || IsApplyMultiOrderValidation(order, parentOrder, isBulkShipment, isAutomatedShipping));
                 }
                 else if (parentOrder != null)
                 {
@@ -87,6 +91,7 @@ namespace EvlaVia.UI
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.ToString());
+                orderLoadError = ex.Message;
                 return null;
             }
             finally
