@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows;
 
 namespace EvlaVia.UI.Windows
@@ -24,10 +25,10 @@ namespace EvlaVia.UI.Windows
         /// </summary>
         /// <param name="sender">Sender</param>
         /// <param name="e">Args</param>
-        private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private async void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pbStatus.Value = pbStatus.Maximum;
-            Thread.Sleep(200);
+            await Task.Delay(200);
             Close();
         }
 
