@@ -169,15 +169,33 @@ namespace EvlaVia.UI.Windows
 
                 if (txtLength.Text.Trim() != string.Empty)
                 {
-                    item.Length = Convert.ToInt32(txtLength.Text);
+                    int itemLength;
+                    if (!Int32.TryParse(txtLength.Text.Trim(), out itemLength))
+                    {
+                        EvlaViaMessageBox.Show("Please enter valid length", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
+                    item.Length = itemLength;
                 }
                 if (txtWidth.Text.Trim() != string.Empty)
                 {
-                    item.Width = Convert.ToInt32(txtWidth.Text);
+                    int itemWidth;
+                    if (!Int32.TryParse(txtWidth.Text.Trim(), out itemWidth))
+                    {
+                        EvlaViaMessageBox.Show("Please enter valid width", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
+                    item.Width = itemWidth;
                 }
                 if (txtHeight.Text.Trim() != string.Empty)
                 {
-                    item.Height = Convert.ToInt32(txtHeight.Text);
+                    int itemHeight;
+                    if (!Int32.TryParse(txtHeight.Text.Trim(), out itemHeight))
+                    {
+                        EvlaViaMessageBox.Show("Please enter valid height", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
+                    item.Height = itemHeight;
                 }
 
                 shipRequest.BatchItems.Add(item);
