@@ -83,7 +83,7 @@ namespace EvlaVia.UI.Windows
             {
                 txtCarrier.Text = shipRequest.ShipmentInformation.Carrier;
             }
-            else
+            else if (!(Config.SystemSetup.AdminOptions.DefaultCarrier.IsUnrecognizedShipViaDefaultsToGeneric || shipRequest.ShowGenericWindow))
             {
                 txtCarrier.Text = shipRequest.ParentOrder?.ShipViaCode;
             }
@@ -237,7 +237,13 @@ namespace EvlaVia.UI.Windows
                 return;
             }
 
-            int numberOfPackages = Convert.ToInt32(txtPalletsParcels.Text);
+            int numberOfPackages;
+            if (!int.TryParse(txtPalletsParcels.Text, out numberOfPackages))
+            {
+                EvlaViaMessageBox.Show("Invalid Pallets/Parcels", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                txtPalletsParcels.Focus();
+                return;
+            }
             if (numberOfPackages < 1)
             {
                 EvlaViaMessageBox.Show("Number of Parcels/Pallets can not be less than 1", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -245,7 +251,13 @@ namespace EvlaVia.UI.Windows
                 return;
             }
 
-            int numberOfLabels = Convert.ToInt32(txtLabels.Text);
+            int numberOfLabels;
+            if (!int.TryParse(txtLabels.Text, out numberOfLabels))
+            {
+                EvlaViaMessageBox.Show("Invalid Labels", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                txtLabels.Focus();
+                return;
+            }
 
             shipRequest.Carrier = Carriers.Generic.ToString();
 
