@@ -114,7 +114,7 @@ namespace EvlaVia.UI.Windows
             var site = Config.License.CustomerSites.FirstOrDefault(p => p.CustomerSiteId == Config.License.CustomerPC.CustomerSiteId);
             List<EvlaViaSetting> lstConfig = new List<EvlaViaSetting>();
             lstConfig.Add(new EvlaViaSetting { Value = "Company", Key = Config.License.CompanyName });
-            lstConfig.Add(new EvlaViaSetting { Value = "Site", Key = site.SiteName });
+            lstConfig.Add(new EvlaViaSetting { Value = "Site", Key = site?.SiteName });
             lstConfig.Add(new EvlaViaSetting { Value = "PC", Key = "PC Specific" });
             cmbConfigMode.ItemsSource = lstConfig;
             cmbConfigMode.SelectedValue = Config.License.CustomerPC.ConfigMode;
