@@ -37,6 +37,11 @@ namespace EvlaVia.UI.Windows.RateShop
             {
                 filePath = resourceMapping.ResourceValue;
             }
+            if (string.IsNullOrEmpty(filePath))
+            {
+                LogHelper.LogMessage("File Watcher is not started, no path is configured.", "", "StartFileWatcher");
+                return;
+            }
             fileSystemWatcher = new FileSystemWatcher();
             fileSystemWatcher.Path = filePath;
             fileSystemWatcher.Filter = "*.txt";
@@ -70,7 +75,16 @@ namespace EvlaVia.UI.Windows.RateShop
             LogHelper.LogMessage("New Change is detected in file:" + filePath, "", "ProcessExpressCubeFile");
 
             List<RateShopPackageModel> packages = new List<RateShopPackageModel>();
-            StreamReader reader = new StreamReader(filePath);
+            StreamReader reader;
+            try
+            {
+                reader = new StreamReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+            }
+            catch (IOException ex)
+            {
+                LogHelper.LogMessage("File could not be opened: " + ex.Message, "", "ProcessExpressCubeFile");
+                return;
+            }
             string record = "";
             while ((record = reader.ReadLine()) != null)
             {
