@@ -32,7 +32,17 @@ namespace EvlaVia.UI.Windows.RateShop
                 return;
 
             timer.Enabled = false;
-            string weight = GetWeightFromScale();
+            string weight;
+            try
+            {
+                weight = GetWeightFromScale();
+            }
+            catch (Exception)
+            {
+                if (timer != null)
+                    timer.Enabled = true;
+                return;
+            }
          
             if (timer == null || model.RateShopPackageCollection == null)
                 return;
@@ -52,9 +62,16 @@ namespace EvlaVia.UI.Windows.RateShop
             if ((scale is object) && scale.IsConnected)
             {
                 scale.OpenDevice();
-                GetWeight(scale, out weight, out bool? isStable);
-                if (isStable is object && !(bool)isStable)
-                    weight = null;
+                try
+                {
+                    GetWeight(scale, out weight, out bool? isStable);
+                    if (isStable is object && !(bool)isStable)
+                        weight = null;
+                }
+                finally
+                {
+                    scale.CloseDevice();
+                }
             }
 
             if (weight == null)
