@@ -23,6 +23,10 @@ namespace HidLibrary
         {
         }
 
+        public void CloseDevice()
+        {
+        }
+
         /// <summary>Reads one input report, waiting at most the timeout in milliseconds.</summary>
         public HidDeviceData Read(int timeout)
         {

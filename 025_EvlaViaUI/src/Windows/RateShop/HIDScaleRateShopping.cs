@@ -48,7 +48,17 @@ namespace EvlaVia.UI.Windows.RateShop
 
             timer.Enabled = false;
 
-            string weight = GetWeightFromScale();
+            string weight;
+            try
+            {
+                weight = GetWeightFromScale();
+            }
+            catch (Exception)
+            {
+                if (timer != null)
+                    timer.Enabled = true;
+                return;
+            }
 
             if (timer == null || model.RateShopPackageCollection == null)
                 return;
@@ -69,10 +79,17 @@ namespace EvlaVia.UI.Windows.RateShop
             if (hidDevice != null && hidDevice.IsConnected)
             {
                 hidDevice.OpenDevice();
-                GetWeight(hidDevice, out weight, out bool? isStable);
+                try
+                {
+                    GetWeight(hidDevice, out weight, out bool? isStable);
 
-                if(isStable.Value == false)
-                    weight = null;
+                    if(isStable.Value == false)
+                        weight = null;
+                }
+                finally
+                {
+                    hidDevice.CloseDevice();
+                }
             }
 
             if (weight == null)
