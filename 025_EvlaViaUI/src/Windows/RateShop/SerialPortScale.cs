@@ -88,7 +88,7 @@ namespace EvlaVia.UI.Windows.RateShop
         {
             response = response.Trim();
             bool isOZ = response.ToUpper().Contains("OZ");
-            if (decimal.TryParse(Regex.Match(response, @"\d+(\.\d+)?").Value, out decimal val))
+            if (decimal.TryParse(Regex.Match(response, @"-?\d+(\.\d+)?").Value, out decimal val))
             {
                 if (val < 0)
                 {
