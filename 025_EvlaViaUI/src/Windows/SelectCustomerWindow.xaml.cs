@@ -114,8 +114,13 @@ namespace EvlaVia.UI.Windows
                 });
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.LogMessage(ex.ToString(), "", "Worker_DoWork");
+                Dispatcher.Invoke(() =>
+                {
+                    EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
             }
         }
 
