@@ -653,7 +653,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 DateTime nextShipmentStartTime = DateTime.Now.AddSeconds(intervalNumber);
                 if (now < start || now > end)
                 {
-                    nextShipmentStartTime = start.AddSeconds(intervalNumber);
+                    nextShipmentStartTime = (now > end ? start.AddDays(1) : start).AddSeconds(intervalNumber);
                 }
 
                 if (Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.IsExcludeWeekend & isWeekend)
@@ -1120,20 +1120,23 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.IsEnabled || isPacklink)
             {
-                System.IO.Stream iconStream = System.Windows.Application.GetResourceStream(new Uri("pack://application:,,,/EvlaVia.UI;component/Images/EvlaVia.ico"))?.Stream;
-                ni.Icon = new System.Drawing.Icon(iconStream);
-                contextMenuStrip = new ContextMenuStrip();
-                contextMenuStrip.Items.Add("Open", null, new EventHandler(MenuItem1_Click));
-                contextMenuStrip.Items.Add("Exit", null, new EventHandler(Exit_Click));
-                ni.ContextMenuStrip = contextMenuStrip;
+                if (contextMenuStrip == null)
+                {
+                    System.IO.Stream iconStream = System.Windows.Application.GetResourceStream(new Uri("pack://application:,,,/EvlaVia.UI;component/Images/EvlaVia.ico"))?.Stream;
+                    ni.Icon = new System.Drawing.Icon(iconStream);
+                    contextMenuStrip = new ContextMenuStrip();
+                    contextMenuStrip.Items.Add("Open", null, new EventHandler(MenuItem1_Click));
+                    contextMenuStrip.Items.Add("Exit", null, new EventHandler(Exit_Click));
+                    ni.ContextMenuStrip = contextMenuStrip;
+                    ni.DoubleClick += new EventHandler((object sender1, EventArgs args) =>
+                    {
+                        this.Show();
+                        this.WindowState = WindowState.Normal;
+                    });
+                }
                 ni.Visible = true;
                 this.WindowState = WindowState.Minimized;
                 this.Hide();
-                ni.DoubleClick += new EventHandler((object sender1, EventArgs args) =>
-                {
-                    this.Show();
-                    this.WindowState = WindowState.Normal;
-                });
             }
             else
             {
@@ -1221,7 +1224,10 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (Config.ERP.Syspro.Mode == SysproConfigMode.Datascope)
             {
-                chkMultipleOrders.IsEnabled = false;
+                this.Dispatcher.Invoke(new Action(() =>
+                {
+                    chkMultipleOrders.IsEnabled = false;
+                }));
             }
         }
         private void EnabledDisabledControlsForPurolator(bool isEnabled)
@@ -1435,6 +1441,14 @@ namespace EvlaVia.UI.Windows.Workstation
             {
                 if (!Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.IsStopped) return;
             }
+            if (IsUIDispatcherFormulaRunning)
+            {
+                this.Dispatcher.Invoke(new Action(() =>
+                {
+                    EvlaViaMessageBox.Show("You can't go to Confuguration screen as UI Dispatcher formula thread is running.", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                }));
+                return;
+            }
             StopERPFunctions();
             if (Config.ERP.OrderOptions.SpecialFunctions.AutomatedShipping.IsEnabled)
             {
@@ -1444,14 +1458,6 @@ namespace EvlaVia.UI.Windows.Workstation
             if (HasFailedAutoShipCheckRun && failedAutoShipTimer != null)
             {
                 failedAutoShipTimer.Stop();
-            }
-            if (IsUIDispatcherFormulaRunning)
-            {
-                this.Dispatcher.Invoke(new Action(() =>
-                {
-                    EvlaViaMessageBox.Show("You can't go to Confuguration screen as UI Dispatcher formula thread is running.", "", MessageBoxButton.OK, MessageBoxImage.Error);
-                }));
-                return;
             }
 
             MainWindow mainWindow = new MainWindow("Support");
@@ -1470,7 +1476,7 @@ namespace EvlaVia.UI.Windows.Workstation
             }
             else
             {
-                if (shipRequest.BatchItems.Count > 0)
+                if (shipRequest.BatchItems != null && shipRequest.BatchItems.Count > 0)
                 {
 
                     if (EvlaViaMessageBox.Show("Are you sure you want to uncheck Batch shipment. This will wipe/clear out all batches?", "EvlaVia Warning", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
@@ -1489,7 +1495,13 @@ namespace EvlaVia.UI.Windows.Workstation
         private void GetBatchInfo()
         {
             var lstBatchItems = new List<BatchItem>();
-            int userNumber = int.Parse(txtBoxes.Text);
+            int userNumber;
+            if (!Int32.TryParse(txtBoxes.Text, out userNumber))
+            {
+                EvlaViaMessageBox.Show("Please enter a valid boxes number", "", MessageBoxButton.OK, MessageBoxImage.Error);
+                chkBatchShipment.IsChecked = false;
+                return;
+            }
             BatchShipmentWindow batchShipment = new BatchShipmentWindow(shipRequest, userNumber, false);
             batchShipment.Owner = this;
             bool isConfirmed = (bool)batchShipment.ShowDialog();
@@ -1537,7 +1549,10 @@ namespace EvlaVia.UI.Windows.Workstation
             catch (Exception ex)
             {
                 LogHelper.LogMessage(ex.StackTrace, "", "btnUspsReset_Click");
+                shipRequest.Status = ShipmentStatus.Failed.ToString();
+                ShipRequest failedShipRequest = shipRequest;
                 ResetControls();
+                shipRequest = failedShipRequest;
                 this.Dispatcher.Invoke(new Action(() =>
                 {
                     EvlaViaMessageBox.Show(ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
