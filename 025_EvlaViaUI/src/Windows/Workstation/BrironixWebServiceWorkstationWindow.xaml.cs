@@ -27,6 +27,7 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
     private FileSystemWatcher fileSystemWatcher;
 
     private DateTime fsLastRaised;
+    private string fsLastPath;
     private string erpWindowState;
     private bool isStop;
 
@@ -75,12 +76,23 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
             {
                 ProcessFreight(data);
             }
+            else
+            {
+                ProcessUnFreight(data);
+            }
         });
 
-        await Config.Connection.Start();
+        try
+        {
+            await Config.Connection.Start();
 
-        // Register client with a user ID
-        await Config.HubProxy.Invoke("RegisterClient", Config.ERP.Brironix.StationId);
+            // Register client with a user ID
+            await Config.HubProxy.Invoke("RegisterClient", Config.ERP.Brironix.StationId);
+        }
+        catch (Exception ex)
+        {
+            LogHelper.LogError(ex.ToString(), "");
+        }
     }
 
     public void StartFileWatcher()
@@ -140,10 +152,11 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
             return;
         }
 
-        if (DateTime.Now.Subtract(fsLastRaised).TotalMilliseconds > 1000.0)
+        if (e.FullPath != fsLastPath || DateTime.Now.Subtract(fsLastRaised).TotalMilliseconds > 1000.0)
         {
             LogHelper.LogMessage("File Watched found the file and going to process it. FileName=" + e.FullPath, "", "FileSystemWatcher_Created");
             fsLastRaised = DateTime.Now;
+            fsLastPath = e.FullPath;
             Thread.Sleep(100);
             if (e.FullPath.Contains("EvlaViaBrironix_In"))
             {
