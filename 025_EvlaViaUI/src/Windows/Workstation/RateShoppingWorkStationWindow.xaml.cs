@@ -115,7 +115,7 @@ namespace EvlaVia.UI.Windows.Workstation
             {
                 if (index < 5)
                 {
-                    model.RateShopPackageCollection[index].RowIndex = (index - 1);
+                    model.RateShopPackageCollection[index].RowIndex = index;
                     model.RateShopPackageCollection[index].Weight = parcel.ParActualWeight.Value.ToString();
                     model.RateShopPackageCollection[index].Length = parcel.Length.Value.ToString();
                     model.RateShopPackageCollection[index].Width = parcel.Width.Value.ToString();
@@ -130,7 +130,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     model.RateShopPackageCollection.Add(
                          new RateShopPackageModel
                          {
-                             RowIndex = (index - 1),
+                             RowIndex = index,
                              Weight = parcel.ParActualWeight.Value.ToString(),
                              Quantity = "1",
                              Length = parcel.Length.Value.ToString(),
@@ -359,7 +359,7 @@ namespace EvlaVia.UI.Windows.Workstation
             double totWeight = 0;
             foreach (var p in model.RateShopPackageCollection.Where(p => p.IsEmptyRow == false).ToList())
             {
-                if (!string.IsNullOrWhiteSpace(p.Quantity) && !string.IsNullOrWhiteSpace(p.Weight) && Convert.ToDouble(p.Weight) > 0)
+                if (!string.IsNullOrWhiteSpace(p.Quantity) && !string.IsNullOrWhiteSpace(p.Weight) && double.TryParse(p.Weight, out double weight) && weight > 0)
                 {
                     totParcels += Convert.ToInt32(p.Quantity);
                     totWeight += (Convert.ToDouble(p.Weight) * Convert.ToInt32(p.Quantity));
@@ -568,6 +568,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 return;
             }
 
+            if (dgParcels.CurrentCell.Column == null || dgParcels.CurrentItem == null) return;
             int row = dgParcels.ItemContainerGenerator.IndexFromContainer(dgParcels.ItemContainerGenerator.ContainerFromItem(dgParcels.CurrentItem));
             int col = dgParcels.CurrentCell.Column.DisplayIndex;
             Control control = new Control();
@@ -1143,7 +1144,7 @@ namespace EvlaVia.UI.Windows.Workstation
                         model.RateShopPackageCollection[rowIndex].Height = packageType.Height;
                         this.dgParcels.CommitEdit();
 
-                        FocusSelectedControl(0, 4, "txtQty");
+                        FocusSelectedControl(rowIndex, 5, "txtQty");
                     }
                 }
             }
@@ -1246,12 +1247,14 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (!scaleData.Contains("-"))
             {
+                scaleData = "";
                 return;
             }
 
             var dimensions = scaleData.Split('-');
             if (dimensions.Length <= 3)
             {
+                scaleData = "";
                 return;
             }
 
@@ -1350,7 +1353,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
                 if ((!string.IsNullOrWhiteSpace(r.Length) || !string.IsNullOrWhiteSpace(r.Width) || !string.IsNullOrWhiteSpace(r.Height)))
                 {
-                    if (string.IsNullOrWhiteSpace(r.Length) || string.IsNullOrWhiteSpace(r.Width) || string.IsNullOrWhiteSpace(r.Height))
+                    if (!int.TryParse(r.Length, out _) || !int.TryParse(r.Width, out _) || !int.TryParse(r.Height, out _))
                     {
                         this.Dispatcher.Invoke(() => { EvlaViaMessageBox.Show("Please enter dimensions", "Add Parcel", MessageBoxButton.OK, MessageBoxImage.Error); FocusSelectedControl(row, 0, "txtQty"); });
                         return;
