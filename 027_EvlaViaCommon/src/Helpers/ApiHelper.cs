@@ -108,19 +108,23 @@ namespace EvlaVia.Common.Helpers
         {
             object response = null;
 
-            var client = new HttpClient();
-            client.BaseAddress = new Uri(baseURL + "/");
-            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-
-            if (!string.IsNullOrEmpty(token))
+            using (var client = new HttpClient())
             {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            }
+                client.BaseAddress = new Uri(baseURL + "/");
+                client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-            var res = client.GetAsync(method).Result;
-            if (res.IsSuccessStatusCode)
-            {
-                response = JsonConvert.DeserializeObject<TResponse>(res.Content.ReadAsStringAsync().Result);
+                if (!string.IsNullOrEmpty(token))
+                {
+                    client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                }
+
+                using (var res = client.GetAsync(method).ConfigureAwait(false).GetAwaiter().GetResult())
+                {
+                    if (res.IsSuccessStatusCode)
+                    {
+                        response = JsonConvert.DeserializeObject<TResponse>(res.Content.ReadAsStringAsync().ConfigureAwait(false).GetAwaiter().GetResult());
+                    }
+                }
             }
 
             return (TResponse)response;
