@@ -56,7 +56,8 @@ namespace EvlaVia.Common.Helpers
 			{
 
 				int a = 0;
-				XmlTextReader xrdr = new XmlTextReader("http://maps.googleapis.com/maps/api/geocode/xml?address=" + address + "&sensor=true");
+				using (XmlTextReader xrdr = new XmlTextReader("http://maps.googleapis.com/maps/api/geocode/xml?address=" + Uri.EscapeDataString(address ?? string.Empty) + "&sensor=true"))
+				{
 				xrdr.XmlResolver = null;
 				while (xrdr.Read())
 				{
@@ -72,6 +73,7 @@ namespace EvlaVia.Common.Helpers
 						coordinates[1] = xrdr.Value;
 						break;
 					}
+				}
 				}
 			}
 			catch (Exception ex)
@@ -95,10 +97,12 @@ namespace EvlaVia.Common.Helpers
 
 		public static string GetHTML(string URL)
 		{
-			var client = new WebClient();
+			using (var client = new WebClient())
+			{
 			client.Credentials = CredentialCache.DefaultCredentials;
-			Stream myStream = client.OpenRead(URL);
-			StreamReader reader = new StreamReader(myStream);
+			using (Stream myStream = client.OpenRead(URL))
+			using (StreamReader reader = new StreamReader(myStream))
+			{
 			string html;
 			html = reader.ReadToEnd();
 			reader.Close();
@@ -107,6 +111,8 @@ namespace EvlaVia.Common.Helpers
 			myStream.Dispose();
 
 			return html;
+			}
+			}
 		}
 
 		public static bool IsValidEmail(string email)
@@ -150,7 +156,7 @@ namespace EvlaVia.Common.Helpers
                         attachment.Dispose();
                     }
                 }
-                client.SendEmailAsync(msg);
+                client.SendEmailAsync(msg).GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
