@@ -26,7 +26,7 @@ namespace EvlaVia.Common.Models.FattMerchant
         public bool payment_attempt_failed { get; set; }
         public string payment_attempt_message { get; set; }
         public Decimal balance_due { get; set; }
-        public int total_paid { get; set; }
+        public Decimal total_paid { get; set; }
         public IList<object> payment_meta { get; set; }
         public Customer customer { get; set; }
         public User user { get; set; }
