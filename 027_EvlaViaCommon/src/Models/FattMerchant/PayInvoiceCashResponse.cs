@@ -24,7 +24,7 @@ namespace EvlaVia.Common.Models.FattMerchant
         public string updated_at { get; set; }
         public bool payment_attempt_failed { get; set; }
         public string payment_attempt_message { get; set; }
-        public int balance_due { get; set; }
+        public decimal balance_due { get; set; }
         public decimal total_paid { get; set; }
         public object payment_meta { get; set; }
         public Customer customer { get; set; }
