@@ -8,7 +8,7 @@ namespace EvlaVia.Common.Models.FattMerchant
         public string merchant_id { get; set; }
         public string user_id { get; set; }
         public string customer_id { get; set; }
-        public int total { get; set; }
+        public decimal total { get; set; }
         public Meta meta { get; set; }
         public string status { get; set; }
         public bool is_merchant_present { get; set; }
@@ -26,8 +26,8 @@ namespace EvlaVia.Common.Models.FattMerchant
         public object due_at { get; set; }
         public bool payment_attempt_failed { get; set; }
         public string payment_attempt_message { get; set; }
-        public int balance_due { get; set; }
-        public int total_paid { get; set; }
+        public decimal balance_due { get; set; }
+        public decimal total_paid { get; set; }
         public object payment_meta { get; set; }
         public Customer customer { get; set; }
         public User user { get; set; }
