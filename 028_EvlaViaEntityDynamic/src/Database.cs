@@ -36,7 +36,7 @@ namespace EvlaVia.Entity.Dynamic
 
 
             var entityType = typeof(T);
-            var command = connection.CreateCommand();
+            using var command = connection.CreateCommand();
             var entityProperties = GetChangedProperties(tEntity);
             var tableName = GetAttributePropertyValue(entityType, tableAttributeType, nameof(TableAttribute.TableName)).ToString();
             var isAutoNumber = Convert.ToBoolean(GetAttributePropertyValue(entityType, tableAttributeType, nameof(TableAttribute.IsPrimaryKeyAutoNumber)));
