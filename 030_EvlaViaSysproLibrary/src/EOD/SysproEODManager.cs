@@ -62,6 +62,7 @@ namespace EvlaVia.Syspro.Library.EOD
             catch (Exception ex)
             {
                 LogHelper.SLCLogMessage("UpdateProcess'Exception for Order : " + orderId + ex.ToString());
+                throw;
             }
         }
     }
