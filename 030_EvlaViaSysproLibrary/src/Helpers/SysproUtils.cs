@@ -15,7 +15,7 @@ namespace EvlaVia.Syspro.Library.Helpers
                 padding = Convert.ToInt32(Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.OrderNumberCharacterPadding);
             }
             else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch &&
-                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding != string.Empty)
+                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding.Trim() != string.Empty)
             {
                 padding = Convert.ToInt32(Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding);
             }
@@ -32,7 +32,7 @@ namespace EvlaVia.Syspro.Library.Helpers
                 padding = Convert.ToInt32(Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.OrderNumberCharacterPadding);
             }
             else if (Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch &&
-                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding != string.Empty)
+                     Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding.Trim() != string.Empty)
             {
                 padding = Convert.ToInt32(Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.OrderNumberCharacterPadding);
             }
