@@ -268,8 +268,14 @@ namespace EvlaVia.Syspro.Library.Repository.Delivery
             if (salesOrderLine == decimal.Zero) return decimal.Zero;
 
             SysproSorDetail detail = new SysproSorDetail();
-            detail.NMscChargeValue = detail.NMscChargeValue * freightChargeMultiplier; //Charge Amount
-            detail.NMscChargeCost = detail.NMscChargeCost * freightCostMultiplier; //Freight Cost Amount
+            SysproSorDetail stored;
+            using (IDbConnection connection = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
+            {
+                stored = connection.Query<SysproSorDetail>("Select NMscChargeValue, NMscChargeCost From SorDetail Where SalesOrder = @salesOrder and LineType = '4' and NMscInvCharge <> 'I' and SalesOrderLine = @salesOrderLine",
+                    new { salesOrder = orderId, salesOrderLine = salesOrderLine }).First();
+            }
+            detail.NMscChargeValue = stored.NMscChargeValue * freightChargeMultiplier; //Charge Amount
+            detail.NMscChargeCost = stored.NMscChargeCost * freightCostMultiplier; //Freight Cost Amount
 
             string whereClause = $"SalesOrder = '{orderId?.Replace("'", "''")}' and LineType = '4' and NMscInvCharge <> 'I' and SalesOrderLine = {salesOrderLine}";
 
