@@ -226,7 +226,7 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
 
         internal override void DeleteCommentsLine(string orderId)
         {
-            string sql = @"Delete From MdnDetail Where MUserDef = 'SLG' and SalesOrder = @salesOrder and LineType = '6' and NComment not like '%Shipped together : %'";
+            string sql = @"Delete From MdnDetail Where MUserDef = 'SLG' and DispatchNote = @salesOrder and LineType = '6' and NComment not like '%Shipped together : %'";
             using (IDbConnection db = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
             {
                 db.Execute(sql, new { salesOrder = orderId });
@@ -243,13 +243,22 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
             }
 
             SysproMdnDetail mdnDetail = new SysproMdnDetail();
-            mdnDetail.NMscChargeValue = mdnDetail.NMscChargeValue *  freightChargeMultiplier;
-            mdnDetail.NMscChargeCost = mdnDetail.NMscChargeCost * freightCostMultiplier;
+            mdnDetail.NMscChargeValue = GetFreightLineValueEOD(orderId, dispatchNoteLine, "NMscChargeValue") *  freightChargeMultiplier;
+            mdnDetail.NMscChargeCost = GetFreightLineValueEOD(orderId, dispatchNoteLine, "NMscChargeCost") * freightCostMultiplier;
 
             string whereClause = $"DispatchNote = '{EscapeSqlValue(orderId)}' and LineType = '4' and NMscInvCharge <> 'I' and DispatchNoteLine = {dispatchNoteLine}";
             InsertUpdateDetail(mdnDetail, isUpdate: true, whereClause);
 
             return dispatchNoteLine;
+        }
+
+        private decimal GetFreightLineValueEOD(string orderId, decimal dispatchNoteLine, string columnName)
+        {
+            string sql = $"Select Top 1 {columnName} From MdnDetail Where DispatchNote = @dispatchNote and DispatchNoteLine = @dispatchNoteLine";
+            using (IDbConnection db = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
+            {
+                return db.ExecuteScalar<decimal>(sql, new { dispatchNote = orderId, dispatchNoteLine });
+            }
         }
 
         private decimal GetDispatchNoteLineEOD(string orderId)
@@ -270,7 +279,8 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
             SysproMdnDetail mdnComments = new SysproMdnDetail
             {
                 DispatchNote = orderId,
-                SalesOrderLine = ResultVariables.NextSalesOrderLine,
+                DispatchNoteLine = ResultVariables.NextSalesOrderLine,
+                SalesOrderLine = (decimal?)0,
                 LineType = "6",
                 NComment = nComment,
                 NCommentFromLin = ResultVariables.NCommentFromLin,
