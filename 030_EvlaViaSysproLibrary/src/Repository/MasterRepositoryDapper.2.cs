@@ -116,7 +116,6 @@ namespace EvlaVia.Syspro.Library.Repository {
 				order.SYS_GstExemptORide = Convert.ToString(sorMaster.GstExemptORide);
 				order.SYS_GstExemptNum = sorMaster.GstExemptNum;
 				order.SYS_CounterSalesFlag = sorMaster.CounterSalesFlag;
-				order.SYS_CounterSalesFlag = sorMaster.SerialisedFlag;
 				order.SYS_MultiShipCode = Convert.ToString(sorMaster.MultiShipCode);
 
 				order.SYS_WebCreated = sorMaster.WebCreated;
