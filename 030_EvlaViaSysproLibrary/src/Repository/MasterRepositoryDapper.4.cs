@@ -77,7 +77,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 orderDetail.ShipQty = Convert.ToString(shipQty);
 
                 EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.Mon)
+                if (Config.ERP.Syspro.Mode != SysproConfigMode.Mfg)
                 {
                     entity.EntityName = "SorDetailBin";
                     var binRow = connection.Query("select * from SorDetailBin where SalesOrder= @salesOrder and SalesOrderLine= @salesOrderLine"
