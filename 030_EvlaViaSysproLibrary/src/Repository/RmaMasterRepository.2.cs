@@ -35,7 +35,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 orderDetail.InitLineNumber = Convert.ToString(detail.RmaLineNumber);
                 orderDetail.Warehouse = detail.Warehouse;
                 string aux;
-                if (!string.IsNullOrWhiteSpace(detail.UnitQuantity))
+                if (!string.IsNullOrWhiteSpace(Convert.ToString((object)detail.UnitQuantity)))
                     aux = Convert.ToString(detail.UnitQuantity);
                 else
                     aux = "0";
