@@ -58,7 +58,7 @@ namespace EvlaVia.Syspro.Library.Repository
             }
             if (sqlClientHelper.IsTableExists("ArMultAddress+"))
             {
-                sql = "Select * from [ArMultAddress+] where Customer='" + customerId?.Replace("'", "''") + "' and AddrCode='" + multiShipCode.Replace("'","''") + "'";
+                sql = "Select * from [ArMultAddress+] where Customer='" + customerId?.Replace("'", "''") + "' and AddrCode='" + multiShipCode?.Replace("'","''") + "'";
                 AddPlusEntity("ArMultiAddressPlus", sql);
             }
             return lstPlusEntity;
