@@ -38,7 +38,7 @@ namespace EvlaVia.Syspro.Library.Results
         {
 
             tableName = tableName.Replace("SorMasterPlus", "[CusSorMaster+]");
-            tableName = tableName.Replace("MdnMasterPlus", "[MdnSorMaster+]");
+            tableName = tableName.Replace("MdnMasterPlus", "[CusMdnMaster+]");
             var whereClauseKeyName = Config.ERP.Syspro.Mode == SysproCommon.SysproConfigMode.Delivery ?
                 "SalesOrder" : "DispatchNote";
 
