@@ -148,9 +148,9 @@ namespace EvlaVia.Syspro.Library.Results
             var shipToCity = string.IsNullOrWhiteSpace(shipTo.SYS_ExtendedTaxCode) ? "" : shipTo.SYS_ExtendedTaxCode.Trim().ToUpper();
             foreach (var item in lstAdmnUSATaxModel)
             {
-                var isCity = item.City.Contains(shipToCity);
-                var isState = item.State.Contains(shipToState);
-                var isZip = item.CountryZip.Contains(shipToZip);
+                var isCity = shipToCity == "" ? string.IsNullOrWhiteSpace(item.City) : item.City.Contains(shipToCity);
+                var isState = shipToState == "" ? string.IsNullOrWhiteSpace(item.State) : item.State.Contains(shipToState);
+                var isZip = shipToZip == "" ? string.IsNullOrWhiteSpace(item.CountryZip) : item.CountryZip.Contains(shipToZip);
                 if (isCity && isState && isZip)
                 {
                     taxFreight = item.FreightTaxable;
