@@ -58,12 +58,15 @@ namespace EvlaVia.Syspro.Library.Results
 
 
             string sql = "declare @invoiceNumber bigint" + Environment.NewLine;
-            sql += "set @invoiceNumber=(SELECT MAX(NextInvoice) from ArControl)";
+            sql += "SET XACT_ABORT ON; BEGIN TRAN" + Environment.NewLine;
+            sql += "set @invoiceNumber=(SELECT MAX(NextInvoice) from ArControl WITH (UPDLOCK, HOLDLOCK))";
             sql += Environment.NewLine;
             sql += "INSERT INTO ArInvoiceReference (Invoice ,DocumentType,Customer ,InvoiceDate ,SalesOrder, DispatchNote, AllocatedByProgram, AllocatedDate, AllocatedTime, CreatedTime)";
             sql += " VALUES (right(@paddingString + cast(@invoiceNumber as varchar(20)),@paddingNumber), 'I', @customer, @invoiceDate, @salesOrder, '', 'IMP040',@allocatedDate, @allocatedTime,0)";
             sql += Environment.NewLine;
             sql += "Update ArControl set NextInvoice=@invoiceNumber+1";
+            sql += Environment.NewLine;
+            sql += "COMMIT TRAN";
             sql += Environment.NewLine;
             sql += "select @invoiceNumber";
 
