@@ -170,7 +170,7 @@ namespace EvlaVia.Syspro.Library.Results
                     break;
                 case Carriers.AAACooper:
                     carrier = this.shipResult.ShipmentInformation.Carrier;
-                    boxesAndWeight = string.Format("{0} {1} {2} {3} {4}", boxQty, this.shipResult.ShipmentInformation.PackagingType + (boxQty == 1 ? "" : "s"), carrier.Replace("'", "''"), serviceName == null ? "" : serviceName.Replace("'", "''"), DateTime.Now.ToShortDateString());
+                    boxesAndWeight = string.Format("{0} {1} {2} {3} {4}", boxQty, this.shipResult.ShipmentInformation.PackagingType + (boxQty == 1 ? "" : "s"), carrier.Replace("'", "''"), serviceName == null ? "" : serviceName.Replace("'", "''"), shipDate);
                     break;
                 default:
                     carrier = this.shipResult.ShipmentInformation.Carrier;
