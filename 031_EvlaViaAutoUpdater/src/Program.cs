@@ -20,6 +20,7 @@ namespace EvlaVia.AutoUpdater
         private static int customerPcUpdateId = 0;
         private static bool operationFailed = false;
         private static string logFilePath = "";
+        private static string archiveDirPath = "";
 
         // Enhanced logging with file output
         private static void LogMessage(string message, bool isError = false)
@@ -90,6 +91,8 @@ namespace EvlaVia.AutoUpdater
                 LogMessage("Copying New Version...");
                 if (operationFailed || !CopyFolder(tempPath, installDirPath))
                 {
+                    LogMessage("Restoring archived version...");
+                    CopyFolder(archiveDirPath, installDirPath);
                     return; // FAIL FAST
                 }
 
@@ -103,13 +106,6 @@ namespace EvlaVia.AutoUpdater
                 catch (Exception ex)
                 {
                     LogMessage($"Failed to delete temp files: {ex.Message}", true);
-                    return; // FAIL FAST
-                }
-
-                // STEP 5: Update PC Info in Central DB
-                LogMessage("Update PC Information...");
-                if (operationFailed || !CustomerPCUpdate())
-                {
                     return; // FAIL FAST
                 }
 
@@ -143,6 +139,13 @@ namespace EvlaVia.AutoUpdater
 
                     context.SaveChanges();
                 }
+                // STEP 5: Update PC Info in Central DB
+                LogMessage("Update PC Information...");
+                if (operationFailed || !CustomerPCUpdate())
+                {
+                    return; // FAIL FAST
+                }
+
                 LogMessage($"Starting application: {newAppPath}");
                 System.Diagnostics.Process.Start(newAppPath);
 
@@ -225,7 +228,11 @@ namespace EvlaVia.AutoUpdater
                 Directory.CreateDirectory(archivePath);
                 LogMessage($"Archiving current version to: {archivePath}");
 
-                CopyFolder(installDirPath, archivePath);
+                if (!CopyFolder(installDirPath, archivePath))
+                {
+                    throw new IOException($"Failed to copy current version to archive: {archivePath}");
+                }
+                archiveDirPath = archivePath;
 
                 model.FinishedAt = DateTime.Now;
                 model.IsSucceeded = true;

@@ -54,10 +54,10 @@ namespace EvlaVia.Tests.AutoUpdater
                 Assert.Equal(new[] { "CopyFolder", "ArchiveCurrentVersion", "DeleteCurrentVersion", "CopyFolder" },
                     central.CustomerPCUpdateDetails.Select(d => (string)d["Action"]));
                 Assert.All(central.CustomerPCUpdateDetails, d => Assert.True((bool)d["IsSucceeded"] && (int)d["CustomerPCUpdate_Id"] == 7));
-                var update = central.CustomerPCUpdates.Single();
-                Assert.True((int)update["Id"] == 7 && (bool)update["IsSucceeded"] && !(bool)update["IsRunning"]);
 
-                // No licence is loaded here, so EvlaViaDB has no connection: the run ends before the new version starts.
+                // No licence is loaded here, so EvlaViaDB has no connection: the run ends before the update is reported
+                // to Central as succeeded and before the new version starts.
+                Assert.Empty(central.CustomerPCUpdates);
                 string end = log.Substring(log.IndexOf("Launching Application..."));
                 Assert.Contains("ERROR: Unexpected error", end);
                 Assert.Contains("EvlaViaDBContext", end);
