@@ -66,7 +66,7 @@ namespace EVMETEC.Service.Contracts.Common.Exception
             resourceError.DateTimeStamp = DateTime.UtcNow;
 
             if (ex.InnerException != null)
-                resourceError.InnerException = SecurityElement.Escape(ex.ToString());
+                resourceError.InnerException = SecurityElement.Escape(ex.InnerException.ToString());
 
             if (Debugger.IsAttached)
             {
