@@ -158,7 +158,7 @@ namespace EVMETEC.Clients.Admin.V1
         {
             if (SoaUrl == null)
                 throw new InvalidOperationException("SoaUrl not specified");
-            using (var response = await _client.GetAsync($"{SoaUrl}/api/ui/router/v1/list", Token))
+            using (var response = await _client.GetAsync($"{SoaUrl.ToString().TrimEnd('/')}/api/ui/router/v1/list", Token))
             {
                 if (!response.IsSuccessStatusCode)
                     throw new UiServerException(response);
