@@ -10,8 +10,8 @@ namespace EVMETEC.Clients.Common
         private readonly ServerExceptionSummary _inner;
 
         public override string Message => _inner == null ? string.Empty : _inner.ErrorMessage;
-        public override string StackTrace => _inner.StackTrace;
-        public string ServerErrorType => _inner.ErrorType;
+        public override string StackTrace => _inner == null ? base.StackTrace : _inner.StackTrace;
+        public string ServerErrorType => _inner == null ? string.Empty : _inner.ErrorType;
 
         public UiServerException(HttpResponseMessage msg)
         {
