@@ -58,8 +58,6 @@ namespace EVMETEC.Clients.Common
         {
             timeOut = timeOut ?? TimeSpan.FromMinutes(10);
             var result = HttpClientFactory.GetHttpClient(new HttpClientOptions("FormsAndReporting") { Timeout = timeOut });
-            result.DefaultRequestHeaders.Accept.Clear();
-            result.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             return result;
         }
     }
