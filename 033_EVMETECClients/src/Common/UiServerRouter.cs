@@ -22,7 +22,7 @@ namespace EVMETEC.Clients.Common
 
         public static async Task<Uri> RouteToUiServerAsync(HttpClient client, Uri soaUri, Token token)
         {
-            using (var routerResponse = await client.GetAsync($"{soaUri}/api/ui/router/v1/", token))
+            using (var routerResponse = await client.GetAsync($"{soaUri.ToString().TrimEnd('/')}/api/ui/router/v1/", token))
             {
                 // this will return the URI of the UI server that the user credentials mapped to
                 if (!routerResponse.IsSuccessStatusCode)
@@ -35,9 +35,11 @@ namespace EVMETEC.Clients.Common
         public static void StartSession(HttpClient client, Uri uiServerUri, UserParameters userParams, Token token, string path = "/api/ui/sessions/")
         {
             userParams = userParams ?? new UserParameters();
-            var startSession = client.PostAsync($"{uiServerUri}{path}", userParams.SerializeRequestBody(), token).Result;
-            if (!startSession.IsSuccessStatusCode)
-                throw new UiServerException(startSession);
+            using (var startSession = client.PostAsync($"{uiServerUri}{path}", userParams.SerializeRequestBody(), token).Result)
+            {
+                if (!startSession.IsSuccessStatusCode)
+                    throw new UiServerException(startSession);
+            }
         }
 
         [Obsolete]
@@ -62,9 +64,11 @@ namespace EVMETEC.Clients.Common
         {
             // start the session on that server:
             userParams = userParams ?? new UserParameters();
-            var sessionResponse = await client.PostAsync($"{uiServerUri}{path}", userParams.SerializeRequestBody(), token);
-            if (!sessionResponse.IsSuccessStatusCode)
-                throw new UiServerException(sessionResponse);
+            using (var sessionResponse = await client.PostAsync($"{uiServerUri}{path}", userParams.SerializeRequestBody(), token))
+            {
+                if (!sessionResponse.IsSuccessStatusCode)
+                    throw new UiServerException(sessionResponse);
+            }
         }
     }
 }
