@@ -47,8 +47,8 @@ namespace EVMETEC.Clients.Transaction
 
         public async Task Authenticate(string user, string pwd)
         {
-            Token = await AuthenticationUtilities.AuthenticateAsync(_soaUri, user, pwd, null);
-            AddAuthentication(Token);
+            var token = await AuthenticationUtilities.AuthenticateAsync(_soaUri, user, pwd, null);
+            AddAuthentication(token);
         }
 
         public void AddAuthentication(Token token)
