@@ -73,6 +73,8 @@ namespace EVMETEC.FormsAndReporting.Model.Client
             if (wasEmpty)
                 return;
 
+            reader.MoveToContent();
+
             while (reader.NodeType != System.Xml.XmlNodeType.EndElement)
             {
                 reader.ReadStartElement(ITEM_NAME);
