@@ -18,6 +18,7 @@ namespace EVMETEC.FormsAndReporting.Model
         public virtual string RequestId { get; set; }
         [DataMember]
         public virtual ResponseStatus ResponseStatus { get; set; } = new ResponseStatus();
+        [DataMember]
         public virtual MessagingServiceType MessagingServiceType { get; set; }
     }
 
