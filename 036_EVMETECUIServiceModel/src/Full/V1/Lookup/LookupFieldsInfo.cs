@@ -10,10 +10,15 @@ namespace EVMETEC.UI.Service.Model.Full.V1.Lookup
     [DataContract]
     public class LookupFieldsInfo
     {
+        [DataMember]
         public LookupMessages Messages { get; set; }
+        [DataMember]
         public PinnedColumnList PinnedColumns { get; set; }
+        [DataMember]
         public string PopupDataManager { get; set; }
+        [DataMember]
         public TabsInfo Tabs { get; set; }
+        [DataMember]
         public Node<string> Tree { get; set; }
     }
 
@@ -44,6 +49,7 @@ namespace EVMETEC.UI.Service.Model.Full.V1.Lookup
     public class TabsInfo
     {
         [XmlElement("Tab")]
+        [DataMember]
         public List<TabInfo> Tab { get; set; }
     }
 
