@@ -110,8 +110,8 @@ namespace EvlaVia.SLC.Library.Repository
             string ltlHeaderMessage = string.Empty;
             string ltlDetailMessage = string.Empty;
 
-            decimal siChargeMultiplier = decimal.Zero;
-            decimal siCostMultiplier = decimal.Zero;
+            decimal siChargeMultiplier = decimal.One;
+            decimal siCostMultiplier = decimal.One;
 
             if (!string.IsNullOrEmpty(siLoadResult.ProNumber))
             {

@@ -118,8 +118,8 @@ namespace EvlaVia.SLC.Library.Repository
         {
             var ltlHeaderMessage = string.Empty;
             var ltlDetailMessage = string.Empty;
-            var freightChargeMultiplier = 0m;
-            var freightCostMultiplier = 0m;
+            var freightChargeMultiplier = 1m;
+            var freightCostMultiplier = 1m;
 
             if (!string.IsNullOrEmpty(siLoadResult.ProNumber))
                 ltlDetailMessage = "PRO " + siLoadResult.ProNumber + " -- " +
