@@ -94,6 +94,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
         private void LoadSettings()
         {
+            cmbDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
 
@@ -393,7 +395,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
                 string connectionString = "";
                 if (!isWindowsAuthenticated)
-                    connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}""", serverName, username, password);
+                    connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}""", serverName, username, password.Replace("\"", "\"\""));
                 else
                     connectionString = string.Format(@"Server={0};Integrated Security=true;", serverName);
 
@@ -460,7 +462,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             if (isWindowsAuthenticated)
                 connectionString = string.Format(@"Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
             else
-                connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}"";Initial Catalog={3}", serverName, userName, password, databaseName);
+                connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}"";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
 
             try
             {
@@ -520,7 +522,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             if (isWindowsAuthenticated)
                 connectionString = string.Format(@"Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
             else
-                connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}"";Initial Catalog={3}", serverName, userName, password, databaseName);
+                connectionString = string.Format(@"Server={0};uid={1};pwd=""{2}"";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
 
             try
             {
@@ -839,6 +841,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             else
             {
                 rdbtnAlternateVariable.IsChecked = true;
+                cmbAlternateDatabaseName.Items.Clear();
                 cmbAlternateDatabaseName.Items.Add(connection.DatabaseName);
                 cmbAlternateDatabaseName.Text = connection.DatabaseName;
             }
@@ -977,6 +980,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         {
             ERPDataSourceRepository dataSourceRepo = new ERPDataSourceRepository();
             ERPDataSource primaryDataSource = dataSourceRepo.GetPrimaryConnection();
+            if (primaryDataSource == null) return;
 
             primaryDataSource.IsPrimary = false;
             primaryDataSource.DataSourceType = (int)ERPDataSourceType.ERP;

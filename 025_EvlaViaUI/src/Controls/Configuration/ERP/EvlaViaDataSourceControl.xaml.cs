@@ -95,6 +95,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
 
 
             //add event handler for dropdownopened databaseName for comboboxes
+            cmbAlternateDatabaseName.DropDownOpened -= ComboBox_DropDownOpened;
             cmbAlternateDatabaseName.DropDownOpened += ComboBox_DropDownOpened;
 
 
@@ -381,7 +382,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 string sqlConnectionString = "";
                 if (!isWindowsAuthenticated)
                 {
-                    sqlConnectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password);
+                    sqlConnectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password.Replace("\"", "\"\""));
                 }
                 else
                 {
@@ -458,7 +459,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             else
             {
-                constr = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password, databaseName);
+                constr = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
             }
             try
             {
@@ -538,7 +539,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             else
             {
-                constr = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password, databaseName);
+                constr = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
             }
             try
             {

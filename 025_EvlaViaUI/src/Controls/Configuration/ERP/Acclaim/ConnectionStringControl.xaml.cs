@@ -296,7 +296,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
                 string _connectionString = "";
                 if (!isWindowsAuthenticated)
                 {
-                    _connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password);
+                    _connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\"", serverName, username, password.Replace("\"", "\"\""));
                 }
                 else
                 {
@@ -352,7 +352,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             }
             else
             {
-                connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password, databaseName);
+                connectionString = string.Format("Server={0};uid={1};pwd=\"{2}\";Initial Catalog={3}", serverName, userName, password.Replace("\"", "\"\""), databaseName);
             }
 
             try
@@ -551,6 +551,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Acclaim
             else
             {
                 rdbtnAlternateVariable.IsChecked = true;
+                cmbAlternateDatabaseName.Items.Clear();
                 cmbAlternateDatabaseName.Items.Add(connectionInfo.DatabaseName);
                 cmbAlternateDatabaseName.Text = connectionInfo.DatabaseName;
             }
