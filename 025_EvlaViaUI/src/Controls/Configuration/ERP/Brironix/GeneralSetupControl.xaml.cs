@@ -102,6 +102,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
             cbBTPCountry.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             // Disabling the postal code row only blocks editing; its stored value is still loaded
             // here and written back by SaveSettings.

@@ -62,6 +62,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
             cbBTPCity.Bind();
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             this.gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
 
@@ -168,6 +170,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Prinetra
                     Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
                 }
                 
+            }
+            else if (Enum.TryParse(this.cmbPackingType.Text, true, out PackagingOptionType otherPackType))
+            {
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = otherPackType.ToString();
             }
 
             EvlaViaMessageBox.Show("General Setup has been sucessfully saved.");

@@ -58,6 +58,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
             cbBTPCity.Bind();
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
 
@@ -216,10 +218,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
         }
         private void btnBrowse_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
-            if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtFileLocation.Text = fbd.SelectedPath;
+                if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtFileLocation.Text = fbd.SelectedPath;
+                }
             }
         }
 
@@ -239,10 +243,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Syteline
 
         private void btnDataScopeBrowse_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
-            if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtDataScopeFileLocation.Text = fbd.SelectedPath;
+                if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtDataScopeFileLocation.Text = fbd.SelectedPath;
+                }
             }
         }
 

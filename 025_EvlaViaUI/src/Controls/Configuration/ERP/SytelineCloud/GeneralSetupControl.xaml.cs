@@ -61,6 +61,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             cbBTPCity.Bind();
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
             #endregion
 
             gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
@@ -178,6 +180,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                     Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode = EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
                 }
 
+            }
+            else if (Enum.TryParse(cmbPackingType.Text, true, out PackagingOptionType otherPackType))
+            {
+                Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType = otherPackType.ToString();
             }
 
             EvlaViaMessageBox.Show("General Setup has been sucessfully saved.");

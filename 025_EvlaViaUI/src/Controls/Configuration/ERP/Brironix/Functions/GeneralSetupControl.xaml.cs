@@ -63,6 +63,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix.Functions
             cbBTPState.Bind();
             cbBTPPostalCode.Bind();
             cbBTPCountry.Bind();
+            cbBTPPhoneExt.Bind();
+            cbBTPFax.Bind();
 
             gridPostalCode.IsEnabled = Config.SystemSetup.AdminOptions.OperatorOptions.AllowPostalcodeMapping;
             cbContact.SetSelectedItemFromValue(Config.ERP.OrderOptions.GeneralSetup.ShipTo.Contact);
