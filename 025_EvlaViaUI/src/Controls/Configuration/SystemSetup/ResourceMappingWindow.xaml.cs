@@ -503,11 +503,12 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         private void imgFilePath_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-
-            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                txtFilePath.Text = folderBrowserDialog.SelectedPath;
+                if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtFilePath.Text = folderBrowserDialog.SelectedPath;
+                }
             }
         }
     }

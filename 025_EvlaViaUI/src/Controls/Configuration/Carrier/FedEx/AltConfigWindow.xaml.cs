@@ -68,19 +68,23 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.FedEx
 
         private void imgFilePathIN_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog folderBrowser = new System.Windows.Forms.FolderBrowserDialog();
-            if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog folderBrowser = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtFilePathIN.Text = folderBrowser.SelectedPath;
+                if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtFilePathIN.Text = folderBrowser.SelectedPath;
+                }
             }
         }
 
         private void imgFilePathOUT_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            System.Windows.Forms.FolderBrowserDialog folderBrowser = new System.Windows.Forms.FolderBrowserDialog();
-            if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (System.Windows.Forms.FolderBrowserDialog folderBrowser = new System.Windows.Forms.FolderBrowserDialog())
             {
-                txtFilePathOUT.Text = folderBrowser.SelectedPath;
+                if (folderBrowser.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    txtFilePathOUT.Text = folderBrowser.SelectedPath;
+                }
             }
         }
 
