@@ -360,8 +360,12 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
             else if (!String.IsNullOrWhiteSpace(txtLastBulkShipmentID.Text))
             {
-                Int32 txtLastInt = Convert.ToInt32(txtLastBulkShipmentID.Text);
-                if (!String.IsNullOrWhiteSpace(txtNextBulkShipmentID.Text) && (Convert.ToInt32(txtNextBulkShipmentID.Text) <= txtLastInt))
+                if (!Int32.TryParse(txtLastBulkShipmentID.Text, out Int32 txtLastInt) || !Int32.TryParse(txtNextBulkShipmentID.Text, out Int32 txtNextInt))
+                {
+                    EvlaViaMessageBox.Show("Please enter a valid numeric Bulk Shipment ID", "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                    return false;
+                }
+                if (txtNextInt <= txtLastInt)
                 {
                     EvlaViaMessageBox.Show("Next Bulk Shipment ID should be greater than Last Bulk Shipment ID", "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                     txtNextBulkShipmentID.Focus();
