@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
 
@@ -29,6 +30,8 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             if (!(dgAutoPickAndShip.SelectedItem is AutoPickAndShip package))
+                return;
+            if (package.Id != 0 && !Config.IsConfigurationAccess && new Windows.PasswordProtectionWindow("CustomerCofig").ShowDialog() != true)
                 return;
             if (package.Id != 0)
                 repository.Delete(package.Id);
