@@ -17,7 +17,7 @@ namespace EVMETEC.Clients.Common
         {
             var client = HttpClientFactory.GetHttpClient();  //get the shared instance
 
-            var uri = $"{soaUri}/api/security/token";
+            var uri = $"{soaUri.ToString().TrimEnd('/')}/api/security/token";
             using (var httpRequest = new HttpRequestMessage(HttpMethod.Post, uri))
             {
                 httpRequest.Content = new StringContent("");
