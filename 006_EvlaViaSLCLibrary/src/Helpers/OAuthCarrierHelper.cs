@@ -17,7 +17,6 @@ namespace EvlaVia.SLC.Library.Helpers
         private static string _BaseUrlLive = ConfigurationManager.AppSettings["UPS_BaseUrlLive"] ?? "https://onlinetools.ups.com";
         private static string client_Id = ConfigurationManager.AppSettings["UPS_ClientId"];
         private static string redirect_url = ConfigurationManager.AppSettings["Redirect_URL"];
-        private static ServiceResponse result = new ServiceResponse { IsSucceeded = true };
 
         public static ServiceResponse GetAccessToken()
         {

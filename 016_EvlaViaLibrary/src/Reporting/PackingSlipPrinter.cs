@@ -119,36 +119,21 @@ namespace EvlaVia.Library.Reporting
                             pdfFileName
                         );
                     }
-                    else if (lstReportDataSources.Count == 1) //subreport exists = same DB connection
+                    else if (lstReportDataSources.Count == 1 && lstReportDataSources[0].IsMainReport) //subreport exists = same DB connection
                     {
-                        if (lstReportDataSources[0].IsMainReport)
-                        {
-                            reportsHelper.PrintAndExport(
-                                reportType,
-                                packingSlipConfig.ReportPath,
-                                targetPrinter,
-                                lstReportParameter,
-                                numberOfCopies,
-                                packingSlipConfig.TargetFolder,
-                                pdfFileName,
-                                lstReportDataSources[0].ConnectionString,
-                                dataSourceType
-                            );
-                        }
-                        else
-                        {
-                            reportsHelper.PrintAndExport(
-                               reportType,
-                               packingSlipConfig.ReportPath,
-                               targetPrinter,
-                               lstReportParameter,
-                               numberOfCopies,
-                               lstReportDataSources,
-                               packingSlipConfig.TargetFolder,
-                               pdfFileName);
-                        }
+                        reportsHelper.PrintAndExport(
+                            reportType,
+                            packingSlipConfig.ReportPath,
+                            targetPrinter,
+                            lstReportParameter,
+                            numberOfCopies,
+                            packingSlipConfig.TargetFolder,
+                            pdfFileName,
+                            lstReportDataSources[0].ConnectionString,
+                            dataSourceType
+                        );
                     }
-                    else //multiple subreports from different databases
+                    else //multiple subreports from different databases, or one that is not the main report
                     {
                         reportsHelper.PrintAndExport(
                            reportType,

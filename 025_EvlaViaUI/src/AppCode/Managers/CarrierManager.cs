@@ -26,18 +26,11 @@ namespace EvlaVia.UI.AppCode.Managers
         /// </summary>
         public void InitliazeAndAutoStartCarriersApp()
         {
-            try
-            {
-                RunCarrierInit(InitializeUPSWS);
-                RunCarrierInit(InitializeFedEx);
-                RunCarrierInit(InitializeUsps);
-                RunCarrierInit(InitializeSpeeDee);
-                RunCarrierInit(InitializeDhl);
-            }
-            catch (Exception ex)
-            {
-                EvlaVia.Helpers.LogHelper.LogMessage(ex.ToString(), "", "InitliazeAndAutoStartCarriersApp");
-            }
+            RunCarrierInit(InitializeUPSWS);
+            RunCarrierInit(InitializeFedEx);
+            RunCarrierInit(InitializeUsps);
+            RunCarrierInit(InitializeSpeeDee);
+            RunCarrierInit(InitializeDhl);
         }
 
         private void RunCarrierInit(Action init)

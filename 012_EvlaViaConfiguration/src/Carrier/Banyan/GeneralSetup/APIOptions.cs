@@ -39,22 +39,17 @@ namespace EvlaVia.Configuration.Carrier.Banyan.GeneralSetup
 		}
 		/// <summary>
 		/// Compares Mode against enum member names by exact, case-sensitive string equality. With
-		/// no stored mode, Mode returns Logistics, which gives the logistics host over https, and
-		/// Integration gives the integration host over https. Any other text, such as integration in lower
-		/// case, falls through to the integration host over https. This property is read-only,
-		/// so change the address by setting Mode.
+		/// no stored mode, Mode returns Logistics, which gives the logistics host over https. Any
+		/// other text, Integration or integration in lower case alike, gives the integration host
+		/// over https. This property is read-only, so change the address by setting Mode.
 		/// </summary>
 		public string ServiceLocation
         {
 			get
 			{
-				// Starts from the fallback address and overwrites it only when Mode matches one of
-				// the two enum names.
+				// Starts from the integration address and overwrites it only when Mode is Logistics.
 				string serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
-				if (Mode == BanyanShipmentMode.Integration.ToString())
-				{
-					serviceLocation = "https://ws.integration.banyantechnology.com/services/ConnectivityPlatform.asmx";
-				}else if (Mode == BanyanShipmentMode.Logistics.ToString())
+				if (Mode == BanyanShipmentMode.Logistics.ToString())
                 {
 					serviceLocation = "https://ws.logistics.banyantechnology.com/services/ConnectivityPlatform.asmx";
 				}

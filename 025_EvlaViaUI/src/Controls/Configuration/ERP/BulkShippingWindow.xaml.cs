@@ -128,7 +128,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     EvlaViaMessageBox.Show("Please enter a valid numeric Bulk Shipment ID", "", MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
-                if (!string.IsNullOrWhiteSpace(txtNextBulkShipmentID.Text) && nextBulkShipmentNo <= lastBulkShipmentNo)
+                if (nextBulkShipmentNo <= lastBulkShipmentNo)
                 {
                     EvlaViaMessageBox.Show("Next Bulk Shipment ID should be greater than Last Bulk Shipment ID", "", MessageBoxButton.OK, MessageBoxImage.Error);
                     txtNextBulkShipmentID.Focus();
