@@ -14,8 +14,6 @@ namespace EvlaVia.Prinetra.Library.Repository
 
         private bool isNewNoteIdInserted = true;
 
-        private long? lastNoteCounterNum;
-
         internal bool InsertNote(OrderNotesModel orderNotes)
         {
             using (var entities = new PrinetraEntities(Config.ERP.Prinetra.GetConnectionString()))
@@ -79,21 +77,19 @@ namespace EvlaVia.Prinetra.Library.Repository
                         returnedNoteId = returnedNoteId + 1;
                     }
                 }
-                SetNotesCounter(entities, returnedNoteId);
-                returnedNoteId = lastNoteCounterNum;
+                returnedNoteId = SetNotesCounter(entities, returnedNoteId);
 
                 return returnedNoteId;
             }
         }
 
-        private void SetNotesCounter(PrinetraEntities entities, long? counter_num)
+        private long? SetNotesCounter(PrinetraEntities entities, long? counter_num)
         {
             int i = 1;
             while (true)
             {
                 try
                 {
-                    lastNoteCounterNum = counter_num;
                     entities.evmetec_set_counter("NOTE", counter_num, true, false, false);
 
                     break;
@@ -115,6 +111,8 @@ namespace EvlaVia.Prinetra.Library.Repository
 
                 i++;
             }
+
+            return counter_num;
         }
     }
 }

@@ -362,7 +362,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 if (!string.IsNullOrWhiteSpace(p.Quantity) && !string.IsNullOrWhiteSpace(p.Weight) && double.TryParse(p.Weight, out double weight) && weight > 0)
                 {
                     totParcels += Convert.ToInt32(p.Quantity);
-                    totWeight += (Convert.ToDouble(p.Weight) * Convert.ToInt32(p.Quantity));
+                    totWeight += (weight * Convert.ToInt32(p.Quantity));
                 }
             }
 

@@ -243,22 +243,19 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
             }
 
             SysproMdnDetail mdnDetail = new SysproMdnDetail();
-            mdnDetail.NMscChargeValue = GetFreightLineValueEOD(orderId, dispatchNoteLine, "NMscChargeValue") *  freightChargeMultiplier;
-            mdnDetail.NMscChargeCost = GetFreightLineValueEOD(orderId, dispatchNoteLine, "NMscChargeCost") * freightCostMultiplier;
+            SysproMdnDetail stored;
+            using (IDbConnection db = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
+            {
+                stored = db.Query<SysproMdnDetail>("Select Top 1 NMscChargeValue, NMscChargeCost From MdnDetail Where DispatchNote = @dispatchNote and DispatchNoteLine = @dispatchNoteLine",
+                    new { dispatchNote = orderId, dispatchNoteLine }).FirstOrDefault() ?? new SysproMdnDetail();
+            }
+            mdnDetail.NMscChargeValue = (stored.NMscChargeValue ?? 0) *  freightChargeMultiplier;
+            mdnDetail.NMscChargeCost = (stored.NMscChargeCost ?? 0) * freightCostMultiplier;
 
             string whereClause = $"DispatchNote = '{EscapeSqlValue(orderId)}' and LineType = '4' and NMscInvCharge <> 'I' and DispatchNoteLine = {dispatchNoteLine}";
             InsertUpdateDetail(mdnDetail, isUpdate: true, whereClause);
 
             return dispatchNoteLine;
-        }
-
-        private decimal GetFreightLineValueEOD(string orderId, decimal dispatchNoteLine, string columnName)
-        {
-            string sql = $"Select Top 1 {columnName} From MdnDetail Where DispatchNote = @dispatchNote and DispatchNoteLine = @dispatchNoteLine";
-            using (IDbConnection db = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
-            {
-                return db.ExecuteScalar<decimal>(sql, new { dispatchNote = orderId, dispatchNoteLine });
-            }
         }
 
         private decimal GetDispatchNoteLineEOD(string orderId)
