@@ -91,17 +91,12 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                         // Only services priced for the first box are summed; services returned
                         // only for later boxes are not added, and services missing for a later
                         // box are dropped from the result.
-                        List<RateModel> unmatched = new List<RateModel>();
+                        rateResponse.Rates.RemoveAll(r => !rates.Rates.Any(p => p.ServiceCode == r.ServiceCode && p.Service == r.Service));
                         foreach (RateModel rate in rateResponse.Rates)
                         {
                             // A rate matches only when both ServiceCode and the display Service,
                             // which includes the packaging type, are equal.
                             RateModel _rate = rates.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
-                            if (_rate == null)
-                            {
-                                unmatched.Add(rate);
-                                continue;
-                            }
                             double rt = double.Parse(rate.Rate);
                             double _rt = double.Parse(_rate.Rate);
                             // Example: 8.50 for the first box plus 9.25 for the second gives
@@ -114,7 +109,6 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                             _rt = double.Parse(_rate.NegotiatedRate);
                             rate.NegotiatedRate = (rt + _rt).ToString("0.00");
                         }
-                        rateResponse.Rates = rateResponse.Rates.Where(r => !unmatched.Contains(r)).ToList();
                     }
                     i++;
                 }

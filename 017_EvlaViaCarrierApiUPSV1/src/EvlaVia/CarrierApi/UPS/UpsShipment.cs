@@ -274,14 +274,13 @@ namespace EvlaVia.CarrierApi.UPS
       catch (SoapException ex)
       {
         ShipmentResponse.IsSuccess = false;
-        System.Xml.XmlNode DetailNode = ex.Detail != null ? ex.Detail.LastChild : null;
-        ShipmentResponse.Message = ex.Message + " " + (DetailNode != null ? DetailNode.InnerText : "");
+        ShipmentResponse.Message = ex.Message + " " + ex.Detail?.LastChild?.InnerText;
         ShipmentResponse.Exception = ex.StackTrace;
         LogHelper.CarrierApiLogMessage("---------UPS Ship Web Service returns error----------------");
         LogHelper.CarrierApiLogMessage("---------\"Hard\" is user error \"Transient\" is system error----------------");
         LogHelper.CarrierApiLogMessage("SoapException Message= " + ex.Message);
-        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + (DetailNode != null ? DetailNode.InnerText : ""));
-        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + (DetailNode != null ? DetailNode.OuterXml : ""));
+        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + ex.Detail?.LastChild?.InnerText);
+        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + ex.Detail?.LastChild?.OuterXml);
         LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + ex.StackTrace);
         LogHelper.CarrierApiLogMessage("-------------------------");
       }

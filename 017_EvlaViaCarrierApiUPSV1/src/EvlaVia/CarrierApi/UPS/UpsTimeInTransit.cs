@@ -133,8 +133,8 @@ namespace EvlaVia.CarrierApi.UPS
         LogHelper.CarrierApiLogMessage("---------Time In Transit Web Service returns error----------------");
         LogHelper.CarrierApiLogMessage("---------\"Hard\" is user error \"Transient\" is system error----------------");
         LogHelper.CarrierApiLogMessage("SoapException Message= " + ex.Message);
-        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + ((ex.Detail != null && ex.Detail.LastChild != null) ? ex.Detail.LastChild.InnerText : ""));
-        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + ((ex.Detail != null && ex.Detail.LastChild != null) ? ex.Detail.LastChild.OuterXml : ""));
+        LogHelper.CarrierApiLogMessage("SoapException Category:Code:Message= " + ex.Detail?.LastChild?.InnerText);
+        LogHelper.CarrierApiLogMessage("SoapException XML String for all= " + ex.Detail?.LastChild?.OuterXml);
         LogHelper.CarrierApiLogMessage("SoapException StackTrace= " + ex.StackTrace);
         LogHelper.CarrierApiLogMessage("-------------------------");
       }
