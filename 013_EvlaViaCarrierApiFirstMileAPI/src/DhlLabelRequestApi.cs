@@ -18,9 +18,9 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
         {
             BasicHttpBinding binding = new BasicHttpBinding()
             {
-                MaxReceivedMessageSize = 2147483647,
+                MaxReceivedMessageSize = Int32.MaxValue,
                 MaxBufferSize = Int32.MaxValue,
-                MaxBufferPoolSize = 2147483647,
+                MaxBufferPoolSize = Int32.MaxValue,
                 AllowCookies = true
             };
             XmlDictionaryReaderQuotas quotas = new XmlDictionaryReaderQuotas();
