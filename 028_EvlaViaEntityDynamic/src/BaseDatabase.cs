@@ -24,14 +24,12 @@ namespace EvlaVia.Entity.Dynamic
         protected object GetAttributePropertyValue(Type entityType, Type attributeType, string propertyName)
         {
             var tableAttr = entityType.GetCustomAttribute(attributeType);
-            var tableName = tableAttr.GetType().GetProperties().FirstOrDefault(p => p.Name == propertyName).GetValue(tableAttr);
-            return tableName;
+            return tableAttr.GetType().GetProperties().FirstOrDefault(p => p.Name == propertyName).GetValue(tableAttr);
         } 
         
         protected object GetAttributePropertyValue(Attribute attribute, string propertyName)
         {
-            var propertyValue = attribute.GetType().GetProperties().FirstOrDefault(p => p.Name == propertyName).GetValue(attribute);
-            return propertyValue;
+            return attribute.GetType().GetProperties().FirstOrDefault(p => p.Name == propertyName).GetValue(attribute);
         }
     }
 }

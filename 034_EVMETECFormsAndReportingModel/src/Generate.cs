@@ -97,8 +97,7 @@ namespace EVMETEC.FormsAndReporting.Model
         public override List<DocumentAssociation> DocumentAssociations { get; set; } = new List<DocumentAssociation>();
         public override List<DocumentAssociation> GenerateDocumentAssociations(string rawDocumentLinks)
         {
-            var associations = new List<DocumentAssociation>();
-            return associations;
+            return new List<DocumentAssociation>();
         }
     }
 }

@@ -37,8 +37,7 @@ namespace EVMETEC.Transactions.Model.V2
 
     public object Clone()
     {
-      DynamicDate dynDate = (DynamicDate)MemberwiseClone();
-      return dynDate;
+      return MemberwiseClone();
     }
   }
 }

@@ -39,8 +39,7 @@ namespace EVMETEC.Common.FileHandler
 
                 var folderName = typeof(LocalFileHandler).Name;
 
-                var result = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), companyName ?? "Brironix", productName ?? "EVMETEC-SOA", folderName);
-                return result;
+                return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), companyName ?? "Brironix", productName ?? "EVMETEC-SOA", folderName);
             }
         }
 
@@ -115,9 +114,7 @@ namespace EVMETEC.Common.FileHandler
 
         public virtual Stream DownloadFile(string fileName)
         {
-            var stream = this.DownloadFile(fileName, string.Empty);
-
-            return stream;
+            return this.DownloadFile(fileName, string.Empty);
         }
 
         public virtual Stream DownloadFile(string fileName, string filePath)
@@ -273,9 +270,7 @@ namespace EVMETEC.Common.FileHandler
 
         public virtual FileDetails GetFileInfo(string fileName, string filePath)
         {
-            var response = this.CheckRequestedFile(fileName, filePath);
-
-            return response;
+            return this.CheckRequestedFile(fileName, filePath);
         }
 
         #region RestrictedFilesTypesCheck

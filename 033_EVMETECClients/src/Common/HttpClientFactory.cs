@@ -57,8 +57,7 @@ namespace EVMETEC.Clients.Common
         public static HttpClient GetHttpClient(TimeSpan? timeOut = null)
         {
             timeOut = timeOut ?? TimeSpan.FromMinutes(10);
-            var result = HttpClientFactory.GetHttpClient(new HttpClientOptions("FormsAndReporting") { Timeout = timeOut });
-            return result;
+            return HttpClientFactory.GetHttpClient(new HttpClientOptions("FormsAndReporting") { Timeout = timeOut });
         }
     }
 
