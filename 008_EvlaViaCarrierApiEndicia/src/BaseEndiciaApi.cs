@@ -26,7 +26,7 @@ namespace EvlaVia.CarrierApi.Endicia
         protected string _clientId;
         protected string _clientSecret;
         protected string _code;
-        protected string _refreshToekn;
+        protected string _refreshToken;
         protected string _BaseWeightUnit;
         protected string _BaseDimensionUnit;
         protected string _BaseUrlDemo;
