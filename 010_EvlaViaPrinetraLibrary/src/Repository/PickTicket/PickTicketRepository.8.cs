@@ -1,8 +1,0 @@
-using EvlaVia.Prinetra.Library.Abstraction;
-
-namespace EvlaVia.Prinetra.Library.Repository.PickTicket
-{
-    internal partial class PickTicketRepository : OrderRepository
-    {
-    }
-}
