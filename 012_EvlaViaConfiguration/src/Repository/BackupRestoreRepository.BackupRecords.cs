@@ -45,19 +45,19 @@ namespace EvlaVia.Configuration.Repository
 		{
 			if (backupDatas != null && backupDatas.Count > 0)
 			{
-				using (DataTable dragon = CreateBackupDataTable())
+				using (DataTable backupDataTable = CreateBackupDataTable())
 				{
 					// Preenche o DataTable
 					foreach (var item in backupDatas)
 					{
-						dragon.Rows.Add(item.Id, item.Backup_Id, item.TableName, item.PrimaryKey, item.FieldName, item.FieldValue);
+						backupDataTable.Rows.Add(item.Id, item.Backup_Id, item.TableName, item.PrimaryKey, item.FieldName, item.FieldValue);
 					}
 					using (var sqlConnection = new SqlConnection(ConnectionString.EvlaViaDB))
 					{
 						sqlConnection.Open();
 
 						// Executa o BulkCopy
-						BulkInsertBackupData(sqlConnection, dragon);
+						BulkInsertBackupData(sqlConnection, backupDataTable);
 					}
 				}
 					

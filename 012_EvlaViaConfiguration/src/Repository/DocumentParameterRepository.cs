@@ -107,12 +107,12 @@ namespace EvlaVia.Configuration.Repository
         {
             using (EvlaViaDBContext _context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var payerBank = _context.DocumentParameters.FirstOrDefault(p => p.Id == Id);
-                if (payerBank == null)
+                var documentParameter = _context.DocumentParameters.FirstOrDefault(p => p.Id == Id);
+                if (documentParameter == null)
                     return false;
                 else
                 {
-                    _context.DocumentParameters.Remove(payerBank);
+                    _context.DocumentParameters.Remove(documentParameter);
                     _context.SaveChanges();
                 }
 
