@@ -78,10 +78,10 @@ namespace EvlaVia.Configuration.Entities
                 ShipmentInformation.ParentCustomerNumber = this.ParentOrder.CustomerNumber;
             }
             this.InitializePONumbers();
-            this.GetCummulativeFields();
+            this.GetCumulativeFields();
         }
 
-        private void GetCummulativeFields()
+        private void GetCumulativeFields()
         {
             this.ShipmentInformation.ShipTotalGoodsCharge = Convert.ToDouble(this.Orders.Select(p => p.OrderedValue).Sum());
             this.ShipmentInformation.ShipTotalInvoiceCharge = Convert.ToDouble(this.Orders.Select(p => p.OrderedValue).Sum());

@@ -106,12 +106,12 @@ namespace EvlaVia.Configuration.Repository
             List<string> listMarkAsDelete = new List<string>();
             foreach (var item in listArchiveDB)
             {
-                string connectionSrtingArchive = ConnectionString.GetConnection(item.ArchiveName);
+                string connectionStringArchive = ConnectionString.GetConnection(item.ArchiveName);
                 DateTime startingDate = new DateTime(item.ArchiveYear, item.ArchiveMonth, 1);
                 DateTime endingDate = new DateTime(item.ArchiveYear, item.ArchiveMonth, DateTime.DaysInMonth(item.ArchiveYear, item.ArchiveMonth));
                 List<long> ListIDsToDelete = new List<long>();
                 long totalCountInDB;
-                using (var db = new EvlaViaDBContext(connectionSrtingArchive))
+                using (var db = new EvlaViaDBContext(connectionStringArchive))
                 {
                     ListIDsToDelete = db.ShipRequests.Where(r => r.CreatedDate < startingDate || r.CreatedDate > endingDate).Select(r => r.Id).ToList();
                     totalCountInDB = db.ShipRequests.Select(r => r.Id).ToList().Count;

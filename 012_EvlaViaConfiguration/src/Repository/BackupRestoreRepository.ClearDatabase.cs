@@ -110,9 +110,9 @@ namespace EvlaVia.Configuration.Repository
                             context.EODCustomFields.Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
                         context.EODCustomFields.RemoveRange(lstEODCustom);
 
-                        var lstPopupMesages =
+                        var lstPopupMessages =
                             context.PopupMessages.Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
-                        context.PopupMessages.RemoveRange(lstPopupMesages);
+                        context.PopupMessages.RemoveRange(lstPopupMessages);
 
                         var lstRated = context.RateShopPackageTypes.Where(p => p.PCId == Config.License.CustomerPC.Id)
                             .ToList();
@@ -122,9 +122,9 @@ namespace EvlaVia.Configuration.Repository
                             .Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
                         context.DocumentParameters.RemoveRange(lstDocPara);
 
-                        var lstReportDasource = context.ReportDataSources
+                        var lstReportDataSource = context.ReportDataSources
                             .Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
-                        context.ReportDataSources.RemoveRange(lstReportDasource);
+                        context.ReportDataSources.RemoveRange(lstReportDataSource);
 
                         var lstShipmentIndic =
                             context.ShipmentIndicators.Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
@@ -224,9 +224,9 @@ namespace EvlaVia.Configuration.Repository
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
                         context.EODCustomFields.RemoveRange(lstEODCustom);
 
-                        var lstPopupMesages = context.PopupMessages
+                        var lstPopupMessages = context.PopupMessages
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
-                        context.PopupMessages.RemoveRange(lstPopupMesages);
+                        context.PopupMessages.RemoveRange(lstPopupMessages);
 
                         var lstRated = context.RateShopPackageTypes
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
@@ -236,9 +236,9 @@ namespace EvlaVia.Configuration.Repository
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
                         context.DocumentParameters.RemoveRange(lstDocPara);
 
-                        var lstReportDasource = context.ReportDataSources
+                        var lstReportDataSource = context.ReportDataSources
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
-                        context.ReportDataSources.RemoveRange(lstReportDasource);
+                        context.ReportDataSources.RemoveRange(lstReportDataSource);
 
                         var lstShipmentIndic = context.ShipmentIndicators
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
@@ -335,9 +335,9 @@ namespace EvlaVia.Configuration.Repository
                             context.EODCustomFields.Where(p => p.CompanyId == Config.License.CompanyId).ToList();
                         context.EODCustomFields.RemoveRange(lstEODCustom);
 
-                        var lstPopupMesages =
+                        var lstPopupMessages =
                             context.PopupMessages.Where(p => p.CompanyId == Config.License.CompanyId).ToList();
-                        context.PopupMessages.RemoveRange(lstPopupMesages);
+                        context.PopupMessages.RemoveRange(lstPopupMessages);
 
                         var lstRated = context.RateShopPackageTypes.Where(p => p.CompanyId == Config.License.CompanyId)
                             .ToList();
@@ -347,9 +347,9 @@ namespace EvlaVia.Configuration.Repository
                             .ToList();
                         context.DocumentParameters.RemoveRange(lstDocPara);
 
-                        var lstReportDasource = context.ReportDataSources
+                        var lstReportDataSource = context.ReportDataSources
                             .Where(p => p.CompanyId == Config.License.CompanyId).ToList();
-                        context.ReportDataSources.RemoveRange(lstReportDasource);
+                        context.ReportDataSources.RemoveRange(lstReportDataSource);
 
                         var lstShipmentIndic =
                             context.ShipmentIndicators.Where(p => p.CompanyId == Config.License.CompanyId).ToList();
@@ -451,9 +451,9 @@ namespace EvlaVia.Configuration.Repository
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
                         context.EODCustomFields.RemoveRange(lstEODCustom);
 
-                        var lstPopupMesages = context.PopupMessages
+                        var lstPopupMessages = context.PopupMessages
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
-                        context.PopupMessages.RemoveRange(lstPopupMesages);
+                        context.PopupMessages.RemoveRange(lstPopupMessages);
 
                         var lstRated = context.RateShopPackageTypes
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
@@ -463,9 +463,9 @@ namespace EvlaVia.Configuration.Repository
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
                         context.DocumentParameters.RemoveRange(lstDocPara);
 
-                        var lstReportDasource = context.ReportDataSources
+                        var lstReportDataSource = context.ReportDataSources
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
-                        context.ReportDataSources.RemoveRange(lstReportDasource);
+                        context.ReportDataSources.RemoveRange(lstReportDataSource);
 
                         var lstShipmentIndic = context.ShipmentIndicators
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
