@@ -40,7 +40,7 @@ namespace EvlaVia.Entity.Dynamic
             var entityProperties = GetChangedProperties(tEntity);
             var tableName = GetAttributePropertyValue(entityType, tableAttributeType, nameof(TableAttribute.TableName)).ToString();
             var isAutoNumber = Convert.ToBoolean(GetAttributePropertyValue(entityType, tableAttributeType, nameof(TableAttribute.IsPrimaryKeyAutoNumber)));
-            var commmaSeperatedColumns = new System.Collections.Generic.List<string>();
+            var commaSeperatedColumns = new System.Collections.Generic.List<string>();
             var commaSeperatedParms = new System.Collections.Generic.List<string>();
 
 
@@ -67,7 +67,7 @@ namespace EvlaVia.Entity.Dynamic
                 // add these values to the comma seperate lists
                 if (isInsert)
                 {
-                    commmaSeperatedColumns.Add(string.Format("[{0}]", propertyColumnName));
+                    commaSeperatedColumns.Add(string.Format("[{0}]", propertyColumnName));
                     commaSeperatedParms.Add(propertyparmName);
                 }
                 else
@@ -78,7 +78,7 @@ namespace EvlaVia.Entity.Dynamic
                     }
                     else
                     {
-                        commmaSeperatedColumns.Add(string.Format("[{0}]={1}", propertyColumnName, propertyparmName));
+                        commaSeperatedColumns.Add(string.Format("[{0}]={1}", propertyColumnName, propertyparmName));
                     }
                 }
                 this.AddParm(command, propertyparmName, propertyValue, isString, length);
@@ -87,12 +87,12 @@ namespace EvlaVia.Entity.Dynamic
 
             if (isInsert)
             {
-                command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", tableName, string.Join(",", commmaSeperatedColumns), string.Join(",", commaSeperatedParms));
+                command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", tableName, string.Join(",", commaSeperatedColumns), string.Join(",", commaSeperatedParms));
             }
             else
             {
                 whereClause = string.IsNullOrWhiteSpace(whereClause) ? string.Join(" and ", commaSeperatedParms) : whereClause; // applying provided where clause otherwise applying default
-                command.CommandText = string.Format("Update {0} set {1} where {2}", tableName, string.Join(",", commmaSeperatedColumns), whereClause);
+                command.CommandText = string.Format("Update {0} set {1} where {2}", tableName, string.Join(",", commaSeperatedColumns), whereClause);
             }
 
             if (connection.State != ConnectionState.Open)

@@ -36,9 +36,9 @@ namespace EVMETEC.FormsAndReporting.Model
 
             if (!string.IsNullOrWhiteSpace(rawDocumentLinks))
             {
-                var splitByComaIds = rawDocumentLinks.Split('|');
+                var linkParts = rawDocumentLinks.Split('|');
 
-                var numberOfAssociations = splitByComaIds.GetLength(0) / 3;
+                var numberOfAssociations = linkParts.GetLength(0) / 3;
 
                 for (var i = 0; i < numberOfAssociations; i++)
                 {
@@ -47,9 +47,9 @@ namespace EVMETEC.FormsAndReporting.Model
                     var indexDocumentUri = 2 + (3 * i);
 
                     var association = new DocumentAssociation();
-                    association.DocumentId = splitByComaIds[indexDocumentId];
-                    association.Name = splitByComaIds[indexDocumentName];
-                    association.Uri = splitByComaIds[indexDocumentUri];
+                    association.DocumentId = linkParts[indexDocumentId];
+                    association.Name = linkParts[indexDocumentName];
+                    association.Uri = linkParts[indexDocumentUri];
 
                     associations.Add(association);
                 }

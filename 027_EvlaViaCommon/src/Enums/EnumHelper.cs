@@ -5,14 +5,14 @@ using System.ComponentModel;
 namespace EvlaVia.Common.Enums {
     public static class EnumHelper {
         public static Dictionary<string, string> LoadEnumTypes(Type type) {
-            var mylist = new Dictionary<string, string>();
+            var namesByValue = new Dictionary<string, string>();
 
-            var gett = Enum.GetNames(type);
+            var names = Enum.GetNames(type);
 
-            foreach (var type1 in gett) {
-                mylist.Add(Convert.ToInt32(Enum.Parse(type, type1)).ToString(), type1);
+            foreach (var name in names) {
+                namesByValue.Add(Convert.ToInt32(Enum.Parse(type, name)).ToString(), name);
             }
-            return mylist;
+            return namesByValue;
         }
 
         // 列舉轉成List <T> 使用方式 var result = EnumToList <TestEnum>();

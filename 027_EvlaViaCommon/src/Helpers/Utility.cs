@@ -55,17 +55,17 @@ namespace EvlaVia.Common.Helpers
 			try
 			{
 
-				int a = 0;
+				int latitudesRead = 0;
 				using (XmlTextReader xrdr = new XmlTextReader("http://maps.googleapis.com/maps/api/geocode/xml?address=" + Uri.EscapeDataString(address ?? string.Empty) + "&sensor=true"))
 				{
 				xrdr.XmlResolver = null;
 				while (xrdr.Read())
 				{
-					if (xrdr.Name == "lat" && a == 0)
+					if (xrdr.Name == "lat" && latitudesRead == 0)
 					{
 						xrdr.Read();
 						coordinates[0] = xrdr.Value;
-						a = a + 1;
+						latitudesRead = latitudesRead + 1;
 					}
 					if (xrdr.Name == "lng")
 					{
