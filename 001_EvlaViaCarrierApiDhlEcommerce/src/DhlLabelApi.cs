@@ -45,9 +45,7 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
 
                 response = responseMessage.Content.ReadAsStringAsync().Result;
 
-                var authResponse = JsonConvert.DeserializeObject<AuthResponse>(response);
-
-                return authResponse;
+                return JsonConvert.DeserializeObject<AuthResponse>(response);
             }
         }
 

@@ -21,8 +21,7 @@ namespace EvlaVia.CarrierApi.FedEx
         public override TrackResponseModel Track(string TrackingNumber)
         {
             FedexTrack fedexTrack = new FedexTrack();
-            TrackResponseModel track = fedexTrack.GetTrackStatus(TrackingNumber).FirstOrDefault();
-            return track;
+            return fedexTrack.GetTrackStatus(TrackingNumber).FirstOrDefault();
         }
 
 

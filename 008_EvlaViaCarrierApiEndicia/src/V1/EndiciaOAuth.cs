@@ -108,12 +108,11 @@ namespace EvlaVia.CarrierApi.Endicia.V1
             // stays a single parameter. Under OAuth and OpenID Connect, offline_access asks for a
             // refresh token, and prompt=login makes the account holder sign in again even with an
             // open session.
-            string url = SigninUrl + "/authorize?response_type=code" +
+            return SigninUrl + "/authorize?response_type=code" +
                 "&client_id=" + Uri.EscapeDataString(_clientId) +
                 "&redirect_uri=" + Uri.EscapeDataString(redirectUrl) +
                 "&scope=offline_access" +
                 "&prompt=login";
-            return url;
         }
 
         /// <summary>
