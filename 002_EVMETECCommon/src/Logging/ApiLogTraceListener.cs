@@ -23,7 +23,7 @@ namespace EVMETEC.Common.Logging
         }
 
         private void WriteLog(string message, string level = "DEBUG", string sessionId = "UNDEFINED",
-            int threadId = 0, int p21Level = 50)
+            int threadId = 0, int p21Level = (int)LogLevels.Debug)
         {
             message = $"{DateTime.UtcNow.ToString(_dtFormat)}\t{level}\t{sessionId}\t{threadId}\t{message}";
             lock (FileLock)
