@@ -90,7 +90,7 @@ namespace EvlaVia.Formulas
 }";
         #endregion
         private CSharpCompilation _compilation;
-        // The Action formulas' assembly, kept beside Config.FormulasAssembly (011's formulas), where FormulaInvoker looks next.
+        // The Action formulas' assembly, kept beside Config.FormulasAssembly (the formulas EvlaVia.Formulas.Core compiles), where FormulaInvoker looks next.
         public static Assembly ActionFormulasAssembly { get; private set; }
         public void CompileAndLoadAssembly(List<Formula> formulas)
         {
