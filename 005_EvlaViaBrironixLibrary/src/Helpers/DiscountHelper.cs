@@ -107,9 +107,7 @@ namespace EvlaVia.Brironix.Library.Helpers
             string prodCode = SLLib.GetDynamicFieldValue(orderDtl, "ProdCode");
 
             //Format for data line partnum~prodcode~qty~price
-            var dateLine = String.Format("{0}~{1}~{2}~{3}", orderDetail.PartNumber, prodCode, qty, orderDetail.ItemPrice);
-
-            return dateLine;
+            return String.Format("{0}~{1}~{2}~{3}", orderDetail.PartNumber, prodCode, qty, orderDetail.ItemPrice);
         }
     }
 

@@ -112,7 +112,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
             ordr.OrdTotalGoodsCharge = ordr.OrderDetails.Where(p => !p.IsFreightCharge && !p.IsMiscCharge).Sum(p => p.TotalLineCharge);           
             ordr.OrderedValue = ordr.OrderDetails.Sum(p => p.OrderedValue);             
             ordr.OrdTotalGoodsCost = ordr.OrderDetails.Select(p => p.TotalLineCost).Sum();
-            ordr.OrderWeight = (decimal)CalcOrderWeight(ordr);            
+            ordr.OrderWeight = CalcOrderWeight(ordr);            
 
             return ordr;
         }     
