@@ -56,7 +56,7 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
             var response = new EvlaVia.Common.Models.ServiceResponse();
             string content = String.Empty;
 
-            var domesticlLabelRequest = new DomesticLabelRequest()
+            var domesticLabelRequest = new DomesticLabelRequest()
             {
                 pickup = "",
                 distributionCenter = "",
@@ -66,41 +66,41 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
 
             var shipTo = shipRequest.ShipTo;
 
-            domesticlLabelRequest.consigneeAddress = new ConsigneeAddress();
+            domesticLabelRequest.consigneeAddress = new ConsigneeAddress();
 
-            domesticlLabelRequest.consigneeAddress.name = shipTo.Attention;
-            domesticlLabelRequest.consigneeAddress.companyName = shipTo.Company;
-            domesticlLabelRequest.consigneeAddress.address1 = shipTo.Address1;
-            domesticlLabelRequest.consigneeAddress.address2 = shipTo.Address2;
-            domesticlLabelRequest.consigneeAddress.city = shipTo.City;
-            domesticlLabelRequest.consigneeAddress.state = shipTo.StateProvinceCounty;
-            domesticlLabelRequest.consigneeAddress.country = shipTo.CountryName;
-            domesticlLabelRequest.consigneeAddress.postalCode = shipTo.PostalCode;
-            domesticlLabelRequest.consigneeAddress.phone = shipTo.Telephone;
+            domesticLabelRequest.consigneeAddress.name = shipTo.Attention;
+            domesticLabelRequest.consigneeAddress.companyName = shipTo.Company;
+            domesticLabelRequest.consigneeAddress.address1 = shipTo.Address1;
+            domesticLabelRequest.consigneeAddress.address2 = shipTo.Address2;
+            domesticLabelRequest.consigneeAddress.city = shipTo.City;
+            domesticLabelRequest.consigneeAddress.state = shipTo.StateProvinceCounty;
+            domesticLabelRequest.consigneeAddress.country = shipTo.CountryName;
+            domesticLabelRequest.consigneeAddress.postalCode = shipTo.PostalCode;
+            domesticLabelRequest.consigneeAddress.phone = shipTo.Telephone;
 
             var shipFrom = shipRequest.ShipFrom;
 
-            domesticlLabelRequest.returnAddress = new ReturnAddress();
+            domesticLabelRequest.returnAddress = new ReturnAddress();
 
-            domesticlLabelRequest.returnAddress.name = shipFrom.Attention;
-            domesticlLabelRequest.returnAddress.companyName = shipFrom.Company;
-            domesticlLabelRequest.returnAddress.address1 = shipFrom.Address1;
-            domesticlLabelRequest.returnAddress.address2 = shipFrom.Address2;
-            domesticlLabelRequest.returnAddress.city = shipFrom.City;
-            domesticlLabelRequest.returnAddress.state = shipFrom.StateProvinceCounty;
-            domesticlLabelRequest.returnAddress.country = shipFrom.CountryName;
-            domesticlLabelRequest.returnAddress.postalCode = shipFrom.PostalCode;
-            domesticlLabelRequest.returnAddress.phone = shipFrom.Telephone;
-            domesticlLabelRequest.returnAddress.email = shipFrom.Email;
+            domesticLabelRequest.returnAddress.name = shipFrom.Attention;
+            domesticLabelRequest.returnAddress.companyName = shipFrom.Company;
+            domesticLabelRequest.returnAddress.address1 = shipFrom.Address1;
+            domesticLabelRequest.returnAddress.address2 = shipFrom.Address2;
+            domesticLabelRequest.returnAddress.city = shipFrom.City;
+            domesticLabelRequest.returnAddress.state = shipFrom.StateProvinceCounty;
+            domesticLabelRequest.returnAddress.country = shipFrom.CountryName;
+            domesticLabelRequest.returnAddress.postalCode = shipFrom.PostalCode;
+            domesticLabelRequest.returnAddress.phone = shipFrom.Telephone;
+            domesticLabelRequest.returnAddress.email = shipFrom.Email;
 
-            domesticlLabelRequest.packageDetail = new PackageDetail();
-            domesticlLabelRequest.packageDetail.packageDescription = shipRequest.ShipmentInformation.DescOfGoods;
-            domesticlLabelRequest.packageDetail.weight = new Weight();
-            domesticlLabelRequest.packageDetail.weight.unitOfMeasure = "lbs";
-            domesticlLabelRequest.packageDetail.weight.value = Convert.ToInt32(shipRequest.ShipmentInformation.ShipActualWeight);
-            domesticlLabelRequest.packageDetail.service = "";
+            domesticLabelRequest.packageDetail = new PackageDetail();
+            domesticLabelRequest.packageDetail.packageDescription = shipRequest.ShipmentInformation.DescOfGoods;
+            domesticLabelRequest.packageDetail.weight = new Weight();
+            domesticLabelRequest.packageDetail.weight.unitOfMeasure = "lbs";
+            domesticLabelRequest.packageDetail.weight.value = Convert.ToInt32(shipRequest.ShipmentInformation.ShipActualWeight);
+            domesticLabelRequest.packageDetail.service = "";
 
-            content = JsonSerializationHelper.SerializeObject(domesticlLabelRequest);
+            content = JsonSerializationHelper.SerializeObject(domesticLabelRequest);
 
             LogHelper.CarrierApiLogMessage("---------DHL Label request data----------------");
             LogHelper.CarrierApiLogMessage(content);

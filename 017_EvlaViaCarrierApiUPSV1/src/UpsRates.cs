@@ -353,57 +353,57 @@ namespace EvlaVia.CarrierApi.UPS.V1
 
         private string ServiceCodeNumber(int ServiceCode)
         {
-            string ServceOption = "";
+            string serviceOption = "";
             switch (ServiceCode)
             {
                 case 1:
-                    ServceOption = "Next Day Air";
+                    serviceOption = "Next Day Air";
                     break;
                 case 2:
-                    ServceOption = "2nd Day Air";
+                    serviceOption = "2nd Day Air";
                     break;
                 case 3:
-                    ServceOption = "Ground";
+                    serviceOption = "Ground";
                     break;
                 case 7:
-                    ServceOption = "Worldwide Express";
+                    serviceOption = "Worldwide Express";
                     break;
                 case 8:
-                    ServceOption = "Worldwide Expedited";
+                    serviceOption = "Worldwide Expedited";
                     break;
                 case 11:
-                    ServceOption = "Standard";
+                    serviceOption = "Standard";
                     break;
                 case 12:
-                    ServceOption = "3 Day Select";
+                    serviceOption = "3 Day Select";
                     break;
                 case 13:
-                    ServceOption = "Next Day Air Saver";
+                    serviceOption = "Next Day Air Saver";
                     break;
                 case 14:
-                    ServceOption = "Next Day Air Early AM";
+                    serviceOption = "Next Day Air Early AM";
                     break;
                 case 54:
-                    ServceOption = "Worldwide Express Plus";
+                    serviceOption = "Worldwide Express Plus";
                     break;
                 case 59:
-                    ServceOption = "2nd Day Air AM";
+                    serviceOption = "2nd Day Air AM";
                     break;
                 case 65:
-                    ServceOption = "UPS Saver. Required for Rating and Ignored for Shopping";
+                    serviceOption = "UPS Saver. Required for Rating and Ignored for Shopping";
                     break;
                 case 92:
-                    ServceOption = "UPS SurePost Less than 1LB";
+                    serviceOption = "UPS SurePost Less than 1LB";
                     break;
                 case 93:
-                    ServceOption = "UPS SurePost 1LB or greater";
+                    serviceOption = "UPS SurePost 1LB or greater";
                     break;
 
                 default:
-                    ServceOption = "";
+                    serviceOption = "";
                     break;
             }
-            return ServceOption;
+            return serviceOption;
         }
     }
 }

@@ -142,7 +142,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 }
 
                 //****Package
-                List<ReferenceNumber> refeneceNumbers = new List<ReferenceNumber>();
+                List<ReferenceNumber> referenceNumbers = new List<ReferenceNumber>();
                 List<Package> packages = new List<Package>();
                 foreach (ParcelModel box in Boxes)
                 {
@@ -207,18 +207,18 @@ namespace EvlaVia.CarrierApi.UPS.V1
                     packaging.Code = "02";
                     package.Packaging = packaging;
 
-                    refeneceNumbers = new List<ReferenceNumber>();
+                    referenceNumbers = new List<ReferenceNumber>();
                     if (!string.IsNullOrWhiteSpace(box.Reference1))
                     {
-                        refeneceNumbers.Add(new ReferenceNumber() { Code = "TN", Value = box.Reference1 });
+                        referenceNumbers.Add(new ReferenceNumber() { Code = "TN", Value = box.Reference1 });
                     }
                     if (!string.IsNullOrWhiteSpace(box.Reference2))
                     {
-                        refeneceNumbers.Add(new ReferenceNumber() { Code = "PO", Value = box.Reference2 });
+                        referenceNumbers.Add(new ReferenceNumber() { Code = "PO", Value = box.Reference2 });
                     }
-                    if (refeneceNumbers.Count > 0)
+                    if (referenceNumbers.Count > 0)
                     {
-                        package.ReferenceNumber = refeneceNumbers.ToArray();
+                        package.ReferenceNumber = referenceNumbers.ToArray();
                     }
 
                     package.PackageServiceOptions = new PackageServiceOptions();

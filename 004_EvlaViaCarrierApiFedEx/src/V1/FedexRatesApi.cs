@@ -188,14 +188,14 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 var lineItem = new RequestedPackageLineItem();
                 lineItem.groupPackageCount = 1;
 
-                var actualWeal = 1d;
+                var actualWeight = 1d;
                 if (boxes[i].ParActualWeight.HasValue)
                 {
                     if (boxes[i].ParActualWeight.Value > 0)
-                        actualWeal = boxes[i].ParActualWeight.Value;
+                        actualWeight = boxes[i].ParActualWeight.Value;
                 }
                 lineItem.weight = new Weight();
-                lineItem.weight.value = actualWeal;
+                lineItem.weight.value = actualWeight;
                 lineItem.weight.units = this._BaseWeightUnit;
 
                 var dimension = new Dimensions();
