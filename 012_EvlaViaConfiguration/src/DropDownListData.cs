@@ -242,16 +242,14 @@ namespace EvlaVia.Configuration
         {
             var lst = new string[mailClassCodes.Count];
             mailClassCodes.Keys.CopyTo(lst, 0);
-            var services = lst;
-            return services;
+            return lst;
         }
 
         public static object[] GetStampsPackaging()
         {            
             var lst = new string[mailPieceCodes.Count];
             mailPieceCodes.Keys.CopyTo(lst, 0);
-            var packageType = lst;
-            return packageType;
+            return lst;
         }
 
     }

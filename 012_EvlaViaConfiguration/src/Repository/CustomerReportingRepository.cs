@@ -31,8 +31,7 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
-                var customerReporting = query.FirstOrDefault(p => p.Id == documentId);
-                return customerReporting;
+                return query.FirstOrDefault(p => p.Id == documentId);
             }
         }
 
@@ -58,8 +57,7 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
-                var customerReporting = query.ToList();
-                return customerReporting;
+                return query.ToList();
             }
         }
 
@@ -85,8 +83,7 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
-                var customerReporting = query.Where(p => p.ReportingType == type).ToList();
-                return customerReporting;
+                return query.Where(p => p.ReportingType == type).ToList();
             }
         }
 
@@ -112,8 +109,7 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
-                var customerReporting = query.Where(p => p.TriggerEvent == triggerEvent).ToList();
-                return customerReporting;
+                return query.Where(p => p.TriggerEvent == triggerEvent).ToList();
             }
         }
 
@@ -139,10 +135,9 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p => p.GroupId == Config.License.CustomerPC.GroupId);
                 }
 
-                var customerReporting = query.Where(p => p.ReportingType == SLCDocumentType.Document.ToString()
+                return query.Where(p => p.ReportingType == SLCDocumentType.Document.ToString()
                 && (p.TriggerEvent == TriggerEvent.Transaction.ToString() || (p.TriggerEvent == TriggerEvent.ProcessDocument.ToString() && p.IsAllowReprint)))
                 .ToList();
-                return customerReporting;
             }
         }
 

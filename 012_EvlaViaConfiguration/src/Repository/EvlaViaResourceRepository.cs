@@ -31,8 +31,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var result = db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMaopping.EvlaViaPC_Id == Config.License.CustomerPC.Id).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName }).ToList();
-                return result;
+                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMaopping.EvlaViaPC_Id == Config.License.CustomerPC.Id).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName }).ToList();
             }
         }
 
@@ -48,9 +47,8 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var result = db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => pcIds.Contains(w.evlaviaResourceMaopping.EvlaViaPC_Id)).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id,EvlaViaPC_Id=z.evlaviaResourceMaopping.EvlaViaPC_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName,
+                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => pcIds.Contains(w.evlaviaResourceMaopping.EvlaViaPC_Id)).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id,EvlaViaPC_Id=z.evlaviaResourceMaopping.EvlaViaPC_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName,
                  Type=z.evlaViaResource.Type,Description=z.evlaViaResource.Description}).ToList();
-                return result;
             }
         }
 

@@ -31,8 +31,7 @@ namespace EvlaVia.Configuration.Repository
                     q = q.Where(p => p.GroupId == Configuration.Config.License.CustomerPC.GroupId);
                 }
 
-                var exist = q.Where(p => p.Id == Id).FirstOrDefault<Folder>();
-                return exist;
+                return q.Where(p => p.Id == Id).FirstOrDefault<Folder>();
             }
         }
 
@@ -58,8 +57,7 @@ namespace EvlaVia.Configuration.Repository
                     q = q.Where(p => p.GroupId == Configuration.Config.License.CustomerPC.GroupId);
                 }
 
-                var folderList = q.ToList<Folder>();
-                return folderList;
+                return q.ToList<Folder>();
             }
         }
 

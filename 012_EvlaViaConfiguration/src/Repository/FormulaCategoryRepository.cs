@@ -15,8 +15,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var _dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var exist = _dbContext.FormulaCategories.FirstOrDefault(p => p.Id == Id);
-                return exist;
+                return _dbContext.FormulaCategories.FirstOrDefault(p => p.Id == Id);
             }
         }
 
@@ -42,8 +41,7 @@ namespace EvlaVia.Configuration.Repository
                     q = q.Where(p => p.GroupId == Configuration.Config.License.CustomerPC.GroupId);
                 }
 
-                var exist = q.Where(p => p.CategoryName == name).FirstOrDefault<FormulaCategory>();
-                return exist;
+                return q.Where(p => p.CategoryName == name).FirstOrDefault<FormulaCategory>();
             }
         }
 
@@ -70,8 +68,7 @@ namespace EvlaVia.Configuration.Repository
                     q = q.Where(p => p.GroupId == Configuration.Config.License.CustomerPC.GroupId);
                 }
 
-                var exist = q.Where(p => p.Type == type).ToList<FormulaCategory>();
-                return exist;
+                return q.Where(p => p.Type == type).ToList<FormulaCategory>();
             }
         }
 
@@ -103,8 +100,7 @@ namespace EvlaVia.Configuration.Repository
             new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
 
-                    var q = _dbContext.FormulaCategories.OrderBy(formulaCategory => formulaCategory.IsEvent).ToList();
-                    return q;
+                    return _dbContext.FormulaCategories.OrderBy(formulaCategory => formulaCategory.IsEvent).ToList();
                 
             }
         }

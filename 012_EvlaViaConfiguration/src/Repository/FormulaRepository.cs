@@ -51,8 +51,7 @@ namespace EvlaVia.Configuration.Repository
 
         public Formula GetByFormulaName(string name, bool isEvlaVia = false)
         {
-            var data = Config.FormulaList.FirstOrDefault(p => (p.Name.ToLower() == name.ToLower()) && p.IsEvlaVia == isEvlaVia);
-            return data;
+            return Config.FormulaList.FirstOrDefault(p => (p.Name.ToLower() == name.ToLower()) && p.IsEvlaVia == isEvlaVia);
         }
 
         /// <summary>

@@ -610,11 +610,10 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var shipRequests = (from shipRequest in context.ShipRequests
+                return (from shipRequest in context.ShipRequests
                                     join order in context.Orders on shipRequest.Id equals order.ShipRequest_Id
                                     where order.OrderId == parentOrderId
                                     select shipRequest).Count();
-                return shipRequests;
             }
         }
         public List<Order> GetOrdersByCarrierAndDate(string carrierName, DateTime shipmentDate)
@@ -622,12 +621,11 @@ namespace EvlaVia.Configuration.Repository
             DateTime shipmentDatePlusOne = shipmentDate.AddDays(1);
             using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                var result = (from order in context.Orders
+                return (from order in context.Orders
                               join shipRequest in context.ShipRequests on order.ShipRequest_Id equals shipRequest.Id
                               where shipRequest.Carrier == carrierName && shipRequest.CreatedDate >= shipmentDate
                               && shipRequest.CreatedDate < shipmentDatePlusOne && shipRequest.Status == ShipmentStatus.Completed.ToString()
                               select order).ToList();
-                return result;
             }
         }
         public ShipRequest GetShipRequest(List<string> packIds)

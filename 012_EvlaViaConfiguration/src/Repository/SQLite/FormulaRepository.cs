@@ -34,8 +34,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
             using (var context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
                 var userDefined = FormulaType.UserDefined.ToString();
-                var formulas = context.Formulas.Where(formula => formula.FormulaType == userDefined).ToList();
-                return formulas;
+                return context.Formulas.Where(formula => formula.FormulaType == userDefined).ToList();
             }
         }
 
@@ -201,8 +200,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
             using (var context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
                 var userDefined = FormulaType.UserDefined.ToString();
-                var formulas = context.Formulas.Where(p => p.FormulaType == userDefined && p.IsEnabled == true).OrderBy(o => o.FormulaOrder).ToList();
-                return formulas;
+                return context.Formulas.Where(p => p.FormulaType == userDefined && p.IsEnabled == true).OrderBy(o => o.FormulaOrder).ToList();
             }
         }
 

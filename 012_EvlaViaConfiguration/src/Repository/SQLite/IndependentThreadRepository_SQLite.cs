@@ -12,8 +12,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
-                var lstIndependentThreads = context.IndependentThreads.ToList();
-                return lstIndependentThreads;
+                return context.IndependentThreads.ToList();
             }
         }
 
@@ -21,8 +20,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
-                var lstIndependentThreads = context.IndependentThreads.Where(p => p.IsScheduled == true).ToList();
-                return lstIndependentThreads;
+                return context.IndependentThreads.Where(p => p.IsScheduled == true).ToList();
             }
         }
 
@@ -30,8 +28,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
-                var lstIndependentThreads = context.IndependentThreads.Where(p => p.IsScheduled == false).ToList();
-                return lstIndependentThreads;
+                return context.IndependentThreads.Where(p => p.IsScheduled == false).ToList();
             }
         }        
 
