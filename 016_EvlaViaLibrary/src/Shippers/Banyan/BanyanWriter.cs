@@ -407,8 +407,8 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             if (!string.IsNullOrWhiteSpace(Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType))
             {
-                var ad = (PackageTypes)Enum.Parse(typeof(PackageTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType);
-                banyanPackage.PackageType = Convert.ToInt32(ad).ToString();
+                var packageType = (PackageTypes)Enum.Parse(typeof(PackageTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType);
+                banyanPackage.PackageType = Convert.ToInt32(packageType).ToString();
             }
 
             if (Config.Carrier.Banyan.GeneralSetup.ShipmentOptions.IsFixedGoodsDescription)
@@ -485,20 +485,20 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             if (!string.IsNullOrWhiteSpace(Config.Carrier.Banyan.GeneralSetup.APIOptions.ServiceCode))
             {
-                var sc = (ServiceCodes)Enum.Parse(typeof(ServiceCodes), Config.Carrier.Banyan.GeneralSetup.APIOptions.ServiceCode);
-                rateService.ServiceCode = Convert.ToInt32(sc).ToString();
+                var serviceCode = (ServiceCodes)Enum.Parse(typeof(ServiceCodes), Config.Carrier.Banyan.GeneralSetup.APIOptions.ServiceCode);
+                rateService.ServiceCode = Convert.ToInt32(serviceCode).ToString();
             }
 
             if (!string.IsNullOrWhiteSpace(Config.Carrier.Banyan.GeneralSetup.APIOptions.EquipmentType))
             {
-                var ads = (EquipmentTypes)Enum.Parse(typeof(EquipmentTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.EquipmentType);
-                rateService.EquipmentType = Convert.ToInt32(ads).ToString();
+                var equipmentType = (EquipmentTypes)Enum.Parse(typeof(EquipmentTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.EquipmentType);
+                rateService.EquipmentType = Convert.ToInt32(equipmentType).ToString();
             }
 
             if (!string.IsNullOrWhiteSpace(Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType))
             {
-                var ad = (PackageTypes)Enum.Parse(typeof(PackageTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType);
-                rateService.PackageType = Convert.ToInt32(ad).ToString();
+                var packageType = (PackageTypes)Enum.Parse(typeof(PackageTypes), Config.Carrier.Banyan.GeneralSetup.APIOptions.PackageType);
+                rateService.PackageType = Convert.ToInt32(packageType).ToString();
             }
 
             if (shipRequest.NumberOfParcels != null)

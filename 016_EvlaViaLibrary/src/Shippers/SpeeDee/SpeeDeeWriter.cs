@@ -32,19 +32,19 @@ namespace EvlaVia.Library.Shippers.SpeeDee
                 speeDeeImportMap.ShipInst2 = string.IsNullOrWhiteSpace(shipRequest.ShipmentInformation.Reference4) ? "" : shipRequest.ShipmentInformation.Reference4;
 
                 // Insurance Information
-                bool isDelConfirmIndSig = shipRequest.ShipmentInformation.IsCarrierDv;
-                bool isDelConfirmDirSig = shipRequest.ShipmentInformation.IsCOD;
-                bool isDelConfirmAdultSig = shipRequest.ShipmentInformation.IsCheckMoneyOrder;
+                bool isCarrierDv = shipRequest.ShipmentInformation.IsCarrierDv;
+                bool isCod = shipRequest.ShipmentInformation.IsCOD;
+                bool isCheckMoneyOrder = shipRequest.ShipmentInformation.IsCheckMoneyOrder;
 
                 // DV
-                if (isDelConfirmIndSig)
+                if (isCarrierDv)
                 {
                     speeDeeImportMap.IsInsured = true;
                     var dvAmount = shipRequest.ShipmentInformation.DvAmount;
                     var numberOfParcels = shipRequest.NumberOfParcels;
                     var to100 = 100 * numberOfParcels;
-                    double tmpvar = Convert.ToDouble(dvAmount / to100);
-                    speeDeeImportMap.InsuranceAmount = Math.Ceiling(tmpvar) * 100;
+                    double dvHundredsPerParcel = Convert.ToDouble(dvAmount / to100);
+                    speeDeeImportMap.InsuranceAmount = Math.Ceiling(dvHundredsPerParcel) * 100;
                 }
                 else
                 {
@@ -52,12 +52,12 @@ namespace EvlaVia.Library.Shippers.SpeeDee
                 }
 
                 // COD/SecuredCOD
-                if (isDelConfirmDirSig)
+                if (isCod)
                 {
                     speeDeeImportMap.IsCOD = true;
                     speeDeeImportMap.CODAmount = Convert.ToDouble(shipRequest.ShipmentInformation.CODAmount);
                 }
-                else if (isDelConfirmAdultSig)
+                else if (isCheckMoneyOrder)
                 {
                     speeDeeImportMap.IsSecuredCOD = true;
                     speeDeeImportMap.CODAmount = Convert.ToDouble(shipRequest.ShipmentInformation.CODAmount);
@@ -68,19 +68,19 @@ namespace EvlaVia.Library.Shippers.SpeeDee
                 }
 
                 // Signature
-                bool isDelConfirmIndSiggg = shipRequest.ShipmentInformation.IsDelConfirmIndirectSig;
-                bool isDelConfirmDirSiggg = shipRequest.ShipmentInformation.IsDelConfirmDirectSig;
-                bool isDelConfirmAdultSiggg = shipRequest.ShipmentInformation.IsDelConfirmAdultSig;
+                bool isDelConfirmIndSig = shipRequest.ShipmentInformation.IsDelConfirmIndirectSig;
+                bool isDelConfirmDirSig = shipRequest.ShipmentInformation.IsDelConfirmDirectSig;
+                bool isDelConfirmAdultSig = shipRequest.ShipmentInformation.IsDelConfirmAdultSig;
 
-                if (isDelConfirmIndSiggg)
+                if (isDelConfirmIndSig)
                 {
                     speeDeeImportMap.IsIndirectDeliverySignature = true;
                 }
-                else if (isDelConfirmDirSiggg)
+                else if (isDelConfirmDirSig)
                 {
                     speeDeeImportMap.IsDirectDeliverySignature = true;
                 }
-                else if (isDelConfirmAdultSiggg)
+                else if (isDelConfirmAdultSig)
                 {
                     speeDeeImportMap.IsAdultSignatureRequired = true;
                 }

@@ -310,8 +310,8 @@ namespace EvlaVia.Library.Shippers.SwanLeapLTL
 			if (qtyPallet == 0)
 			{
 				var printLabelWindow = new PrintLabelWindow();
-				var result1 = printLabelWindow.ShowDialog();
-				if (result1.Value == false)
+				var dialogResult = printLabelWindow.ShowDialog();
+				if (dialogResult.Value == false)
 				{
 					return;
 				}

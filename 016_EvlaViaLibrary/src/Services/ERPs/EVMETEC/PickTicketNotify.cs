@@ -27,10 +27,10 @@ namespace EvlaVia.Library.Services.ERPs.EVMETEC
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected void OnPropertyChanged(string pickTicketNumber)
+        protected void OnPropertyChanged(string propertyName)
         {
             PropertyChangedEventHandler handler = this.PropertyChanged;
-            handler?.Invoke(this, new PropertyChangedEventArgs(pickTicketNumber));
+            handler?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -23,8 +23,8 @@ namespace EvlaVia.Library.Services.PackingIntegration.RiteSCAN
         {
             if (listener == null)
             {
-                int iport = Convert.ToInt32(ConfigurationManager.AppSettings["TcpPort"] ?? "1086");
-                listener = new TcpListener(IPAddress.Any, iport);
+                int port = Convert.ToInt32(ConfigurationManager.AppSettings["TcpPort"] ?? "1086");
+                listener = new TcpListener(IPAddress.Any, port);
                 BeginTransaction = actionBeginTransaction;
             }
             thListener = new Thread(() => { AcceptTcpClients(); });

@@ -432,10 +432,10 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
                     var nmfcDescription = FormulaHelper.GetStringResult(nmfc, shipRequest);
 
                     var desc = string.Empty;
-                    var desc2 = Config.EvlaViaCache.GetKey("bol_description");
-                    if (desc2 != null)
+                    var bolDescription = Config.EvlaViaCache.GetKey("bol_description");
+                    if (bolDescription != null)
                     {
-                        desc = desc2.Value.ToString();
+                        desc = bolDescription.Value.ToString();
                     }
 
                     var item = CreateItem();
