@@ -25,7 +25,7 @@ namespace EvlaVia.Library.EOD
 
         //Perform Freight POP LTL Close-out
 
-        internal void DoPeformCloseout(ShipRequest _shipRequest, SLCShipmentInformation eodShipmentInformation)
+        internal void DoPerformCloseout(ShipRequest _shipRequest, SLCShipmentInformation eodShipmentInformation)
         {
             shipRequest = _shipRequest;
             if (string.IsNullOrWhiteSpace(eodShipmentInformation.LoadId))

@@ -19,8 +19,8 @@ namespace EvlaVia.Library.Results
 
             if(eodRun && isValidConnection)
             { 
-                var slcShipmentInformationReposistory = new ShipmentInformationRepository(Config.ERP.EvlaViaCentral.IsNewSLC);
-                var slcShipmentInformation = slcShipmentInformationReposistory.Insert(shipRequest, shipResult);
+                var slcShipmentInformationRepository = new ShipmentInformationRepository(Config.ERP.EvlaViaCentral.IsNewSLC);
+                var slcShipmentInformation = slcShipmentInformationRepository.Insert(shipRequest, shipResult);
 
                 shipRequest.SLCShipmentInformationId = slcShipmentInformation.Id;
 

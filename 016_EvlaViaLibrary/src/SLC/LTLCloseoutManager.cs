@@ -78,7 +78,7 @@ namespace EvlaVia.Library.SLC
             }
             var shipRequest = new ShipRequest();
             shipRequest.Orders.Add(new Order { OrderId = eodShipmentInformation.ParentOrderId });
-            new FreightPOPEODManager().DoPeformCloseout(shipRequest, eodShipmentInformation);
+            new FreightPOPEODManager().DoPerformCloseout(shipRequest, eodShipmentInformation);
         }
     }
 }

@@ -341,7 +341,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
 
         private string GetPackageInformation()
         {
-            string pacakgeInformation = string.Empty;
+            string packageInformation = string.Empty;
 
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             int package = 1;
@@ -359,9 +359,9 @@ namespace EvlaVia.Library.Shippers.Purolator_C
                 package += 1;
             }
 
-            pacakgeInformation = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
+            packageInformation = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
-            string purolatorCPackage = pacakgeInformation;
+            string purolatorCPackage = packageInformation;
             return purolatorCPackage;
         }
 

@@ -15,22 +15,22 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
     class SwanLeapParcelWriter
     {
         private ShipRequest shipRequest;
-        private readonly CreateShipmentRequest createShipmentRequst;
+        private readonly CreateShipmentRequest createShipmentRequest;
 
         private ShipmentRequest shipmentRequest = new ShipmentRequest();
         ShipRequestRepository shipRequestRepository = new ShipRequestRepository();
 
         internal SwanLeapParcelWriter(string apiKey)
         {
-           createShipmentRequst= new CreateShipmentRequest(apiKey);
+           createShipmentRequest= new CreateShipmentRequest(apiKey);
         }
 
         internal CreateShipmentResponse CreateShipment(ShipRequest shipRequest)
         {
             this.shipRequest = shipRequest;
-            createShipmentRequst.shipment_request.Add( shipmentRequest);
+            createShipmentRequest.shipment_request.Add( shipmentRequest);
             LoadShipmentRequest(shipmentRequest);
-            CreateShipmentResponse response = ApiClient.PostSwanLeapJson<CreateShipmentRequest, CreateShipmentResponse>(SwanLeapParcelUrlHelper.Url, "api/v5/shipment/create", createShipmentRequst);
+            CreateShipmentResponse response = ApiClient.PostSwanLeapJson<CreateShipmentRequest, CreateShipmentResponse>(SwanLeapParcelUrlHelper.Url, "api/v5/shipment/create", createShipmentRequest);
             return response;
         }
 

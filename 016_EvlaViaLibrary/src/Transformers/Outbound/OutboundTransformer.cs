@@ -20,7 +20,7 @@ namespace EvlaVia.Library.Transformers.Outbound
         {
             if (shipRequest.Carrier == Carriers.FedEx.ToString() && !shipRequest.IsAutomatedShipping)
             {
-                return new FedEx_EU.FedexEUSepcialServicesTransformer();
+                return new FedEx_EU.FedexEUSpecialServicesTransformer();
             }
             if (shipRequest.Carrier == Carriers.SpeeDeePortal.ToString())
             {

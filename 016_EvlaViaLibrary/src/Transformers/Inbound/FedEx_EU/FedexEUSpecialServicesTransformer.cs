@@ -25,8 +25,8 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
             string residentialExpression = Config.Carrier.FedEx.SpecialService.General.ResidentialDeliveryIf;
             isResidentialDelivery = FormulaHelper.GetBooleanResult(residentialExpression, shipRequest);
 
-            string directSignatuireExpression = Config.Carrier.FedEx.SpecialService.General.DirectSignatureRequiredIf;
-            isSignatureRequired = FormulaHelper.GetBooleanResult(directSignatuireExpression, shipRequest);
+            string directSignatureExpression = Config.Carrier.FedEx.SpecialService.General.DirectSignatureRequiredIf;
+            isSignatureRequired = FormulaHelper.GetBooleanResult(directSignatureExpression, shipRequest);
 
             string adultSignatureExpression = Config.Carrier.FedEx.SpecialService.General.AdultSignatureRequiredIf;
             isAdultSignatureRequired = FormulaHelper.GetBooleanResult(adultSignatureExpression, shipRequest);

@@ -76,7 +76,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
                     // carton is deleted from the EvlaVia Central repository.
                     ActionFormulaHelper.Execute(ActionFormulaType.PreUnsealPackedShipment, shipRequest, null);
 
-                    DeleteUnsealdedCarton(carton);
+                    DeleteUnsealedCarton(carton);
 
                     response.IsSuccess = false;
                     response.ErrorMessage = "Carton has been unsealed and deleted.";
@@ -148,7 +148,7 @@ namespace EvlaVia.Library.Services.PackingIntegration.EvlaViaPack.Controllers
         /// Deletes an unsealed carton from the repository.
         /// </summary>
         /// <param name="carton">The Carton object to delete.</param>
-        private static void DeleteUnsealdedCarton(Carton carton)
+        private static void DeleteUnsealedCarton(Carton carton)
         {
             try
             {

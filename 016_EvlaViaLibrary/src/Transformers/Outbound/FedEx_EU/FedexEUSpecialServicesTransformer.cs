@@ -5,7 +5,7 @@ using System;
 
 namespace EvlaVia.Library.Transformers.Outbound.FedEx_EU
 {
-    class FedexEUSepcialServicesTransformer : SpecialServicesTransformer
+    class FedexEUSpecialServicesTransformer : SpecialServicesTransformer
     {
         CarrierServicesRepository carrierServiceRepository = new CarrierServicesRepository();
 
