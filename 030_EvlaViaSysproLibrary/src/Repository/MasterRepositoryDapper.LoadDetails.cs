@@ -18,7 +18,7 @@ namespace EvlaVia.Syspro.Library.Repository
             IEnumerable<dynamic> salesOrderLinesRows = new List<dynamic>();
             IEnumerable<dynamic> inventoryRows = new List<dynamic>();
 
-            if(Config.ERP.Syspro.Mode == SysproConfigMode.Mfg)
+            if(Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch)
             {
                 salesOrderLinesRows = connection.Query("select * from MdnDetail where DispatchNote= @dispatchNote", new { dispatchNote = orderId }).ToList();
                 inventoryRows = connection.Query(@"select * from InvMaster im inner join MdnDetail md on im.StockCode=md.MStockCode where md.DispatchNote= @dispatchNote and im.StockCode <> ''", new { dispatchNote = orderId }).ToList();
@@ -77,7 +77,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 orderDetail.ShipQty = Convert.ToString(shipQty);
 
                 EvlaViaEntity entity = new EvlaViaEntity(EvlaViaEntityType.ERP);
-                if (Config.ERP.Syspro.Mode != SysproConfigMode.Mfg)
+                if (Config.ERP.Syspro.Mode != SysproConfigMode.Dispatch)
                 {
                     entity.EntityName = "SorDetailBin";
                     var binRow = connection.Query("select * from SorDetailBin where SalesOrder= @salesOrder and SalesOrderLine= @salesOrderLine"
@@ -149,7 +149,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 }
 
                 EvlaViaEntity salesOrderLineEntity = new EvlaViaEntity(EvlaViaEntityType.ERP);
-                if (Config.ERP.Syspro.Mode == SysproConfigMode.Mon)
+                if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery)
                 {
                     salesOrderLineEntity.EntityName = "SorDetail";
                 }

@@ -27,7 +27,7 @@ namespace EvlaVia.Syspro.Library.Repository {
 			bool isUtilizeMasterAccount = ERP.Syspro.OrderOptions.GeneralSetup.BillThirdPartyAddress.IsUtilizeMasterAccount;
 			using (IDbConnection db = new SqlConnection(((DbHelper)ERP.Syspro).GetADONetConnectionString()))
 			{
-				if (ERP.Syspro.Mode == SysproConfigMode.Smp)
+				if (ERP.Syspro.Mode == SysproConfigMode.Dispatch)
 				{
 					mdnMaster = db.Query<dynamic>("select * from MdnMaster where DispatchNote = @dispatchNote",
 						new { dispatchNote = orderId }).FirstOrDefault();
@@ -68,7 +68,7 @@ namespace EvlaVia.Syspro.Library.Repository {
 					}
 				}
 
-				if (ERP.Syspro.Mode == SysproConfigMode.Smp)
+				if (ERP.Syspro.Mode == SysproConfigMode.Dispatch)
 				{
 					order.OrderStatus = Convert.ToString(mdnMaster.DispatchNoteStatus);
 					order.ShipPostalCode = mdnMaster.DispatchPostalCode;

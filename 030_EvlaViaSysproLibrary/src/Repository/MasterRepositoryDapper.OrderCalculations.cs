@@ -19,7 +19,7 @@ namespace EvlaVia.Syspro.Library.Repository
 		private void CreateOrderShippingInstrs(Configuration.Entities.Order order, dynamic sorMaster, dynamic mdnMaster)
 		{
 			string shippingInstrs;
-			var sp1 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Superv
+			var sp1 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 				? mdnMaster.ShippingInstrs
 				: sorMaster.ShippingInstrs;
 			shippingInstrs = sp1 ?? "";
@@ -27,7 +27,7 @@ namespace EvlaVia.Syspro.Library.Repository
 
 			if (PlatformProvider.ERP.Syspro.Version == SysproVersions.Seven || PlatformProvider.ERP.Syspro.Version == SysproVersions.Eight)
 			{
-				var sp2 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Superv
+				var sp2 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 					? mdnMaster.ShippingInstrsCod
 					: sorMaster.ShippingInstrsCod;
 				order.ShipViaCode = sp2;

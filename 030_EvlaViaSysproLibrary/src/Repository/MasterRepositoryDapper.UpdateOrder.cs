@@ -21,7 +21,7 @@ namespace EvlaVia.Syspro.Library.Repository
         {
             bool updateStatus = true;
             string orderOptions = string.Empty;
-            if (Config.ERP.Syspro.Mode == SysproConfigMode.Orders)
+            if (Config.ERP.Syspro.Mode == SysproConfigMode.Delivery)
                 orderOptions = Config.ERP.Syspro.OrderOptions.OrderProcessing.DeliveryNotes.DontAdvanceStatusTo8;
             else
                 orderOptions = Config.ERP.Syspro.OrderOptions.OrderProcessing.DispatchNotes.DontAdvanceStatusTo7;
