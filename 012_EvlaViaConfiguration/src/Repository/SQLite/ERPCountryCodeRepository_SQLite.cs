@@ -23,7 +23,7 @@ namespace EvlaVia.Configuration.Repository.SQLite
         {
             using (ConfigContext_SQLite context = new ConfigContext_SQLite(ConnectionString.EvlaViaDB))
             {
-                var erpCountryCodes = (from erpCountryCode in context.ERPCountryCodes select erpCountryCode) as IQueryable<ERPCountryCode_SQLite>;
+                var erpCountryCodes = (from erpCountryCode in context.ERPCountryCodes select erpCountryCode);
                 if (id != -1)
                     erpCountryCodes = erpCountryCodes.Where(p => p.CountryCode_Id == id);
                 return erpCountryCodes.OrderBy(p => p.CountryCode_Id).ToList();
