@@ -67,7 +67,7 @@ namespace EvlaVia.CarrierApi.USPS
             {
                 string urlWithData = this._Url + Uri.EscapeDataString(xmlData.ToString());
 
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Verify Address request data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Verify Address request data----------------");
                 LogHelper.CarrierApiLogMessage(this.MaskUserId(xmlData.ToString()));
 
                 using (var webClient = new WebClient())
@@ -75,14 +75,14 @@ namespace EvlaVia.CarrierApi.USPS
                     uspsResponse = webClient.DownloadString(urlWithData);
                 }
 
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Verify Address response data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Verify Address response data----------------");
                 LogHelper.CarrierApiLogMessage(uspsResponse);
             }
             catch (Exception ex)
             {
-                LogHelper.CarrierApiLogMessage((String)"---------Exception caught while calling USPS Verify Address Service----------------");
-                LogHelper.CarrierApiLogMessage((String)("General Exception= " + ex.Message));
-                LogHelper.CarrierApiLogMessage((String)("General Exception-StackTrace= " + ex.StackTrace));
+                LogHelper.CarrierApiLogMessage("---------Exception caught while calling USPS Verify Address Service----------------");
+                LogHelper.CarrierApiLogMessage("General Exception= " + ex.Message);
+                LogHelper.CarrierApiLogMessage("General Exception-StackTrace= " + ex.StackTrace);
                 
             }
             

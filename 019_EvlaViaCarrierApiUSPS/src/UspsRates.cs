@@ -121,14 +121,14 @@ namespace EvlaVia.CarrierApi.USPS
 
                 var serializedPayloadData = JsonSerializationHelper.SerializeObject(this.MaskUserId(xmlData.ToString()));
 
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Rate Service request data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Rate Service request data----------------");
                 LogHelper.CarrierApiLogMessage(serializedPayloadData);
 
                 var webClient = new WebClient();
                 var uspsResponse = webClient.DownloadString(urlWithData);
 
                 var serializedResponseData = JsonSerializationHelper.SerializeObject(uspsResponse);
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Rate Service response data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Rate Service response data----------------");
                 LogHelper.CarrierApiLogMessage(serializedResponseData);
 
                 // Left empty, so ParseResult adds no special service prices to the totals.
@@ -158,9 +158,9 @@ namespace EvlaVia.CarrierApi.USPS
                 responseModel.Message = ex.Message;
                 responseModel.Exception = ex.StackTrace;
 
-                LogHelper.CarrierApiLogMessage((String)"---------Exception caught while calling USPS Rate Service----------------");
-                LogHelper.CarrierApiLogMessage((String)("General Exception= " + ex.Message));
-                LogHelper.CarrierApiLogMessage((String)("General Exception-StackTrace= " + ex.StackTrace));
+                LogHelper.CarrierApiLogMessage("---------Exception caught while calling USPS Rate Service----------------");
+                LogHelper.CarrierApiLogMessage("General Exception= " + ex.Message);
+                LogHelper.CarrierApiLogMessage("General Exception-StackTrace= " + ex.StackTrace);
             }
             
             return responseModel;
@@ -311,14 +311,14 @@ namespace EvlaVia.CarrierApi.USPS
 
                 var serializedPayloadData = JsonSerializationHelper.SerializeObject(this.MaskUserId(xmlData.ToString()));
 
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Rate Service request data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Rate Service request data----------------");
                 LogHelper.CarrierApiLogMessage(serializedPayloadData);
 
                 var webClient = new WebClient();
                 var uspsResponse = webClient.DownloadString(urlWithData);
 
                 var serializedResponseData = JsonSerializationHelper.SerializeObject(uspsResponse);
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Rate Service response data----------------");
+                LogHelper.CarrierApiLogMessage("---------USPS Rate Service response data----------------");
                 LogHelper.CarrierApiLogMessage(serializedResponseData);
 
                 this.ParseIntlResult(uspsResponse, ref uspsRates);
@@ -336,9 +336,9 @@ namespace EvlaVia.CarrierApi.USPS
                 responseModel.Message = ex.Message;
                 responseModel.Exception = ex.StackTrace;
 
-                LogHelper.CarrierApiLogMessage((String)"---------Exception caught while calling USPS Rate Service----------------");
-                LogHelper.CarrierApiLogMessage((String)("General Exception= " + ex.Message));
-                LogHelper.CarrierApiLogMessage((String)("General Exception-StackTrace= " + ex.StackTrace));
+                LogHelper.CarrierApiLogMessage("---------Exception caught while calling USPS Rate Service----------------");
+                LogHelper.CarrierApiLogMessage("General Exception= " + ex.Message);
+                LogHelper.CarrierApiLogMessage("General Exception-StackTrace= " + ex.StackTrace);
             }
 
             return responseModel;
@@ -414,10 +414,10 @@ namespace EvlaVia.CarrierApi.USPS
                                // Commitment date, time and name come from the first entry only.
                                Name = g.Key,
                                TotalCharges = g.Sum(x => decimal.Parse((string)x.Element("Rate"))),
-                               CommercialRate = ((string)g.Select(x => (string)x.Element("CommercialRate")).FirstOrDefault() == null ? decimal.Zero : g.Sum(x => (string)x.Element("CommercialRate") == null ? decimal.Zero : decimal.Parse((string)x.Element("CommercialRate")))),
-                               DeliveryDate = (string)g.Select(x => (string)x.Element("CommitmentDate")).FirstOrDefault(),
-                               DeliveryTime = (string)g.Select(x => (string)x.Element("CommitmentTime")).FirstOrDefault(),
-                               NumberOfDays = (string)g.Select(x => (string)x.Element("CommitmentName")).FirstOrDefault(),
+                               CommercialRate = (g.Select(x => (string)x.Element("CommercialRate")).FirstOrDefault() == null ? decimal.Zero : g.Sum(x => (string)x.Element("CommercialRate") == null ? decimal.Zero : decimal.Parse((string)x.Element("CommercialRate")))),
+                               DeliveryDate = g.Select(x => (string)x.Element("CommitmentDate")).FirstOrDefault(),
+                               DeliveryTime = g.Select(x => (string)x.Element("CommitmentTime")).FirstOrDefault(),
+                               NumberOfDays = g.Select(x => (string)x.Element("CommitmentName")).FirstOrDefault(),
                                SpecialServices = g.Select(x => x.Element("SpecialServices")).FirstOrDefault()
                            }).ToList();
 
@@ -488,8 +488,8 @@ namespace EvlaVia.CarrierApi.USPS
 
                 foreach (var error in errors)
                 {
-                    LogHelper.CarrierApiLogMessage((String)"---------USPS Domestic Rate Service returns error----------------");
-                    LogHelper.CarrierApiLogMessage((String)String.Format("Error Number: {0}, Description: {1}, Source: {2}", error.Number, error.Description, error.Source));
+                    LogHelper.CarrierApiLogMessage("---------USPS Domestic Rate Service returns error----------------");
+                    LogHelper.CarrierApiLogMessage(String.Format("Error Number: {0}, Description: {1}, Source: {2}", error.Number, error.Description, error.Source));
                 }
             }
 
@@ -498,8 +498,8 @@ namespace EvlaVia.CarrierApi.USPS
             if (xmlResponse.FirstNode.Parent.Name == "Error")
             {
                 hasError = true;
-                LogHelper.CarrierApiLogMessage((String)"---------USPS Domestic Rate Service returns error----------------");
-                LogHelper.CarrierApiLogMessage((String)String.Format("Error Number: {0}, Description: {1}, Source: {2}", xmlResponse.Element("Number").Value, xmlResponse.Element("Description").Value, xmlResponse.Element("Source").Value));
+                LogHelper.CarrierApiLogMessage("---------USPS Domestic Rate Service returns error----------------");
+                LogHelper.CarrierApiLogMessage(String.Format("Error Number: {0}, Description: {1}, Source: {2}", xmlResponse.Element("Number").Value, xmlResponse.Element("Description").Value, xmlResponse.Element("Source").Value));
             }
 
             return !hasError;
@@ -566,8 +566,8 @@ namespace EvlaVia.CarrierApi.USPS
 
                 foreach (var error in errors)
                 {
-                    LogHelper.CarrierApiLogMessage((String)"---------USPS Intl Rate Service returns error----------------");
-                    LogHelper.CarrierApiLogMessage((String)String.Format("Error Number: {0}, Description: {1}, Source: {2}", error.Number, error.Description, error.Source));
+                    LogHelper.CarrierApiLogMessage("---------USPS Intl Rate Service returns error----------------");
+                    LogHelper.CarrierApiLogMessage(String.Format("Error Number: {0}, Description: {1}, Source: {2}", error.Number, error.Description, error.Source));
                 }
             }
         }
