@@ -151,11 +151,11 @@ namespace EvlaVia.Brironix.Library.Results
 
             foreach (var parcel in shipResult.Parcels)
             {
-                string parcelLenght = parcel.Length == null ? "0" : parcel.Length.ToString();
+                string parcelLength = parcel.Length == null ? "0" : parcel.Length.ToString();
                 string parcelWidth = parcel.Width == null ? "0" : parcel.Width.ToString();
                 string parcelHeight = parcel.Height == null ? "0" : parcel.Height.ToString();
 
-                string phantomPackLine = String.Format("1~{0}~{1}~{2}~{3}~{4}", parcelLenght, parcelWidth, parcelHeight, parcel.ParActualWeight, parcel.TrackingNumber);
+                string phantomPackLine = String.Format("1~{0}~{1}~{2}~{3}~{4}", parcelLength, parcelWidth, parcelHeight, parcel.ParActualWeight, parcel.TrackingNumber);
                 phantomPackList.Add(phantomPackLine);
             }
             shipOrderApiModel.phantomPacks = String.Join("|", phantomPackList);

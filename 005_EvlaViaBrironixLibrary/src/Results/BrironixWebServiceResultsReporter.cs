@@ -51,10 +51,10 @@ namespace EvlaVia.Brironix.Library.Results
             freightCarton.ErrorFlag = false;
             freightCarton.ErrorMessage = "";
             freightCarton.TransactionNumber = "";
-            DateTime dtFreightCatron;
-            if (DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out dtFreightCatron))
+            DateTime dtFreightCarton;
+            if (DateTime.TryParse(shipResult.ShipmentInformation.ShipDate, out dtFreightCarton))
             {
-                freightCarton.ShipDate = dtFreightCatron;
+                freightCarton.ShipDate = dtFreightCarton;
             }
             freightCarton.OtherAmount = 0;
 

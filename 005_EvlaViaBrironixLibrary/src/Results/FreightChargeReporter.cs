@@ -49,22 +49,22 @@ namespace EvlaVia.Brironix.Library.Results
             string result = string.Empty;
             try
             {
-                List<string> files = new List<string>();
+                List<string> freightChargeLines = new List<string>();
                 string conditionFlag = "A";
-                string salesOrder = "";
+                string orderFreightChargeCode = "";
                 foreach (string order in shipRequest.Orders.Where(p => p.OrderDetails.Count > 0).ToList().Select(p => p.SalesOrder).ToList().Distinct().ToList())
                 {
                     string updateFlag = GetFreightUpdateFlag(order);
-                    salesOrder = ValidateOrderFreightCode(shipRequest, shipResult, updateFlag, dispatcher, out success);
+                    orderFreightChargeCode = ValidateOrderFreightCode(shipRequest, shipResult, updateFlag, dispatcher, out success);
                     if (!success)
                     {
                         return string.Empty;
                     }
                     string orderMscAmount = GetFreightChargesBySalesOrder(order, shipRequest).ToString("n2");
-                    string orderMscDesc = "Order - " + salesOrder;
-                    files.Add(order + "~" + salesOrder + "~" + conditionFlag + "~" + orderMscDesc + "~" + orderMscAmount + "~" + updateFlag);
+                    string orderMscDesc = "Order - " + orderFreightChargeCode;
+                    freightChargeLines.Add(order + "~" + orderFreightChargeCode + "~" + conditionFlag + "~" + orderMscDesc + "~" + orderMscAmount + "~" + updateFlag);
                 }
-                result = string.Join("|", files);
+                result = string.Join("|", freightChargeLines);
             }
             catch (Exception exception)
             {

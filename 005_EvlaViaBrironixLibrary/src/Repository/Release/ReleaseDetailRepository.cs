@@ -55,9 +55,9 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
         internal override HashSet<OrderDetail> LoadOrderDetailsBySalesOrder(string orderId, Order order)
         {
-            var poNum = orderId.Split('-')[0].ToString();
-            var poRelNum = orderId.Split('-')[1].ToString();
-            LoadOrderLines(poNum, poRelNum);
+            var ordNum = orderId.Split('-')[0].ToString();
+            var ordRelNum = orderId.Split('-')[1].ToString();
+            LoadOrderLines(ordNum, ordRelNum);
             HashSet<OrderDetail> orderDetailCollection = new HashSet<OrderDetail>();
             foreach (dynamic ordRelLine in lstOrdRelLine)
             {
@@ -118,7 +118,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
 
         private void LoadERPEntities(OrderDetail orderDetail, dynamic ordDetail, dynamic ordRelLine, dynamic part)
         {
-            dynamic obj = null;
+            dynamic orderRel_UD = null;
             dynamic part_UD = null;
             dynamic orderDtl_UD = null;
             EvlaViaEntity evlaViaEntity;
@@ -164,7 +164,7 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                 {
                     string orderRelUDSQL = "Select * From " + dbOwner + "OrderRel_UD where ForeignSysRowID = @foreignSysRowID";
                     var parameters = new { foreignSysRowID = ordRelLine.SysRowID };
-                    obj = cn.Query(orderRelUDSQL, parameters).FirstOrDefault();
+                    orderRel_UD = cn.Query(orderRelUDSQL, parameters).FirstOrDefault();
                 }
 
                 if (part != null && sqlClientHelper.IsTableExists("Part_UD", tableSchema))
@@ -182,12 +182,12 @@ namespace EvlaVia.Brironix.Library.Repository.Release
                 }
             }
 
-            if (obj != null)
+            if (orderRel_UD != null)
             {
                 evlaViaEntity = new EvlaViaEntity(EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderRel_UD",
-                    EntityObject = DynamicEntityHelper.CreateEntityDapper(obj)
+                    EntityObject = DynamicEntityHelper.CreateEntityDapper(orderRel_UD)
                 };
                 orderDetail.ERPEntities.Add(evlaViaEntity);
             }
