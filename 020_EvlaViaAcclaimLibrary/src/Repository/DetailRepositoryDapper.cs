@@ -21,13 +21,13 @@ namespace EvlaVia.Acclaim.Library.Repository
             var newOrderLines = new List<dynamic>();
             var newOrderDesc = new List<dynamic>();
             var items = new List<dynamic>();
-            var ordSips = GetDetailsByOrderId(orderId, shipNumber);
+            var ordShips = GetDetailsByOrderId(orderId, shipNumber);
             newOrderLines = GetOrderLinesByOrderId(orderId);
             newOrderDesc = LoadOrderDescByOrderId(orderId);
             items = LoadItemsByOrderId(orderId);
             var orderDetails = new HashSet<OrderDetail>();
 
-            foreach (var ordShip in ordSips)
+            foreach (var ordShip in ordShips)
             {
                 Int16 slotNumber = GetShipNumber_Slot(ordShip, shipNumber);
                 if (slotNumber != 0)
