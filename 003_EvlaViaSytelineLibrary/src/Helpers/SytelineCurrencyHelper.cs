@@ -41,9 +41,7 @@ namespace EvlaVia.Syteline.Library.Helpers
 
             var goodsExchangeRate = GetGoodsExchangeRate(shipRequest.ParentOrder.OrderId);
 
-            var chagreExchangeRate = 1.0 / goodsExchangeRate;
-
-            return chagreExchangeRate;
+            return 1.0 / goodsExchangeRate;
         }
 
         private double GetGoodsExchangeRate(string orderId)

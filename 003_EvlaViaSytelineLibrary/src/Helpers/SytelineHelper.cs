@@ -44,8 +44,7 @@ namespace EvlaVia.Syteline.Library.Helpers
 
         public static string GetSiteRef()
         {
-            var siteRef = new ERPDataSourceRepository().GetPrimaryConnection().ERPCompany;
-            return siteRef;
+            return new ERPDataSourceRepository().GetPrimaryConnection().ERPCompany;
         }
 
         public static void SetSiteRef(SqlConnection connection)

@@ -189,7 +189,7 @@ namespace EvlaVia.Syteline.Library.Repository.PickPackShip.Pack
             // Order Detail
             packOrder.OrderDetails = packDetailRepositoryDapper.LoadOrderDetailsBySalesOrder(orderId, packOrder);
             packOrder.OrdTotalGoodsCharge = (decimal)packOrder.OrderDetails.Where(p => p.IsFreightCharge != true && p.IsMiscCharge != true).Sum(p => p.TotalLineCharge);
-            packOrder.OrderedValue = (decimal)packOrder.OrderDetails.Sum(p => p.OrderedValue);
+            packOrder.OrderedValue = packOrder.OrderDetails.Sum(p => p.OrderedValue);
             CalculateTotalInvoiceCharge(packOrder);
             packOrder.OrdTotalGoodsCost = packOrder.OrderDetails.Select(p => p.TotalLineCost).Sum();
             packOrder.OrderWeight = CalcOrderWeight(packOrder);
