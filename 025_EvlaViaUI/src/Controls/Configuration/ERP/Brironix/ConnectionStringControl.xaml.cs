@@ -242,7 +242,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                 erpConnection.Alias = alias;
                 erpConnection.IsRW = isRW;
                 erpConnection.IsPrimary = true;
-                erpConnection.DataSourceType = 1;
+                erpConnection.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
 
                 erpConnection.ApiHost = host;
                 erpConnection.AppServer = appServer;
@@ -825,7 +825,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             erpConnection.DatabaseName = "";
             erpConnection.IsWindowsAuthentication = true;
             erpConnection.IsPrimary = false;
-            erpConnection.DataSourceType = 1;
+            erpConnection.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             erpConnection.ERPCompany = "";
 
             erpConnection.ApiHost = "";
@@ -852,7 +852,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             }
             erpConnection.UserId = txtAlternateUserName.Text;
             erpConnection.Password = "enc_" + EncryptionHelper.Encrypt(txtAlternatePassword.Password);
-            erpConnection.DataSourceType = 1;
+            erpConnection.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
 
             if (rdbtnAlternateFixed.IsChecked.Value)
             {
@@ -914,7 +914,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
             ERPDataSource erpConnection = erpRepo.GetPrimaryConnection2();
             if (erpConnection == null) return;
             erpConnection.IsPrimary = false;
-            erpConnection.DataSourceType = 1;
+            erpConnection.DataSourceType = (int)EvlaVia.Common.Enums.ERPDataSourceType.ERP;
             erpRepo.Insert(erpConnection);
             LoadSettings();
             chkAlternative_Click(null, null);

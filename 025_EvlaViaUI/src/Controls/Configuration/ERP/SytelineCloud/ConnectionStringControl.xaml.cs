@@ -263,7 +263,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
                 item.DatabaseName = databaseName;
                 item.Alias = alias;
                 item.IsPrimary = true;
-                item.DataSourceType = 1;
+                item.DataSourceType = (int)ERPDataSourceType.ERP;
 
                 item.Version = erpVersion;
                 item.ERPCompany = "";
@@ -796,7 +796,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
             this.txtAlternateAlias.Text = item.Alias;
 
-            if (item.DataSourceType == 3)
+            if (item.DataSourceType == (int)ERPDataSourceType.PostTransaction)
             {
                 chkPostTransactionScriptDatasource.IsChecked = true;
             }
@@ -806,7 +806,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
 
             }
 
-            if (item.DataSourceType == 1)
+            if (item.DataSourceType == (int)ERPDataSourceType.ERP)
             {
                 rbtnERPName.IsChecked = true;
             }
@@ -841,7 +841,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             item.DatabaseName = "";
             item.IsWindowsAuthentication = true;
             item.IsPrimary = false;
-            item.DataSourceType = 1;
+            item.DataSourceType = (int)ERPDataSourceType.ERP;
             item.ERPCompany = "";
             lstConnections.Add(item);
         }
@@ -863,11 +863,11 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             item.Password = "enc_" + Common.Helpers.EncryptionHelper.Encrypt(txtAlternatePassword.Password);
             if (chkPostTransactionScriptDatasource.IsChecked.Value)
             {
-                item.DataSourceType = 3;
+                item.DataSourceType = (int)ERPDataSourceType.PostTransaction;
             }
             else if (rbtnERPName.IsChecked.Value)
             {
-                item.DataSourceType = 1;
+                item.DataSourceType = (int)ERPDataSourceType.ERP;
             }
 
             if (rdbtnAlternateFixed.IsChecked.Value)
@@ -982,7 +982,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.SytelineCloud
             if (item == null)
                 return;
             item.IsPrimary = false;
-            item.DataSourceType = 1;
+            item.DataSourceType = (int)ERPDataSourceType.ERP;
             repo.Insert(item);
 
             LoadSettings();
