@@ -105,14 +105,12 @@ namespace EvlaVia.Library
             if (Config.License.ERPName == ERPName.SYSPRO.ToString())
             {
                 Syspro.Library.SysproOrderManager manager = new Syspro.Library.SysproOrderManager();
-                var orderIds =  manager.GetOrderIds(json);
-                return orderIds;
+                return manager.GetOrderIds(json);
             }
             else if (Config.License.ERPName == ERPName.Syteline.ToString() || Config.License.ERPName == EnumHelper.GetEnumDescription(ERPName.SytelineCloud))
             {
                 Syteline.Library.SytelineOrderManager manager = new Syteline.Library.SytelineOrderManager();
-                var orderIds = manager.GetOrderIds(json);
-                return orderIds;
+                return manager.GetOrderIds(json);
             }
             else
             {

@@ -8,7 +8,7 @@ namespace EvlaVia.Library.Objects
     {
         internal List<EvlaViaEntity> GetAllEntities()
         {
-            var entities = new List<EvlaViaEntity>
+            return new List<EvlaViaEntity>
             {
                 new EvlaViaEntity(EvlaViaEntityType.SLC)
                 {
@@ -16,8 +16,6 @@ namespace EvlaVia.Library.Objects
                     EntityObject = new SLCShipmentInformation()
                 }
             };
-
-            return entities;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Objects
             shipRequest.InitializeObjects();
             var shipResult = new ShipResult();
 
-            var entities = new List<EvlaViaEntity>
+            return new List<EvlaViaEntity>
             {
                 new EvlaViaEntity(EvlaViaEntityType.EvlaVia) { EntityName = "ShipRequest.ShipFrom", EntityObject = shipRequest.ShipFrom },
                 new EvlaViaEntity(EvlaViaEntityType.EvlaVia) { EntityName = "ShipRequest.ShipTo", EntityObject = shipRequest.ShipTo },
@@ -28,8 +28,6 @@ namespace EvlaVia.Library.Objects
                 new EvlaViaEntity(EvlaViaEntityType.EvlaVia) { EntityName = "ShipResult.ShipTo", EntityObject = shipResult.ShipTo },
                 new EvlaViaEntity(EvlaViaEntityType.EvlaVia) { EntityName = EntityName.EvlaViaCentralDocument.ToString(), EntityObject = new EvlaViaCentralDocument() }
             };
-
-            return entities;
         }
     }
 }

@@ -272,10 +272,8 @@ namespace EvlaVia.Library.Shippers.Banyan
 
             var baseUri = ConfigurationManager.AppSettings["BanyanUrl"] ?? $"https://ws.{Config.Carrier.Banyan.GeneralSetup.APIOptions.Mode}.banyantechnology.com";
 
-            var rs = ApiClient.PostJson<LoadDetailsRequest, LoadDetailsResponse>(baseUri, "services/api/rest/getLoadDetails", request, "",
+            return ApiClient.PostJson<LoadDetailsRequest, LoadDetailsResponse>(baseUri, "services/api/rest/getLoadDetails", request, "",
                 Common.Enums.Carriers.Banyan.ToString()).Result;
-
-            return rs;
         }
 
         public BanyanShipmentResult GenerateShipmentResults(XmlDocument resultsXml)

@@ -107,9 +107,7 @@ namespace EvlaVia.Library.Shippers.Banyan
                 return null;
             }
 
-            var result = ApiClient.PostJson<FullLoadRequest, FullLoadResponse>(url, "services/api/rest/PendingImport", loadRequest, "", Carriers.Banyan.ToString()).Result;
-
-            return result;
+            return ApiClient.PostJson<FullLoadRequest, FullLoadResponse>(url, "services/api/rest/PendingImport", loadRequest, "", Carriers.Banyan.ToString()).Result;
         }
 
         private void LoadDeliveryAccessorials()

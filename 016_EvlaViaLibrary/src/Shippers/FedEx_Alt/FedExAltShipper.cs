@@ -324,8 +324,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
                 return ""; // Return empty string if parsing fails
             }
 
-            string formattedDate = parsedDate.ToString("yyyy-MM-dd");
-            return formattedDate;
+            return parsedDate.ToString("yyyy-MM-dd");
         }
 
         private void ArchiveOutFile(string file)

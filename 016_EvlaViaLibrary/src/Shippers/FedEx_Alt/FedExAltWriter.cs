@@ -384,8 +384,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
             }
 
             // Convert the DateTime to the desired format "yyyyMMdd"
-            string formattedDate = checkDate.ToString("yyyyMMdd");
-            return formattedDate;
+            return checkDate.ToString("yyyyMMdd");
         }
     }
 }

@@ -233,8 +233,7 @@ namespace EvlaVia.Library.Shippers.FedEx_EU
             {
                 return "0";
             }
-            string ddMyyyy = parsedDate.ToString("yyyyMMdd");
-            return ddMyyyy;
+            return parsedDate.ToString("yyyyMMdd");
         }
     }
 }

@@ -361,8 +361,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
 
             packageInformation = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
-            string purolatorCPackage = packageInformation;
-            return purolatorCPackage;
+            return packageInformation;
         }
 
         private string GetInternationalInformation()
@@ -413,9 +412,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
 
             internationalInfo = string.Join("|", dictionary.Select(x => x.Key + "|" + StripDelimiter(x.Value)));
 
-            string returnInternationalInformation = internationalInfo;
-
-            return returnInternationalInformation;
+            return internationalInfo;
         }
 
         private static string StripDelimiter(string value)

@@ -194,8 +194,7 @@ namespace EvlaVia.Library.Shippers.SpeeDee
             {
                 version = "Microsoft.ACE.OLEDB.12.0";
             }
-            string connectionString = string.Format("Provider={0};Data Source={1}Speedeeship.mdb;Persist Security Info=false;", version, Utils.FormatPath(speeDeeDatabaseDirPath));
-            return connectionString;
+            return string.Format("Provider={0};Data Source={1}Speedeeship.mdb;Persist Security Info=false;", version, Utils.FormatPath(speeDeeDatabaseDirPath));
         }
 
         private void ValidateSpeeDeeFilePath()

@@ -107,7 +107,7 @@ namespace EvlaVia.Library.Shippers.SpeeDee
         {
             SpeeDeeEvlaVia.ShipTo shipTo = shipRequest.ShipTo;
 
-            var address = new Address
+            return new Address
             {
                 Company = string.IsNullOrWhiteSpace(shipTo.Company) ? "" : shipTo.Company.Trim(),
                 Attention = string.IsNullOrWhiteSpace(shipTo.Attention) ? "" : shipTo.Attention.Trim(),
@@ -119,8 +119,6 @@ namespace EvlaVia.Library.Shippers.SpeeDee
                 Phone = string.IsNullOrWhiteSpace(shipTo.Telephone) ? "" : shipTo.Telephone.Trim(),
                 Email = string.IsNullOrWhiteSpace(shipRequest.ASN.EmailAddress1) ? "" : shipRequest.ASN.EmailAddress1.Trim()
             };
-
-            return address;
         }
 
         #endregion

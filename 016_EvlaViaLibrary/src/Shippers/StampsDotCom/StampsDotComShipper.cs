@@ -108,8 +108,7 @@ namespace EvlaVia.Library.Shippers.StampsDotCom
 
         public override bool IsNextParcelProcessed(int NumberOfParcels, AutoResetEvent cancelShipment)
         {
-            bool flag = uspsShipResultRepository.NextParcelProcessed(NumberOfParcels, cancelShipment);
-            return flag;
+            return uspsShipResultRepository.NextParcelProcessed(NumberOfParcels, cancelShipment);
         }
         #endregion
     }

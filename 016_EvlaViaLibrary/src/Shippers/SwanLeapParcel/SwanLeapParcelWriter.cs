@@ -30,8 +30,7 @@ namespace EvlaVia.Library.Shippers.SwanLeapParcel
             this.shipRequest = shipRequest;
             createShipmentRequest.shipment_request.Add( shipmentRequest);
             LoadShipmentRequest(shipmentRequest);
-            CreateShipmentResponse response = ApiClient.PostSwanLeapJson<CreateShipmentRequest, CreateShipmentResponse>(SwanLeapParcelUrlHelper.Url, "api/v5/shipment/create", createShipmentRequest);
-            return response;
+            return ApiClient.PostSwanLeapJson<CreateShipmentRequest, CreateShipmentResponse>(SwanLeapParcelUrlHelper.Url, "api/v5/shipment/create", createShipmentRequest);
         }
 
         private void LoadShipmentRequest( ShipmentRequest shipmentRequest)

@@ -63,12 +63,11 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
 
                         if (data.FirstOrDefault() != null && data.FirstOrDefault().Status == "Shipped")
                         {
-                            var result = new ShipmentResponse()
+                            return new ShipmentResponse()
                             {
                                 Code = 300,
                                 Message = $"Order # {importOrderRequest.OrderNumber} has been already created."
                             };
-                            return result;
                         }
                     }
                 }
@@ -84,8 +83,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
 
             if (shipRequest.IsCancelled) return null;
 
-            var result2 = ApiClient.PostFreightPOPJson<List<ImportOrder>, ShipmentResponse>(FreightPopLTLUrlHelper.Url, "order/importOrder/V3", importOrders, token).Result;
-            return result2;
+            return ApiClient.PostFreightPOPJson<List<ImportOrder>, ShipmentResponse>(FreightPopLTLUrlHelper.Url, "order/importOrder/V3", importOrders, token).Result;
         }
 
         private void LoadShipmentRequest()
