@@ -281,17 +281,17 @@ namespace EvlaVia.CarrierApi.FedEx.V1
         /// <returns></returns>
         private string LogAlerts(List<Alert> alerts)
         {
-            var sb = string.Empty;
+            var logMessage = string.Empty;
             logHelper.CarrierApiLogMessage("FedEx Alerts: ");
             for (var i = 0; i < alerts.Count; i++)
             {
                 var alert = alerts[i];
-                sb += string.Format("------- Alert no. {0} -------", i) + System.Environment.NewLine;
-                sb += " Type: " + alert.alertType + ", Code: " + alert.code + ", Message: " + alert.message + System.Environment.NewLine;
-                logHelper.CarrierApiLogMessage(sb);
+                logMessage += string.Format("------- Alert no. {0} -------", i) + System.Environment.NewLine;
+                logMessage += " Type: " + alert.alertType + ", Code: " + alert.code + ", Message: " + alert.message + System.Environment.NewLine;
+                logHelper.CarrierApiLogMessage(logMessage);
             }
 
-            return sb;
+            return logMessage;
         }
 
         /// <summary>

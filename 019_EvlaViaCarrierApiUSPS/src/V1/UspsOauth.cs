@@ -67,11 +67,11 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 requestModel.client_id = _clientId;
                 requestModel.client_secret = _clientSecret;
 
-                var ar = httpClient.PostJson(this._BaseUrl, method, requestModel);
-                if (ar.IsSucceeded)
+                var apiResponse = httpClient.PostJson(this._BaseUrl, method, requestModel);
+                if (apiResponse.IsSucceeded)
                 {
                     responseModel = new OAuthResponse();
-                    responseModel = JsonConvert.DeserializeObject<OAuthResponse>(ar.Message.ToString());
+                    responseModel = JsonConvert.DeserializeObject<OAuthResponse>(apiResponse.Message.ToString());
                     responseModel.issuedDate = DateTime.UtcNow;
                     responseModel.mode = this._Mode;
                 }

@@ -38,24 +38,24 @@ namespace EvlaVia.CarrierApi.USPS.V1
 
             try
             {
-                int ii = 0;
+                int i = 0;
                 foreach (var box in Boxes)
                 {
-                    if (ii == 0)
+                    if (i == 0)
                     {
                         rateResponse = this.GetPackageRates(fromAddress, toAddress, box, ServiceCode);
                     }
                     else
                     {
-                        var r = this.GetPackageRates(fromAddress, toAddress, box, ServiceCode);
-                        if (!r.IsSuccess)
+                        var rates = this.GetPackageRates(fromAddress, toAddress, box, ServiceCode);
+                        if (!rates.IsSuccess)
                         {
-                            return r;
+                            return rates;
                         }
-                        rateResponse.Rates.RemoveAll(x => !r.Rates.Any(p => p.ServiceCode == x.ServiceCode && p.Service == x.Service));
+                        rateResponse.Rates.RemoveAll(x => !rates.Rates.Any(p => p.ServiceCode == x.ServiceCode && p.Service == x.Service));
                         foreach (var rate in rateResponse.Rates)
                         {
-                            var newRate = r.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
+                            var newRate = rates.Rates.FirstOrDefault(p => p.ServiceCode == rate.ServiceCode && p.Service == rate.Service);
                             double d = double.Parse(rate.Rate);
                             double dNew = double.Parse(newRate.Rate);
                             rate.Rate = (d + dNew).ToString("0.00");
@@ -65,7 +65,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                             rate.NegotiatedRate = (d + dNew).ToString("0.00");
                         }
                     }
-                    ii++;
+                    i++;
                 }
 
                 logHelper.CarrierApiLogMessage($"---------USPS Rate API packages accumulate rates----------------");
