@@ -22,175 +22,175 @@ namespace EvlaVia.Configuration.Mappers
             var config = new MapperConfigurationExpression();
 
             config.CreateMap<Entities.ShipmentInformation, Entities.SLCShipmentInformation>().ForMember(
-                slc => slc.BolNumber, shipmentInformaiton =>
+                slc => slc.BolNumber, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.BOL);
+                    shipmentInformation.MapFrom(src => src.BOL);
                 })
             .ForMember(
-                slc => slc.ProNumber, shipmentInformaiton =>
+                slc => slc.ProNumber, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.MasterTrackingNumber);
+                    shipmentInformation.MapFrom(src => src.MasterTrackingNumber);
                 })
             .ForMember(
-                slc => slc.TrackingNumber, shipmentInformaiton =>
+                slc => slc.TrackingNumber, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.MasterTrackingNumber);
+                    shipmentInformation.MapFrom(src => src.MasterTrackingNumber);
                 })
             .ForMember(
-                slc => slc.TrackingUrl, shipmentInformaiton =>
+                slc => slc.TrackingUrl, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.TrackingUrl);
+                    shipmentInformation.MapFrom(src => src.TrackingUrl);
                 })
             .ForMember(
-                slc => slc.CarrierServiceName, shipmentInformaiton =>
+                slc => slc.CarrierServiceName, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.ServiceName);
+                    shipmentInformation.MapFrom(src => src.ServiceName);
                 })
             .ForMember(
-                slc => slc.CarrierName, shipmentInformaiton =>
+                slc => slc.CarrierName, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.Carrier);
+                    shipmentInformation.MapFrom(src => src.Carrier);
                 })
             .ForMember(
-                slc => slc.PalletQty, shipmentInformaiton =>
+                slc => slc.PalletQty, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => src.NumberOfParcels);
+                    shipmentInformation.MapFrom(src => src.NumberOfParcels);
                 })
             .ForMember(
-                slc => slc.ShipDate, shipmentInformaiton =>
+                slc => slc.ShipDate, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertToNullableDateTime(src.ShipDate));
+                    shipmentInformation.MapFrom(src => ConvertToNullableDateTime(src.ShipDate));
                 })
             .ForMember(
-                slc => slc.TrkOrgEstDeliveryDate, shipmentInformaiton =>
+                slc => slc.TrkOrgEstDeliveryDate, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertToNullableDateTime(src.ExpDelDate));
+                    shipmentInformation.MapFrom(src => ConvertToNullableDateTime(src.ExpDelDate));
                 })
             .ForMember(
-                slc => slc.Weight, shipmentInformaiton =>
+                slc => slc.Weight, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipActualWeight));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipActualWeight));
                 })
             .ForMember(
-                slc => slc.ShipmentAndHandlingPublishedCharge, shipmentInformaiton =>
+                slc => slc.ShipmentAndHandlingPublishedCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentAndHandlingPublishedCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentAndHandlingPublishedCharge));
                 })
             .ForMember(
-                slc => slc.ShipmentAndHandlingNegotiatedCharge, shipmentInformaiton =>
+                slc => slc.ShipmentAndHandlingNegotiatedCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentAndHandlingNegotiatedCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentAndHandlingNegotiatedCharge));
                 })
             .ForMember(
-                slc => slc.ShipmentPublishedCharge, shipmentInformaiton =>
+                slc => slc.ShipmentPublishedCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentPublishedCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentPublishedCharge));
                 })
             .ForMember(
-                slc => slc.ShipmentNegotiatedCharge, shipmentInformaiton =>
+                slc => slc.ShipmentNegotiatedCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentNegotiatedCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipmentNegotiatedCharge));
                 })
             .ForMember(
-                slc => slc.ErpFreightCharge, shipmentInformaiton =>
+                slc => slc.ErpFreightCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ErpFreightCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ErpFreightCharge));
                 })
             .ForMember(
-                slc => slc.ErpFreightCost, shipmentInformaiton =>
+                slc => slc.ErpFreightCost, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ErpFreightCost));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ErpFreightCost));
                 })
             .ForMember(
-                slc => slc.ShipDimWeight, shipmentInformaiton =>
+                slc => slc.ShipDimWeight, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipDimWeight));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipDimWeight));
                 })
             .ForMember(
-                slc => slc.ShipActualWeight, shipmentInformaiton =>
+                slc => slc.ShipActualWeight, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipActualWeight));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipActualWeight));
                 })
             .ForMember(
-                slc => slc.ShipTotalGoodsCharge, shipmentInformaiton =>
+                slc => slc.ShipTotalGoodsCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalGoodsCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalGoodsCharge));
                 })
             .ForMember(
-                slc => slc.ShipTotalGoodsCost, shipmentInformaiton =>
+                slc => slc.ShipTotalGoodsCost, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalGoodsCost));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalGoodsCost));
                 })
             .ForMember(
-                slc => slc.ShipTotalInvoiceCharge, shipmentInformaiton =>
+                slc => slc.ShipTotalInvoiceCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalInvoiceCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipTotalInvoiceCharge));
                 })
             .ForMember(
-                slc => slc.ShipAdjTotalGoodsCharge, shipmentInformaiton =>
+                slc => slc.ShipAdjTotalGoodsCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipAdjTotalGoodsCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipAdjTotalGoodsCharge));
                 })
             .ForMember(
-                slc => slc.ShipAdjTotalInvoiceCharge, shipmentInformaiton =>
+                slc => slc.ShipAdjTotalInvoiceCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ShipAdjTotalInvoiceCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ShipAdjTotalInvoiceCharge));
                 })
             .ForMember(
-                slc => slc.HandlingChargeFlatRate, shipmentInformaiton =>
+                slc => slc.HandlingChargeFlatRate, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.HandlingChargeFlatRate));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.HandlingChargeFlatRate));
                 })
             .ForMember(
-                slc => slc.HandlingChargePercentage, shipmentInformaiton =>
+                slc => slc.HandlingChargePercentage, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.HandlingChargePercentage));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.HandlingChargePercentage));
                 })
             .ForMember(
-                slc => slc.DvAmount, shipmentInformaiton =>
+                slc => slc.DvAmount, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.DvAmount));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.DvAmount));
                 })
             .ForMember(
-                slc => slc.DvAmountOrdCurr, shipmentInformaiton =>
+                slc => slc.DvAmountOrdCurr, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.DvAmountOrdCurr));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.DvAmountOrdCurr));
                 })
             .ForMember(
-                slc => slc.InsuredValueCharge, shipmentInformaiton =>
+                slc => slc.InsuredValueCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.InsuredValueCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.InsuredValueCharge));
                 })
             .ForMember(
-                slc => slc.AltDvAmount, shipmentInformaiton =>
+                slc => slc.AltDvAmount, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.AltDvAmount));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.AltDvAmount));
                 })
             .ForMember(
-                slc => slc.AltDvCharge, shipmentInformaiton =>
+                slc => slc.AltDvCharge, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.AltDvCharge));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.AltDvCharge));
                 })
             .ForMember(
-                slc => slc.CODAmount, shipmentInformaiton =>
+                slc => slc.CODAmount, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.CODAmount));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.CODAmount));
                 })
             .ForMember(
-                slc => slc.CODAmountOrdCurr, shipmentInformaiton =>
+                slc => slc.CODAmountOrdCurr, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.CODAmountOrdCurr));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.CODAmountOrdCurr));
                 })
             .ForMember(
-                slc => slc.GoodsExchRate, shipmentInformaiton =>
+                slc => slc.GoodsExchRate, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.GoodsExchRate));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.GoodsExchRate));
                 }
                 )
             .ForMember(
-                slc => slc.ChargesExchRate, shipmentInformaiton =>
+                slc => slc.ChargesExchRate, shipmentInformation =>
                 {
-                    shipmentInformaiton.MapFrom(src => ConvertIntoNullableDecimal(src.ChargesExchRate));
+                    shipmentInformation.MapFrom(src => ConvertIntoNullableDecimal(src.ChargesExchRate));
                 });
             
             config.CreateMap<Order, SLCShipmentByOrder>();

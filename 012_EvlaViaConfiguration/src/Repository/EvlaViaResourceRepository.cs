@@ -31,7 +31,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMaopping.EvlaViaPC_Id == Config.License.CustomerPC.Id).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName }).ToList();
+                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMapping => evlaviaResourceMapping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMapping, evlaViaResource) => new { evlaviaResourceMapping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMapping.EvlaViaPC_Id == Config.License.CustomerPC.Id).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMapping.Id, EvlaViaResource_Id = z.evlaviaResourceMapping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMapping.ResourceValue, ConfigFieldName = z.evlaviaResourceMapping.ConfigFieldName }).ToList();
             }
         }
 
@@ -39,7 +39,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMaopping.EvlaViaPC_Id == Config.License.CustomerPC.Id && w.evlaViaResource.ResourceName == resourceName).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName }).FirstOrDefault();
+                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMapping => evlaviaResourceMapping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMapping, evlaViaResource) => new { evlaviaResourceMapping, evlaViaResource }).Where(w => w.evlaViaResource.Type == type && w.evlaviaResourceMapping.EvlaViaPC_Id == Config.License.CustomerPC.Id && w.evlaViaResource.ResourceName == resourceName).OrderBy(x => x.evlaViaResource.ResourceName).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMapping.Id, EvlaViaResource_Id = z.evlaviaResourceMapping.EvlaViaResource_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMapping.ResourceValue, ConfigFieldName = z.evlaviaResourceMapping.ConfigFieldName }).FirstOrDefault();
             }
         }
 
@@ -47,7 +47,7 @@ namespace EvlaVia.Configuration.Repository
         {
             using (var db = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
-                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMaopping => evlaviaResourceMaopping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMaopping, evlaViaResource) => new { evlaviaResourceMaopping, evlaViaResource }).Where(w => pcIds.Contains(w.evlaviaResourceMaopping.EvlaViaPC_Id)).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMaopping.Id, EvlaViaResource_Id = z.evlaviaResourceMaopping.EvlaViaResource_Id,EvlaViaPC_Id=z.evlaviaResourceMaopping.EvlaViaPC_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMaopping.ResourceValue, ConfigFieldName = z.evlaviaResourceMaopping.ConfigFieldName,
+                return db.EvlaViaResourceMappings.Join(db.EvlaViaResources, evlaviaResourceMapping => evlaviaResourceMapping.EvlaViaResource_Id, evlaViaResource => evlaViaResource.Id, (evlaviaResourceMapping, evlaViaResource) => new { evlaviaResourceMapping, evlaViaResource }).Where(w => pcIds.Contains(w.evlaviaResourceMapping.EvlaViaPC_Id)).Select(z => new EvlaViaResourceMappingModel { Id = z.evlaviaResourceMapping.Id, EvlaViaResource_Id = z.evlaviaResourceMapping.EvlaViaResource_Id,EvlaViaPC_Id=z.evlaviaResourceMapping.EvlaViaPC_Id, ResourceName = z.evlaViaResource.ResourceName, ResourceValue = z.evlaviaResourceMapping.ResourceValue, ConfigFieldName = z.evlaviaResourceMapping.ConfigFieldName,
                  Type=z.evlaViaResource.Type,Description=z.evlaViaResource.Description}).ToList();
             }
         }
