@@ -1,4 +1,4 @@
-using PlatformProvider = EvlaVia.Configuration.Config;
+using EvlaVia.Configuration;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration.Entities;
 using Dapper;
@@ -19,15 +19,15 @@ namespace EvlaVia.Syspro.Library.Repository
 		private void CreateOrderShippingInstrs(Configuration.Entities.Order order, dynamic sorMaster, dynamic mdnMaster)
 		{
 			string shippingInstrs;
-			var sp1 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Dispatch
+			var sp1 = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 				? mdnMaster.ShippingInstrs
 				: sorMaster.ShippingInstrs;
 			shippingInstrs = sp1 ?? "";
 			shippingInstrs = string.IsNullOrWhiteSpace(shippingInstrs) ? "" : shippingInstrs.Trim();
 
-			if (PlatformProvider.ERP.Syspro.Version == SysproVersions.Seven || PlatformProvider.ERP.Syspro.Version == SysproVersions.Eight)
+			if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
 			{
-				var sp2 = PlatformProvider.ERP.Syspro.Mode == SysproConfigMode.Dispatch
+				var sp2 = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 					? mdnMaster.ShippingInstrsCod
 					: sorMaster.ShippingInstrsCod;
 				order.ShipViaCode = sp2;
