@@ -32,8 +32,8 @@ namespace EvlaVia.Syteline.Library
                     Config.ERP.Syteline!.PickPackShip == Common.Enums.SytelinePickPackShip.Ship)
                 {
                     var PackDetailList = new List<object>();
-                    var s = packDetailRepositoryDapper.GetCoByShipmentId(order);
-                    foreach (dynamic item in s)
+                    var shipmentCos = packDetailRepositoryDapper.GetCoByShipmentId(order);
+                    foreach (dynamic item in shipmentCos)
                     {
                         DeleteObjectNotesRecord(item.RowPointer);
                     }
