@@ -198,8 +198,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     rateResponse.Exception = result.StatusCode.ToString();
                     return rateResponse;
                 }
-                var r = result.Message.ToString();
-                RateResponse response = Newtonsoft.Json.JsonConvert.DeserializeObject<RateResponse>(r);
+                RateResponse response = Newtonsoft.Json.JsonConvert.DeserializeObject<RateResponse>(result.Message.ToString());
                 if (response == null || response.rateOptions == null)
                 {
                     rateResponse.Message = "No response received.";
