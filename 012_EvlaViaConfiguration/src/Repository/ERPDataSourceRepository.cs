@@ -78,7 +78,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .FirstOrDefault(p => p.IsPrimary == true && p.ApiHost != null && (p.DataSourceType == null || p.DataSourceType == 1));
+                    .FirstOrDefault(p => p.IsPrimary == true && p.ApiHost != null && (p.DataSourceType == null || p.DataSourceType == (int)ERPDataSourceType.ERP));
             }
         }
 
@@ -94,7 +94,7 @@ namespace EvlaVia.Configuration.Repository
                     return GetPrimaryApiConnection();
 
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .FirstOrDefault(p => p.IsPrimary == true && (p.DataSourceType == null || p.DataSourceType == 1));
+                    .FirstOrDefault(p => p.IsPrimary == true && (p.DataSourceType == null || p.DataSourceType == (int)ERPDataSourceType.ERP));
             }
         }
 
@@ -104,7 +104,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .FirstOrDefault(p => p.IsPrimary == true && (p.DataSourceType == null || p.DataSourceType == 1));
+                    .FirstOrDefault(p => p.IsPrimary == true && (p.DataSourceType == null || p.DataSourceType == (int)ERPDataSourceType.ERP));
             }
         }
 
@@ -113,7 +113,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .FirstOrDefault(p => p.IsPrimary == true && p.DataSourceType == 2); //Live SLC (evmetec only)
+                    .FirstOrDefault(p => p.IsPrimary == true && p.DataSourceType == (int)ERPDataSourceType.SLC); //Live SLC (evmetec only)
             }
         }
 
@@ -122,7 +122,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .FirstOrDefault(p => p.IsPrimary == false && p.DataSourceType == 2); //Test SLC (evmetec only)
+                    .FirstOrDefault(p => p.IsPrimary == false && p.DataSourceType == (int)ERPDataSourceType.SLC); //Test SLC (evmetec only)
             }
         }
 
@@ -140,7 +140,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .Where(p => p.IsPrimary == false && p.DataSourceType != 2) //Feed connection: exclude SLC TEST
+                    .Where(p => p.IsPrimary == false && p.DataSourceType != (int)ERPDataSourceType.SLC) //Feed connection: exclude SLC TEST
                     .ToList();
             }
         }
@@ -150,7 +150,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbCtx = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 return ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource))
-                    .Where(p => p.IsPrimary == false && p.DataSourceType != 2) //Feed connection: exclude SLC TEST
+                    .Where(p => p.IsPrimary == false && p.DataSourceType != (int)ERPDataSourceType.SLC) //Feed connection: exclude SLC TEST
                     .ToList()
                     .Select(s => new ERPDataSource
                     {
@@ -175,7 +175,7 @@ namespace EvlaVia.Configuration.Repository
 
                 if (connection.DataSourceType.HasValue && connection.IsPrimary)
                 {
-                    if (connection.DataSourceType.Value == 2) // smart link connect
+                    if (connection.DataSourceType.Value == (int)ERPDataSourceType.SLC) // smart link connect
                     {
                         Config.SLCDataSource = connection;
                     }
@@ -198,7 +198,7 @@ namespace EvlaVia.Configuration.Repository
                 dbCtx.ERPDataSources.Remove(database);
                 if (database.DataSourceType.HasValue && database.IsPrimary)
                 {
-                    if (database.DataSourceType.Value == 2) // smart link connect
+                    if (database.DataSourceType.Value == (int)ERPDataSourceType.SLC) // smart link connect
                     {
                         Config.SLCDataSource = null;
                     }
@@ -249,7 +249,7 @@ namespace EvlaVia.Configuration.Repository
 
                 if (connection.DataSourceType.HasValue && connection.IsPrimary)
                 {
-                    if (connection.DataSourceType.Value == 2) // smart link connect
+                    if (connection.DataSourceType.Value == (int)ERPDataSourceType.SLC) // smart link connect
                     {
                         Config.SLCDataSource = connectionUpdated;
                     }
@@ -285,7 +285,7 @@ namespace EvlaVia.Configuration.Repository
                 lstConns = ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource)).ToList();
                 if (isIncludeEndOfDay)
                 {
-                    lstConns = lstConns.Where(p => p.IsPrimary || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType != 3))
+                    lstConns = lstConns.Where(p => p.IsPrimary || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType != (int)ERPDataSourceType.PostTransaction))
                         .ToList().Select(s => new ERPDataSource
                         {
                             Id = s.Id,
@@ -309,8 +309,8 @@ namespace EvlaVia.Configuration.Repository
                 }
                 else
                 {
-                    lstConns = lstConns.Where(p => (p.IsPrimary && p.DataSourceType != 2)
-                        || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType != 3 && p.DataSourceType != 2))
+                    lstConns = lstConns.Where(p => (p.IsPrimary && p.DataSourceType != (int)ERPDataSourceType.SLC)
+                        || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType != (int)ERPDataSourceType.PostTransaction && p.DataSourceType != (int)ERPDataSourceType.SLC))
                         .ToList().Select(s => new ERPDataSource
                         {
                             Id = s.Id,
@@ -339,8 +339,8 @@ namespace EvlaVia.Configuration.Repository
                 lstConns = ApplyConfigModeScope(dbCtx.ERPDataSources.Select(erpDataSource => erpDataSource)).ToList();
             }
 
-            return lstConns.Where(p => (p.IsPrimary && p.DataSourceType != 2)
-                || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType == 3))
+            return lstConns.Where(p => (p.IsPrimary && p.DataSourceType != (int)ERPDataSourceType.SLC)
+                || (!p.IsPrimary && !string.IsNullOrWhiteSpace(p.Server) && !string.IsNullOrWhiteSpace(p.DatabaseName) && p.DataSourceType == (int)ERPDataSourceType.PostTransaction))
                 .ToList().Select(s => new ERPDataSource
                 {
                     Id = s.Id,
