@@ -19,18 +19,18 @@ namespace EvlaVia.Syspro.Library.Repository
 		private void CreateOrderShippingInstrs(Configuration.Entities.Order order, dynamic sorMaster, dynamic mdnMaster)
 		{
 			string shippingInstrs;
-			var sp1 = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
+			var rawShippingInstrs = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 				? mdnMaster.ShippingInstrs
 				: sorMaster.ShippingInstrs;
-			shippingInstrs = sp1 ?? "";
+			shippingInstrs = rawShippingInstrs ?? "";
 			shippingInstrs = string.IsNullOrWhiteSpace(shippingInstrs) ? "" : shippingInstrs.Trim();
 
 			if (Config.ERP.Syspro.Version == SysproVersions.Seven || Config.ERP.Syspro.Version == SysproVersions.Eight)
 			{
-				var sp2 = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
+				var shippingInstrsCode = Config.ERP.Syspro.Mode == SysproConfigMode.Dispatch
 					? mdnMaster.ShippingInstrsCod
 					: sorMaster.ShippingInstrsCod;
-				order.ShipViaCode = sp2;
+				order.ShipViaCode = shippingInstrsCode;
 				order.ShipViaDesc = shippingInstrs;
 			}
 			else

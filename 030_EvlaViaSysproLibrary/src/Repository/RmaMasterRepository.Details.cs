@@ -34,12 +34,12 @@ namespace EvlaVia.Syspro.Library.Repository
                 orderDetail.PartDesc = detail.CustStock;
                 orderDetail.InitLineNumber = Convert.ToString(detail.RmaLineNumber);
                 orderDetail.Warehouse = detail.Warehouse;
-                string aux;
+                string unitQuantity;
                 if (!string.IsNullOrWhiteSpace(Convert.ToString((object)detail.UnitQuantity)))
-                    aux = Convert.ToString(detail.UnitQuantity);
+                    unitQuantity = Convert.ToString(detail.UnitQuantity);
                 else
-                    aux = "0";
-                string qty = Convert.ToString(aux);
+                    unitQuantity = "0";
+                string qty = Convert.ToString(unitQuantity);
                 orderDetail.BackOrderQty = qty;
                 orderDetail.ItemPrice = detail.Price;
                 orderDetail.OrderQty = Convert.ToString(qty);
@@ -103,7 +103,7 @@ namespace EvlaVia.Syspro.Library.Repository
                 var detailInvMaster = invMasterList.FirstOrDefault(p => p.StockCode == orderDetail.PartNumber);
                 if (detailInvMaster != null)
                 {
-                    var sypInvMaster = new EvlaViaInvMaster()
+                    var evlaViaInvMaster = new EvlaViaInvMaster()
                     {
                         StockCode = detailInvMaster.StockCode,
                         Description = detailInvMaster.Description,
@@ -111,7 +111,7 @@ namespace EvlaVia.Syspro.Library.Repository
                         PartCategory = detailInvMaster.PartCategory,
                     };
 
-                    orderDetail.EvlaViaInvMaster = sypInvMaster;
+                    orderDetail.EvlaViaInvMaster = evlaViaInvMaster;
                     orderDetail.ItemCustom1 = detailInvMaster.UserField1;
                     var invMaster = new EvlaViaEntity(EvlaViaEntityType.Dynamic)
                     {
