@@ -141,7 +141,7 @@ namespace EvlaVia.Configuration.Repository
 
             if (!string.IsNullOrWhiteSpace(type))
             {
-                // The user's formulas include the Action ones (compiled by 023) that the editor saves of an Action category.
+                // The user's formulas include the Action ones (compiled by EvlaVia.Expressions) that the editor saves of an Action category.
                 FormulaList = FormulaList.Where(p => p.FormulaType == type || (type == FormulaType.UserDefined.ToString() && p.FormulaType == FormulaType.Action.ToString()));
             }
 
