@@ -124,7 +124,7 @@ namespace EvlaVia.UI.Windows
 
         private List<object> GetCrossBorderShipmentData(ShipRequest shipRequest)
         {
-            List<object> lstWeihghtBox = new List<object>();
+            List<object> shipmentData = new List<object>();
 
             foreach (SLInternationalGood o in shipRequest.InternationalGoods)
             {
@@ -172,10 +172,10 @@ namespace EvlaVia.UI.Windows
                 wb.InvoiceEEICN22UnitPrice = o.InvoiceEEICN22UnitPrice;
                 wb.InvoiceNetWeight = o.InvoiceNetWeight;
                 wb.TrackingNumber = o.TrackingNumber;
-                lstWeihghtBox.Add(wb);
+                shipmentData.Add(wb);
             }
 
-            return lstWeihghtBox;
+            return shipmentData;
 
         }
         private void imgPrintReport2_MouseUp(object sender, MouseButtonEventArgs e)

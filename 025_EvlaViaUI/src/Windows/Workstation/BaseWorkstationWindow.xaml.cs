@@ -406,9 +406,9 @@ namespace EvlaVia.UI.Windows.Workstation
                 UIDispatcherBackgroundThread.Start();
             }
 
-            IndependentThreadRepository repo2 = new IndependentThreadRepository();
-            var independentScheduleList = repo2.GetScheduledTasks();
-            var independentNonScheduleList = repo2.GetNonScheduledTasks();
+            IndependentThreadRepository independentThreadRepo = new IndependentThreadRepository();
+            var independentScheduleList = independentThreadRepo.GetScheduledTasks();
+            var independentNonScheduleList = independentThreadRepo.GetNonScheduledTasks();
             Config.CancelIndependentThreadFormula = new AutoResetEvent(false);
             Config.Heading = tbHeading;
 
@@ -452,10 +452,10 @@ namespace EvlaVia.UI.Windows.Workstation
         }
         private void CheckIfEvlaViaResourceAvailable()
         {
-            EvlaViaResourceRepository repo1 = new EvlaViaResourceRepository();
-            CustomerReportingRepository repo2 = new CustomerReportingRepository();
+            EvlaViaResourceRepository resourceRepo = new EvlaViaResourceRepository();
+            CustomerReportingRepository reportingRepo = new CustomerReportingRepository();
 
-            List<CustomerReporting> defaultReportList = repo2.GetByType(SLCDocumentType.Default.ToString());
+            List<CustomerReporting> defaultReportList = reportingRepo.GetByType(SLCDocumentType.Default.ToString());
             foreach (CustomerReporting customerReporting in defaultReportList)
             {
                 if (!String.IsNullOrWhiteSpace(customerReporting.TargetPrinter))
@@ -471,7 +471,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 if (customerReporting.Resource_Id != null)
                 {
                     int resourceId = customerReporting.Resource_Id.Value;
-                    EvlaViaResourceMapping evlaViaResourceMapping = repo1.GetResourceMappingByResourceId(resourceId);
+                    EvlaViaResourceMapping evlaViaResourceMapping = resourceRepo.GetResourceMappingByResourceId(resourceId);
                     if (evlaViaResourceMapping == null)
                     {
                         EvlaViaMessageBox.Show("No EvlaVia Resource Mapping found for " + customerReporting.ReportName + ". Please contact your administrator.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -484,7 +484,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (!string.IsNullOrWhiteSpace(Config.SystemSetup.DeviceSetup.ScaleSetup.ScaleName))
             {
-                EvlaViaResourceMapping evlaViaResourceMappingScale = repo1.GetResourceMappingByConfigFieldName("Scale");
+                EvlaViaResourceMapping evlaViaResourceMappingScale = resourceRepo.GetResourceMappingByConfigFieldName("Scale");
                 if (evlaViaResourceMappingScale == null)
                 {
                     EvlaViaMessageBox.Show("No EvlaVia Resource Mapping found for Scale. Please contact your administrator.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -494,7 +494,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 }
             }
 
-            EvlaViaResourceMapping evlaViaResourceMappingInternalPrinter = repo1.GetResourceMappingByConfigFieldName("InternaltionalDocPrinter");
+            EvlaViaResourceMapping evlaViaResourceMappingInternalPrinter = resourceRepo.GetResourceMappingByConfigFieldName("InternaltionalDocPrinter");
             if (evlaViaResourceMappingInternalPrinter == null || string.IsNullOrWhiteSpace(evlaViaResourceMappingInternalPrinter.ResourceValue))
             {
                 EvlaViaMessageBox.Show("No EvlaVia Resource Mapping found for International Doc Printer. Please contact your administrator.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -796,14 +796,14 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             bool isSysproErpImport = Config.License.ERPName == ERPName.SYSPRO.ToString();
             bool isPacklinkConfigured = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
-            bool isPacklinkConfigured2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
-            bool isPacklinkConfigured2DisconnectedUI = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
+            bool isEvlaViaPackConfigured = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
+            bool isEvlaViaPackDisconnectedUI = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
             if (isSysproErpImport && isPacklinkConfigured)
             {
                 (this as SysproWorkstationWindow).riteScanManager.BeginTransaction(txtOrderNumber.Text, true);
             }
-            else if (isPacklinkConfigured2 && isPacklinkConfigured2DisconnectedUI)
+            else if (isEvlaViaPackConfigured && isEvlaViaPackDisconnectedUI)
             {
                 evlaViaPackManager.BeginDisconnectedUIShipment(txtOrderNumber.Text);
             }
@@ -1031,11 +1031,11 @@ namespace EvlaVia.UI.Windows.Workstation
             bool isERPIntegrationWithPacklink = Config.License.ERPName == ERPName.SYSPRO.ToString()
                 && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
 
-            bool isERPIntegrationWithPacklink2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
+            bool isEvlaViaPackConfigured = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
             bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString();
             bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
-            if (isBrironixIntegrationMode || isERPIntegrationWithPacklink || (isERPIntegrationWithPacklink2 && (isERPIntegrationWithPacklinkConnection || isERPIntegrationWithPacklinkDisconnected)))
+            if (isBrironixIntegrationMode || isERPIntegrationWithPacklink || (isEvlaViaPackConfigured && (isERPIntegrationWithPacklinkConnection || isERPIntegrationWithPacklinkDisconnected)))
             {
                 EnabledDisabledControls(false);
                 this.Dispatcher.Invoke(new Action(() =>
@@ -1329,7 +1329,7 @@ namespace EvlaVia.UI.Windows.Workstation
                     && Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.PackingProgram.ToString();
                 bool isDatascopePacklink = Config.ERP.Syspro.OrderOptions.GeneralSetup.PackingOptions.IsDatascopeAllowUIShipping;
 
-                bool isERPIntegrationWithPacklink2 = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
+                bool isEvlaViaPackConfigured = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.PackagingType == PackagingOptionType.EvlaViaPack.ToString();
                 bool isERPIntegrationWithPacklinkConnection = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.UIShipping.ToString();
                 bool isERPIntegrationWithPacklinkDisconnected = Config.ERP.OrderOptions.GeneralSetup.PackingOptions.EvlaViaPackShipmentMode == EvlaViaPackShipmentMode.DisconnectedUIShipping.ToString();
 
@@ -1347,7 +1347,7 @@ namespace EvlaVia.UI.Windows.Workstation
                         btnReset.IsEnabled = false;
                     }));
                 }
-                if ((isPacklink && isDatascopePacklink) || (isERPIntegrationWithPacklink2 && isERPIntegrationWithPacklinkConnection) || (isERPIntegrationWithPacklink2 && isERPIntegrationWithPacklinkDisconnected))
+                if ((isPacklink && isDatascopePacklink) || (isEvlaViaPackConfigured && isERPIntegrationWithPacklinkConnection) || (isEvlaViaPackConfigured && isERPIntegrationWithPacklinkDisconnected))
                 {
                     EnabledDisabledControls(false);
                     btnReset.IsEnabled = false;

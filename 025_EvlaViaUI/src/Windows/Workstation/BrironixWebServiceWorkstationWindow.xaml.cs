@@ -147,8 +147,8 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
     {
         if (isStop)
         {
-            string erroFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
-            LogHelper.LogError("Transaction can't be initiated because the configuration screen is open.", erroFilePath);
+            string errorFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
+            LogHelper.LogError("Transaction can't be initiated because the configuration screen is open.", errorFilePath);
             return;
         }
 
@@ -228,8 +228,8 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
         }
         catch (Exception ex)
         {
-            string erroFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
-            LogHelper.LogError(ex.ToString(), erroFilePath);
+            string errorFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
+            LogHelper.LogError(ex.ToString(), errorFilePath);
         }
     }
 
@@ -243,9 +243,9 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
             using (MemoryStream stream = new MemoryStream(new UTF8Encoding().GetBytes(data)))
             {
                 requestFromBrironix = (UnfreightInfoRequestDataSet)xmlSerializer.Deserialize(stream);
-                foreach (UnfreightInfoRequestDataSet.UnfreightCartonRequestRow row4 in requestFromBrironix.UnfreightCartonRequest.Rows)
+                foreach (UnfreightInfoRequestDataSet.UnfreightCartonRequestRow cartonRow in requestFromBrironix.UnfreightCartonRequest.Rows)
                 {
-                    packIds.Add(row4["PackID"].ToString());
+                    packIds.Add(cartonRow["PackID"].ToString());
                 }
             }
             ShipRequestRepository shipRepo = new ShipRequestRepository();
@@ -292,9 +292,9 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
             using (FileStream stream = new FileStream(filePath, FileMode.Open))
             {
                 requestFromBrironix = (UnfreightInfoRequestDataSet)xmlSerializer.Deserialize(stream);
-                foreach (UnfreightInfoRequestDataSet.UnfreightCartonRequestRow row4 in requestFromBrironix.UnfreightCartonRequest.Rows)
+                foreach (UnfreightInfoRequestDataSet.UnfreightCartonRequestRow cartonRow in requestFromBrironix.UnfreightCartonRequest.Rows)
                 {
-                    packIds.Add(row4["PackID"].ToString());
+                    packIds.Add(cartonRow["PackID"].ToString());
                 }
             }
             ShipRequestRepository shipRepo = new ShipRequestRepository();
@@ -327,14 +327,14 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
         }
         catch (Exception ex)
         {
-            string erroFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
-            LogHelper.LogError(ex.ToString(), erroFilePath);
+            string errorFilePath = Config.ERP.Brironix.FilePathOUT + "\\EvlaViaError.txt";
+            LogHelper.LogError(ex.ToString(), errorFilePath);
         }
     }
 
-    private void DeleteFromFolder(string f, string searchPatern)
+    private void DeleteFromFolder(string folderPath, string searchPattern)
     {
-        string[] files = System.IO.Directory.GetFiles(f, searchPatern);
+        string[] files = System.IO.Directory.GetFiles(folderPath, searchPattern);
         foreach (string file in files)
         {
             try
@@ -342,9 +342,9 @@ public partial class BrironixWebServiceWorkstationWindow : BaseWorkstationWindow
                 LogHelper.LogMessage("Deleting:  " + file);
                 System.IO.File.Delete(file);
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                LogHelper.LogMessage(e2.ToString());
+                LogHelper.LogMessage(ex.ToString());
                 throw new Exception("Unable to delete " + file);
             }
         }

@@ -28,9 +28,9 @@ public partial class BrironixWorkstationWindow : BaseWorkstationWindow
     protected override bool ValidateOrderDetails()
     {
         List<Tuple<string, string, string>> orderList = new List<Tuple<string, string, string>>();
-        foreach (Order order2 in shipRequest.Orders)
+        foreach (Order order in shipRequest.Orders)
         {
-            foreach (OrderDetail orderdetail in order2.OrderDetails)
+            foreach (OrderDetail orderdetail in order.OrderDetails)
             {
                 dynamic orderRelObject = orderdetail.ERPEntities.FirstOrDefault((EvlaViaEntity p) => p.EntityName == "OrderRel").EntityObject;
                 string warehouse = SLLib.GetDynamicFieldValue(orderRelObject, "WarehouseCode");
@@ -43,12 +43,12 @@ public partial class BrironixWorkstationWindow : BaseWorkstationWindow
         {
             return true;
         }
-        string warehouse2 = orderList.First().Item1;
-        string shipTo2 = orderList.First().Item2;
-        string shipVia2 = orderList.First().Item3;
-        bool isWarehouse = orderList.All((Tuple<string, string, string> x) => x.Item1 == warehouse2);
-        bool isShipTo = orderList.All((Tuple<string, string, string> x) => x.Item2 == shipTo2);
-        bool isShipVia = orderList.All((Tuple<string, string, string> x) => x.Item3 == shipVia2);
+        string firstWarehouse = orderList.First().Item1;
+        string firstShipTo = orderList.First().Item2;
+        string firstShipVia = orderList.First().Item3;
+        bool isWarehouse = orderList.All((Tuple<string, string, string> x) => x.Item1 == firstWarehouse);
+        bool isShipTo = orderList.All((Tuple<string, string, string> x) => x.Item2 == firstShipTo);
+        bool isShipVia = orderList.All((Tuple<string, string, string> x) => x.Item3 == firstShipVia);
         if (isWarehouse && isShipTo && isShipVia)
         {
             return true;

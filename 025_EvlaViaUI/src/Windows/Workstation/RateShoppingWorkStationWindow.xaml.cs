@@ -891,11 +891,11 @@ namespace EvlaVia.UI.Windows.Workstation
 
             //Rate Shipment
             shipRequest.ShipTo.IsResidential = isResidential;
-            var rateResponses1 = rateManager.GetRatesNew(shipRequest.ShipFrom, shipRequest.ShipTo, shipRequest.Parcels, null);
+            var rateResponses = rateManager.GetRatesNew(shipRequest.ShipFrom, shipRequest.ShipTo, shipRequest.Parcels, null);
 
             List<CarrierApiRateShopModel> lstRates = new List<CarrierApiRateShopModel>();
 
-            foreach (var rateResponse in rateResponses1)
+            foreach (var rateResponse in rateResponses)
             {
                 if (rateResponse.IsSuccess)
                 {
