@@ -253,7 +253,7 @@ namespace EvlaVia.Configuration.Repository
                 }
                 
 
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
                 object shippingInformation = new object();
 
                 if (isDefaultView)
@@ -290,10 +290,10 @@ namespace EvlaVia.Configuration.Repository
 
                         newLogViewerModel.FromCarrier = GetPropertyValue(slshippingInformation, propertyName);
                     }
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return isDefaultView == true ? liststrings : liststrings.OrderBy(p => p.FieldName).ToList();
+                return isDefaultView == true ? logViewerModels : logViewerModels.OrderBy(p => p.FieldName).ToList();
             }
         }
 
@@ -416,7 +416,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var slinternationalGood = dbContext.SLInternationalGoods.FirstOrDefault(p => p.Id == Id);
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
                 var slinternationalGoodObj = new SLInternationalGood();
 
                 foreach (var property in slinternationalGoodObj.GetType().GetFilteredProperties().OrderBy(p => p.Name).ToList())
@@ -431,11 +431,11 @@ namespace EvlaVia.Configuration.Repository
                         newLogViewerModel.ToCarrier = GetPropertyValue(slinternationalGood, property.Name);
                     }
                     
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
 
-                return liststrings;
+                return logViewerModels;
             }
         }
 
@@ -452,7 +452,7 @@ namespace EvlaVia.Configuration.Repository
         public List<LogViewerModel> LoadOrdersVerticalView(Entities.Order order)
         {
 
-            var liststrings = new List<LogViewerModel> {
+            var logViewerModels = new List<LogViewerModel> {
                                 new LogViewerModel
                                 {
                                     FieldName = "Customer #",
@@ -529,7 +529,7 @@ namespace EvlaVia.Configuration.Repository
                                     FieldValue = order.CurrencyCode
                                 },
                             };
-            return liststrings;
+            return logViewerModels;
         }
 
         public Entities.Order LoadOrder(long orderId)
@@ -583,7 +583,7 @@ namespace EvlaVia.Configuration.Repository
 
                
 
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
                 var shippingInformation = new SLInternationalDocumentation();
                 
 
@@ -601,10 +601,10 @@ namespace EvlaVia.Configuration.Repository
                         newLogViewerModel.ToCarrier = GetPropertyValue(slInternationalDoc, property.Name);
                     }
 
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return liststrings;
+                return logViewerModels;
             }
         }
 
@@ -613,7 +613,7 @@ namespace EvlaVia.Configuration.Repository
             using (var dbContext = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
             {
                 var lInternationalDocs = dbContext.SLInternationalDocumentations.Where(p => p.ShipRequest_Id == shipRequestId).ToList();
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
                 var shippingInformation = new SLInternationalDocumentation();
 
                 foreach (var property in shippingInformation.GetType().GetFilteredProperties().OrderBy(p => p.Name).ToList())
@@ -630,10 +630,10 @@ namespace EvlaVia.Configuration.Repository
                         newLogViewerModel.ToCarrier = GetPropertyValue(slInternationalDoc, property.Name);
                     }
 
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return liststrings;
+                return logViewerModels;
             }
         }
 
@@ -655,7 +655,7 @@ namespace EvlaVia.Configuration.Repository
                         slShipTo = dbContext.SLShipToes.Where(p => p.ShipRequest_Id == shipRequest.Id).FirstOrDefault();
                     }
                
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
                 object shipTo = new object();
                 if (isDefaultView)
                 {
@@ -684,10 +684,10 @@ namespace EvlaVia.Configuration.Repository
                     {
                         newLogViewerModel.FromCarrier = GetPropertyValue(slShipTo, property.Name);
                     }
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return isDefaultView == true ? liststrings : liststrings.OrderBy(p => p.FieldName).ToList();
+                return isDefaultView == true ? logViewerModels : logViewerModels.OrderBy(p => p.FieldName).ToList();
             }
         }
 
@@ -764,7 +764,7 @@ namespace EvlaVia.Configuration.Repository
                         erpShipFroms = dbContext.SLShipFroms.Where(p => p.ShipRequest_Id == shipRequest.Id).ToList();
                     }
                 
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
 
                 object shipFrom = new object();
 
@@ -792,10 +792,10 @@ namespace EvlaVia.Configuration.Repository
                     {
                         newLogViewerModel.ToCarrier = GetPropertyValue(slshipFrom, property.Name);
                     }
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return isDefaultView == true ? liststrings : liststrings.OrderBy(p => p.FieldName).ToList();
+                return isDefaultView == true ? logViewerModels : logViewerModels.OrderBy(p => p.FieldName).ToList();
             }
         }
 
@@ -919,7 +919,7 @@ namespace EvlaVia.Configuration.Repository
                 {
                     erpASN = dbContext.SLASNs.Where(p => p.ShipRequest_Id == shipRequest.Id).ToList();
                 }
-                var liststrings = new List<LogViewerModel>();
+                var logViewerModels = new List<LogViewerModel>();
 
                 object asn = new object();
 
@@ -945,10 +945,10 @@ namespace EvlaVia.Configuration.Repository
                     {
                         newLogViewerModel.ToCarrier = GetPropertyValue(erpShipFrom, property.Name);
                     }
-                    liststrings.Add(newLogViewerModel);
+                    logViewerModels.Add(newLogViewerModel);
                 }
 
-                return isDefaultView == true ? liststrings : liststrings.OrderBy(p => p.FieldName).ToList();
+                return isDefaultView == true ? logViewerModels : logViewerModels.OrderBy(p => p.FieldName).ToList();
             }
         }
 
