@@ -17,7 +17,7 @@ namespace EvlaVia.Syspro.Library.Repository
         {
             int sysproOrderCount = 0;
             string sql = "Select Count(*) From AdmMultimedia Where KeyField = @salesOrder and ObjectType in @objectTypes";
-            using (IDbConnection conn = new SqlConnection(((DbHelper)Config.ERP.Syspro).GetADONetConnectionString()))
+            using (IDbConnection conn = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
             {
                 sysproOrderCount = conn.ExecuteScalar<int>(sql, new { salesOrder, objectTypes });
             }
@@ -38,7 +38,7 @@ namespace EvlaVia.Syspro.Library.Repository
         {
             Type tableType = SysproEntityHelper.GetSysproTableVersion();
             Type columnType = SysproEntityHelper.GetSysproColumnVersion();
-            using (IDbConnection conn = new SqlConnection(((DbHelper)Config.ERP.Syspro).GetADONetConnectionString()))
+            using (IDbConnection conn = new SqlConnection(Config.ERP.Syspro.GetADONetConnectionString()))
             {
                 Database database = new Database(conn);
 

@@ -25,7 +25,7 @@ namespace EvlaVia.Syspro.Library.Repository {
 			var order = new Order { OrderId = orderId, SalesOrder = orderId };
 
 			bool isUtilizeMasterAccount = ERP.Syspro.OrderOptions.GeneralSetup.BillThirdPartyAddress.IsUtilizeMasterAccount;
-			using (IDbConnection db = new SqlConnection(((DbHelper)ERP.Syspro).GetADONetConnectionString()))
+			using (IDbConnection db = new SqlConnection(ERP.Syspro.GetADONetConnectionString()))
 			{
 				if (ERP.Syspro.Mode == SysproConfigMode.Dispatch)
 				{
