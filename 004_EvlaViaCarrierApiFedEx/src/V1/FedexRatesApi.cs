@@ -96,8 +96,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 this.rateResponse.IsSuccess = true;
                 this.rateResponse.Rates = this.lstRate;
 
-                var logMsg = JsonSerializationHelper.SerializeObject(this.lstRate);
-                logHelper.CarrierApiLogMessage(logMsg);
+                logHelper.CarrierApiLogMessage(JsonSerializationHelper.SerializeObject(this.lstRate));
 
                 if (rateReply.output.alerts != null)
                 {

@@ -114,8 +114,7 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                 }
 
                 logHelper.CarrierApiLogMessage("---------Endicia Rate API packages accumulate rates----------------");
-                string responsejson = Newtonsoft.Json.JsonConvert.SerializeObject(rateResponse.Rates, Newtonsoft.Json.Formatting.Indented);
-                logHelper.CarrierApiLogMessage(responsejson);
+                logHelper.CarrierApiLogMessage(Newtonsoft.Json.JsonConvert.SerializeObject(rateResponse.Rates, Newtonsoft.Json.Formatting.Indented));
 
             }
             catch(Exception ex)
@@ -250,8 +249,7 @@ namespace EvlaVia.CarrierApi.Endicia.V1
                 rateResponseModel.IsSuccess = true;
                 rateResponseModel.Rates = lstRate;
                 logHelper.CarrierApiLogMessage("---------Endicia Rate API package rates----------------");
-                string rtnjson = Newtonsoft.Json.JsonConvert.SerializeObject(lstRate, Newtonsoft.Json.Formatting.Indented);
-                logHelper.CarrierApiLogMessage(rtnjson);
+                logHelper.CarrierApiLogMessage(Newtonsoft.Json.JsonConvert.SerializeObject(lstRate, Newtonsoft.Json.Formatting.Indented));
             }
             catch (Exception ex)
             {

@@ -80,8 +80,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                     ++num;
                 }
                 this.logHelper.CarrierApiLogMessage("---------USPS International Rate API packages accumulate rates----------------");
-                string json = JsonConvert.SerializeObject(this.rateResponse.Rates, Formatting.Indented);
-                this.logHelper.CarrierApiLogMessage(json);
+                this.logHelper.CarrierApiLogMessage(JsonConvert.SerializeObject(this.rateResponse.Rates, Formatting.Indented));
             }
             catch (Exception ex)
             {
@@ -226,8 +225,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 rateResponse.IsSuccess = true;
                 rateResponse.Rates = rates;
                 logHelper.CarrierApiLogMessage("---------USPS International Rate API package rates: " + rateRequest.priceType + "----------------");
-                string ratesJson = JsonConvert.SerializeObject(rates, Formatting.Indented);
-                logHelper.CarrierApiLogMessage(ratesJson);
+                logHelper.CarrierApiLogMessage(JsonConvert.SerializeObject(rates, Formatting.Indented));
             }
             catch (Exception ex)
             {

@@ -69,8 +69,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 }
 
                 logHelper.CarrierApiLogMessage($"---------USPS Rate API packages accumulate rates----------------");
-                var packageRatesJson = JsonConvert.SerializeObject(rateResponse.Rates, Formatting.Indented);
-                logHelper.CarrierApiLogMessage(packageRatesJson);
+                logHelper.CarrierApiLogMessage(JsonConvert.SerializeObject(rateResponse.Rates, Formatting.Indented));
             }
             catch (Exception ex)
             {
@@ -215,8 +214,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 rateResponse.IsSuccess = true;
                 rateResponse.Rates = packageRates;
                 logHelper.CarrierApiLogMessage($"---------USPS Rate API package rates: {request.priceType}----------------");
-                string packageRatesJson = JsonConvert.SerializeObject(packageRates, Formatting.Indented);
-                logHelper.CarrierApiLogMessage(packageRatesJson);
+                logHelper.CarrierApiLogMessage(JsonConvert.SerializeObject(packageRates, Formatting.Indented));
             }
             catch (Exception ex)
             {

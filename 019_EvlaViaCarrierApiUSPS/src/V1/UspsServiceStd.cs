@@ -55,8 +55,7 @@ namespace EvlaVia.CarrierApi.USPS.V1
                 }
 
                 logHelper.CarrierApiLogMessage("---------USPS ServiceEstimate API Response----------------");
-                string jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(estimates, Newtonsoft.Json.Formatting.Indented);
-                logHelper.CarrierApiLogMessage(jsonString);
+                logHelper.CarrierApiLogMessage(Newtonsoft.Json.JsonConvert.SerializeObject(estimates, Newtonsoft.Json.Formatting.Indented));
             }
             catch (Exception ex)
             {
