@@ -1,3 +1,0 @@
-namespace EvlaVia.Configuration.Entities.SQLite
-{
-}
