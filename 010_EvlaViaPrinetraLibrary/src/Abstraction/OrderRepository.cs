@@ -36,7 +36,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
                 order.ERPEntities.Add(new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                 {
                     EntityName = "OrderHeader",
-                    EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pOeHdr)
+                    EntityObject = DynamicEntityHelper.CreateEntityDapper(pOeHdr)
                 });
 
                 #endregion
@@ -173,7 +173,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
                     var pInvMastEntity = new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                     {
                         EntityName = "InvMaster",
-                        EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pItem)
+                        EntityObject = DynamicEntityHelper.CreateEntityDapper(pItem)
                     };
 
                     detail.ERPEntities.Add(pInvMastEntity);
@@ -203,7 +203,7 @@ namespace EvlaVia.Prinetra.Library.Abstraction
                 EvlaViaEntity ocEntity = new EvlaViaEntity(EvlaVia.Common.Enums.EvlaViaEntityType.ERP)
                 {
                     EntityName = "HeaderLine",
-                    EntityObject = DynamicEntityHelper.CreateEntityDapper((dynamic)pOeLine)
+                    EntityObject = DynamicEntityHelper.CreateEntityDapper(pOeLine)
                 };
 
                 detail.ERPEntities.Add(ocEntity);
