@@ -39,9 +39,7 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
 
                 var url = "/auth/v4/accesstoken";
 
-                var url_ = _BaseUrl + url;
-
-                HttpResponseMessage responseMessage = client.PostAsync(url_, formContent).Result;
+                HttpResponseMessage responseMessage = client.PostAsync(_BaseUrl + url, formContent).Result;
 
                 response = responseMessage.Content.ReadAsStringAsync().Result;
 

@@ -55,8 +55,7 @@ namespace EvlaVia.CarrierApi.UPS.V1
                 }
                 foreach (Response.Rate.RatedShipment ratedShipment in upsResponse.RateResponse.RatedShipment)
                 {
-                    int _upsCode = Convert.ToInt32(ratedShipment.Service.Code);
-                    string _upsService = ServiceCodeNumber(_upsCode);
+                    string _upsService = ServiceCodeNumber(Convert.ToInt32(ratedShipment.Service.Code));
                     RateModel _RateModel = new RateModel();
                     _RateModel.ServiceCode = ratedShipment.Service.Code;
                     _RateModel.Service = _upsService;
