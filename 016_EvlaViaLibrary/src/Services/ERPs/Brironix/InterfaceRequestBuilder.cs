@@ -428,8 +428,8 @@ namespace EvlaVia.Library.Services.ERPs.Brironix
             {
                 ppackList.Sort(delegate (FreightInfoRequestDataSet.PhantomPackRow x, FreightInfoRequestDataSet.PhantomPackRow y)
                 {
-                    string xcaseNbr = Convert.ToString((object)x["CaseNumber"]);
-                    string ycaseNbr = Convert.ToString((object)y["CaseNumber"]);
+                    string xcaseNbr = Convert.ToString(x["CaseNumber"]);
+                    string ycaseNbr = Convert.ToString(y["CaseNumber"]);
 
                     int a = Convert.ToInt32(xcaseNbr.Substring(xcaseNbr.IndexOf('-') + 1));
                     int b = Convert.ToInt32(ycaseNbr.Substring(ycaseNbr.IndexOf('-') + 1));

@@ -37,7 +37,7 @@ namespace EvlaVia.Library.Transformers.Outbound.FedEx_EU
             {
                 if (!string.IsNullOrWhiteSpace(parcel.IsCodStr))
                 {
-                    parcel.IsCod = parcel.IsCodStr.Trim().ToLower() == "y" ? (bool)true : (bool)false;
+                    parcel.IsCod = parcel.IsCodStr.Trim().ToLower() == "y" ? true : false;
                 }
 
                 if (parcel.DvAmount != null)
