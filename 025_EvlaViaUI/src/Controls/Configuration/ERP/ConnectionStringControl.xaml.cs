@@ -227,7 +227,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 if (!IsConnectionSuccessful(serverName, username, password, databaseName, isWindowsAuthenticated, false))
                     return;
 
-                if ((bool)isAlternativeDataSource)
+                if (isAlternativeDataSource)
                 {
                     this.Dispatcher.Invoke(() =>
                     {

@@ -441,7 +441,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 spGetAPIAccessToken.IsEnabled = true;
                 if (res.result == "success")
                 {
-                    string url = (string)res.LassoRedirectURL + "?client_id=" + client_Id + "&redirect_uri=" + redirect_url +
+                    string url = res.LassoRedirectURL + "?client_id=" + client_Id + "&redirect_uri=" + redirect_url +
                                       "&response_type=code&scope=read&type=" + res.type;
                     LogHelper.LogMessage("URL=" + url, "", "btnGetAccessToken_MouseDown");
                     this.browserWindow = new WebView2Window();

@@ -110,7 +110,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.USPS
             if (!Config.IsConfigurationAccess)
             {
                 var passwordProtectionWindow = new PasswordProtectionWindow("CustomerCofig");
-                if (!((bool)passwordProtectionWindow.ShowDialog().Value))
+                if (!passwordProtectionWindow.ShowDialog().Value)
                     return;
             }
 
