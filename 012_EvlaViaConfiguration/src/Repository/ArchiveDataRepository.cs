@@ -49,8 +49,8 @@ namespace EvlaVia.Configuration.Repository
 
                 if (diffInMonth > MonthDiffNeeded)
                 {
-                    int occurance = diffInMonth - MonthDiffNeeded;
-                    DoArchive(startingDate.Value, endDate.Value, occurance);
+                    int occurrences = diffInMonth - MonthDiffNeeded;
+                    DoArchive(startingDate.Value, endDate.Value, occurrences);
                 }
             }
             catch (Exception ex)
