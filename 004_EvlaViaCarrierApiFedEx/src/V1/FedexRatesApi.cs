@@ -69,7 +69,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 httpClient.Authorization = HttpClientAuthorization.Jwt;
                 httpClient.AuthToken = this._AccessToken;
                 CarrierApiThrottle.WaitForSlot("FEDEX");
-                var serviceResponse = httpClient.PostJson2(this._BaseUrl, this.method, rateRequest);
+                var serviceResponse = httpClient.PostJson(this._BaseUrl, this.method, rateRequest);
                 if (!serviceResponse.IsSucceeded)
                 {
                     this.rateResponse.Message = serviceResponse.Message.ToString();

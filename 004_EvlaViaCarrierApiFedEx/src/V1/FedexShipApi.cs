@@ -112,7 +112,7 @@ namespace EvlaVia.CarrierApi.FedEx.V1
                 };
 
                 CarrierApiThrottle.WaitForSlot("FEDEX");
-                ServiceResponse.ServiceResponse apiResponse = apiService.PostJson2(_BaseUrl, method, request);
+                ServiceResponse.ServiceResponse apiResponse = apiService.PostJson(_BaseUrl, method, request);
 
                 if (!apiResponse.IsSucceeded)
                 {

@@ -39,11 +39,6 @@ namespace EvlaVia.Common.Helpers.Http
             return PostJson(baseUrl, path, (object)request);
         }
 
-        public ServiceResponse PostJson2(string baseUrl, string path, object request)
-        {
-            return PostJson(baseUrl, path, request);
-        }
-
         public ServiceResponse Delete<TRequest>(string baseUrl, string path, TRequest request)
         {
             return Send(HttpMethod.Delete, baseUrl, path, request == null ? null : JsonContent(request));
