@@ -93,9 +93,9 @@ namespace EvlaVia.SLC.Library.Helpers
 
                 using (var dbContext = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
                 {
-                    var result1 = dbContext.SLCSettings.Select(tst => tst).Where(p => p.Key == fieldName || p.Key.StartsWith(fieldName + "#")).ToList()
+                    var fieldSettings = dbContext.SLCSettings.Select(tst => tst).Where(p => p.Key == fieldName || p.Key.StartsWith(fieldName + "#")).ToList()
                         .OrderBy(p => p.Key.Length).ThenBy(p => p.Key, StringComparer.Ordinal).ToList();
-                    foreach (var item in result1)
+                    foreach (var item in fieldSettings)
                     {
                         result += string.IsNullOrWhiteSpace(item.Value) ? "" : item.Value;
                     }

@@ -39,19 +39,19 @@ namespace EvlaVia.Syspro.Library.Repository {
 					order.SalesOrder = mdnMaster.SalesOrder;
 				}
 
-				string sql1 = "select * from SorMaster where SalesOrder = @salesOrder";
-				sorMaster = db.Query<dynamic>(sql1, new { salesOrder = order.SalesOrder }).FirstOrDefault();
+				string sorMasterSql = "select * from SorMaster where SalesOrder = @salesOrder";
+				sorMaster = db.Query<dynamic>(sorMasterSql, new { salesOrder = order.SalesOrder }).FirstOrDefault();
 				if (sorMaster == null)
 				{
 					LogHelper.LogMessage("SorMaster record is not found for SalesOrder : " + order.SalesOrder);
 					return null;
 				}
 
-				string sql2 = "select * from ArCustomer where Customer = @customer";
-				arCustomer = db.Query<dynamic>(sql2, new { customer = Utils.Replace(sorMaster.Customer) }).FirstOrDefault();
+				string arCustomerSql = "select * from ArCustomer where Customer = @customer";
+				arCustomer = db.Query<dynamic>(arCustomerSql, new { customer = Utils.Replace(sorMaster.Customer) }).FirstOrDefault();
 				if (arCustomer != null && isUtilizeMasterAccount && !string.IsNullOrWhiteSpace(arCustomer.MasterAccount))
 				{
-					dynamic masterCustomer = db.Query<dynamic>(sql2, new { customer = arCustomer.MasterAccount }).FirstOrDefault();
+					dynamic masterCustomer = db.Query<dynamic>(arCustomerSql, new { customer = arCustomer.MasterAccount }).FirstOrDefault();
 					if (masterCustomer != null)
 					{
 						arCustomer.Name = masterCustomer.Name;
