@@ -20,7 +20,7 @@ namespace EvlaVia.Library.Shippers.LTL
             Units = Config.Carrier.LTL.International.ScheduleBGoods.Units;
             UOM = Config.Carrier.LTL.International.ScheduleBGoods.UOM;
 
-            isCommericialInvoice = Config.Carrier.LTL.International.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = Config.Carrier.LTL.International.CommercialInvoice.IsCreateCommercialInvoice;
 
             goodsQualifyForNaftaIfConfig = Config.Carrier.LTL.International.NAFTA.GoodsQualifyForNAFTAIf;
         }

@@ -11,7 +11,7 @@ namespace EvlaVia.Library.Transformers.Inbound
         protected ShipRequest shipRequest;
 
         protected string billDutiesTaxTo;
-        protected bool isCommericialInvoice;
+        protected bool isCommercialInvoice;
         protected bool isImporterSameAsShipTo;
         protected string termsOfSale;
         protected string currencyCode;
@@ -54,7 +54,7 @@ namespace EvlaVia.Library.Transformers.Inbound
 
         public virtual void SetCreateInvoice()
         {
-            shipRequest.InternationalDocumentation.IsCreateAnInvoice = isCommericialInvoice;
+            shipRequest.InternationalDocumentation.IsCreateAnInvoice = isCommercialInvoice;
         }
 
         internal abstract void InitializeConfigurationFields();

@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Transformers.Inbound
         protected string scheduleBNumberField;
         protected string grossWeightField;
         protected string grossWeightUOM;
-        protected bool isCommericialInvoice;
+        protected bool isCommercialInvoice;
         protected bool isPrintGoodsOnEEI;
         protected string goodsQualifyForNaftaIfConfig;
         protected string Units;

@@ -4,15 +4,15 @@ namespace EvlaVia.Library.Transformers.Inbound.Banyan
 {
 	public class BanyanGeneralTransformer : GeneralTransformer
 	{
-		private static EvlaVia.Configuration.Carrier.Banyan.GeneralSetup.GeneralSetupConfig kgGlobal => Config.Carrier.Banyan.GeneralSetup;
+		private static EvlaVia.Configuration.Carrier.Banyan.GeneralSetup.GeneralSetupConfig GeneralSetup => Config.Carrier.Banyan.GeneralSetup;
 		internal override void InitializeConfigurationFields()
 		{
 		}
 		internal override void CarrierSpecificTransformation()
 		{
-			if (!string.IsNullOrWhiteSpace(kgGlobal.APIOptions.BillingID))
+			if (!string.IsNullOrWhiteSpace(GeneralSetup.APIOptions.BillingID))
 			{
-				string billingId = Expressions.FormulaHelper.GetStringResult(kgGlobal.APIOptions.BillingID, shipRequest);
+				string billingId = Expressions.FormulaHelper.GetStringResult(GeneralSetup.APIOptions.BillingID, shipRequest);
 				if (billingId != string.Empty)
 				{
 					shipRequest.ShipmentInformation.GLCode = billingId;

@@ -5,19 +5,19 @@ namespace EvlaVia.Library.Transformers.Inbound.Banyan
 {
 	public class BanyanSpecialServicesTransformer : SpecialServicesTransfomer
 	{
-		private static EvlaVia.Configuration.Carrier.Banyan.SpecialServices.SpecialServiceConfig kgGlobal => Config.Carrier.Banyan.SpecialService;
+		private static EvlaVia.Configuration.Carrier.Banyan.SpecialServices.SpecialServiceConfig SpecialService => Config.Carrier.Banyan.SpecialService;
 		internal override void InitializeConfigurationFields()
 		{
-			string billRecipientExpn = kgGlobal.FreightPaymentTerms.BillRecipientIf;
+			string billRecipientExpn = SpecialService.FreightPaymentTerms.BillRecipientIf;
 			isBillRecipient = Expressions.FormulaHelper.GetBooleanResult(billRecipientExpn, shipRequest);
 
-			string billConsigneeExpn = kgGlobal.FreightPaymentTerms.BillConsigneeIf;
+			string billConsigneeExpn = SpecialService.FreightPaymentTerms.BillConsigneeIf;
 			isConsignee = Expressions.FormulaHelper.GetBooleanResult(billConsigneeExpn, shipRequest);
 
-			string billThirdPartyExpn = kgGlobal.FreightPaymentTerms.Bill3rdPartyIf;
+			string billThirdPartyExpn = SpecialService.FreightPaymentTerms.Bill3rdPartyIf;
 			isThirdParty = Expressions.FormulaHelper.GetBooleanResult(billThirdPartyExpn, shipRequest);
 
-			string isResidentialdelExpn = kgGlobal.DeliveryAccessorials2.ResidentialDeliveryIf;
+			string isResidentialdelExpn = SpecialService.DeliveryAccessorials2.ResidentialDeliveryIf;
 			isResidentialDelivery = Expressions.FormulaHelper.GetBooleanResult(isResidentialdelExpn, shipRequest);
 		}
 		internal override void PerformCarrierSpecificTransformation()

@@ -19,7 +19,7 @@ namespace EvlaVia.Library.Transformers.Inbound.DHL
             billDutiesTaxTo = FormulaHelper.GetStringResult(rule, shipRequest, isConvertToUpper: true);
 
             //2.2
-            isCommericialInvoice = CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = CommercialInvoice.IsCreateCommercialInvoice;
             isImporterSameAsShipTo = CommercialInvoice.IsImporterSameAsShipTo;
             termsOfSale = CommercialInvoice.TermsOfSale;
             currencyCode = CommercialInvoice.CurrencyCode;
@@ -117,7 +117,7 @@ namespace EvlaVia.Library.Transformers.Inbound.DHL
             // this is a dependancy - as designed, nafta for dhl effects what SetCreateInvoice() sets -
             // PerformCarrierspecificNaftaTransformation() if called after SetCreateInvoice() can cause nafta to be set to true when the its back in shipconfirm
             // related to SL-18602  
-            if (isCommericialInvoice)
+            if (isCommercialInvoice)
             {
                 shipRequest.InternationalDocumentation.IsCreateAnInvoiceStr = "C";
             }

@@ -7,31 +7,31 @@ namespace EvlaVia.Library.Transformers.Inbound.DHL
 {
 	public class DhlSpecialServicesTransformer : SpecialServicesTransfomer
 	{
-		private static EvlaVia.Configuration.Carrier.DHL.SpecialServices.SpecialServiceConfig kgGlobal => Config.Carrier.DHL.SpecialService;
+		private static EvlaVia.Configuration.Carrier.DHL.SpecialServices.SpecialServiceConfig SpecialService => Config.Carrier.DHL.SpecialService;
 		internal override void InitializeConfigurationFields()
 		{
-			string billRecipientExpn = kgGlobal.FreightPaymentTerms.BillRecipientIf;
+			string billRecipientExpn = SpecialService.FreightPaymentTerms.BillRecipientIf;
 			isBillRecipient = Expressions.FormulaHelper.GetBooleanResult(billRecipientExpn, shipRequest);
 
-			string billThirdPartyExpn = kgGlobal.FreightPaymentTerms.Bill3rdPartyIf;
+			string billThirdPartyExpn = SpecialService.FreightPaymentTerms.Bill3rdPartyIf;
 			isThirdParty = Expressions.FormulaHelper.GetBooleanResult(billThirdPartyExpn, shipRequest);
 
-			string billingAccountNoExpn = kgGlobal.FreightPaymentTerms.BillingAccount;
+			string billingAccountNoExpn = SpecialService.FreightPaymentTerms.BillingAccount;
 			billingAccount = Expressions.FormulaHelper.GetStringResult(billingAccountNoExpn, shipRequest);
 
-			string useAlternateInsurerIfExpn = kgGlobal.DeclaredValue.UseAlternateInsurerIf;
+			string useAlternateInsurerIfExpn = SpecialService.DeclaredValue.UseAlternateInsurerIf;
 			isUseAlternateInsurer = Expressions.FormulaHelper.GetBooleanResult(useAlternateInsurerIfExpn, shipRequest);
 
-			string insuredShipmentIfExpn = kgGlobal.DeclaredValue.InsureShipmentIf;
+			string insuredShipmentIfExpn = SpecialService.DeclaredValue.InsureShipmentIf;
 			isInsureShipment = Expressions.FormulaHelper.GetBooleanResult(insuredShipmentIfExpn, shipRequest);
 
-			string insuranceAmountExpn = kgGlobal.DeclaredValue.InsuranceAmount;
+			string insuranceAmountExpn = SpecialService.DeclaredValue.InsuranceAmount;
 			insuranceAmount = Expressions.FormulaHelper.GetNullableDoubleResult(insuranceAmountExpn, shipRequest);
 
-			string isResidentialdelExpn = kgGlobal.General.ResidentialDeliveryIf;
+			string isResidentialdelExpn = SpecialService.General.ResidentialDeliveryIf;
 			isResidentialDelivery = Expressions.FormulaHelper.GetBooleanResult(isResidentialdelExpn, shipRequest);
 
-			string isDeliConfirmSignExpn = kgGlobal.General.SignatureRequiredIf;
+			string isDeliConfirmSignExpn = SpecialService.General.SignatureRequiredIf;
 			isSignatureRequired = Expressions.FormulaHelper.GetBooleanResult(isDeliConfirmSignExpn, shipRequest);
 		}
 		internal override void PerformCarrierSpecificTransformation()
@@ -96,7 +96,7 @@ namespace EvlaVia.Library.Transformers.Inbound.DHL
 
 					// Set the rate if a fee is assigned to alternate insurer
 					double alternateFeePercent;
-					if (double.TryParse(kgGlobal.DeclaredValue.AlternateInsuranceFee, out alternateFeePercent))
+					if (double.TryParse(SpecialService.DeclaredValue.AlternateInsuranceFee, out alternateFeePercent))
 					{
 						package.AltDvCharge = package.AltDvAmount / 100 * alternateFeePercent;
 					}

@@ -9,7 +9,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Endicia
 
         internal override void InitializeConfigurationFields()
         {
-            isCommericialInvoice = USPS.International.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = USPS.International.CommercialInvoice.IsCreateCommercialInvoice;
         }
 
         internal override void PerformCarrierspecificNaftaTransformation()

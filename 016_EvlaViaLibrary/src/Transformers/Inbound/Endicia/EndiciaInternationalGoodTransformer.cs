@@ -10,7 +10,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Endicia
        
         internal override void InitializeConfigurationFields()
         {
-            isCommericialInvoice = USPS.International.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = USPS.International.CommercialInvoice.IsCreateCommercialInvoice;
            
 
         }

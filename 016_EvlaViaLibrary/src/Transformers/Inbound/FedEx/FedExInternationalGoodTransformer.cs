@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
             grossWeightField = Configuration.Config.Carrier.FedEx.InternationalDocuments.EEIGoods.GrossWeight;
             isPrintGoodsOnEEI = Configuration.Config.Carrier.FedEx.InternationalDocuments.EEIHeader1.IsPrintGoodsOnEEI;
             grossWeightUOM = Configuration.Config.Carrier.FedEx.InternationalDocuments.EEIGoods.GrossWeightUOM;
-            isCommericialInvoice = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.IsCreateCommercialInvoice;
             goodsQualifyForNaftaIfConfig = Configuration.Config.Carrier.FedEx.InternationalDocuments.NAFTA.GoodsQualifyForNAFTAIf;
         }
 

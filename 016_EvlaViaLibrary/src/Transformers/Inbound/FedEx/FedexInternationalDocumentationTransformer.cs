@@ -13,7 +13,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
         {
             string billToType = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.BillDutyTaxTo;
             billDutiesTaxTo = FormulaHelper.GetStringResult(billToType, shipRequest);
-            isCommericialInvoice = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.IsCreateCommercialInvoice;
 
             isImporterSameAsShipTo = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.IsImporterSameAsShipTo;
             termsOfSale = Configuration.Config.Carrier.FedEx.InternationalDocuments.CommercialInvoice.TermsOfSale;
@@ -190,7 +190,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
 
         public override void SetCreateInvoice()
         {
-            if (isCommericialInvoice)
+            if (isCommercialInvoice)
             {
                 shipRequest.InternationalDocumentation.IsCreateAnInvoiceStr = "True";
             }

@@ -9,7 +9,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Generic
         {
             var documents = Config.Carrier.Generic.International;
             billDutiesTaxTo = FormulaHelper.GetStringResult(documents.CommercialInvoice.BillDutyTaxTo, shipRequest);
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             isImporterSameAsShipTo = documents.CommercialInvoice.IsImporterSameAsShipTo;
             termsOfSale = documents.CommercialInvoice.TermsOfSale;
             currencyCode = FormulaHelper.GetStringResult(documents.CommercialInvoice.CurrencyCode, shipRequest);

@@ -12,7 +12,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Generic
             scheduleBNumberField = documents.ScheduleBGoods.ScheduleBNumber;
             grossWeightField = documents.ScheduleBGoods.GrossWeight;
             grossWeightUOM = documents.ScheduleBGoods.GrossWeightUOM;
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             goodsQualifyForNaftaIfConfig = documents.NAFTA.GoodsQualifyForNAFTAIf;
         }
 

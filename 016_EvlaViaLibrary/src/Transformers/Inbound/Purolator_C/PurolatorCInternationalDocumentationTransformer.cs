@@ -9,7 +9,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Purolator_C
         {
             var documents = Config.Carrier.Purolator.PurolatorC.InternationalDocuments;
             billDutiesTaxTo = FormulaHelper.GetStringResult(documents.CommercialInvoice.BillDutyTaxTo, shipRequest);
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             isImporterSameAsShipTo = documents.CommercialInvoice.IsImporterSameAsShipTo;
             termsOfSale = documents.CommercialInvoice.TermsOfSale;
             currencyCode = FormulaHelper.GetStringResult(documents.CommercialInvoice.CurrencyCode, shipRequest);

@@ -12,7 +12,7 @@ namespace EvlaVia.Library.Transformers.Inbound.Purolator_C
             scheduleBNumberField = documents.EEIGoods.ScheduleBNumber;
             grossWeightField = documents.EEIGoods.GrossWeight;
             grossWeightUOM = documents.EEIGoods.GrossWeightUOM;
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             goodsQualifyForNaftaIfConfig = documents.NAFTA.GoodsQualifyForNAFTAIf;
         }
 

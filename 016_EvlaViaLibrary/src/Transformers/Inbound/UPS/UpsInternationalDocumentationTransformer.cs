@@ -9,7 +9,7 @@ namespace EvlaVia.Library.Transformers.Inbound.UPS
         {
             var documents = Config.Carrier.UPS.InternationalDocuments;
             billDutiesTaxTo = FormulaHelper.GetStringResult(documents.CommercialInvoice.BillDutyTaxTo, shipRequest);
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             isImporterSameAsShipTo = documents.CommercialInvoice.IsImporterSameAsShipTo;
             termsOfSale = documents.CommercialInvoice.TermsOfSale;
             currencyCode = FormulaHelper.GetStringResult(documents.CommercialInvoice.CurrencyCode, shipRequest);

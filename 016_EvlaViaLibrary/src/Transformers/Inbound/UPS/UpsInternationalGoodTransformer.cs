@@ -12,7 +12,7 @@ namespace EvlaVia.Library.Transformers.Inbound.UPS
             scheduleBNumberField = documents.EEIGoods.ScheduleBNumber;
             grossWeightField = documents.EEIGoods.GrossWeight;
             grossWeightUOM = documents.EEIGoods.GrossWeightUOM;
-            isCommericialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
+            isCommercialInvoice = documents.CommercialInvoice.IsCreateCommercialInvoice;
             isPrintGoodsOnEEI = documents.EEIHeader1.IsPrintGoodsOnEEI;
             goodsQualifyForNaftaIfConfig = documents.NAFTA.GoodsQualifyForNAFTAIf;
         }
