@@ -278,8 +278,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                     presenter = GetVisualChild<DataGridCellsPresenter>(rowContainer);
                 }
 
-                DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
-                return cell;
+                return (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
             }
             return null;
         }

@@ -168,8 +168,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.Redwood
             var textBox = sender as TextBox;
             // Get the text that has been set in the text box, remove the selected text and put the new text in
             // the right position, without displaying it
-            var updatedText = textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.CaretIndex, input);
-            return updatedText;
+            return textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.CaretIndex, input);
         }
     }
 }

@@ -180,8 +180,7 @@ namespace EvlaVia.UI.Controls.Configuration.Carrier.SwanLeap
         public String GetText(object sender, string input)
         {
             TextBox textbox = sender as TextBox;
-            String text = textbox.Text.Remove(textbox.SelectionStart, textbox.SelectionLength).Insert(textbox.CaretIndex, input);
-            return text;
+            return textbox.Text.Remove(textbox.SelectionStart, textbox.SelectionLength).Insert(textbox.CaretIndex, input);
         }
 
         #endregion
