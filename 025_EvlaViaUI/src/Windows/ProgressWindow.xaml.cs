@@ -181,7 +181,7 @@ namespace EvlaVia.UI.Windows
                     this.Hide();
 
                     var carrierManager = new CarrierManager();
-                    carrierManager.InitliazeAndAutoStartCarriersApp();
+                    carrierManager.InitializeAndAutoStartCarriersApp();
 
                     if (Config.License.CustomerSetting.IsAuthenticationRequired)
                     {

@@ -18,13 +18,13 @@ namespace EvlaVia.UI.AppCode.Managers
             CarrierMatchesRepository matchRepo = new CarrierMatchesRepository();
             matchRepo.DeleteCarrierMatchForUnSupportedCarriers(AppUtility.GetSupportedCarriers());
             CreateDSNs();
-            InitliazeAndAutoStartCarriersApp();
+            InitializeAndAutoStartCarriersApp();
         }
         /// <summary>
         /// Initialize EvlaVia Carrier Application
         /// For autostartup and map intialization
         /// </summary>
-        public void InitliazeAndAutoStartCarriersApp()
+        public void InitializeAndAutoStartCarriersApp()
         {
             RunCarrierInit(InitializeUPSWS);
             RunCarrierInit(InitializeFedEx);

@@ -104,8 +104,8 @@ namespace EvlaVia.UI.Windows.RateShop
             var boxDimension = packages.LastOrDefault();
             if (boxDimension != null && model.RateShopPackageCollection != null)
             {
-                int num = model.RateShopPackageCollection.Count(p => p.IsInputControlEnabled);
-                if (num > 0)
+                int enabledRowCount = model.RateShopPackageCollection.Count(p => p.IsInputControlEnabled);
+                if (enabledRowCount > 0)
                 {
                     model.RateShopPackageCollection[0].Weight = "";
                     model.RateShopPackageCollection[0].Length = "";

@@ -65,7 +65,7 @@ namespace EvlaVia.UI.Windows.Workstation
         private AutoResetEvent cancelShipment = new AutoResetEvent(false);
         private ShipRequestRepository shipRequestRepository = new ShipRequestRepository();
         private ContextMenuStrip contextMenuStrip;
-        private NotifyIcon ni = new NotifyIcon();
+        private NotifyIcon notifyIcon = new NotifyIcon();
         private AutoShippingManager autoShippingManager = new AutoShippingManager();
         private System.Windows.Threading.Dispatcher dispatcherShipStation;
         #endregion
@@ -148,7 +148,7 @@ namespace EvlaVia.UI.Windows.Workstation
         {
             try
             {
-                RefreshFailedAutoShipmentsCountAndVisibilty();
+                RefreshFailedAutoShipmentsCountAndVisibility();
             }
             catch (Exception ex)
             {
@@ -538,7 +538,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 if (Config.ERP.EvlaViaCentral.GetConnectionString() == string.Empty) return;
                 if (Config.ERP.EvlaViaCentral.IsValidConnection() == false) return;
 
-                RefreshFailedAutoShipmentsCountAndVisibilty();
+                RefreshFailedAutoShipmentsCountAndVisibility();
                 HasFailedAutoShipCheckRun = true;
             }
             catch (Exception ex)
@@ -546,7 +546,7 @@ namespace EvlaVia.UI.Windows.Workstation
                 LogHelper.LogMessage(ex.ToString());
             }
         }
-        private void RefreshFailedAutoShipmentsCountAndVisibilty()
+        private void RefreshFailedAutoShipmentsCountAndVisibility()
         {
             FailedAutoShipRepository fr = new FailedAutoShipRepository();
             int count = fr.GetByStatus(AutoShipmentStatus.Failed.ToString());
@@ -1123,24 +1123,24 @@ namespace EvlaVia.UI.Windows.Workstation
                 if (contextMenuStrip == null)
                 {
                     System.IO.Stream iconStream = System.Windows.Application.GetResourceStream(new Uri("pack://application:,,,/EvlaVia.UI;component/Images/EvlaVia.ico"))?.Stream;
-                    ni.Icon = new System.Drawing.Icon(iconStream);
+                    notifyIcon.Icon = new System.Drawing.Icon(iconStream);
                     contextMenuStrip = new ContextMenuStrip();
-                    contextMenuStrip.Items.Add("Open", null, new EventHandler(MenuItem1_Click));
+                    contextMenuStrip.Items.Add("Open", null, new EventHandler(OpenMenuItem_Click));
                     contextMenuStrip.Items.Add("Exit", null, new EventHandler(Exit_Click));
-                    ni.ContextMenuStrip = contextMenuStrip;
-                    ni.DoubleClick += new EventHandler((object sender1, EventArgs args) =>
+                    notifyIcon.ContextMenuStrip = contextMenuStrip;
+                    notifyIcon.DoubleClick += new EventHandler((object sender1, EventArgs args) =>
                     {
                         this.Show();
                         this.WindowState = WindowState.Normal;
                     });
                 }
-                ni.Visible = true;
+                notifyIcon.Visible = true;
                 this.WindowState = WindowState.Minimized;
                 this.Hide();
             }
             else
             {
-                ni.Visible = false;
+                notifyIcon.Visible = false;
                 if (IsTransactionInProgress)
                 {
                     return;
@@ -1170,14 +1170,14 @@ namespace EvlaVia.UI.Windows.Workstation
                 System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
         }
-        private void MenuItem1_Click(object sender, System.EventArgs e)
+        private void OpenMenuItem_Click(object sender, System.EventArgs e)
         {
             this.Show();
             this.WindowState = WindowState.Normal;
         }
         private void Exit_Click(object sender, System.EventArgs e)
         {
-            ni.Visible = false;
+            notifyIcon.Visible = false;
             this.Close();
             System.Windows.Application.Current.Shutdown();
             System.Diagnostics.Process.GetCurrentProcess().Kill();

@@ -243,10 +243,10 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.PurolatorC
             var button = sender as Button;
             var item = button.DataContext as SpeeDeePortalLabelRowItem;
 
-            string[] temp = item.FilePath.Split('\\');
+            string[] pathParts = item.FilePath.Split('\\');
             var saveFileDialog = new SaveFileDialog
             {
-                FileName = temp[temp.Length - 1],
+                FileName = pathParts[pathParts.Length - 1],
                 DefaultExt = item.FilePath.EndsWith("pdf") ? ".pdf" : ".txt",
                 Filter = "All files (*.*)|*.*"
             };
