@@ -232,13 +232,13 @@ namespace EvlaVia.Library.Shippers.Banyan
                 case "SHP":
                 case "CB":
                     {
-                        loadRequest.BillTo.PayType = 1;
+                        loadRequest.BillTo.PayType = (int)PayTypes.Prepaid;
                         loadRequest.BillTo.UseDefaultBillTo = true;
                     }
                     break;
                 case "TP":
-                    loadRequest.BillTo.ShipType = 2;
-                    loadRequest.BillTo.PayType = 0;
+                    loadRequest.BillTo.ShipType = (int)ShipTypes.ThirdParty;
+                    loadRequest.BillTo.PayType = (int)PayTypes.Collect;
                     loadRequest.BillTo.UseDefaultBillTo = false;
                     loadRequest.BillTo.ContactInfo.Phone = shipRequest.ShipTo.Telephone;
 
@@ -260,8 +260,8 @@ namespace EvlaVia.Library.Shippers.Banyan
                     break;
 
                 case "REC":
-                    loadRequest.BillTo.ShipType = 1;
-                    loadRequest.BillTo.PayType = 0;
+                    loadRequest.BillTo.ShipType = (int)ShipTypes.Consignee;
+                    loadRequest.BillTo.PayType = (int)PayTypes.Collect;
                     loadRequest.BillTo.UseDefaultBillTo = false;
                     loadRequest.BillTo.Name = shipRequest.ShipTo.Company;
                     loadRequest.BillTo.AddressInfo.LocationName = shipRequest.ShipTo.Company;
