@@ -22,8 +22,7 @@ namespace EvlaVia.SLC.Library.Helpers
                 filePath = AppDomain.CurrentDomain.BaseDirectory + "\\AppData\\SQLScripts\\EODOld.sql";
             }
             
-            string text = File.ReadAllText(filePath);
-            return text;
+            return File.ReadAllText(filePath);
         }
 
         /// <summary>

@@ -129,8 +129,7 @@ namespace EvlaVia.SLC.Library.Repository.Internal
         private List<dynamic> GetPackageItems(string ShipmentId)
         {
             PackDetailRepositoryDapper repositoryPackDetailDapper = new PackDetailRepositoryDapper();
-            List<dynamic> lst = repositoryPackDetailDapper.LoadPackageItemsByshipmentId(ShipmentId);
-            return lst;
+            return repositoryPackDetailDapper.LoadPackageItemsByshipmentId(ShipmentId);
         }
 
         internal void InsertAll(List<SLCShipmentPackageContent> lstShipmentPackageContents)

@@ -23,8 +23,7 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
             decimal dispatchNoteLine = GetDispatchNoteLine(orderId, productClass);
             if (dispatchNoteLine == 0)
             {
-                decimal? num = 0;
-                return num;
+                return 0;
             }
             decimal? nMscChargeCost = (decimal?)chargeCost;
             SysproMdnDetail mdnDetail = new SysproMdnDetail();
@@ -238,8 +237,7 @@ namespace EvlaVia.Syspro.Library.Repository.Dispatch
             decimal dispatchNoteLine = GetDispatchNoteLineEOD(orderId);
             if (dispatchNoteLine == 0)
             {
-                decimal? num = 0;
-                return num;
+                return 0;
             }
 
             SysproMdnDetail mdnDetail = new SysproMdnDetail();
