@@ -15,11 +15,11 @@ namespace EvlaVia.UI.Controls.Shared
     /// </summary>
     public partial class DataInputControl : UserControl
     {
-        public DataInputControl(string paramter)
+        public DataInputControl(string parameter)
         {
             InitializeComponent();
-            this.tbMessage.Text = "Please Enter the value for " + paramter;
-            this.tbParamter.Text = paramter;
+            this.tbMessage.Text = "Please Enter the value for " + parameter;
+            this.tbParamter.Text = parameter;
         }
     }
 }

@@ -33,13 +33,13 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            List<string> paramters = RegExHelper.ExtractStringsBetweenStrings("#", "#", this.formulaText, "");
+            List<string> parameters = RegExHelper.ExtractStringsBetweenStrings("#", "#", this.formulaText, "");
 
 
             int i = 1;
-            foreach (string paramter in paramters)
+            foreach (string parameter in parameters)
             {
-                DataInputControl dataInputControl = new DataInputControl(paramter);
+                DataInputControl dataInputControl = new DataInputControl(parameter);
                 if (i== 1)
                 {
                     dataInputControl.IsVisibleChanged += Control_IsVisibleChanged;                  
@@ -81,10 +81,10 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 string formulaSourceCode = this.formulaSourceCode;
                 foreach (Control ctl in this.containerParamters.Children)
                 {
-                    string paramter = (ctl.FindName("tbParamter") as TextBlock).Text;
+                    string parameter = (ctl.FindName("tbParamter") as TextBlock).Text;
                     string response = (ctl.FindName("txtResponse") as TextBox).Text;
 
-                    formulaSourceCode = formulaSourceCode.Replace(paramter, response);
+                    formulaSourceCode = formulaSourceCode.Replace(parameter, response);
                 }
 
                 FormulaTestResult formulaTestResult;

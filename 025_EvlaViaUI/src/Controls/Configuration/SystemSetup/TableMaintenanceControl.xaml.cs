@@ -26,7 +26,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
 
         Image img = new Image();
         private CountryCodeViewModel model = new CountryCodeViewModel(-1);
-        private ObservableCollection<FormulaCategoryModel> lstForumulaCategories = new ObservableCollection<FormulaCategoryModel>();
+        private ObservableCollection<FormulaCategoryModel> lstFormulaCategories = new ObservableCollection<FormulaCategoryModel>();
 
         #endregion Properties
 
@@ -104,7 +104,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
                 return;
 
             SaveCountryCodes();
-            SavCurrencies();
+            SaveCurrencies();
 
             Config.SystemSetup.CurrencyConfiguration.BaseCurrency = cmbBaseCurrency.Text;
             Config.SystemSetup.CurrencyConfiguration.UPSShipmentCurrency = cmbUPSCurrencyCode.Text;
@@ -120,7 +120,7 @@ namespace EvlaVia.UI.Controls.Configuration.SystemSetup
             erpCountryCodeRepository.InsertCountryCodes(model.ERPCountryCodes.Where(p => p.CountryCode_Id != -1 && !p.IsEvlavia).ToList());
         }
 
-        private void SavCurrencies()
+        private void SaveCurrencies()
         {
             CurrencyRepository currencyRepository = new CurrencyRepository();
             currencyRepository.UpdateAll(model.Currency.Where(p => p.ERPCurrency != null && !p.IsEmptyRow).ToList());

@@ -42,7 +42,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         private EvlaVia.Configuration.Repository.EvlaViaResourceRepository evlaViaResourceRepository = new EvlaVia.Configuration.Repository.EvlaViaResourceRepository();
         private List<EvlaVia.Configuration.Models.EvlaViaResourceMappingModel> lstEvlaViaResourceMapping = new List<EvlaVia.Configuration.Models.EvlaViaResourceMappingModel>();
         private int documentId = 0;
-        private bool isInitiaze;
+        private bool isInitialized;
         private string currentTab = SLCDocumentType.PACKINGSLIP.ToString();
         private PackingSlipReporter packingSlipReport = new PackingSlipReporter();
         EvlaVia.Configuration.Repository.FormulaRepository formulaRepository = new EvlaVia.Configuration.Repository.FormulaRepository();
@@ -52,7 +52,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
         public DocumentsControl()
         {
             InitializeComponent();
-            isInitiaze = true;
+            isInitialized = true;
         }
 
         #region "Events"
@@ -915,7 +915,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 
         private void rdbtnType_Checked(object sender, RoutedEventArgs e)
         {
-            if (!this.isInitiaze)
+            if (!this.isInitialized)
             {
                 return;
             }

@@ -16,17 +16,17 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
     /// </summary>
     public partial class ParameterControl : UserControl
     {
-        public ParameterControl(ReportParameter paramter, SLCE.DocumentParameter documentParemeter)
+        public ParameterControl(ReportParameter parameter, SLCE.DocumentParameter documentParameter)
         {
             InitializeComponent();
-            tbParameter.Text = paramter.Name;
-            tbParameterValue.Text = Convert.ToString(paramter.Value);
-            if (documentParemeter != null)
+            tbParameter.Text = parameter.Name;
+            tbParameterValue.Text = Convert.ToString(parameter.Value);
+            if (documentParameter != null)
             {
                 
-                tbId.Text = documentParemeter.Id.ToString();
-                tbParameterValue.Text = documentParemeter.ParameterValue;
-                cmbParameter.Text = documentParemeter.MappedFieldName;
+                tbId.Text = documentParameter.Id.ToString();
+                tbParameterValue.Text = documentParameter.ParameterValue;
+                cmbParameter.Text = documentParameter.MappedFieldName;
             }
         }
     }

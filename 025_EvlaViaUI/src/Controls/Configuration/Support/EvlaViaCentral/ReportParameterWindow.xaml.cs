@@ -21,7 +21,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 	public partial class ReportParameterWindow : Window
 	{
 		private int customerReportingId = 0;
-		private List<ReportParameter> ReportParamters = new List<ReportParameter>();
+		private List<ReportParameter> ReportParameters = new List<ReportParameter>();
 		private List<DocumentParameter> lstDocumentParameters = new List<DocumentParameter>();
 		private List<ReportDataSource> lstReportDataSources = new List<ReportDataSource>();
 		private DocumentParameterRepository documentParameterRepository = new DocumentParameterRepository();
@@ -32,7 +32,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 		{
 			InitializeComponent();
 
-			ReportParamters = lstParameters;
+			ReportParameters = lstParameters;
 			SubReports = lstSubReports;
 			this.customerReportingId = customerReportingId;
 		}
@@ -164,7 +164,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 			lstDocumentParameters = documentParameterRepository.GetByDocumentId(customerReportingId);
 
 			int i = 1;
-			foreach (var parm in ReportParamters)
+			foreach (var parm in ReportParameters)
 			{
 				var dp = lstDocumentParameters.FirstOrDefault(p => p.ParameterName == parm.Name);
 
@@ -260,7 +260,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
 			System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
 			int i = 1;
-			foreach (var parm in ReportParamters)
+			foreach (var parm in ReportParameters)
 			{
 				if (i > 5)
 					break;
