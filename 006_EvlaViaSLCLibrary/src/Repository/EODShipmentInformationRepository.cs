@@ -283,11 +283,11 @@ namespace EvlaVia.SLC.Library.Repository
                                                                                      && shipmentInformation.Warehouse == wareHouse)
                                                                          .OrderByDescending(p => p.Id)
                                                                          .ToList();
-                return PopuplateChildren(eodShipmentInformations, entities);
+                return PopulateChildren(eodShipmentInformations, entities);
             }
         }
 
-        private List<SLCShipmentInformation> PopuplateChildren(List<EODShipmentInformation> lstEODShipmentInformation, SLCEntities entities)
+        private List<SLCShipmentInformation> PopulateChildren(List<EODShipmentInformation> lstEODShipmentInformation, SLCEntities entities)
         {
             foreach (var eodShipmentInformation in lstEODShipmentInformation)
             {
@@ -501,7 +501,7 @@ namespace EvlaVia.SLC.Library.Repository
                                                                                      && shipmentInformation.Warehouse == wareHouse
                                                                                      && shipmentInformation.VoidIndicator != true)
                                                                          .ToList();
-                return PopuplateChildren(eodShipmentInformations, entities);
+                return PopulateChildren(eodShipmentInformations, entities);
             }
         }
 

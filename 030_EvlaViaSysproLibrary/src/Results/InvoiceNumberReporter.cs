@@ -26,7 +26,7 @@ namespace EvlaVia.Syspro.Library.Results
                 }
                 else //"DeliveryNote"
                 {
-                    DeliveryNoteInoiceNumbering(order);
+                    DeliveryNoteInvoiceNumbering(order);
                 }
 
             }
@@ -93,7 +93,7 @@ namespace EvlaVia.Syspro.Library.Results
 
 
         }
-        private void DeliveryNoteInoiceNumbering(Order order)
+        private void DeliveryNoteInvoiceNumbering(Order order)
         {
             var invoiceNumber = order.SYS_DeliveryNote;
 
