@@ -71,7 +71,7 @@ namespace EvlaVia.Prinetra.Library.Results
                 if (Config.ERP.Prinetra.Mode == PrinetraConfigMode.PickTicket)
                 {
                     clipperShipReturnRepository.InsertDetailLines(order, shipRequest, shipResult);
-                    picketTicketRepository.UpdateOrder(order, shipResult);
+                    pickTicketRepository.UpdateOrder(order, shipResult);
                 }
                 else // SO_TO Mode
                 {
@@ -83,7 +83,7 @@ namespace EvlaVia.Prinetra.Library.Results
         }
 
         private OrderNotesReporter orderNotesReporter = new OrderNotesReporter();
-        private PickTicketRepository picketTicketRepository = new PickTicketRepository();
+        private PickTicketRepository pickTicketRepository = new PickTicketRepository();
         private ClipperShipReturnRepository clipperShipReturnRepository = new ClipperShipReturnRepository();
         private TransferOrderRepository transferOrderRepository = new TransferOrderRepository();
         private ShipResult shipResult;
