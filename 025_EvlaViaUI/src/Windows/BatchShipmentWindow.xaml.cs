@@ -143,29 +143,29 @@ namespace EvlaVia.UI.Windows
 
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {            
-            int itemq;
-            if (!Int32.TryParse(txtQuantity.Text.Trim(), out itemq))
+            int quantity;
+            if (!Int32.TryParse(txtQuantity.Text.Trim(), out quantity))
             {
                 EvlaViaMessageBox.Show("Please enter valid quantity", "", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            double itemw;
-            if (!double.TryParse(txtWeight.Text.Trim(), out itemw))
+            double weight;
+            if (!double.TryParse(txtWeight.Text.Trim(), out weight))
             {
                 EvlaViaMessageBox.Show("Please enter valid weight", "", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
-            if (currentBoxCount + itemq > expectedBoxCount)
+            if (currentBoxCount + quantity > expectedBoxCount)
             {
                 EvlaViaMessageBox.Show("You may not add more boxes than the value you entered on the main screen", "EvlaVia Warning", MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            if (itemq > 0 && itemw > 0)
+            if (quantity > 0 && weight > 0)
             {
                 BatchItem item = new BatchItem();
-                item.Quantity = itemq;
-                item.Weight = itemw;
+                item.Quantity = quantity;
+                item.Weight = weight;
 
                 if (txtLength.Text.Trim() != string.Empty)
                 {
@@ -201,7 +201,7 @@ namespace EvlaVia.UI.Windows
                 shipRequest.BatchItems.Add(item);
                 dgBatches.Items.Refresh();
 
-                currentBoxCount = currentBoxCount + itemq;
+                currentBoxCount = currentBoxCount + quantity;
                 txtQuantity.Text = txtWeight.Text = txtLength.Text = txtWidth.Text = txtHeight.Text = string.Empty;
 
                 if (IsSytelinePackBatch)
@@ -243,7 +243,7 @@ namespace EvlaVia.UI.Windows
 
             var packageEntityName = (EvlaVia.Configuration.Config.ERP.Syteline.Version == EvlaVia.Common.Enums.SytelineVersions.Nine) ? "shipment_package_mst" : "shipment_package";
 
-            int i1 = 0;
+            int parcelIndex = 0;
             foreach (Order order in shipRequest.Orders)
             {
                 var packageEntities = order.ERPEntities.Where(p => p.EntityName == packageEntityName).ToList();
@@ -252,9 +252,9 @@ namespace EvlaVia.UI.Windows
                 {
                     foreach (EvlaViaEntity packEntity in packageEntities)
                     {
-                        shipRequest.Parcels[i1].ERPPackageId = Convert.ToString(packEntity.EntityObject["package_id"]);
-                        shipRequest.Parcels[i1].ERPShipmentId = Convert.ToString(packEntity.EntityObject["shipment_id"]);
-                        i1++;
+                        shipRequest.Parcels[parcelIndex].ERPPackageId = Convert.ToString(packEntity.EntityObject["package_id"]);
+                        shipRequest.Parcels[parcelIndex].ERPShipmentId = Convert.ToString(packEntity.EntityObject["shipment_id"]);
+                        parcelIndex++;
                     }
                 }
             }
