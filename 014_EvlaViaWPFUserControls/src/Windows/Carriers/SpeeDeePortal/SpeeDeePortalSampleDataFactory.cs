@@ -172,10 +172,10 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
         }
 
         // 26-byte cap. Bytes, not chars.
-        public static string CleanReference(string value) => CutToUtf8Bytes(CleanText(value, int.MaxValue), 26);
+        public static string CleanReference(string value) => CutToUtf8Bytes(CleanText(value, int.MaxValue), SpeeDeePortalShipmentInformationModel.ReferenceMaxLength);
 
         // 500-char cap.
-        public static string CleanDeliveryNotes(string value) => CleanText(value, 500);
+        public static string CleanDeliveryNotes(string value) => CleanText(value, SpeeDeePortalShipmentInformationModel.DeliveryNotesMaxLength);
 
         // Cut to a UTF-8 byte budget without splitting a multi-byte character.
         public static string CutToUtf8Bytes(string value, int maxBytes)

@@ -112,8 +112,8 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
         public ObservableCollection<string> WeightUnits { get; private set; }
         public ObservableCollection<string> DimensionUnits { get; private set; }
 
-        public int ReferenceMaxLength { get { return 26; } }
-        public int DeliveryNotesMaxLength { get { return 500; } }
+        public int ReferenceMaxLength { get { return SpeeDeePortalShipmentInformationModel.ReferenceMaxLength; } }
+        public int DeliveryNotesMaxLength { get { return SpeeDeePortalShipmentInformationModel.DeliveryNotesMaxLength; } }
         #endregion
 
         private void InitializeDefaults()
