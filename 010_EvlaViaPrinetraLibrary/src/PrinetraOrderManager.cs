@@ -19,13 +19,13 @@ namespace EvlaVia.Prinetra.Library
         {
             Order order; 
 
-            decimal pickTicketNuber;
-            if (!decimal.TryParse(orderId, out pickTicketNuber))
+            decimal pickTicketNumber;
+            if (!decimal.TryParse(orderId, out pickTicketNumber))
             {
                 return InvalidOrder("Number Entered is invalid.");
             }
 
-            order = orderRepositoryDapper.LoadByPickTicket(pickTicketNuber);
+            order = orderRepositoryDapper.LoadByPickTicket(pickTicketNumber);
 
             return ValidateOrder(order, parentOrder);
         }

@@ -14,15 +14,15 @@ namespace EvlaVia.P21Cloud.Library.API
         {
             Order order;
 
-            decimal pickTicketNuber;
-            if (!decimal.TryParse(orderId, out pickTicketNuber))
+            decimal pickTicketNumber;
+            if (!decimal.TryParse(orderId, out pickTicketNumber))
             {
                 return InvalidOrder("Number Entered is invalid.");
             }
 
             try
             {
-                order = orderRepository.LoadByPickTicket(pickTicketNuber);
+                order = orderRepository.LoadByPickTicket(pickTicketNumber);
                 
                 return ValidateOrder(order, parentOrder);
             }
