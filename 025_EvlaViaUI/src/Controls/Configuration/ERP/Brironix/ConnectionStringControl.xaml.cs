@@ -399,20 +399,20 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
         private bool IsConnectionSuccessful(string serverName, string userName, string password, string databaseName, bool isWindowsAuthenticated = true, bool IsTestConnection = true)
         {
             bool isSuccess = true;
-            string ssslConn = "";
+            string sqlConnectionString = "";
 
             if (isWindowsAuthenticated)
             {
-                ssslConn = string.Format("Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
+                sqlConnectionString = string.Format("Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
             }
             else
             {
-                ssslConn = string.Format("Server={0};uid={1};pwd={2};Initial Catalog={3}", serverName, userName, password, databaseName);
+                sqlConnectionString = string.Format("Server={0};uid={1};pwd={2};Initial Catalog={3}", serverName, userName, password, databaseName);
             }
 
             try
             {
-                using (SqlConnection _sqlConn = new SqlConnection(ssslConn))
+                using (SqlConnection _sqlConn = new SqlConnection(sqlConnectionString))
                 {
                     _sqlConn.Open();
                     _sqlConn.Close();
@@ -464,20 +464,20 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Brironix
                 return false;
             }
 
-            string ssslConn = "";
+            string sqlConnectionString = "";
 
             if (isWindowsAuthenticated)
             {
-                ssslConn = string.Format("Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
+                sqlConnectionString = string.Format("Server={0};Integrated Security=true;Initial Catalog={1}", serverName, databaseName);
             }
             else
             {
-                ssslConn = string.Format("Server={0};uid={1};pwd={2};Initial Catalog={3}", serverName, userName, password, databaseName);
+                sqlConnectionString = string.Format("Server={0};uid={1};pwd={2};Initial Catalog={3}", serverName, userName, password, databaseName);
             }
 
             try
             {
-                using (SqlConnection _sqlConn = new SqlConnection(ssslConn))
+                using (SqlConnection _sqlConn = new SqlConnection(sqlConnectionString))
                 {
                     _sqlConn.Open();
                     string query = "select * from site where site=@siteRef";
