@@ -21,32 +21,32 @@ namespace EvlaVia.Prinetra.Library.Repository.Transfer
         {
             Order order = new Order();
             order.ERPEntities = new List<EvlaViaEntity>();
-            dynamic orders;
+            dynamic transfer;
 
             using (System.Data.SqlClient.SqlConnection conAda = new System.Data.SqlClient.SqlConnection(Config.ERP.Prinetra.GetADONetConnectionString()))
             {
-                orders = conAda.Query<dynamic>("select * from transfer_hdr where transfer_no = @transferNo", new { transferNo }, commandType: CommandType.Text, buffered: true).FirstOrDefault();
-                if (orders == null)
+                transfer = conAda.Query<dynamic>("select * from transfer_hdr where transfer_no = @transferNo", new { transferNo }, commandType: CommandType.Text, buffered: true).FirstOrDefault();
+                if (transfer == null)
                     return null;
 
-                if ((orders.delete_flag != "N"))
+                if ((transfer.delete_flag != "N"))
                 {
                     order.IsAllowShipment = false;
                     order.LoadError = "Order is cancelled/deleted.";
                     return order;
                 }
-                if (((orders.complete_flag == "Y") && !Config.ERP.Prinetra.OrderOptions.OrderProcessing.ShipmentProcessing.IsAllowCompletedTransfersToShip))
+                if (((transfer.complete_flag == "Y") && !Config.ERP.Prinetra.OrderOptions.OrderProcessing.ShipmentProcessing.IsAllowCompletedTransfersToShip))
                 {
                     order.IsAllowShipment = false;
                     order.LoadError = "Order is completed already.";
                     return order;
                 }
-                var to_location_id = (decimal)orders.to_location_id;
+                var to_location_id = (decimal)transfer.to_location_id;
                 dynamic customer = conAda.Query<dynamic>("select * from [address] where id = @to_location_id", new { to_location_id }, commandType: CommandType.Text, buffered: true).FirstOrDefault();
                 this.PopulateCustomer(order, customer);
-                this.PopulateOrderDetails(conAda, order, orders);
-                this.PopulateOrder(conAda, order, orders);
-                this.PopulateSoldAddress(conAda, order, orders);
+                this.PopulateOrderDetails(conAda, order, transfer);
+                this.PopulateOrder(conAda, order, transfer);
+                this.PopulateSoldAddress(conAda, order, transfer);
             }
 
             return order;
