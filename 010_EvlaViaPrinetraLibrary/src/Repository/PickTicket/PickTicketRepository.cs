@@ -43,8 +43,8 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
                 string order_no = pickTicket.order_no;
 
-                dynamic Order = Dapper.SqlMapper.Query<dynamic>(connection, "select * from oe_hdr where order_no = @order_no", new { order_no }).FirstOrDefault();
-                decimal customer_id = Order.customer_id;
+                dynamic oeHeader = Dapper.SqlMapper.Query<dynamic>(connection, "select * from oe_hdr where order_no = @order_no", new { order_no }).FirstOrDefault();
+                decimal customer_id = oeHeader.customer_id;
 
                 dynamic dbCustomer = Dapper.SqlMapper.Query<dynamic>(connection, "select * from customer where customer_id = @customer_id", new { customer_id }).FirstOrDefault();
 
@@ -54,7 +54,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
                 PopulateOrderDetails(connection, evlaViaOrder, pickTicket);
 
-                PopulateOrder(connection, evlaViaOrder, pickTicket, Order);
+                PopulateOrder(connection, evlaViaOrder, pickTicket, oeHeader);
 
                 
 
@@ -62,7 +62,7 @@ namespace EvlaVia.Prinetra.Library.Repository.PickTicket
 
                 
                 //LOAD SOLD TO
-                PopulateSoldAddress(connection, evlaViaOrder, Order);
+                PopulateSoldAddress(connection, evlaViaOrder, oeHeader);
 
                 PopulateFreightCode(connection, evlaViaOrder);
 
