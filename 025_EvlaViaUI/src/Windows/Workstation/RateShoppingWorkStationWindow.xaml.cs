@@ -575,8 +575,7 @@ namespace EvlaVia.UI.Windows.Workstation
 
             if (col == 7 && (e.Key == Key.Return))
             {
-                var m = model.RateShopPackageCollection[row];
-                UpdateParcel(m);
+                UpdateParcel(model.RateShopPackageCollection[row]);
                 e.Handled = true;
 
                 imgRateShipment.IsEnabled = false;
