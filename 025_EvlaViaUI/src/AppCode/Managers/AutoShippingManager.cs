@@ -36,7 +36,7 @@ namespace EvlaVia.UI.AppCode.Managers
             new ThreadLocal<ShippingManager>();
 
         public System.Timers.Timer timer; // Timer for invoking work on interval
-        private BaseWorkstationWindow mainWindow;
+        private BaseWorkstationWindow workstationWindow;
         private AutoResetEvent cancelEvent;
         private bool isTimerForcefullyStopped;
         private CancellationTokenSource runCancellation;
@@ -89,7 +89,7 @@ namespace EvlaVia.UI.AppCode.Managers
                 return;
             }
 
-            mainWindow = window;
+            workstationWindow = window;
             cancelEvent = autoReset;
             CarrierRateLimitApplier.Apply();
 
@@ -211,11 +211,11 @@ namespace EvlaVia.UI.AppCode.Managers
                     }
                 }
 
-                if (mainWindow != null && passRan)
+                if (workstationWindow != null && passRan)
                 {
                     try
                     {
-                        mainWindow.LoadAutoShipmentSummary(false);
+                        workstationWindow.LoadAutoShipmentSummary(false);
                     }
                     catch (Exception ex)
                     {
@@ -253,7 +253,7 @@ namespace EvlaVia.UI.AppCode.Managers
             autoShipmentRepository.Insert(autoShipment);
 
             // Let the summary buttons render the pass that is about to run, not the last one.
-            mainWindow?.LoadAutoShipmentSummary(true);
+            workstationWindow?.LoadAutoShipmentSummary(true);
 
             using (var cancellation = new CancellationTokenSource())
             {
@@ -481,8 +481,8 @@ namespace EvlaVia.UI.AppCode.Managers
 
                 cancellationToken.ThrowIfCancellationRequested();
 
-                isShipped = shippingManager.Ship(shipRequest, cancelEvent, mainWindow,
-                    mainWindow?.Dispatcher);
+                isShipped = shippingManager.Ship(shipRequest, cancelEvent, workstationWindow,
+                    workstationWindow?.Dispatcher);
 
                 LogHelper.LogMessage(
                     $"ShipOrder() - orders [{orderIdList}] shipped: {isShipped}" +
@@ -587,7 +587,7 @@ namespace EvlaVia.UI.AppCode.Managers
         internal bool EvlaViaPackAutoShipping(ShipRequest shipRequest, List<string> lstOrderId, int autoShipmentId,
             BaseWorkstationWindow baseWorkstationWindow, Dispatcher dispatcher, AutoResetEvent autoReset)
         {
-            mainWindow = baseWorkstationWindow;
+            workstationWindow = baseWorkstationWindow;
             cancelEvent = autoReset;
 
             return ExecuteShipment(shipRequest, lstOrderId, autoShipmentId, false, CancellationToken.None);

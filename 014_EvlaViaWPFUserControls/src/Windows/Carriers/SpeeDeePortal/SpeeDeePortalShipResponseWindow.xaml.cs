@@ -72,11 +72,11 @@ namespace EvlaVia.WPF.UserControls.Windows.Carriers.SpeeDeePortal
         {
             // EvlaVia has not cancelled this order; the note names the order the user must find in SpeeDee.
             // A cancel that failed is different: the note says EvlaVia could not cancel it either.
-            string cause2 = cause == ActionNeededCause.CancelFailed
+            string causeText = cause == ActionNeededCause.CancelFailed
                 ? "but EvlaVia could not finish it and could not cancel it. "
                 : "but EvlaVia failed with an unexpected error before finishing. ";
             return "ACTION NEEDED: SpeeDee order " + orderId + " (ship request " + GetShipRequestId(shipRequest) + ", order "
-                + GetOrderNumber(shipRequest) + ") was created, " + cause2
+                + GetOrderNumber(shipRequest) + ") was created, " + causeText
                 + "EvlaVia has NOT recorded or cancelled this order. Check it in the SpeeDee portal ("
                 + portalUrl + "): void it there if it shouldn't ship, or print its label from there if it should.";
         }
