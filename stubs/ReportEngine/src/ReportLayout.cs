@@ -1,5 +1,5 @@
 // Stand-in for the report engines (ActiveReports, Crystal Reports, SQL Server Reporting Services), whose runtimes are not
-// served to this build: the members 009's ReportsHelper calls. It reads a layout's parameter and sub-report names where the
+// served to this build: the members EvlaVia.Helpers' ReportsHelper calls. It reads a layout's parameter and sub-report names where the
 // layout is XML (RDL, RDLX, RPX) and none from a binary one (Crystal's RPT). It runs no query: a document is one plain page
 // that names the layout and lists the parameter values, data sources and data rows it was given, written as a minimal PDF
 // where PDF is asked and as plain text otherwise.

@@ -7,7 +7,7 @@ using Xunit;
 namespace EvlaVia.Tests.Erp
 {
     /// <summary>
-    /// How SytelineOrderManager.LoadByOrderId (called by 016's OrderGetter for a Syteline licence) makes the order number
+    /// How SytelineOrderManager.LoadByOrderId (called by EvlaVia.Library's OrderGetter for a Syteline licence) makes the order number
     /// it looks up in the ERP database, which is SQL Server and not here; the step is private, so the test calls it by reflection.
     /// </summary>
     [Collection("Config")]

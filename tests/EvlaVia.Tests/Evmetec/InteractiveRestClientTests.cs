@@ -12,7 +12,7 @@ namespace EvlaVia.Tests.Evmetec
 {
     public class InteractiveRestClientTests
     {
-        // 010 InteractiveApiHelper.UpdateWindow, with the window P21CloudResultsReporter fills for a pick ticket.
+        // EvlaVia.Prinetra.Library's InteractiveApiHelper.UpdateWindow, with the window P21CloudResultsReporter fills for a pick ticket.
         private static void UpdateShippingWindow(string url, string user, string password, string pickTicketNo, params (string Tab, string Field, string Value, bool Append)[] changes)
         {
             var window = new InteractiveWindow { WindowName = "Shipping", TabName = "Shipment", KeyFieldName = "pick_ticket_no", KeyFieldValue = pickTicketNo };

@@ -43,7 +43,7 @@ namespace EvlaVia.Tests.Formulas
             new FormulaDocumentRepository().InsertAll(documents);
         }
 
-        // The start's compile step (App.Startup): the user's formulas and classes (011), then the Action formulas (023).
+        // The start's compile step (App.Startup): the user's formulas and classes (EvlaVia.Formulas.Core), then the Action formulas (EvlaVia.Expressions).
         private static void CompileAsAtStart()
         {
             new EvlaViaCompiler().CompileAndLoadAssembly(Config.FormulaList, Config.EvlaViaClassList);
@@ -76,7 +76,7 @@ namespace EvlaVia.Tests.Formulas
             Assert.Equal("SV-ACME", FormulaHelper.GetStringResult("formula.Ship Via Code", shipRequest, null));
         }
 
-        // A closing formula saved by the editor with the Action category UIClosing, compiled at start (023) beside the
+        // A closing formula saved by the editor with the Action category UIClosing, compiled at start (EvlaVia.Expressions) beside the
         // user's formulas, runs when the program exits.
         [Fact]
         public void AnActionFormulaSavedByTheEditorRunsAtProgramExitAndTheUsersFormulasStayLoaded()

@@ -17,7 +17,7 @@ using Xunit;
 namespace EvlaVia.Tests.Library
 {
     /// <summary>
-    /// The documents the program queues after a shipment (ResultsReporter.GenerateSLCDocuments), rendered by 009's ReportsHelper
+    /// The documents the program queues after a shipment (ResultsReporter.GenerateSLCDocuments), rendered by EvlaVia.Helpers' ReportsHelper
     /// through the report engine stand-in; EvlaViaDB is an SQLite file.
     /// </summary>
     [Collection("Config")]

@@ -21,7 +21,7 @@ using Xunit;
 namespace EvlaVia.Tests.UI
 {
     /// <summary>
-    /// 025's ShippingManager, which the workstation and the auto-shipper hand their requests to. It is internal, and EvlaVia.UI
+    /// EvlaVia.UI's ShippingManager, which the workstation and the auto-shipper hand their requests to. It is internal, and EvlaVia.UI
     /// can't name friends under Mono (its WPF assembly attributes don't load), so the test reaches it by reflection.
     /// </summary>
     [Collection("Config")]
@@ -93,7 +93,7 @@ namespace EvlaVia.Tests.UI
         }
 
         /// <summary>Ships pick ticket 5001 (or the one given) as AutoShippingManager.ExecuteShipment builds it (the boxes asked for,
-        /// the loaded order as the parent) through 025's ShippingManager, and saves the request's state as it does.</summary>
+        /// the loaded order as the parent) through EvlaVia.UI's ShippingManager, and saves the request's state as it does.</summary>
         internal static ShipRequest ShipPickTicket(int numberOfParcels, out bool isShipped, string pickTicketNo = "5001")
         {
             var orderManager = new OrderManager();

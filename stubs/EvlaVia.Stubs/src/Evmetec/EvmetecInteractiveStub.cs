@@ -1,5 +1,5 @@
 // Stand-in for the EVMETEC (P21Cloud) SOA and UI server, as far as the Interactive API V2 client
-// (033 InteractiveRestClient) uses it: token login, routing to a UI server, interactive sessions,
+// (EVMETEC.Clients' InteractiveRestClient) uses it: token login, routing to a UI server, interactive sessions,
 // and windows (open, select tab, change fields, read state, save, close). It keeps one user, the
 // saved records of each window and the open windows in memory. The first change on a newly opened
 // window retrieves the record whose field on that tab has the given value (as entering a key

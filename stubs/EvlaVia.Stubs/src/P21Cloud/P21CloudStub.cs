@@ -1,4 +1,4 @@
-// Stand-in for the P21Cloud (Prinetra cloud) REST API, as far as 010's P21CloudClient and P21CloudToken use it:
+// Stand-in for the P21Cloud (Prinetra cloud) REST API, as far as EvlaVia.Prinetra.Library's P21CloudClient and P21CloudToken use it:
 // the token calls (user/password headers, or a consumer key in a JSON body), the evmetec_view_* data views with
 // one "$filter=field eq value", the sales order, customer and part resources (GET, and PUT of an order with its
 // notes), and the transaction API, which keeps each posted transaction and answers with its summary.

@@ -1,4 +1,4 @@
-// Stand-in for the Syteline Cloud sign-on and IDO API, as far as 003's SytelineCloudHelper uses them: the OAuth2
+// Stand-in for the Syteline Cloud sign-on and IDO API, as far as EvlaVia.Syteline.Library's SytelineCloudHelper uses them: the OAuth2
 // password grant (Basic application id and secret) at /{environment}/as/token.oauth2, and the IDO requests
 // /{plant}/CSI/IDORequestService/ido/update/{IDO} (each change kept per IDO; an insert is answered with a new
 // ShipmentId or the values sent) and /ido/load/{IDO} (the items kept for that IDO). Reached through the app

@@ -124,7 +124,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
                 }
                 formula.Name = name;
                 formula.FormulaText = EditorText;
-                // The category as the builder lists it; a user's formula of an Action one is compiled by 023 (type Action), the others by 011.
+                // The category as the builder lists it; a user's formula of an Action one is compiled by EvlaVia.Expressions (type Action), the others by EvlaVia.Formulas.Core.
                 if (cmbCategory.SelectedItem is FormulaCategoryModel category)
                 {
                     formula.FormulaCategoryType = category.CategoryName;
