@@ -544,12 +544,7 @@ namespace EvlaVia.Common.Enums
 		Return = 2,
 		None = 7,
 		Custom = 8,
-		Datascope = 9,
-		Smp = 10,
-		Superv = 11,
-		Mfg = 12,
-		Mon = 13,
-		Orders = 14
+		Datascope = 9
 	}
 	public enum SysproVersions { Six = 0, Seven = 1, Seven_Minus = 2, Eight = 3 }
 	public enum SytelineConfigMode { CO, SRO, TRO, PickPackShip, BinTransfer, CSI, FullIntegration, BackendServiceAndFreightOnly, BackendServiceAndPickPackShipOnly, BackendServiceOnly, KineticOrder, Interface, ERP, Prophet_21, Parent }
