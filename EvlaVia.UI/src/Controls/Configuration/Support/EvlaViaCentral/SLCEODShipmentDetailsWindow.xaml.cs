@@ -30,11 +30,11 @@ namespace EvlaVia.UI.Controls.Configuration.Support.EvlaViaCentral
             if (eODShipmentInformation != null)
             {
                 lblPageTitle.Content = "Order ID " + eODShipmentInformation.ParentOrderId;
-            }
-            dgOrder.ItemsSource = this.LoadShipmentInformationVertical(eODShipmentInformation);
+                dgOrder.ItemsSource = this.LoadShipmentInformationVertical(eODShipmentInformation);
 
-            List<SLCShipmentByOrder> shipmentByOrdersList = shipmentByOrderRepository.LoadShipmentOrdersByShipmentInformationId(shipmentInformationId, eODShipmentInformation.ParentOrderId);
-            dgShipmentOrders.ItemsSource = shipmentByOrdersList;
+                List<SLCShipmentByOrder> shipmentByOrdersList = shipmentByOrderRepository.LoadShipmentOrdersByShipmentInformationId(shipmentInformationId, eODShipmentInformation.ParentOrderId);
+                dgShipmentOrders.ItemsSource = shipmentByOrdersList;
+            }
 
             List<SLCShipmentDetail> shipmentDetails = shipmentDetailRepository.LoadByShipmentInformationId(shipmentInformationId);
             dgOrderDetails.ItemsSource = shipmentDetails;
