@@ -68,6 +68,8 @@ namespace EvlaVia.UI.Controls.Configuration.Support.LogViewer
                     this.Dispatcher.Invoke(new Action(() =>
                     {
                         filter.FormulaName = txtFormulaName.Text;
+                        filter.FromDate = txtFrom.Text;
+                        filter.ToDate = txtTo.Text;
                         int noOfShipments;
                         if (txtNofShipments.Text != "" && Int32.TryParse(txtNofShipments.Text, out noOfShipments))
                         {
