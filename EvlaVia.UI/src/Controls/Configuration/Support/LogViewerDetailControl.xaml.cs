@@ -1034,10 +1034,16 @@ namespace EvlaVia.UI.Controls.Configuration.Support
             try
             {
                 var logViewerRepository = new LogViewerRepository();
+                var slcShipmentInformation = shipRequest.SLCShipmentInformation;
+                var orders = shipRequest.Orders;
+                var parcels = shipRequest.Parcels;
                 shipRequest.SLCShipmentInformation = null;
                 shipRequest.Orders = null;
                 shipRequest.Parcels = null;
                 var shipRequestJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(shipRequest);
+                shipRequest.SLCShipmentInformation = slcShipmentInformation;
+                shipRequest.Orders = orders;
+                shipRequest.Parcels = parcels;
                 var ordersJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetOrdersByShipRequestId(shipRequest.Id));
                 var erpEntitiesJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(logViewerRepository.LoadERPEntities(shipRequest.Id));
                 var shipInfoJsonString = EvlaVia.Helpers.Serialization.JsonSerializationHelper.SerializeExpandoObject(repository.GetShipmentInformationsByShipRequestId(shipRequest.Id));
