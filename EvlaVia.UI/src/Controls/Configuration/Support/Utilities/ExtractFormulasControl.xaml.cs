@@ -376,7 +376,8 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
 
         private void imgClassView_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            ClassViewerWindow viewer = new ClassViewerWindow((sender as System.Windows.Controls.Image).DataContext as EvlaViaClass);
+            EvlaViaClassModel item = (sender as System.Windows.Controls.Image).DataContext as EvlaViaClassModel;
+            ClassViewerWindow viewer = new ClassViewerWindow(new EvlaViaClass { Id = item.Id, ClassName = item.ClassName, SourceCode = item.SourceCode, Folder_Id = item.Folder_Id });
             viewer.Owner = System.Windows.Window.GetWindow(this);
             viewer.ShowDialog();
         }
