@@ -366,7 +366,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support.Utilities
                 loadingControl.IsAdornerVisible = false;
                 spResults.IsEnabled = true;
 
-                EvlaViaMessageBox.Show("Backup has been successfully extracted.");
+                EvlaViaMessageBox.Show(ea.Error == null ? "Backup has been successfully extracted." : ea.Error.Message);
             };
 
             loadingControl.IsAdornerVisible = true;
