@@ -659,7 +659,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
 
                 this.Dispatcher.Invoke(() =>
                 {
-                    (this.logViewerControl as LogViewerControl).PopulateLogViewer();
+                    (this.logViewerControl as LogViewerControl)?.PopulateLogViewer();
                     EvlaViaMessageBox.Show("Shipment has been successfully completed.", "Log Viewer - Release Shipment", MessageBoxButton.OK, MessageBoxImage.Information);
                     btnReleaseShipment.Visibility = btnCancelShipment.Visibility = Visibility.Hidden;
                     ShowHideVoidButton();
@@ -693,7 +693,7 @@ namespace EvlaVia.UI.Controls.Configuration.Support
                     ActionFormulaHelper.Execute(ActionFormulaType.PostCancel, shipRequest, shipResult);
                     this.Dispatcher.Invoke(() =>
                     {
-                        (this.logViewerControl as LogViewerControl).PopulateLogViewer();
+                        (this.logViewerControl as LogViewerControl)?.PopulateLogViewer();
                         EvlaViaMessageBox.Show("The shipment has been successfully canceled.", "Log Viewer - Canceled Shipment", MessageBoxButton.OK, MessageBoxImage.Information);
                         btnReleaseShipment.Visibility = btnCancelShipment.Visibility = Visibility.Hidden;
                         ShowHideVoidButton();
