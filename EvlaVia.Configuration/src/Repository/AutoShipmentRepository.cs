@@ -136,7 +136,7 @@ namespace EvlaVia.Configuration.Repository
                     query = query.Where(p =>
                       p.FormulaName.Contains(filters.FormulaName));
                 }
-                if (filters.NoOfShipments != 0)
+                if ((filters.NoOfShipments ?? 0) != 0)
                 {
                     query = query.Where(p =>
                       p.NoOfShipments == filters.NoOfShipments);
