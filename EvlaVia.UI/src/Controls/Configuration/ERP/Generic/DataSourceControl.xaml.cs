@@ -75,7 +75,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Generic
                 txtApiHost.Text = dataSource.ApiHost;
                 txtApiCompany.Text = dataSource.ApiCompany;
                 txtApiUserName.Text = dataSource.ApiUsername;
-                txtApiPassword.Text = dataSource.ApiPassword;
+                txtApiPassword.Text = DecryptIfNeeded(dataSource.ApiPassword);
                 txtApiKey.Text = dataSource.ApiKey;
 
                 txtFileDirectory.Text = dataSource.Server;
@@ -129,7 +129,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP.Generic
                         dataSource.ApiHost = txtApiHost.Text.Trim();
                         dataSource.ApiCompany = txtApiCompany.Text.Trim();
                         dataSource.ApiUsername = txtApiUserName.Text.Trim();
-                        dataSource.ApiPassword = txtApiPassword.Text;
+                        dataSource.ApiPassword = "enc_" + EncryptionHelper.Encrypt(txtApiPassword.Text);
                         dataSource.ApiKey = txtApiKey.Text.Trim();
                         break;
 
