@@ -97,9 +97,8 @@ namespace EvlaVia.UI.AppCode.Managers.Syspro
 
                         if (!ProcessFile(fileName))
                         {
-                            isProcessing = false;
                             LogHelper.LogMessage("DataScope: File processing failed.");
-                            return;
+                            continue;
                         }
 
                         //Shipping
