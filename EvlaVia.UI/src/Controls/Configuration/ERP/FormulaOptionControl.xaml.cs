@@ -95,6 +95,7 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             Config.ERP.FormulaOptions.FormulaOption.IsPostInboundTransformationScript = this.chkPostInboundTransformationScript.IsChecked.Value;
             Config.ERP.FormulaOptions.FormulaOption.IsPostOutboundTransformationScript = this.chkPostOutboundTransformationScript.IsChecked.Value;
             Config.ERP.FormulaOptions.FormulaOption.IsPostVoiderScript = this.chkPostVoiderScript.IsChecked.Value;
+            EvlaViaMessageBox.Show("Formula Option has saved successfully.");
         }
 
         private void Img_MouseDown(object sender, MouseButtonEventArgs e)
@@ -118,7 +119,6 @@ namespace EvlaVia.UI.Controls.Configuration.ERP
             }
 
             this.SaveSettings();
-            EvlaViaMessageBox.Show("Formula Option has saved successfully.");
         }
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
