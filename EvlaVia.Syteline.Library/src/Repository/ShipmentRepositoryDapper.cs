@@ -3,6 +3,7 @@ using EvlaVia.Syteline.Library.Models;
 using System;
 using Dapper;
 using EvlaVia.Syteline.Library.Helpers;
+using System.Data;
 using System.Data.SqlClient;
 using EvlaVia.Common.Enums;
 
@@ -13,6 +14,7 @@ namespace EvlaVia.Syteline.Library.Repository
     {
         Type sytelineTableVersion;
         Type sytelineColumnVersion;
+        decimal shipmentIdInserted;
 
         public ShipmentRepositoryDapper()
         {
@@ -23,34 +25,21 @@ namespace EvlaVia.Syteline.Library.Repository
         {
             using (var connection = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
-                var db = new EvlaVia.Entity.Dynamic.Database(connection);
+                var db = new EvlaVia.Entity.Dynamic.Database(new SessionKeepingConnection(connection));
                 if(Config.ERP.Syteline.Version == SytelineVersions.Nine)
                 {
                     SytelineHelper.SetSiteRef(connection);
                 }
 
                 db.Insert(shipment, sytelineTableVersion, sytelineColumnVersion);
+                // the identity this session inserted, not the table's last one, which other sessions move on
+                shipmentIdInserted = connection.ExecuteScalar<decimal>("select @@IDENTITY");
             }
         }
 
         internal decimal GetShipmentIdInserted()
         {
-            decimal result = 0;
-            var query = "";
-            if (Config.ERP.Syteline.Version == SytelineVersions.Nine)
-            {
-                query = "select Ident_Current('shipment_mst')";
-            }
-            else
-            {
-                query = "select Ident_Current('shipment')";
-            }
-
-            using (var db = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
-            {
-                result = db.ExecuteScalar<decimal>(query);
-            }
-            return result;
+            return shipmentIdInserted;
         }
 
         internal void UpdateCoShip(string orderId, decimal shipmentId)
@@ -134,5 +123,23 @@ namespace EvlaVia.Syteline.Library.Repository
                 db.Insert(coShip, sytelineTableVersion, sytelineColumnVersion);
             }
         }
+    }
+
+    // Lets Database use the connection without closing it, so the session that inserts can read back its identity
+    internal class SessionKeepingConnection : IDbConnection
+    {
+        private readonly IDbConnection connection;
+        public SessionKeepingConnection(IDbConnection connection) { this.connection = connection; }
+        public string ConnectionString { get => connection.ConnectionString; set => connection.ConnectionString = value; }
+        public int ConnectionTimeout => connection.ConnectionTimeout;
+        public string Database => connection.Database;
+        public ConnectionState State => connection.State;
+        public IDbTransaction BeginTransaction() => connection.BeginTransaction();
+        public IDbTransaction BeginTransaction(IsolationLevel il) => connection.BeginTransaction(il);
+        public void ChangeDatabase(string databaseName) => connection.ChangeDatabase(databaseName);
+        public IDbCommand CreateCommand() => connection.CreateCommand();
+        public void Open() => connection.Open();
+        public void Close() { }
+        public void Dispose() { }
     }
 }
