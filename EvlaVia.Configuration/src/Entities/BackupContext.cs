@@ -30,7 +30,7 @@ namespace EvlaVia.Configuration.Entities
             base.OnModelCreating(modelBuilder);
 
             modelBuilder.Entity<BackupData>()
-                .HasKey(e => e.Id)
+                .HasKey(e => new { e.Id, e.Backup_Id })
                 .Property(e => e.Id)
                 .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None);
         }

@@ -65,5 +65,25 @@ namespace EvlaVia.Tests.Configuration
                 Assert.Equal(@"string Logo() { return SLLib.GetBasePath() + ""\logo.png""; }", context.FormulaDocuments.Single().DocumentText);
             }
         }
+
+        [Fact]
+        public void TheBackupFileKeepsRowsOfTwoBackupsThatShareRowIds()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "evlavia-backup-" + System.Guid.NewGuid().ToString("N") + ".db3");
+            var contextType = typeof(BackupData).Assembly.GetType("EvlaVia.Configuration.Entities.BackupContext");
+            System.Func<System.Data.Entity.DbContext> open = () => (System.Data.Entity.DbContext)System.Activator.CreateInstance(contextType,
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { path }, null);
+            using (var context = open())
+            {
+                context.Set<BackupData>().Add(new BackupData { Id = 1, Backup_Id = 1, TableName = "Account", PrimaryKey = "1", FieldName = "AccountNumber", FieldValue = "A1" });
+                context.Set<BackupData>().Add(new BackupData { Id = 1, Backup_Id = 2, TableName = "Account", PrimaryKey = "1", FieldName = "AccountNumber", FieldValue = "B2" });
+                context.SaveChanges();
+            }
+
+            using (var context = open())
+            {
+                Assert.Equal(new[] { "A1", "B2" }, context.Set<BackupData>().OrderBy(p => p.Backup_Id).Select(p => p.FieldValue).ToArray());
+            }
+        }
     }
 }
