@@ -256,7 +256,7 @@ namespace EvlaVia.Configuration.Repository
 
                     foreach (var erpCountryCode in erpCountryCodes)
                     {
-                        if (existingRecords.Count(x => x.CountryName.ToLower().Trim() == erpCountryCode.CountryName.ToLower().Trim() && x.ERPCountryName == erpCountryCode.ERPCountryName && x.CountryISOCode.ToLower() == erpCountryCode.CountryISOCode) == 0)
+                        if (existingRecords.Count(x => x.CountryName.ToLower().Trim() == erpCountryCode.CountryName.ToLower().Trim() && x.ERPCountryName == erpCountryCode.ERPCountryName && x.CountryISOCode.ToLower() == erpCountryCode.CountryISOCode?.ToLower()) == 0)
                         {
                             erpCountryCode.PCId = null;
                             erpCountryCode.SiteId = null;

@@ -67,6 +67,28 @@ namespace EvlaVia.Tests.Configuration
         }
 
         [Fact]
+        public void AnEvlaViaCountryCodeAlreadyPresentIsNotRestoredAgain()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                context.CountryCodes.Add(new CountryCode { Id = 1, CountryCodeISO = "CA", CountryName = "Canada", IsEvlaViaCountry = true });
+                context.ERPCountryCodes.Add(new ERPCountryCode { CountryCode_Id = 1, CountryISOCode = "CA", CountryName = "Canada", ERPCountryName = "CANADA", IsEvlavia = true, PCId = 1 });
+                context.SaveChanges();
+            }
+            var backupData = new List<BackupData>();
+            void Row(string field, string value) => backupData.Add(new BackupData { TableName = "ERPCountryCode", PrimaryKey = "2", FieldName = field, FieldValue = value });
+            Row("Id", "2"); Row("CountryCode_Id", "1"); Row("CountryISOCode", "CA"); Row("CountryName", "Canada"); Row("ERPCountryName", "CANADA");
+
+            Assert.True(new BackupRestoreRepository().RestoreSqliteDB(ConnectionString.EvlaViaDB, backupData));
+
+            using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+            {
+                Assert.Equal(1, context.ERPCountryCodes.Count(p => p.CountryISOCode == "CA"));
+            }
+        }
+
+        [Fact]
         public void TheBackupFileKeepsRowsOfTwoBackupsThatShareRowIds()
         {
             var path = Path.Combine(Path.GetTempPath(), "evlavia-backup-" + System.Guid.NewGuid().ToString("N") + ".db3");
