@@ -23,7 +23,7 @@ namespace EvlaVia.Syspro.Library.Repository
             var dtControls = new System.Data.DataTable();
             try
             {
-                var query = "Select * from AdmFormControl WHERE FormType in ('ORD', 'ORDMDN', 'CUS','ARSSHP','STK')";
+                var query = "Select * from AdmFormControl WHERE FormType in ('ORD', 'MDN', 'CUS','ARSSHP','STK')";
 
                 dtControls = this.sqlClientHelper.GetDataTable(query);
 
