@@ -17,24 +17,21 @@ namespace EvlaVia.Syteline.Library.Repository
     {
         private Type sytelineTableVersion = SytelineHelper.GetSytelineTableVersion();
         private Type sytelineColumnVersion = SytelineHelper.GetSytelineColumnVersion();
+        private decimal specificNotesTokenInserted;
         internal void InsertSpecificNotes(SytelineSpecificNotes specificNotes)
         {
             using (var conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
             {
-                var db = new Database(conn);
+                var db = new Database(new SessionKeepingConnection(conn));
                 db.Insert(specificNotes, sytelineTableVersion, sytelineColumnVersion);
+                // the token this session inserted, not the table's last one, which other sessions move on
+                specificNotesTokenInserted = conn.ExecuteScalar<decimal>(@"select @@IDENTITY");
             }
         }
 
         internal decimal GetSpecificNotesTokenInserted()
         {
-            decimal result;
-            result = 0;
-            using (IDbConnection conn = new SqlConnection(Config.ERP.Syteline.GetADONetConnectionString()))
-            {
-                result = conn.ExecuteScalar<decimal>(@"select Ident_Current('SpecificNotes')");
-            }
-            return result;
+            return specificNotesTokenInserted;
         }
         internal decimal GetNoteHeaderToken(string entityName)
         {
