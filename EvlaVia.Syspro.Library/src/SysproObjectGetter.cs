@@ -61,7 +61,7 @@ namespace EvlaVia.Syspro.Library
             List<CustomFormField> lstFields = admFormControlRepository.GetFields();
 
             AddPlusEntity("SorMasterPlus", "ORD", lstFields, ref lstPlusEntity);
-            AddPlusEntity("MdnMasterPlus", "ORDMDN", lstFields, ref lstPlusEntity);
+            AddPlusEntity("MdnMasterPlus", "MDN", lstFields, ref lstPlusEntity);
             AddPlusEntity("ArCustomerPlus", "CUS", lstFields, ref lstPlusEntity);
             AddPlusEntity("ArMultiAddressPlus", "ARSSHP", lstFields, ref lstPlusEntity);
             AddPlusEntity("InvMasterPlus", "STK", lstFields, ref lstPlusEntity, false);
