@@ -66,6 +66,26 @@ namespace EvlaVia.Tests.Library
         }
 
         [Fact]
+        public void ConsolidatedByClass_EachCommodityLineWeighsItsUnitsByRedwoodsOrderWeightSetting()
+        {
+            InHostsDomain(() =>
+            {
+                using (var stub = (RedwoodStub)RedwoodStub())
+                {
+                    var shipRequest = SavedRedwoodRequest("redwood-key");
+                    Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.IsConsolidateMultiOrder = true;
+                    Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.LTLCommodities = SwanLeapCommodities.ConsolidateByClass.ToString();
+                    shipRequest.ParentOrder.OrderDetails.Add(new OrderDetail { PartNumber = "P-7", ItemWeight = "100", ShipQty = "3", IsCommodity = true });
+                    var shipper = new RedwoodShipper(shipRequest, null, null);
+
+                    Assert.True(shipper.Ship(new AutoResetEvent(false)), shipRequest.ErrorMessage);
+
+                    Assert.Equal(300, (double)Assert.Single(stub.Orders).Value["Weight"]);
+                }
+            });
+        }
+
+        [Fact]
         public void AWrongApiKeyIsRefused_TheShipmentFailsWithRedwoodsAnswer()
         {
             InHostsDomain(() =>

@@ -249,7 +249,7 @@ namespace EvlaVia.Library.Shippers.Redwood
                     {
                         continue;
                     }
-                    string valueNmfcClass = Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.ConsolidationClass;
+                    string valueNmfcClass = Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.ConsolidationClass;
                     double itemWeight = 0.0;
                     double shipQty = 0.0;
                     double.TryParse(detail.ItemWeight, out itemWeight);
@@ -268,11 +268,11 @@ namespace EvlaVia.Library.Shippers.Redwood
 
                     item.FreightClass = FormulaHelper.GetStringResult(Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.FreightClass, shipRequest);
 
-                    string valueNMFC = Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.NMFCSubClass;
+                    string valueNMFC = Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.NMFCSubClass;
                     item.NmfcCode = FormulaHelper.GetStringResult(valueNMFC, shipRequest);
                     item.Weight.Value = 0;
                     items.Add(item);
-                    if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.IsUseOrderWeight)
+                    if (Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.IsUseOrderWeight)
                     {
                         item.Weight.Value = Convert.ToInt32(item.Weight.Value + (itemWeight * shipQty));
                         item.Quantity.Value = Convert.ToInt32(shipQty);
