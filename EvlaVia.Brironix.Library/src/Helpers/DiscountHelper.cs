@@ -53,7 +53,7 @@ namespace EvlaVia.Brironix.Library.Helpers
                 
                 BrironixApiResult apiResults = Task.Run(() => client.PostApi<PriceCheckApiModel, BrironixApiResult>("EvlaVia/PriceCheck", apiModel, false)).Result;
                 LogHelper.LogMessage(JsonConvert.SerializeObject(apiResults));
-                if (apiResults.success == 2)
+                if (apiResults.success == 1)
                 {
                     ProcessResults(apiResults.results, order);
                 }

@@ -1,9 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Xml.Serialization;
 using EvlaVia.Brironix.Datasets;
+using EvlaVia.Brironix.Library.API;
+using EvlaVia.Configuration.Entities;
+using EvlaVia.Configuration.Repository;
+using EvlaVia.Stubs;
+using EvlaVia.Tests.Configuration;
 using Xunit;
 
 namespace EvlaVia.Tests.Brironix
@@ -55,6 +63,36 @@ namespace EvlaVia.Tests.Brironix
 
             var back = (FreightInfoResponseDataSet)new XmlSerializer(typeof(FreightInfoResponseDataSet)).Deserialize(new StringReader(writer.ToString()));
             Assert.Equal("1Z999", back.FreightCartonResponseTracking.Single().TrackingNumber);
+        }
+    }
+
+    [Collection("Config")]
+    public class DiscountHelperTests
+    {
+        // The Brironix PriceCheck function answers success = 1 with one partnum~prodcode~discprice result per order line.
+        private class PriceCheckStub : StubServer
+        {
+            protected override void Handle(HttpListenerContext ctx, string body) =>
+                ReplyJson(ctx, 200, new { success = 1, errorMsg = "", results = "BOLT~P1~8.50" });
+        }
+
+        [Fact]
+        public void SuccessfulPriceCheckSetsTheLinesDiscountPrice()
+        {
+            using (var stub = new PriceCheckStub().Start())
+            {
+                EvlaViaDbFixture.NewDatabase();
+                new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 1, ApiHost = stub.BaseUrl, AppServer = "app", ApiCompany = "EPIC", ApiUsername = "api", ApiPassword = "pw" });
+                var detail = new OrderDetail { PartNumber = "BOLT", ShipQty = "2", ItemPrice = 10m,
+                    ERPEntities = new List<EvlaViaEntity> { new EvlaViaEntity { EntityName = "OrderDtl", EntityObject = new Dictionary<string, object> { ["ProdCode"] = "P1" } } } };
+                var order = new Order { OrderDetails = new List<OrderDetail> { detail } };
+                order.ERPEntities.Add(new EvlaViaEntity { EntityName = "OrderHed", EntityObject = new Dictionary<string, object> { ["ShipToNum"] = "", ["DiscountPercent"] = "0" } });
+
+                var helper = typeof(BrironixApiClient).Assembly.GetType("EvlaVia.Brironix.Library.Helpers.DiscountHelper");
+                helper.GetMethod("CalculateDiscount", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(helper), new object[] { order });
+
+                Assert.Equal(8.50m, detail.ItemDiscPrice);
+            }
         }
     }
 }
