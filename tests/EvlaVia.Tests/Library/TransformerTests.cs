@@ -50,6 +50,18 @@ namespace EvlaVia.Tests.Library
         }
 
         [Fact]
+        public void FedExAltIndirectSignatureRuleAsksFedExForAnIndirectSignature()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            Config.Carrier.FedEx.SpecialService.General.IndirectSignatureRequiredIf = "Static Values.True";
+            var shipRequest = UpsRequest();
+
+            new EvlaVia.Library.Transformers.Inbound.FedEx_EU.FedexEUSpecialServicesTransformer().Transform(shipRequest);
+
+            Assert.Equal("2", shipRequest.ShipmentInformation.DelConfirmationOption);
+        }
+
+        [Fact]
         public void DomesticRequestGetsNoInternationalGoods()
         {
             EvlaViaDbFixture.NewDatabase();

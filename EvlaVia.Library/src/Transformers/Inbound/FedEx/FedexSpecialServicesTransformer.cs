@@ -155,7 +155,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx
             }
             else if (isNoSignatureRequired)
             {
-                shipRequest.ShipmentInformation.IsDelConfirmNoSigStr = shipRequest.ShipmentInformation.DelConfirmationOption = val =  "1";
+                shipRequest.ShipmentInformation.IsDelConfirmIndirectSigStr = shipRequest.ShipmentInformation.DelConfirmationOption = val =  "2";
             }
         }
 

@@ -140,7 +140,7 @@ namespace EvlaVia.Library.Transformers.Inbound.FedEx_EU
             }
             else if (isNoSignatureRequired)
             {
-                shipRequest.ShipmentInformation.IsDelConfirmNoSigStr = shipRequest.ShipmentInformation.DelConfirmationOption = "1";
+                shipRequest.ShipmentInformation.IsDelConfirmIndirectSigStr = shipRequest.ShipmentInformation.DelConfirmationOption = "2";
             }
 
         }
