@@ -78,6 +78,34 @@ namespace EvlaVia.Tests.Library
             });
         }
 
+        // The Banyan SOAP service as the close-out asks it for a load's status: it answers ExecuteFunction, and keeps the action asked for.
+        private class BanyanSoapStub : StubServer
+        {
+            public string SoapAction;
+
+            protected override void Handle(System.Net.HttpListenerContext ctx, string body)
+            {
+                SoapAction = ctx.Request.Headers["SOAPAction"];
+                Reply(ctx, 200, "text/xml; charset=utf-8", "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                    + "<ExecuteFunctionResponse xmlns=\"http://www.banyantechnology.com/Services/ConnectivityPlatform/\"><ExecuteFunctionResult>&lt;Banyan/&gt;</ExecuteFunctionResult></ExecuteFunctionResponse>"
+                    + "</soap:Body></soap:Envelope>");
+            }
+        }
+
+        [Fact]
+        public void TheSoapClientsExecuteFunctionAsksForTheExecuteFunctionAction()
+        {
+            using (var stub = new BanyanSoapStub())
+            {
+                stub.Start();
+                var clientType = typeof(BanyanShipper).Assembly.GetType("EvlaVia.Library.Shippers.Banyan.Api.BanyanServiceClient");
+                var client = System.Activator.CreateInstance(clientType, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { stub.BaseUrl + "services/ConnectivityPlatform.asmx" }, null);
+
+                Assert.Equal("<Banyan/>", clientType.GetMethod("ExecuteFunction").Invoke(client, new object[] { "<LoadFunctions/>" }));
+                Assert.Equal("\"http://www.banyantechnology.com/Services/ConnectivityPlatform/ExecuteFunction\"", stub.SoapAction);
+            }
+        }
+
         [Fact]
         public void ALoadBanyanRefusesFailsTheShipmentWithBanyansError()
         {

@@ -52,7 +52,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         private System.Threading.SendOrPostCallback ImportForQuote_SyncOperationCompleted;
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetDocuments", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/ExecuteFunction", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string ExecuteFunction(string xml)
         {
             object[] results = this.Invoke("ExecuteFunction", new object[] {
