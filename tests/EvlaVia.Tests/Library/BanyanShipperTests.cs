@@ -78,31 +78,72 @@ namespace EvlaVia.Tests.Library
             });
         }
 
-        // The Banyan SOAP service as the close-out asks it for a load's status: it answers ExecuteFunction, and keeps the action asked for.
+        private const string BanyanSoapNs = "http://www.banyantechnology.com/Services/ConnectivityPlatform/";
+
+        // The Banyan SOAP service: it answers every call with the given body, and keeps the action and the request asked for.
         private class BanyanSoapStub : StubServer
         {
+            private readonly string answer;
             public string SoapAction;
+            public string Request;
+
+            public BanyanSoapStub(string answer) { this.answer = answer; }
 
             protected override void Handle(System.Net.HttpListenerContext ctx, string body)
             {
                 SoapAction = ctx.Request.Headers["SOAPAction"];
-                Reply(ctx, 200, "text/xml; charset=utf-8", "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-                    + "<ExecuteFunctionResponse xmlns=\"http://www.banyantechnology.com/Services/ConnectivityPlatform/\"><ExecuteFunctionResult>&lt;Banyan/&gt;</ExecuteFunctionResult></ExecuteFunctionResponse>"
-                    + "</soap:Body></soap:Envelope>");
+                Request = body;
+                Reply(ctx, 200, "text/xml; charset=utf-8", "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + answer + "</soap:Body></soap:Envelope>");
             }
+        }
+
+        private const System.Reflection.BindingFlags AnyMember = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+        // The SOAP client and its types are internal to the library: they are reached by name.
+        private static System.Type BanyanApiType(string name) => typeof(BanyanShipper).Assembly.GetType("EvlaVia.Library.Shippers.Banyan.Api." + name);
+
+        private static object Get(object obj, string property) => obj.GetType().GetProperty(property, AnyMember).GetValue(obj);
+
+        private static object New(string type, params object[] propertiesAndValues)
+        {
+            var obj = System.Activator.CreateInstance(BanyanApiType(type), true);
+            for (int i = 0; i < propertiesAndValues.Length; i += 2)
+                obj.GetType().GetProperty((string)propertiesAndValues[i], AnyMember).SetValue(obj, propertiesAndValues[i + 1]);
+            return obj;
+        }
+
+        private static object CallBanyanSoap(StubServer stub, string method, object argument)
+        {
+            var clientType = BanyanApiType("BanyanServiceClient");
+            var client = System.Activator.CreateInstance(clientType, AnyMember, null, new object[] { stub.BaseUrl + "services/ConnectivityPlatform.asmx" }, null);
+            return clientType.GetMethod(method, AnyMember).Invoke(client, new[] { argument });
         }
 
         [Fact]
         public void TheSoapClientsExecuteFunctionAsksForTheExecuteFunctionAction()
         {
-            using (var stub = new BanyanSoapStub())
+            using (var stub = new BanyanSoapStub("<ExecuteFunctionResponse xmlns=\"" + BanyanSoapNs + "\"><ExecuteFunctionResult>&lt;Banyan/&gt;</ExecuteFunctionResult></ExecuteFunctionResponse>"))
             {
                 stub.Start();
-                var clientType = typeof(BanyanShipper).Assembly.GetType("EvlaVia.Library.Shippers.Banyan.Api.BanyanServiceClient");
-                var client = System.Activator.CreateInstance(clientType, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { stub.BaseUrl + "services/ConnectivityPlatform.asmx" }, null);
 
-                Assert.Equal("<Banyan/>", clientType.GetMethod("ExecuteFunction").Invoke(client, new object[] { "<LoadFunctions/>" }));
-                Assert.Equal("\"http://www.banyantechnology.com/Services/ConnectivityPlatform/ExecuteFunction\"", stub.SoapAction);
+                Assert.Equal("<Banyan/>", CallBanyanSoap(stub, "ExecuteFunction", "<LoadFunctions/>"));
+                Assert.Equal("\"" + BanyanSoapNs + "ExecuteFunction\"", stub.SoapAction);
+            }
+        }
+
+        [Fact]
+        public void ACarrierLoginCheckSendsTheCredentialsAndReadsBanyansAnswer()
+        {
+            using (var stub = new BanyanSoapStub("<ValidateCarrierLoginResponse xmlns=\"" + BanyanSoapNs + "\"><ValidateCarrierLoginResult><LoginResult>"
+                + "<Status>Success</Status><Server>ws1</Server></LoginResult></ValidateCarrierLoginResult></ValidateCarrierLoginResponse>"))
+            {
+                stub.Start();
+                var login = New("CarrierTestLogin", "BanyanCredentials", New("Credentials", "Username", "shipper", "Password", "secret"), "CarrierSCAC", "SFLT");
+
+                var result = Get(CallBanyanSoap(stub, "ValidateCarrierLogin", login), "LoginResult");
+
+                Assert.Contains("<Username>shipper</Username>", stub.Request);
+                Assert.Equal("Success", Get(result, "Status"));
             }
         }
 

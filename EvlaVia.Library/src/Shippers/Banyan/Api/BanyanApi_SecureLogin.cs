@@ -10,14 +10,14 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class CarrierLoginResult {
+    public partial class CarrierLoginResult {
         
         private string statusField;
         
         private string serverField;
         
         /// <remarks/>
-        internal string Status {
+        public string Status {
             get {
                 return this.statusField;
             }
@@ -27,7 +27,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Server {
+        public string Server {
             get {
                 return this.serverField;
             }
@@ -43,12 +43,12 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class LoginResponse {
+    public partial class LoginResponse {
         
         private CarrierLoginResult loginResultField;
         
         /// <remarks/>
-        internal CarrierLoginResult LoginResult {
+        public CarrierLoginResult LoginResult {
             get {
                 return this.loginResultField;
             }
@@ -64,14 +64,14 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Credentials {
+    public partial class Credentials {
         
         private string usernameField;
         
         private string passwordField;
         
         /// <remarks/>
-        internal string Username {
+        public string Username {
             get {
                 return this.usernameField;
             }
@@ -81,7 +81,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Password {
+        public string Password {
             get {
                 return this.passwordField;
             }
@@ -97,7 +97,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class CarrierTestLogin {
+    public partial class CarrierTestLogin {
         
         private Credentials banyanCredentialsField;
         
@@ -106,7 +106,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private string carrierSCACField;
         
         /// <remarks/>
-        internal Credentials BanyanCredentials {
+        public Credentials BanyanCredentials {
             get {
                 return this.banyanCredentialsField;
             }
@@ -116,7 +116,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal Credentials CarrierCredentials {
+        public Credentials CarrierCredentials {
             get {
                 return this.carrierCredentialsField;
             }
@@ -126,7 +126,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string CarrierSCAC {
+        public string CarrierSCAC {
             get {
                 return this.carrierSCACField;
             }

@@ -608,7 +608,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/ValidateCarrierLogin", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal LoginResponse ValidateCarrierLogin(CarrierTestLogin ctLogin)
+        public LoginResponse ValidateCarrierLogin(CarrierTestLogin ctLogin)
         {
             object[] results = this.Invoke("ValidateCarrierLogin", new object[] {
                     ctLogin});
