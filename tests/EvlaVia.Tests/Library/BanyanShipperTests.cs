@@ -99,7 +99,7 @@ namespace EvlaVia.Tests.Library
 
         private const System.Reflection.BindingFlags AnyMember = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
 
-        // The SOAP client and its types are internal to the library: they are reached by name.
+        // The SOAP client is internal to the library: it and its types are reached by name.
         private static System.Type BanyanApiType(string name) => typeof(BanyanShipper).Assembly.GetType("EvlaVia.Library.Shippers.Banyan.Api." + name);
 
         private static object Get(object obj, string property) => obj.GetType().GetProperty(property, AnyMember).GetValue(obj);
@@ -144,6 +144,24 @@ namespace EvlaVia.Tests.Library
 
                 Assert.Contains("<Username>shipper</Username>", stub.Request);
                 Assert.Equal("Success", Get(result, "Status"));
+            }
+        }
+
+        [Fact]
+        public void APendingImportSendsTheLoadAndReadsTheImportedLoadBack()
+        {
+            using (var stub = new BanyanSoapStub("<PendingImportResponse xmlns=\"" + BanyanSoapNs + "\"><PendingImportResult><Load><Loadinfo><LoadID>4711</LoadID>"
+                + "<BOLNumber>BOL-1</BOLNumber></Loadinfo></Load><RatingComplete>true</RatingComplete></PendingImportResult></PendingImportResponse>"))
+            {
+                stub.Start();
+                var request = New("FullLoad_Request", "Loadinfo", New("Load", "BOLNumber", "BOL-1"), "AuthenticationData", New("AuthenticationData", "Username", "shipper"));
+
+                var response = CallBanyanSoap(stub, "PendingImport", request);
+
+                Assert.Contains("<BOLNumber>BOL-1</BOLNumber>", stub.Request);
+                Assert.Contains("<Username>shipper</Username>", stub.Request);
+                Assert.Equal(4711, Get(Get(Get(response, "Load"), "Loadinfo"), "LoadID"));
+                Assert.Equal(true, Get(response, "RatingComplete"));
             }
         }
 

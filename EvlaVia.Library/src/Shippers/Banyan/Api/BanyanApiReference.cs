@@ -42,7 +42,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private ReferenceField[] referenceFieldField;
         
-        internal Load Loadinfo {
+        public Load Loadinfo {
             get {
                 return this.loadinfoField;
             }
@@ -51,7 +51,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal BillTo BillTo {
+        public BillTo BillTo {
             get {
                 return this.billToField;
             }
@@ -60,7 +60,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal RateServices[] RateServices {
+        public RateServices[] RateServices {
             get {
                 return this.rateServicesField;
             }
@@ -69,7 +69,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal BanyanApiShipper BanyanApiShipper {
+        public BanyanApiShipper BanyanApiShipper {
             get {
                 return this.shipperField;
             }
@@ -78,7 +78,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Consignee Consignee {
+        public Consignee Consignee {
             get {
                 return this.consigneeField;
             }
@@ -87,7 +87,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal PackageInfo PackageInfo {
+        public PackageInfo PackageInfo {
             get {
                 return this.packageInfoField;
             }
@@ -96,7 +96,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Product[] Products {
+        public Product[] Products {
             get {
                 return this.productsField;
             }
@@ -105,7 +105,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal ShipperAccessorials ShipperAccessorials {
+        public ShipperAccessorials ShipperAccessorials {
             get {
                 return this.shipperAccessorialsField;
             }
@@ -114,7 +114,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal ConsigneeAccessorials ConsigneeAccessorials {
+        public ConsigneeAccessorials ConsigneeAccessorials {
             get {
                 return this.consigneeAccessorialsField;
             }
@@ -123,7 +123,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal LoadAccessorials LoadAccessorials {
+        public LoadAccessorials LoadAccessorials {
             get {
                 return this.loadAccessorialsField;
             }
@@ -132,7 +132,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal UserDefined[] UserDefined {
+        public UserDefined[] UserDefined {
             get {
                 return this.userDefinedField;
             }
@@ -141,7 +141,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal ReferenceField[] ReferenceField {
+        public ReferenceField[] ReferenceField {
             get {
                 return this.referenceFieldField;
             }
@@ -161,7 +161,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private AuthenticationData authenticationDataField;
         
-        internal AuthenticationData AuthenticationData {
+        public AuthenticationData AuthenticationData {
             get {
                 return this.authenticationDataField;
             }
@@ -176,7 +176,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class AuthenticationData {
+    public class AuthenticationData {
         
         private string usernameField;
         
@@ -184,7 +184,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string clientRefNumField;
         
-        internal string Username {
+        public string Username {
             get {
                 return this.usernameField;
             }
@@ -193,7 +193,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Password {
+        public string Password {
             get {
                 return this.passwordField;
             }
@@ -202,7 +202,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ClientRefNum {
+        public string ClientRefNum {
             get {
                 return this.clientRefNumField;
             }
@@ -217,7 +217,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class FullLoad_Response {
+    public class FullLoad_Response {
         
         private FullLoad_Request loadField;
         
@@ -229,7 +229,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string errorMessageField;
         
-        internal FullLoad_Request Load {
+        public FullLoad_Request Load {
             get {
                 return this.loadField;
             }
@@ -238,7 +238,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Quote[] Quotes {
+        public Quote[] Quotes {
             get {
                 return this.quotesField;
             }
@@ -247,7 +247,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Note[] Notes {
+        public Note[] Notes {
             get {
                 return this.notesField;
             }
@@ -256,7 +256,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool RatingComplete {
+        public bool RatingComplete {
             get {
                 return this.ratingCompleteField;
             }
@@ -265,7 +265,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ErrorMessage {
+        public string ErrorMessage {
             get {
                 return this.errorMessageField;
             }
@@ -298,7 +298,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private ManualQuote quoteInformationField;
         
-        internal System.DateTime PickupDateTime {
+        public System.DateTime PickupDateTime {
             get {
                 return this.pickupDateTimeField;
             }
@@ -307,7 +307,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string BOLNumber {
+        public string BOLNumber {
             get {
                 return this.bOLNumberField;
             }
@@ -316,7 +316,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool DispatchLoad {
+        public bool DispatchLoad {
             get {
                 return this.dispatchLoadField;
             }
@@ -325,7 +325,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool DispatchOverride {
+        public bool DispatchOverride {
             get {
                 return this.dispatchOverrideField;
             }
@@ -334,7 +334,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool SubmitPickup {
+        public bool SubmitPickup {
             get {
                 return this.submitPickupField;
             }
@@ -343,7 +343,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ProNumber {
+        public string ProNumber {
             get {
                 return this.proNumberField;
             }
@@ -352,7 +352,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ActualCarrierName {
+        public string ActualCarrierName {
             get {
                 return this.actualCarrierNameField;
             }
@@ -361,7 +361,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal ManualQuote QuoteInformation {
+        public ManualQuote QuoteInformation {
             get {
                 return this.quoteInformationField;
             }
@@ -376,7 +376,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Load {
+    public class Load {
         
         private System.Nullable<int> loadIDField;
         
@@ -391,7 +391,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private string billingIDField;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<int> LoadID {
+        public System.Nullable<int> LoadID {
             get {
                 return this.loadIDField;
             }
@@ -400,7 +400,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ManifestID {
+        public string ManifestID {
             get {
                 return this.manifestIDField;
             }
@@ -409,7 +409,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string BOLNumber {
+        public string BOLNumber {
             get {
                 return this.bOLNumberField;
             }
@@ -418,7 +418,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string CustomerPO {
+        public string CustomerPO {
             get {
                 return this.customerPOField;
             }
@@ -427,7 +427,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string InvoiceID {
+        public string InvoiceID {
             get {
                 return this.invoiceIDField;
             }
@@ -436,7 +436,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string BillingID {
+        public string BillingID {
             get {
                 return this.billingIDField;
             }
@@ -451,7 +451,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class BillTo {
+    public class BillTo {
         
         private string nameField;
         
@@ -467,7 +467,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private Contact contactInfoField;
         
-        internal string Name {
+        public string Name {
             get {
                 return this.nameField;
             }
@@ -476,7 +476,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Note {
+        public string Note {
             get {
                 return this.noteField;
             }
@@ -485,7 +485,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal ShipType ShipType {
+        public ShipType ShipType {
             get {
                 return this.shipTypeField;
             }
@@ -494,7 +494,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal PayType PayType {
+        public PayType PayType {
             get {
                 return this.payTypeField;
             }
@@ -503,7 +503,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool UseDefaultBillTo {
+        public bool UseDefaultBillTo {
             get {
                 return this.useDefaultBillToField;
             }
@@ -512,7 +512,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Address AddressInfo {
+        public Address AddressInfo {
             get {
                 return this.addressInfoField;
             }
@@ -521,7 +521,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Contact ContactInfo {
+        public Contact ContactInfo {
             get {
                 return this.contactInfoField;
             }
@@ -536,7 +536,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Address {
+    public class Address {
         
         private string address1Field;
         
@@ -554,7 +554,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string locationNameField;
         
-        internal string Address1 {
+        public string Address1 {
             get {
                 return this.address1Field;
             }
@@ -563,7 +563,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Address2 {
+        public string Address2 {
             get {
                 return this.address2Field;
             }
@@ -572,7 +572,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string City {
+        public string City {
             get {
                 return this.cityField;
             }
@@ -581,7 +581,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string CountryName {
+        public string CountryName {
             get {
                 return this.countryNameField;
             }
@@ -590,7 +590,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string CountryCode {
+        public string CountryCode {
             get {
                 return this.countryCodeField;
             }
@@ -599,7 +599,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string State {
+        public string State {
             get {
                 return this.stateField;
             }
@@ -608,7 +608,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Zipcode {
+        public string Zipcode {
             get {
                 return this.zipcodeField;
             }
@@ -617,7 +617,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string LocationName {
+        public string LocationName {
             get {
                 return this.locationNameField;
             }
@@ -632,7 +632,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Contact {
+    public class Contact {
         
         private string firstNameField;
         
@@ -648,7 +648,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string emailField;
         
-        internal string FirstName {
+        public string FirstName {
             get {
                 return this.firstNameField;
             }
@@ -657,7 +657,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string LastName {
+        public string LastName {
             get {
                 return this.lastNameField;
             }
@@ -666,7 +666,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ContactName {
+        public string ContactName {
             get {
                 return this.contactNameField;
             }
@@ -675,7 +675,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Phone {
+        public string Phone {
             get {
                 return this.phoneField;
             }
@@ -684,7 +684,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string PhoneExt {
+        public string PhoneExt {
             get {
                 return this.phoneExtField;
             }
@@ -693,7 +693,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Fax {
+        public string Fax {
             get {
                 return this.faxField;
             }
@@ -702,7 +702,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Email {
+        public string Email {
             get {
                 return this.emailField;
             }
@@ -717,7 +717,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class RateServices {
+    public class RateServices {
         
         private ServiceCode serviceCodeField;
         
@@ -731,7 +731,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string specialInstructionsField;
         
-        internal ServiceCode ServiceCode {
+        public ServiceCode ServiceCode {
             get {
                 return this.serviceCodeField;
             }
@@ -740,7 +740,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal int ShippingQty {
+        public int ShippingQty {
             get {
                 return this.shippingQtyField;
             }
@@ -749,7 +749,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal PackageType PackageType {
+        public PackageType PackageType {
             get {
                 return this.packageTypeField;
             }
@@ -758,7 +758,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal EquipmentType EquipmentType {
+        public EquipmentType EquipmentType {
             get {
                 return this.equipmentTypeField;
             }
@@ -767,7 +767,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal AdditionalWeight {
+        public decimal AdditionalWeight {
             get {
                 return this.additionalWeightField;
             }
@@ -776,7 +776,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string SpecialInstructions {
+        public string SpecialInstructions {
             get {
                 return this.specialInstructionsField;
             }
@@ -821,7 +821,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private Dock dockField;
         
-        internal Contact ContactInfo {
+        public Contact ContactInfo {
             get {
                 return this.contactInfoField;
             }
@@ -830,7 +830,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Address AddressInfo {
+        public Address AddressInfo {
             get {
                 return this.addressInfoField;
             }
@@ -839,7 +839,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string CompanyName {
+        public string CompanyName {
             get {
                 return this.companyNameField;
             }
@@ -848,7 +848,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Note {
+        public string Note {
             get {
                 return this.noteField;
             }
@@ -857,7 +857,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string CompanyID {
+        public string CompanyID {
             get {
                 return this.companyIDField;
             }
@@ -866,7 +866,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string LocationName {
+        public string LocationName {
             get {
                 return this.locationNameField;
             }
@@ -875,7 +875,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string VendorID {
+        public string VendorID {
             get {
                 return this.vendorIDField;
             }
@@ -884,7 +884,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string DCRefNum {
+        public string DCRefNum {
             get {
                 return this.dCRefNumField;
             }
@@ -893,7 +893,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal Dock Dock {
+        public Dock Dock {
             get {
                 return this.dockField;
             }
@@ -908,7 +908,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Dock {
+    public class Dock {
         
         private string nameField;
         
@@ -924,7 +924,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private System.Nullable<bool> fCFSField;
         
-        internal string Name {
+        public string Name {
             get {
                 return this.nameField;
             }
@@ -933,7 +933,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Note {
+        public string Note {
             get {
                 return this.noteField;
             }
@@ -943,7 +943,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<System.DateTime> OpenTime {
+        public System.Nullable<System.DateTime> OpenTime {
             get {
                 return this.openTimeField;
             }
@@ -953,7 +953,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<System.DateTime> ShipmentDateTime {
+        public System.Nullable<System.DateTime> ShipmentDateTime {
             get {
                 return this.shipmentDateTimeField;
             }
@@ -963,7 +963,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<System.DateTime> CloseTime {
+        public System.Nullable<System.DateTime> CloseTime {
             get {
                 return this.closeTimeField;
             }
@@ -972,7 +972,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ConfirmationNumber {
+        public string ConfirmationNumber {
             get {
                 return this.confirmationNumberField;
             }
@@ -982,7 +982,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<bool> FCFS {
+        public System.Nullable<bool> FCFS {
             get {
                 return this.fCFSField;
             }
@@ -1005,14 +1005,14 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class PackageInfo {
+    public class PackageInfo {
         
         private System.Nullable<decimal> cODAmountField;
         
         private System.Nullable<decimal> declaredLiabilityField;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> CODAmount {
+        public System.Nullable<decimal> CODAmount {
             get {
                 return this.cODAmountField;
             }
@@ -1022,7 +1022,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> DeclaredLiability {
+        public System.Nullable<decimal> DeclaredLiability {
             get {
                 return this.declaredLiabilityField;
             }
@@ -1037,7 +1037,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class Product {
+    public class Product {
         
         private int quantityField;
         
@@ -1071,7 +1071,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string referenceNumberField;
         
-        internal int Quantity {
+        public int Quantity {
             get {
                 return this.quantityField;
             }
@@ -1080,7 +1080,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal PackageType PackageType {
+        public PackageType PackageType {
             get {
                 return this.packageTypeField;
             }
@@ -1089,7 +1089,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal Weight {
+        public decimal Weight {
             get {
                 return this.weightField;
             }
@@ -1098,7 +1098,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal FreightClass Class {
+        public FreightClass Class {
             get {
                 return this.classField;
             }
@@ -1107,7 +1107,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string NMFC {
+        public string NMFC {
             get {
                 return this.nMFCField;
             }
@@ -1116,7 +1116,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string SKU {
+        public string SKU {
             get {
                 return this.sKUField;
             }
@@ -1125,7 +1125,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool IsHazmat {
+        public bool IsHazmat {
             get {
                 return this.isHazmatField;
             }
@@ -1134,7 +1134,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string HazmatPhoneNumber {
+        public string HazmatPhoneNumber {
             get {
                 return this.hazmatPhoneNumberField;
             }
@@ -1143,7 +1143,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string HazmatPhoneExt {
+        public string HazmatPhoneExt {
             get {
                 return this.hazmatPhoneExtField;
             }
@@ -1152,7 +1152,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Description {
+        public string Description {
             get {
                 return this.descriptionField;
             }
@@ -1161,7 +1161,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal Length {
+        public decimal Length {
             get {
                 return this.lengthField;
             }
@@ -1170,7 +1170,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal Width {
+        public decimal Width {
             get {
                 return this.widthField;
             }
@@ -1179,7 +1179,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal Height {
+        public decimal Height {
             get {
                 return this.heightField;
             }
@@ -1197,7 +1197,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal int SortOrder {
+        public int SortOrder {
             get {
                 return this.sortOrderField;
             }
@@ -1206,7 +1206,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string ReferenceNumber {
+        public string ReferenceNumber {
             get {
                 return this.referenceNumberField;
             }
@@ -1221,7 +1221,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class ShipperAccessorials {
+    public class ShipperAccessorials {
         
         private bool appointmentRequiredField;
         
@@ -1243,7 +1243,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string limitedAccessTypeField;
         
-        internal bool AppointmentRequired {
+        public bool AppointmentRequired {
             get {
                 return this.appointmentRequiredField;
             }
@@ -1252,7 +1252,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool InsidePickup {
+        public bool InsidePickup {
             get {
                 return this.insidePickupField;
             }
@@ -1261,7 +1261,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool SortSegregate {
+        public bool SortSegregate {
             get {
                 return this.sortSegregateField;
             }
@@ -1270,7 +1270,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool PalletJack {
+        public bool PalletJack {
             get {
                 return this.palletJackField;
             }
@@ -1279,7 +1279,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool ResidentialPickup {
+        public bool ResidentialPickup {
             get {
                 return this.residentialPickupField;
             }
@@ -1288,7 +1288,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool LiftgatePickup {
+        public bool LiftgatePickup {
             get {
                 return this.liftgatePickupField;
             }
@@ -1297,7 +1297,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool MarkingTagging {
+        public bool MarkingTagging {
             get {
                 return this.markingTaggingField;
             }
@@ -1306,7 +1306,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool TradeShowPickup {
+        public bool TradeShowPickup {
             get {
                 return this.tradeShowPickupField;
             }
@@ -1315,7 +1315,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool NYCMetro {
+        public bool NYCMetro {
             get {
                 return this.nYCMetroField;
             }
@@ -1324,7 +1324,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string LimitedAccessType {
+        public string LimitedAccessType {
             get {
                 return this.limitedAccessTypeField;
             }
@@ -1339,7 +1339,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class ManualQuote {
+    public class ManualQuote {
         
         private System.Nullable<int> quoteIDField;
         
@@ -1384,7 +1384,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private Currency currencyIDField;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<int> QuoteID {
+        public System.Nullable<int> QuoteID {
             get {
                 return this.quoteIDField;
             }
@@ -1393,7 +1393,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string SCAC {
+        public string SCAC {
             get {
                 return this.sCACField;
             }
@@ -1403,7 +1403,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<int> TransitTime {
+        public System.Nullable<int> TransitTime {
             get {
                 return this.transitTimeField;
             }
@@ -1412,7 +1412,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal decimal TotalCharge {
+        public decimal TotalCharge {
             get {
                 return this.totalChargeField;
             }
@@ -1422,7 +1422,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> FreightCharge {
+        public System.Nullable<decimal> FreightCharge {
             get {
                 return this.freightChargeField;
             }
@@ -1432,7 +1432,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> FuelSurcharge {
+        public System.Nullable<decimal> FuelSurcharge {
             get {
                 return this.fuelSurchargeField;
             }
@@ -1442,7 +1442,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> DiscountPercentage {
+        public System.Nullable<decimal> DiscountPercentage {
             get {
                 return this.discountPercentageField;
             }
@@ -1452,7 +1452,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> DiscountAmount {
+        public System.Nullable<decimal> DiscountAmount {
             get {
                 return this.discountAmountField;
             }
@@ -1462,7 +1462,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> AccessorialFees {
+        public System.Nullable<decimal> AccessorialFees {
             get {
                 return this.accessorialFeesField;
             }
@@ -1472,7 +1472,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Minumum {
+        public System.Nullable<decimal> Minumum {
             get {
                 return this.minumumField;
             }
@@ -1482,7 +1482,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> GrossCharge {
+        public System.Nullable<decimal> GrossCharge {
             get {
                 return this.grossChargeField;
             }
@@ -1492,7 +1492,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> OtherCharges {
+        public System.Nullable<decimal> OtherCharges {
             get {
                 return this.otherChargesField;
             }
@@ -1501,7 +1501,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Tariff {
+        public string Tariff {
             get {
                 return this.tariffField;
             }
@@ -1510,7 +1510,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal bool Interline {
+        public bool Interline {
             get {
                 return this.interlineField;
             }
@@ -1520,7 +1520,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<int> Miles {
+        public System.Nullable<int> Miles {
             get {
                 return this.milesField;
             }
@@ -1529,7 +1529,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string QuoteNumber {
+        public string QuoteNumber {
             get {
                 return this.quoteNumberField;
             }
@@ -1538,7 +1538,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string AccountNumber {
+        public string AccountNumber {
             get {
                 return this.accountNumberField;
             }
@@ -1548,7 +1548,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> CarrierPrice {
+        public System.Nullable<decimal> CarrierPrice {
             get {
                 return this.carrierPriceField;
             }
@@ -1558,7 +1558,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> CustomerPrice {
+        public System.Nullable<decimal> CustomerPrice {
             get {
                 return this.customerPriceField;
             }
@@ -1567,7 +1567,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
-        internal string Note {
+        public string Note {
             get {
                 return this.noteField;
             }

@@ -118,7 +118,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/ImportForBook", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal ImportBook_Response ImportForBook(ImportBook_Request request)
+        public ImportBook_Response ImportForBook(ImportBook_Request request)
         {
             object[] results = this.Invoke("ImportForBook", new object[] {
                     request});
@@ -167,7 +167,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetAccounts", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal GetAccounts_Response GetAccounts(GetAccounts_Request request)
+        public GetAccounts_Response GetAccounts(GetAccounts_Request request)
         {
             object[] results = this.Invoke("GetAccounts", new object[] {
                     request});
@@ -216,7 +216,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/AddManualQuote", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal AddManualQuote_Response AddManualQuote(AddManualQuote_Request request)
+        public AddManualQuote_Response AddManualQuote(AddManualQuote_Request request)
         {
             object[] results = this.Invoke("AddManualQuote", new object[] {
                     request});
@@ -265,7 +265,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetQuotes", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal GetQuotes_Response GetQuotes(GetQuotes_Request request)
+        public GetQuotes_Response GetQuotes(GetQuotes_Request request)
         {
             object[] results = this.Invoke("GetQuotes", new object[] {
                     request});
@@ -314,7 +314,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/BookLoad", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal BookLoad_Response BookLoad(BookLoad_Request request)
+        public BookLoad_Response BookLoad(BookLoad_Request request)
         {
             object[] results = this.Invoke("BookLoad", new object[] {
                     request});
@@ -363,7 +363,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/UnBookLoad", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal UnBookLoad_Response UnBookLoad(UnBookLoad_Request request)
+        public UnBookLoad_Response UnBookLoad(UnBookLoad_Request request)
         {
             object[] results = this.Invoke("UnBookLoad", new object[] {
                     request});
@@ -412,7 +412,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/DispatchLoad", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal DispatchLoad_Response DispatchLoad(DispatchLoad_Request request)
+        public DispatchLoad_Response DispatchLoad(DispatchLoad_Request request)
         {
             object[] results = this.Invoke("DispatchLoad", new object[] {
                     request});
@@ -461,7 +461,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/CancelLoad", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal CancelLoad_Response CancelLoad(CancelLoad_Request request)
+        public CancelLoad_Response CancelLoad(CancelLoad_Request request)
         {
             object[] results = this.Invoke("CancelLoad", new object[] {
                     request});
@@ -510,7 +510,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/UpdateLoad", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal UpdateLoad_Response UpdateLoad(UpdateLoad_Request request)
+        public UpdateLoad_Response UpdateLoad(UpdateLoad_Request request)
         {
             object[] results = this.Invoke("UpdateLoad", new object[] {
                     request});
@@ -559,7 +559,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetTrackingStatuses", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal GetTrackingStatuses_Response GetTrackingStatuses(GetTrackingStatuses_Request request)
+        public GetTrackingStatuses_Response GetTrackingStatuses(GetTrackingStatuses_Request request)
         {
             object[] results = this.Invoke("GetTrackingStatuses", new object[] {
                     request});
@@ -657,7 +657,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/GetDocuments", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal GetDocuments_Response GetDocuments(GetDocuments_Request request)
+        public GetDocuments_Response GetDocuments(GetDocuments_Request request)
         {
             object[] results = this.Invoke("GetDocuments", new object[] {
                     request});
@@ -706,7 +706,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/EZRate", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal Ezrate_Response EZRate(Ezrate_Request request)
+        public Ezrate_Response EZRate(Ezrate_Request request)
         {
             object[] results = this.Invoke("EZRate", new object[] {
                     request});
@@ -755,7 +755,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/EZRate_Sync", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal Ezrate_Response EZRate_Sync(Ezrate_Request request)
+        public Ezrate_Response EZRate_Sync(Ezrate_Request request)
         {
             object[] results = this.Invoke("EZRate_Sync", new object[] {
                     request});
@@ -804,7 +804,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/PendingImport", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal FullLoad_Response PendingImport(FullLoad_Request request)
+        public FullLoad_Response PendingImport(FullLoad_Request request)
         {
             object[] results = this.Invoke("PendingImport", new object[] {
                     request});
@@ -853,7 +853,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/ImportForQuote", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal FullLoad_Response ImportForQuote(FullLoad_Request request)
+        public FullLoad_Response ImportForQuote(FullLoad_Request request)
         {
             object[] results = this.Invoke("ImportForQuote", new object[] {
                     request});
@@ -902,7 +902,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api
 
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.banyantechnology.com/Services/ConnectivityPlatform/ImportForQuote_Sync", RequestNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", ResponseNamespace = "http://www.banyantechnology.com/Services/ConnectivityPlatform/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        internal FullLoad_Response ImportForQuote_Sync(FullLoad_Request request)
+        public FullLoad_Response ImportForQuote_Sync(FullLoad_Request request)
         {
             object[] results = this.Invoke("ImportForQuote_Sync", new object[] {
                     request});

@@ -9,7 +9,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal class ConsigneeAccessorials {
+    public class ConsigneeAccessorials {
         
         private bool appointmentRequiredField;
         
@@ -35,7 +35,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         private string limitedAccessTypeField;
         
-        internal bool AppointmentRequired {
+        public bool AppointmentRequired {
             get {
                 return this.appointmentRequiredField;
             }
@@ -44,7 +44,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool InsideDelivery {
+        public bool InsideDelivery {
             get {
                 return this.insideDeliveryField;
             }
@@ -53,7 +53,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool SortSegregate {
+        public bool SortSegregate {
             get {
                 return this.sortSegregateField;
             }
@@ -62,7 +62,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool PalletJack {
+        public bool PalletJack {
             get {
                 return this.palletJackField;
             }
@@ -71,7 +71,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool ResidentialDelivery {
+        public bool ResidentialDelivery {
             get {
                 return this.residentialDeliveryField;
             }
@@ -80,7 +80,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool LiftgateDelivery {
+        public bool LiftgateDelivery {
             get {
                 return this.liftgateDeliveryField;
             }
@@ -89,7 +89,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool MarkingTagging {
+        public bool MarkingTagging {
             get {
                 return this.markingTaggingField;
             }
@@ -98,7 +98,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool TradeShowDelivery {
+        public bool TradeShowDelivery {
             get {
                 return this.tradeShowDeliveryField;
             }
@@ -107,7 +107,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool NYCMetro {
+        public bool NYCMetro {
             get {
                 return this.nYCMetroField;
             }
@@ -116,7 +116,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool DeliveryNotification {
+        public bool DeliveryNotification {
             get {
                 return this.deliveryNotificationField;
             }
@@ -125,7 +125,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal bool TwoHourSpecialDelivery {
+        public bool TwoHourSpecialDelivery {
             get {
                 return this.twoHourSpecialDeliveryField;
             }
@@ -134,7 +134,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
 
-        internal string LimitedAccessType {
+        public string LimitedAccessType {
             get {
                 return this.limitedAccessTypeField;
             }

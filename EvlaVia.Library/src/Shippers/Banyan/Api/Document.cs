@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Document {
+    public partial class Document {
         
         private DocumentType documentTypeField;
         
@@ -36,7 +36,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string[] Base64Documents {
+        public string[] Base64Documents {
             get {
                 return this.base64DocumentsField;
             }
@@ -46,7 +46,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Success {
+        public bool Success {
             get {
                 return this.successField;
             }
@@ -56,7 +56,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ErrorMessage Error {
+        public ErrorMessage Error {
             get {
                 return this.errorField;
             }
@@ -72,12 +72,12 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class ErrorMessage {
+    public partial class ErrorMessage {
         
         private string messageField;
         
         /// <remarks/>
-        internal string Message {
+        public string Message {
             get {
                 return this.messageField;
             }
@@ -93,7 +93,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class GetDocuments_Response {
+    public partial class GetDocuments_Response {
         
         private int loadIDField;
         
@@ -104,7 +104,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private ErrorMessage errorField;
         
         /// <remarks/>
-        internal int LoadID {
+        public int LoadID {
             get {
                 return this.loadIDField;
             }
@@ -114,7 +114,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal Document[] Documents {
+        public Document[] Documents {
             get {
                 return this.documentsField;
             }
@@ -124,7 +124,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Success {
+        public bool Success {
             get {
                 return this.successField;
             }
@@ -134,7 +134,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ErrorMessage Error {
+        public ErrorMessage Error {
             get {
                 return this.errorField;
             }
@@ -150,7 +150,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class GetDocuments_Request {
+    public partial class GetDocuments_Request {
         
         private AuthenticationData authenticationDataField;
 
@@ -159,7 +159,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private DocumentType[] documentsField;
         
         /// <remarks/>
-        internal AuthenticationData AuthenticationData {
+        public AuthenticationData AuthenticationData {
             get {
                 return this.authenticationDataField;
             }
@@ -169,7 +169,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal int LoadID {
+        public int LoadID {
             get {
                 return this.loadIDField;
             }

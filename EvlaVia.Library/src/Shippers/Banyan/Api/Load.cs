@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class LoadAccessorials {
+    public partial class LoadAccessorials {
         
         private bool guaranteedField;
 
@@ -56,7 +56,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private bool blanketServiceFrozenField;
 
         /// <remarks/>
-        internal bool Guaranteed {
+        public bool Guaranteed {
             get {
                 return this.guaranteedField;
             }
@@ -66,7 +66,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool TimeDefinite {
+        public bool TimeDefinite {
             get {
                 return this.timeDefiniteField;
             }
@@ -76,7 +76,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Expedited {
+        public bool Expedited {
             get {
                 return this.expeditedField;
             }
@@ -86,7 +86,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool HolidayPickup {
+        public bool HolidayPickup {
             get {
                 return this.holidayPickupField;
             }
@@ -96,7 +96,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool HolidayDelivery {
+        public bool HolidayDelivery {
             get {
                 return this.holidayDeliveryField;
             }
@@ -106,7 +106,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool WeightDetermination {
+        public bool WeightDetermination {
             get {
                 return this.weightDeterminationField;
             }
@@ -116,7 +116,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool BlindShipment {
+        public bool BlindShipment {
             get {
                 return this.blindShipmentField;
             }
@@ -126,7 +126,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool BlanketService {
+        public bool BlanketService {
             get {
                 return this.blanketServiceField;
             }
@@ -136,7 +136,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool SingleShipment {
+        public bool SingleShipment {
             get {
                 return this.singleShipmentField;
             }
@@ -146,7 +146,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool CustomsInBond {
+        public bool CustomsInBond {
             get {
                 return this.customsInBondField;
             }
@@ -156,7 +156,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool OverDimension {
+        public bool OverDimension {
             get {
                 return this.overDimensionField;
             }
@@ -166,7 +166,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Stackable {
+        public bool Stackable {
             get {
                 return this.stackableField;
             }
@@ -176,7 +176,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Turnkey {
+        public bool Turnkey {
             get {
                 return this.turnkeyField;
             }
@@ -186,7 +186,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool FoodGradeProducts {
+        public bool FoodGradeProducts {
             get {
                 return this.foodGradeProductsField;
             }
@@ -196,7 +196,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool TSA {
+        public bool TSA {
             get {
                 return this.tSAField;
             }
@@ -206,7 +206,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Bulkhead {
+        public bool Bulkhead {
             get {
                 return this.bulkheadField;
             }
@@ -216,7 +216,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool SignatureRequired {
+        public bool SignatureRequired {
             get {
                 return this.signatureRequiredField;
             }
@@ -226,7 +226,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool BlanketServiceChilled {
+        public bool BlanketServiceChilled {
             get {
                 return this.blanketServiceChilledField;
             }
@@ -236,7 +236,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool BlanketServiceFrozen {
+        public bool BlanketServiceFrozen {
             get {
                 return this.blanketServiceFrozenField;
             }
@@ -252,14 +252,14 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class UserDefined {
+    public partial class UserDefined {
         
         private string nameField;
         
         private string valueField;
         
         /// <remarks/>
-        internal string Name {
+        public string Name {
             get {
                 return this.nameField;
             }
@@ -269,7 +269,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Value {
+        public string Value {
             get {
                 return this.valueField;
             }
@@ -285,7 +285,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class ReferenceField {
+    public partial class ReferenceField {
         
         private string valueField;
         
@@ -296,7 +296,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private bool printOnShippingLabelField;
         
         /// <remarks/>
-        internal string Value {
+        public string Value {
             get {
                 return this.valueField;
             }
@@ -306,7 +306,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Type {
+        public string Type {
             get {
                 return this.typeField;
             }
@@ -316,7 +316,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool PrintOnBOL {
+        public bool PrintOnBOL {
             get {
                 return this.printOnBOLField;
             }
@@ -326,7 +326,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool PrintOnShippingLabel {
+        public bool PrintOnShippingLabel {
             get {
                 return this.printOnShippingLabelField;
             }

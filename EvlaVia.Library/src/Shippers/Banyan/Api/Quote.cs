@@ -18,7 +18,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Quote {
+    public partial class Quote {
         
         private int loadIDField;
 
@@ -59,7 +59,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private ServiceCode serviceField;
         
         /// <remarks/>
-        internal int LoadID {
+        public int LoadID {
             get {
                 return this.loadIDField;
             }
@@ -69,7 +69,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal int QuoteID {
+        public int QuoteID {
             get {
                 return this.quoteIDField;
             }
@@ -79,7 +79,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string CarrierName {
+        public string CarrierName {
             get {
                 return this.carrierNameField;
             }
@@ -89,7 +89,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string SCAC {
+        public string SCAC {
             get {
                 return this.sCACField;
             }
@@ -99,7 +99,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ThirdPartyName {
+        public string ThirdPartyName {
             get {
                 return this.thirdPartyNameField;
             }
@@ -109,7 +109,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ThirdPartySCAC {
+        public string ThirdPartySCAC {
             get {
                 return this.thirdPartySCACField;
             }
@@ -119,7 +119,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ServiceID {
+        public string ServiceID {
             get {
                 return this.serviceIDField;
             }
@@ -129,7 +129,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal PriceBreakout RawPrice {
+        public PriceBreakout RawPrice {
             get {
                 return this.rawPriceField;
             }
@@ -139,7 +139,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal PriceBreakout CarrierPrice {
+        public PriceBreakout CarrierPrice {
             get {
                 return this.carrierPriceField;
             }
@@ -149,7 +149,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal PriceBreakout CustomerPrice {
+        public PriceBreakout CustomerPrice {
             get {
                 return this.customerPriceField;
             }
@@ -159,7 +159,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal int TransitTime {
+        public int TransitTime {
             get {
                 return this.transitTimeField;
             }
@@ -169,7 +169,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string QuoteNumber {
+        public string QuoteNumber {
             get {
                 return this.quoteNumberField;
             }
@@ -179,7 +179,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string CarrierPerson {
+        public string CarrierPerson {
             get {
                 return this.carrierPersonField;
             }
@@ -189,7 +189,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string CarrierNote {
+        public string CarrierNote {
             get {
                 return this.carrierNoteField;
             }
@@ -199,7 +199,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal System.DateTime Datestamp {
+        public System.DateTime Datestamp {
             get {
                 return this.datestampField;
             }
@@ -209,7 +209,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Interline {
+        public bool Interline {
             get {
                 return this.interlineField;
             }
@@ -219,7 +219,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool Accepted {
+        public bool Accepted {
             get {
                 return this.acceptedField;
             }
@@ -239,7 +239,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ServiceCode Service {
+        public ServiceCode Service {
             get {
                 return this.serviceField;
             }
@@ -255,7 +255,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class PriceBreakout {
+    public partial class PriceBreakout {
         
         private System.Nullable<decimal> netPriceField;
         
@@ -283,7 +283,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> NetPrice {
+        public System.Nullable<decimal> NetPrice {
             get {
                 return this.netPriceField;
             }
@@ -294,7 +294,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> FreightCharge {
+        public System.Nullable<decimal> FreightCharge {
             get {
                 return this.freightChargeField;
             }
@@ -305,7 +305,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> DiscountAmount {
+        public System.Nullable<decimal> DiscountAmount {
             get {
                 return this.discountAmountField;
             }
@@ -316,7 +316,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> FuelSurcharge {
+        public System.Nullable<decimal> FuelSurcharge {
             get {
                 return this.fuelSurchargeField;
             }
@@ -327,7 +327,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Minimum {
+        public System.Nullable<decimal> Minimum {
             get {
                 return this.minimumField;
             }
@@ -338,7 +338,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> GrossCharge {
+        public System.Nullable<decimal> GrossCharge {
             get {
                 return this.grossChargeField;
             }
@@ -349,7 +349,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Tariff {
+        public System.Nullable<decimal> Tariff {
             get {
                 return this.tariffField;
             }
@@ -360,7 +360,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Interline {
+        public System.Nullable<decimal> Interline {
             get {
                 return this.interlineField;
             }
@@ -371,7 +371,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> AccessorialCharges {
+        public System.Nullable<decimal> AccessorialCharges {
             get {
                 return this.accessorialChargesField;
             }
@@ -382,7 +382,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> OtherCharges {
+        public System.Nullable<decimal> OtherCharges {
             get {
                 return this.otherChargesField;
             }
@@ -392,7 +392,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal QuoteCharge[] Charges {
+        public QuoteCharge[] Charges {
             get {
                 return this.chargesField;
             }
@@ -403,7 +403,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Markup {
+        public System.Nullable<decimal> Markup {
             get {
                 return this.markupField;
             }
@@ -419,7 +419,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class QuoteCharge {
+    public partial class QuoteCharge {
         
         private string nameField;
         
@@ -428,7 +428,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private string codeField;
         
         /// <remarks/>
-        internal string Name {
+        public string Name {
             get {
                 return this.nameField;
             }
@@ -439,7 +439,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<decimal> Amount {
+        public System.Nullable<decimal> Amount {
             get {
                 return this.amountField;
             }
@@ -449,7 +449,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Code {
+        public string Code {
             get {
                 return this.codeField;
             }
@@ -465,7 +465,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Note {
+    public partial class Note {
         
         private string textField;
         
@@ -474,7 +474,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private System.DateTime dateStampField;
 
         /// <remarks/>
-        internal string Text {
+        public string Text {
             get {
                 return this.textField;
             }
@@ -484,7 +484,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string User {
+        public string User {
             get {
                 return this.userField;
             }
@@ -494,7 +494,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal System.DateTime DateStamp {
+        public System.DateTime DateStamp {
             get {
                 return this.dateStampField;
             }
@@ -510,7 +510,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Ezrate_Response {
+    public partial class Ezrate_Response {
         
         private Ezrate_Request loadField;
         
@@ -523,7 +523,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private string errorMessageField;
         
         /// <remarks/>
-        internal Ezrate_Request Load {
+        public Ezrate_Request Load {
             get {
                 return this.loadField;
             }
@@ -533,7 +533,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal Quote[] Quotes {
+        public Quote[] Quotes {
             get {
                 return this.quotesField;
             }
@@ -543,7 +543,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal Note[] Notes {
+        public Note[] Notes {
             get {
                 return this.notesField;
             }
@@ -553,7 +553,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal bool RatingComplete {
+        public bool RatingComplete {
             get {
                 return this.ratingCompleteField;
             }
@@ -563,7 +563,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ErrorMessage {
+        public string ErrorMessage {
             get {
                 return this.errorMessageField;
             }
@@ -584,7 +584,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private AuthenticationData authenticationDataField;
         
         /// <remarks/>
-        internal AuthenticationData AuthenticationData {
+        public AuthenticationData AuthenticationData {
             get {
                 return this.authenticationDataField;
             }
@@ -646,7 +646,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private ReferenceField[] referenceFieldField;
         
         /// <remarks/>
-        internal Load Loadinfo {
+        public Load Loadinfo {
             get {
                 return this.loadinfoField;
             }
@@ -656,7 +656,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal RateServices[] RateServices {
+        public RateServices[] RateServices {
             get {
                 return this.rateServicesField;
             }
@@ -667,7 +667,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ShipperCity {
+        public string ShipperCity {
             get {
                 return this.shipperCityField;
             }
@@ -678,7 +678,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ShipperState {
+        public string ShipperState {
             get {
                 return this.shipperStateField;
             }
@@ -689,7 +689,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ShipperZipcode {
+        public string ShipperZipcode {
             get {
                 return this.shipperZipcodeField;
             }
@@ -700,7 +700,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ShipperCountryCode {
+        public string ShipperCountryCode {
             get {
                 return this.shipperCountryCodeField;
             }
@@ -710,7 +710,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ShipperCountryName {
+        public string ShipperCountryName {
             get {
                 return this.shipperCountryNameField;
             }
@@ -721,7 +721,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ConsigneeCity {
+        public string ConsigneeCity {
             get {
                 return this.consigneeCityField;
             }
@@ -732,7 +732,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ConsigneeState {
+        public string ConsigneeState {
             get {
                 return this.consigneeStateField;
             }
@@ -743,7 +743,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ConsigneeZipcode {
+        public string ConsigneeZipcode {
             get {
                 return this.consigneeZipcodeField;
             }
@@ -754,7 +754,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal string ConsigneeCountryCode {
+        public string ConsigneeCountryCode {
             get {
                 return this.consigneeCountryCodeField;
             }
@@ -764,7 +764,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ConsigneeCountryName {
+        public string ConsigneeCountryName {
             get {
                 return this.consigneeCountryNameField;
             }
@@ -774,7 +774,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ShipType ShipType {
+        public ShipType ShipType {
             get {
                 return this.shipTypeField;
             }
@@ -784,7 +784,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal PayType PayType {
+        public PayType PayType {
             get {
                 return this.payTypeField;
             }
@@ -794,7 +794,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal PackageInfo PackageInfo {
+        public PackageInfo PackageInfo {
             get {
                 return this.packageInfoField;
             }
@@ -804,7 +804,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal Product[] Products {
+        public Product[] Products {
             get {
                 return this.productsField;
             }
@@ -814,7 +814,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ShipperAccessorials ShipperAccessorials {
+        public ShipperAccessorials ShipperAccessorials {
             get {
                 return this.shipperAccessorialsField;
             }
@@ -824,7 +824,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ConsigneeAccessorials ConsigneeAccessorials {
+        public ConsigneeAccessorials ConsigneeAccessorials {
             get {
                 return this.consigneeAccessorialsField;
             }
@@ -834,7 +834,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal LoadAccessorials LoadAccessorials {
+        public LoadAccessorials LoadAccessorials {
             get {
                 return this.loadAccessorialsField;
             }
@@ -844,7 +844,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal UserDefined[] UserDefined {
+        public UserDefined[] UserDefined {
             get {
                 return this.userDefinedField;
             }
@@ -854,7 +854,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal ReferenceField[] ReferenceField {
+        public ReferenceField[] ReferenceField {
             get {
                 return this.referenceFieldField;
             }

@@ -15,7 +15,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.banyantechnology.com/Services/ConnectivityPlatform/")]
-    internal partial class Status {
+    public partial class Status {
         
         private System.Nullable<int> loadIDField;
         
@@ -37,7 +37,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<int> LoadID {
+        public System.Nullable<int> LoadID {
             get {
                 return this.loadIDField;
             }
@@ -47,7 +47,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string BOL {
+        public string BOL {
             get {
                 return this.bOLField;
             }
@@ -57,7 +57,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string ProNumber {
+        public string ProNumber {
             get {
                 return this.proNumberField;
             }
@@ -68,7 +68,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        internal System.Nullable<System.DateTime> DateTime {
+        public System.Nullable<System.DateTime> DateTime {
             get {
                 return this.dateTimeField;
             }
@@ -78,7 +78,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string Code {
+        public string Code {
             get {
                 return this.codeField;
             }
@@ -88,7 +88,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string CarrierMessage {
+        public string CarrierMessage {
             get {
                 return this.carrierMessageField;
             }
@@ -98,7 +98,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string BanyanMessage {
+        public string BanyanMessage {
             get {
                 return this.banyanMessageField;
             }
@@ -108,7 +108,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string City {
+        public string City {
             get {
                 return this.cityField;
             }
@@ -118,7 +118,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         }
         
         /// <remarks/>
-        internal string State {
+        public string State {
             get {
                 return this.stateField;
             }

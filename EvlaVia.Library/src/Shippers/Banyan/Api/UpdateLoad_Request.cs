@@ -20,7 +20,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
         private AuthenticationData authenticationDataField;
         
         /// <remarks/>
-        internal AuthenticationData AuthenticationData {
+        public AuthenticationData AuthenticationData {
             get {
                 return this.authenticationDataField;
             }
