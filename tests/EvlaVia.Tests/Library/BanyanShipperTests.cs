@@ -166,6 +166,20 @@ namespace EvlaVia.Tests.Library
         }
 
         [Fact]
+        public void ALoadRequestSendsItsShipperAsTheShipperElement()
+        {
+            using (var stub = new BanyanSoapStub("<PendingImportResponse xmlns=\"" + BanyanSoapNs + "\"><PendingImportResult/></PendingImportResponse>"))
+            {
+                stub.Start();
+                var request = New("FullLoad_Request", "BanyanApiShipper", New("BanyanApiShipper", "CompanyName", "Acme Supply"));
+
+                CallBanyanSoap(stub, "PendingImport", request);
+
+                Assert.Contains("<Shipper><CompanyName>Acme Supply</CompanyName></Shipper>", stub.Request);
+            }
+        }
+
+        [Fact]
         public void ALoadBanyanRefusesFailsTheShipmentWithBanyansError()
         {
             InHostsDomain(() =>

@@ -69,6 +69,7 @@ namespace EvlaVia.Library.Shippers.Banyan.Api {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute("Shipper")]
         public BanyanApiShipper BanyanApiShipper {
             get {
                 return this.shipperField;
