@@ -65,11 +65,10 @@ namespace EvlaVia.Syteline.Library.API.Results
                 else
                 {
                     var shipByQtyPlus = new List<OrderDetail>();
+                    int k = 0;
 
                     foreach (var orderDetail in orderDetails)
                     {
-                        int k = 0;
-
                         double shipQty = Double.Parse(orderDetail.ShipQty);
 
                         for (int i = 1; i <= Math.Ceiling(shipQty); i++)
@@ -84,9 +83,6 @@ namespace EvlaVia.Syteline.Library.API.Results
                             }
                             else
                             {
-                                if (i == 1)
-                                    break;
-
                                 orderDetail.ShipQty = "1";
                                 orderDetail.ItemCustom5 = i.ToString();
                                 shipByQtyPlus.Add(orderDetail);
