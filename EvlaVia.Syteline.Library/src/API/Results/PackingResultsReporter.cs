@@ -85,7 +85,7 @@ namespace EvlaVia.Syteline.Library.API.Results
                             {
                                 orderDetail.ShipQty = "1";
                                 orderDetail.ItemCustom5 = i.ToString();
-                                shipByQtyPlus.Add(orderDetail);
+                                shipByQtyPlus.Add(orderDetail.Clone());
                             }
 
                             k++;
