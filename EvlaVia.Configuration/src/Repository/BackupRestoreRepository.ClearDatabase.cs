@@ -146,6 +146,7 @@ namespace EvlaVia.Configuration.Repository
                         
                         var lstClass = context.EvlaViaClasses.Where(p => p.PCId == Config.License.CustomerPC.Id).ToList();
                         context.EvlaViaClasses.RemoveRange(lstClass);
+                        context.Folders.RemoveRange(context.Folders.Where(p => p.PCId == Config.License.CustomerPC.Id).ToList());
                     }
                     else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
                     {
@@ -263,6 +264,8 @@ namespace EvlaVia.Configuration.Repository
                         var lstClass = context.EvlaViaClasses
                             .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList();
                         context.EvlaViaClasses.RemoveRange(lstClass);
+                        context.Folders.RemoveRange(context.Folders
+                            .Where(p => p.SiteId == Config.License.CustomerPC.CustomerSiteId).ToList());
                     }
                     else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
                     {
@@ -374,6 +377,7 @@ namespace EvlaVia.Configuration.Repository
                         var lstClass =
                             context.EvlaViaClasses.Where(p => p.CompanyId == Config.License.CompanyId).ToList();
                         context.EvlaViaClasses.RemoveRange(lstClass);
+                        context.Folders.RemoveRange(context.Folders.Where(p => p.CompanyId == Config.License.CompanyId).ToList());
                     }
                     else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
                     {
@@ -490,6 +494,8 @@ namespace EvlaVia.Configuration.Repository
                         var lstClass = context.EvlaViaClasses
                             .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList();
                         context.EvlaViaClasses.RemoveRange(lstClass);
+                        context.Folders.RemoveRange(context.Folders
+                            .Where(p => p.GroupId == Config.License.CustomerPC.GroupId).ToList());
                     }
 
                     context.SaveChanges();

@@ -995,6 +995,33 @@ namespace EvlaVia.Configuration.Repository
                         evlaViaClass.CreatedByPC = evlaViaClass.UpdatedByPC = Config.License.CustomerPC.Id;
                     }
                     context.EvlaViaClasses.AddRange(evlaViaClasses);
+                    foreach (var folder in folders)
+                    {
+                        folder.PCId = null;
+                        folder.SiteId = null;
+                        folder.CompanyId = null;
+                        folder.GroupId = null;
+
+                        if (Config.License.CustomerPC.ConfigMode == ConfigMode.PC.ToString())
+                        {
+                            folder.PCId = Config.License.CustomerPC.Id;
+                        }
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Site.ToString())
+                        {
+                            folder.SiteId = Config.License.CustomerPC.CustomerSiteId;
+                        }
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Company.ToString())
+                        {
+                            folder.CompanyId = Config.License.CompanyId;
+                        }
+                        else if (Config.License.CustomerPC.ConfigMode == ConfigMode.Group.ToString())
+                        {
+                            folder.GroupId = Config.License.CustomerPC.GroupId;
+                        }
+                        folder.CreatedDate = folder.UpdatedDate = DateTime.UtcNow;
+                        folder.CreatedByPC = folder.UpdatedByPC = Config.License.CustomerPC.Id;
+                    }
+                    context.Folders.AddRange(folders);
 
                     onProgress(45, "Saving restored configuration");
                     context.Configuration.AutoDetectChangesEnabled = true;

@@ -89,6 +89,20 @@ namespace EvlaVia.Tests.Configuration
         }
 
         [Fact]
+        public void TheBackupsFoldersReplaceThisPcsFolders()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            new FolderRepository().Insert(new Folder { Name = "Old", ParentId = 0 });
+            var backupData = new List<BackupData>();
+            void Row(string field, string value) => backupData.Add(new BackupData { TableName = "Folder", PrimaryKey = "1", FieldName = field, FieldValue = value });
+            Row("Id", "1"); Row("Name", "Freight"); Row("ParentId", "0"); Row("PCId", "9");
+
+            Assert.True(new BackupRestoreRepository().RestoreSqliteDB(ConnectionString.EvlaViaDB, backupData));
+
+            Assert.Equal("Freight", new FolderRepository().GetAll().Single().Name);
+        }
+
+        [Fact]
         public void TheBackupFileKeepsRowsOfTwoBackupsThatShareRowIds()
         {
             var path = Path.Combine(Path.GetTempPath(), "evlavia-backup-" + System.Guid.NewGuid().ToString("N") + ".db3");
