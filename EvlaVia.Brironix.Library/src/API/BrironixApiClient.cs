@@ -56,7 +56,7 @@ namespace EvlaVia.Brironix.Library.API
            where TRequest : class
            where TResponse : class
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
 
             client.DefaultRequestHeaders.Accept.Clear();
 
@@ -69,7 +69,7 @@ namespace EvlaVia.Brironix.Library.API
 
             var uri = new Uri(GetBaseUrl(isStandard) + "/" + apiMethod);
 
-            HttpResponseMessage response = await client.PostAsJsonAsync(uri, request);
+            using HttpResponseMessage response = await client.PostAsJsonAsync(uri, request);
 
             if (!response.IsSuccessStatusCode)
             {
