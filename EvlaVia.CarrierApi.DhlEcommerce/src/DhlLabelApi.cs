@@ -95,7 +95,7 @@ namespace EvlaVia.CarrierApi.DhlEcommerce
             domesticLabelRequest.packageDetail.packageDescription = shipRequest.ShipmentInformation.DescOfGoods;
             domesticLabelRequest.packageDetail.weight = new Weight();
             domesticLabelRequest.packageDetail.weight.unitOfMeasure = "lbs";
-            domesticLabelRequest.packageDetail.weight.value = Convert.ToInt32(shipRequest.ShipmentInformation.ShipActualWeight);
+            domesticLabelRequest.packageDetail.weight.value = Convert.ToDouble(shipRequest.ShipmentInformation.ShipActualWeight);
             domesticLabelRequest.packageDetail.service = "";
 
             content = JsonSerializationHelper.SerializeObject(domesticLabelRequest);

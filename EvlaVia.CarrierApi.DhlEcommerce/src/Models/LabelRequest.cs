@@ -34,7 +34,7 @@ namespace EvlaVia.CarrierApi.DhlEcommerce.Models
 
     public class Weight
     {
-        public int value { get; set; }
+        public double value { get; set; }
         public string unitOfMeasure { get; set; }
     }
 }

@@ -23,7 +23,7 @@ namespace EvlaVia.Tests.Carriers
     public class DhlEcommerceAndRateManagerTests
     {
         [Fact]
-        public void DhlEcommerce_TokenAndDomesticLabel_AWeightRoundedToZeroCancelsTheRequest()
+        public void DhlEcommerce_TokenAndDomesticLabel_AFractionalWeightGetsALabel_NoWeightCancels()
         {
             InHostsDomain(() =>
             {
@@ -33,14 +33,14 @@ namespace EvlaVia.Tests.Carriers
                     Assert.Null(api.GetAccessToken("dhl-id", "wrong").access_token);
                     var token = api.GetAccessToken("dhl-id", "dhl-secret").access_token;
 
-                    var request = ShipRequestOf(3);
+                    var request = ShipRequestOf(0.4);
                     api.CreateDomesticLabel(token, request);
                     var file = request.ShipmentInformation.MultiOrderId + ".png";
                     Assert.False(request.IsCancelled);
                     Assert.True(new FileInfo(file).Length > 0);
                     File.Delete(file);
 
-                    var light = ShipRequestOf(0.4);
+                    var light = ShipRequestOf(0);
                     api.CreateDomesticLabel(token, light);
                     Assert.True(light.IsCancelled);
                     Assert.Equal("FirstMile_Failed", light.ShipmentInformation.Reference5);
