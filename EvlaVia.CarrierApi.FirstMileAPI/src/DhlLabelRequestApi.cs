@@ -168,10 +168,11 @@ namespace EvlaVia.CarrierApi.FirstMileAPI
            
             //Dimensions and Weight
             labelRequest.PackageDimensions = new PackageDimensions();
-            labelRequest.PackageDimensions.WidthInches = 2;
-            labelRequest.PackageDimensions.HeightInches = 2;
-            labelRequest.PackageDimensions.LengthInches = 2;
-            labelRequest.WeightLbs = 2;
+            var parcel = shipRequest.Parcels.First();
+            labelRequest.PackageDimensions.WidthInches = Convert.ToDecimal(parcel.Width);
+            labelRequest.PackageDimensions.HeightInches = Convert.ToDecimal(parcel.Height);
+            labelRequest.PackageDimensions.LengthInches = Convert.ToDecimal(parcel.Length);
+            labelRequest.WeightLbs = Convert.ToDecimal(parcel.ParActualWeight);
 
             try
             {

@@ -22,10 +22,12 @@ namespace EvlaVia.Tests.Carriers
                     var label = stub.Labels.Single();
                     Assert.Equal("63101", label.Value.Item1);
                     Assert.True(label.Value.Item2 > 0);
+                    new DhlLabelRequestApi("fm-user", "fm-password", 1001, true).GenerateLabel(ShipRequestOf(9));
+                    Assert.True(stub.Labels.Values.Max(l => l.Item2) > label.Value.Item2); // priced on the package's own weight
 
                     // A refused label (wrong password) comes back as the response's errors, and no label is made.
                     new DhlLabelRequestApi("fm-user", "wrong", 1001, true).GenerateLabel(ShipRequestOf(3));
-                    Assert.Single(stub.Labels);
+                    Assert.Equal(2, stub.Labels.Count);
                 }
             }, shadowCopy: true);
         }
