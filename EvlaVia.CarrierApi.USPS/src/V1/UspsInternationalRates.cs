@@ -72,6 +72,11 @@ namespace EvlaVia.CarrierApi.USPS.V1
                             double rateValue = double.Parse(rate.Rate);
                             double packageValue = double.Parse(rateModel.Rate);
                             rate.Rate = (rateValue + packageValue).ToString("0.00");
+                            if (rate.NegotiatedRate == null || rateModel.NegotiatedRate == null)
+                            {
+                                rate.NegotiatedRate = null;
+                                continue;
+                            }
                             rateValue = double.Parse(rate.NegotiatedRate);
                             packageValue = double.Parse(rateModel.NegotiatedRate);
                             rate.NegotiatedRate = (rateValue + packageValue).ToString("0.00");

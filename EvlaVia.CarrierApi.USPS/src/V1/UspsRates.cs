@@ -60,6 +60,11 @@ namespace EvlaVia.CarrierApi.USPS.V1
                             double dNew = double.Parse(newRate.Rate);
                             rate.Rate = (d + dNew).ToString("0.00");
 
+                            if (rate.NegotiatedRate == null || newRate.NegotiatedRate == null)
+                            {
+                                rate.NegotiatedRate = null;
+                                continue;
+                            }
                             d = double.Parse(rate.NegotiatedRate);
                             dNew = double.Parse(newRate.NegotiatedRate);
                             rate.NegotiatedRate = (d + dNew).ToString("0.00");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using EvlaVia.CarrierApi.Common.Enums;
 using EvlaVia.CarrierApi.Common.Models;
 using EvlaVia.CarrierApi.USPS;
@@ -53,6 +54,30 @@ namespace EvlaVia.Tests.Carriers
                 Assert.Equal((2 * decimal.Parse(one.Rate)).ToString("0.00"), rate.Rate);
                 Assert.True(decimal.Parse(rate.NegotiatedRate) > decimal.Parse(rate.Rate));
                 Assert.False(string.IsNullOrEmpty(one.NumberOfDays));
+            }
+        }
+
+        private class NoRetailUspsStub : UspsStub
+        {
+            public NoRetailUspsStub() : base("id", "secret") { }
+            protected override void Handle(HttpListenerContext ctx, string body)
+            {
+                if (body.Contains("\"RETAIL\"")) ReplyJson(ctx, 400, new { error = new { code = "400", message = "No retail prices." } });
+                else base.Handle(ctx, body);
+            }
+        }
+
+        [Fact]
+        public void GetRates_ContractRateWithoutRetail_SummedOverBoxes_NoNegotiatedRate()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            using (var stub = new NoRetailUspsStub().Start())
+            {
+                Config.SystemSetup.CarrierOptions.USPS.BaseUrl = stub.BaseUrl;
+                var two = new UspsApiManager(Token(stub), Mode.Demo).GetRates(From(), To(), new List<ParcelModel> { Box(2), Box(2) });
+
+                Assert.True(two.IsSuccess, two.Message);
+                Assert.Null(two.Rates.Single().NegotiatedRate);
             }
         }
 
