@@ -90,7 +90,7 @@ namespace EvlaVia.WPF.UserControls.Windows
 		    string browserExecutableFolder = null,
 		    string additionalBrowserArguments = null)
 		{
-		    if (IsCoreWebView2Initialized)
+		    if (Dispatcher.CheckAccess() && IsCoreWebView2Initialized)
 		        return;
 
 		    await RunOnUIAsync(async () =>
@@ -136,7 +136,7 @@ namespace EvlaVia.WPF.UserControls.Windows
                 TaskCreationOptions.RunContinuationsAsynchronously);
 
             // Navigation actions must execute on the UI thread
-            var core = _webView.CoreWebView2;
+            var core = await RunOnUIAsync(() => Task.FromResult(_webView.CoreWebView2)).ConfigureAwait(false);
 
             using (cancellationToken.Register(() =>
             {
