@@ -117,7 +117,7 @@ namespace EvlaVia.SLC.Library.Helpers
             {
                 using (var dbContext = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
                 {
-                    dbContext.SLCSettings.RemoveRange(dbContext.SLCSettings.Where(p => p.Key.Contains(fieldName)));
+                    dbContext.SLCSettings.RemoveRange(dbContext.SLCSettings.Where(p => p.Key == fieldName || p.Key.StartsWith(fieldName + "#")));
                     dbContext.SaveChanges();
                 }
             }

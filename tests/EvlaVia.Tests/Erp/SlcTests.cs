@@ -10,6 +10,7 @@ using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.SLC.Library.Helpers;
 using EvlaVia.SLC.Library.Repository;
 using EvlaVia.Tests.Configuration;
 using Xunit;
@@ -49,6 +50,29 @@ namespace EvlaVia.Tests.Erp
             using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 Assert.Equal(2, context.SLCShipmentPackages.Count(p => p.UCCId == "Carton"));
+            }
+        }
+
+        [Fact]
+        public void DeletingASettingKeepsOtherSettingsWhoseKeysContainItsName()
+        {
+            var path = EvlaViaDbFixture.NewDatabase();
+#pragma warning disable 618
+            Database.DefaultConnectionFactory = new SqliteCatalogConnectionFactory();
+#pragma warning restore 618
+            new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 2, Server = "127.0.0.1,9", DatabaseName = path, UserId = "sa", Password = "x" });
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
+            {
+                context.SLCSettings.Add(new EvlaViaSetting { Key = "UPSMode", Value = "Live" });
+                context.SLCSettings.Add(new EvlaViaSetting { Key = "CarrierOptionsUPSMode", Value = "Demo" });
+                context.SaveChanges();
+            }
+
+            SettingsHelper.Delete("UPSMode");
+
+            using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
+            {
+                Assert.Equal(new[] { "CarrierOptionsUPSMode" }, context.SLCSettings.ToList().Where(p => p.Key.EndsWith("UPSMode")).Select(p => p.Key).ToArray());
             }
         }
 
