@@ -8,8 +8,10 @@ using EvlaVia.Configuration.Entities;
 using VoidShipment = EvlaVia.Configuration.Entities.Models.VoidShipment;
 using EvlaVia.Configuration.Mappers;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.CarrierApi.PurolatorC.ShipWebReference;
 using EvlaVia.Formulas.Core;
 using EvlaVia.Library.Shippers.FedEx;
+using EvlaVia.Library.Shippers.Purolator_C;
 using EvlaVia.Library.Voiders;
 using EvlaVia.Stubs;
 using EvlaVia.Stubs.Carriers.FedEx;
@@ -137,6 +139,36 @@ namespace EvlaVia.Tests.Library
                     Assert.True(apiShipment.IsCancelled);
                     Assert.False(programShipment.IsCancelled);
                 }
+            });
+        }
+
+        [Fact]
+        public void APurolatorCApiShipmentThatThrowsFails()
+        {
+            InHostsDomain(() =>
+            {
+                EvlaViaAutoMapper.Configure();
+                var shipRequest = ShipRequestOf(3);
+                shipRequest.ShipFrom = null;
+
+                Assert.False(new PurolatorCApiShipper(shipRequest).ShipToCarrier(new AutoResetEvent(false)));
+                Assert.StartsWith("PurolatorCApiShipper: ", shipRequest.ErrorMessage);
+            });
+        }
+
+        [Fact]
+        public void APurolatorCApiShipmentBillsTheConfiguredAccount()
+        {
+            InHostsDomain(() =>
+            {
+                EvlaViaDbFixture.NewDatabase();
+                EvlaViaAutoMapper.Configure();
+                Config.Carrier.Purolator.PurolatorC.SpecialService.FreightPaymentTerms.BillingAccount = "1234567";
+                var shipRequest = ShipRequestOf(3);
+                shipRequest.IsCancelled = true; // as a before-sending formula cancels it, once the request is built
+
+                Assert.False(new PurolatorCApiShipper(shipRequest).ShipToCarrier(new AutoResetEvent(false)));
+                Assert.Equal("1234567", ((CreateShipmentRequestContainer)shipRequest.CarrierApiRequestModel).AccountNumber);
             });
         }
     }

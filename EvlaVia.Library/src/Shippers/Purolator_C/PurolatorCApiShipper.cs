@@ -108,7 +108,7 @@ namespace EvlaVia.Library.Shippers.Purolator_C
 
                 string shippingKey = Config.SystemSetup.CarrierOptions.PurolatorC.ApiKey;
                 string password = Config.SystemSetup.CarrierOptions.PurolatorC.Password;
-                string accountNumber = "9999999999";
+                string accountNumber = Config.Carrier.Purolator.PurolatorC.SpecialService.FreightPaymentTerms.BillingAccount;
                 Mode mode = Enum.TryParse<Mode>(Config.SystemSetup.CarrierOptions.PurolatorC.Mode, out var res) ? res : Mode.Demo;
 
                 var purolatorShipApi = new PurolatorShipApi(shippingKey: shippingKey, password: password, mode: mode, accountNumber: accountNumber);
@@ -139,7 +139,9 @@ namespace EvlaVia.Library.Shippers.Purolator_C
             }
             catch (Exception ex)
             {
+                shipRequest.ErrorMessage = "PurolatorCApiShipper: " + ex.Message;
                 LogHelper.LogMessage(ex.ToString(), source: "ShipToCarrier");
+                return false;
             }
 
             return true;
