@@ -108,5 +108,22 @@ namespace EvlaVia.Tests.Library
 
             Assert.Null(shipRequest.ShipmentInformation.ShipmentNegotiatedCharge);
         }
+
+        [Fact]
+        public void AnotherOrdersOutFileIsLeftAlone()
+        {
+            EvlaViaDbFixture.NewDatabase();
+            EvlaViaAutoMapper.Configure();
+            string outFolder = Folder("out");
+            Config.Carrier.FedEx.GeneralSetup.AdditionalReferences.FilePathOUT = outFolder;
+            string leftover = Path.Combine(outFolder, "SO-OTHER_7.out");
+            File.WriteAllText(leftover, "0,\"120\"15,\"Boston\"99,\"\"");
+            var cancel = new AutoResetEvent(false);
+            using (new Timer(_ => cancel.Set(), null, 3000, Timeout.Infinite))
+            {
+                Assert.Null(new FedExAltShipper(Request("60601"), null).GetResults(cancel));
+            }
+            Assert.True(File.Exists(leftover));
+        }
     }
 }

@@ -102,7 +102,7 @@ namespace EvlaVia.Library.Shippers.FedEx_Alt
                 return true;
             }
 
-            string[] outFiles = Directory.GetFiles(path, "*.out");
+            string[] outFiles = Directory.GetFiles(path, $"{shipRequest.ParentOrder.OrderId}_{shipRequest.Id}.out");
             string outFile = outFiles.FirstOrDefault();
             if (outFile == null)
             {
