@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
@@ -100,6 +101,28 @@ namespace EvlaVia.Tests.Library
                     Assert.Equal("Redwood: {\"message\":\"Forbidden\"}", shipRequest.ErrorMessage);
                     Assert.Empty(stub.Orders);
                     Assert.NotEqual(ShipmentStatus.Processed.ToString(), shipRequest.Status);
+                }
+            });
+        }
+
+        [Fact]
+        public void DisplayedLineItemsAreSavedOncePerShipment()
+        {
+            InHostsDomain(() =>
+            {
+                using (RedwoodStub())
+                {
+                    var shipRequest = SavedRedwoodRequest("redwood-key");
+                    Config.Carrier.Redwood.GeneralSetup.APIOptions.IsDisplayLineItems = true;
+                    Config.Carrier.Redwood.GeneralSetup.ShipmentOptions.IsConsolidateMultiOrder = false;
+                    shipRequest.Orders.Add(new Order { OrderId = "D1002", OrderWeight = 150 });
+                    foreach (var order in shipRequest.Orders)
+                        order.OrderDetails.Add(new OrderDetail { PartNumber = "P-" + order.OrderId, ShipQty = "2", IsCommodity = true });
+
+                    Assert.True(new RedwoodShipper(shipRequest, null, null).Ship(new AutoResetEvent(false)), shipRequest.ErrorMessage);
+
+                    using (var context = new EvlaViaDBContext(ConnectionString.EvlaViaDB))
+                        Assert.Equal(2, context.LTLDetails.Count(d => d.ShipRequest_Id == shipRequest.Id));
                 }
             });
         }

@@ -27,6 +27,7 @@ namespace EvlaVia.Library.Shippers.Redwood
 	{
 		private Common.Models.Redwood.RedwoodXml redwood = new Common.Models.Redwood.RedwoodXml();
 		ShipRequest shipRequest;
+		private bool isLTLDetailsInserted;
 
         internal ServiceResponse CreateShipment(ShipRequest shipRequest)
 		{
@@ -323,9 +324,10 @@ namespace EvlaVia.Library.Shippers.Redwood
             item.Weight.Value = 1;
             item.Weight.Uom = "LBS";
 
-            if (Config.Carrier.Redwood.GeneralSetup.APIOptions.IsDisplayLineItems)
+            if (Config.Carrier.Redwood.GeneralSetup.APIOptions.IsDisplayLineItems && !isLTLDetailsInserted)
             {
                 LoadGoodsInformationList(item);
+                isLTLDetailsInserted = true;
             }
             
             return item;
