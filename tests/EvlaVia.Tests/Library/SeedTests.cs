@@ -6,7 +6,9 @@ using EvlaVia.Common.Enums;
 using EvlaVia.Configuration;
 using EvlaVia.Configuration.Entities;
 using EvlaVia.Configuration.Repository;
+using EvlaVia.Common.Models.FreightPop;
 using EvlaVia.Library;
+using EvlaVia.Library.Shippers;
 using EvlaVia.Library.Objects;
 using EvlaVia.Stubs.FreightPOP;
 using EvlaVia.Tests.Carriers;
@@ -138,5 +140,29 @@ namespace EvlaVia.Tests.Library
             Assert.Equal(groundId, services.Single(p => p.ApiServiceId == "101").Id);
             Assert.Single(repository.GetByCarrier("UPS"));
         }
+
+        // The LTL writer is internal to the library: it is reached by name, with the stand-in answering its calls.
+        [Fact]
+        public void ConsolidatedByClass_ACommodityLineCountsItsOwnUnits() => CarrierTestData.InHostsDomain(() =>
+        {
+            EvlaViaDbFixture.NewDatabase();
+            var options = Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions;
+            options.IsConsolidateMultiOrder = true;
+            options.LTLCommodities = SwanLeapCommodities.ConsolidateByClass.ToString();
+            options.IsUseOrderWeight = true;
+            var shipRequest = CarrierTestData.ShipRequestOf(300);
+            shipRequest.Orders.Add(new Order { OrderId = "D3001" });
+            shipRequest.ParentOrder.OrderDetails.Add(new OrderDetail { ItemWeight = "100", ShipQty = "3", IsCommodity = true });
+            shipRequest.CarrierService = new CarrierService { ServiceName = "Rate Shop" };
+            using (var stub = new FreightPopStub())
+            {
+                CarrierTestData.StartAt(stub, "FreightPopTestUrl");
+                var writer = typeof(Shipper).Assembly.GetType("EvlaVia.Library.Shippers.FreightPop.FreightPopLTL.FreightPopLTLWriter");
+                writer.GetMethod("CreateShipment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(System.Activator.CreateInstance(writer, true), new object[] { shipRequest, "token" });
+            }
+
+            Assert.Equal(3, ((List<ImportOrder>)shipRequest.CarrierApiRequestModel).Single().Items.Single().Quantity);
+        });
     }
 }

@@ -451,9 +451,13 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
                     if (Config.Carrier.FreightPop.GeneralSetup.ShipmentOptions.IsUseOrderWeight)
                     {
                         item.Weight = Math.Round(item.Weight + (weight * quantity), 0);
-                        item.Quantity = item.Quantity + Convert.ToInt32(quantity);
+                        item.Quantity = Convert.ToInt32(quantity);
                     }
                 }
+            }
+            if (items.Count > 0)
+            {
+                items[0].Weight += Convert.ToDouble(palletWeight);
             }
         }
 
