@@ -70,7 +70,10 @@ namespace EvlaVia.UI.AppCode.Managers
                         continue;
                     }
                     if (task.IndependentThread.IsExcludeWeekend && isWeekEnd)
+                    {
+                        task.UpdateNextExecutionTime();
                         continue;
+                    }
                     ActionFormulaHelper.ExecuteFormula(task.IndependentThread.FormulaName, null, null, ActionFormulaType.IndependentThread);
                     task.UpdateNextExecutionTime();
                 }
