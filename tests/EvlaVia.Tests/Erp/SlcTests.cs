@@ -34,14 +34,19 @@ namespace EvlaVia.Tests.Erp
             }
         }
 
-        [Fact]
-        public void EverySytelineCartonIsSaved()
+        private static void UseSqliteCentralDatabase()
         {
             var path = EvlaViaDbFixture.NewDatabase();
 #pragma warning disable 618
             Database.DefaultConnectionFactory = new SqliteCatalogConnectionFactory();
 #pragma warning restore 618
             new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 2, Server = "127.0.0.1,9", DatabaseName = path, UserId = "sa", Password = "x" });
+        }
+
+        [Fact]
+        public void EverySytelineCartonIsSaved()
+        {
+            UseSqliteCentralDatabase();
             var repository = new ShipmentPackageRepository(true);
 
             // Cartons all carry the UCC id "Carton"; their inner boxes point at the carton's id.
@@ -56,11 +61,7 @@ namespace EvlaVia.Tests.Erp
         [Fact]
         public void DeletingASettingKeepsOtherSettingsWhoseKeysContainItsName()
         {
-            var path = EvlaViaDbFixture.NewDatabase();
-#pragma warning disable 618
-            Database.DefaultConnectionFactory = new SqliteCatalogConnectionFactory();
-#pragma warning restore 618
-            new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 2, Server = "127.0.0.1,9", DatabaseName = path, UserId = "sa", Password = "x" });
+            UseSqliteCentralDatabase();
             using (var context = new EvlaViaDBContext(Config.ERP.EvlaViaCentral.GetConnectionString()))
             {
                 context.SLCSettings.Add(new EvlaViaSetting { Key = "UPSMode", Value = "Live" });
