@@ -186,7 +186,7 @@ namespace EvlaVia.SLC.Library.Repository
             var carrier = shipRequest.Carrier;
 
             var isUPSMailInnovatio = shipRequest.Carrier == Carriers.UPSMI.ToString();
-            var isFreight = (carrier == Carriers.FREIGHTQUOTE.ToString()) || (carrier == Carriers.AAACooper.ToString());
+            var isFreight = (carrier == Carriers.FREIGHTQUOTE.ToString()) || (carrier == Carriers.LTL_FEDEX.ToString()) || (carrier == Carriers.AAACooper.ToString());
 
             if (isUPSMailInnovatio)
             {

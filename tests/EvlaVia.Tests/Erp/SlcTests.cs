@@ -87,11 +87,11 @@ namespace EvlaVia.Tests.Erp
             Config.License.CustomerPC.AID = "A1";
             Config.License.CustomerSites.Add(new CustomerSite { SiteName = "Main" });
             new ERPDataSourceRepository().Insert(new ERPDataSource { IsPrimary = true, DataSourceType = 2, Server = "127.0.0.1,9", DatabaseName = path, UserId = "sa", Password = "x" });
-            var shipRequest = new ShipRequest { Id = 41, Carrier = "UPS" };
+            var shipRequest = new ShipRequest { Id = 41, Carrier = "LTL_FEDEX" };
             shipRequest.Orders.Add(new Order { OrderId = "5001" });
             var shipResult = new ShipResult
             {
-                ShipmentInformation = new ShipmentInformation { MasterTrackingNumber = "1Z999", TrackingNumber = "1Z999", NumberOfParcels = 2, Carrier = "UPS", ServiceName = "Ground" },
+                ShipmentInformation = new ShipmentInformation { MasterTrackingNumber = "1Z999", TrackingNumber = "1Z999", NumberOfParcels = 1, LTLPieceQuantity = 2, Carrier = "LTL_FEDEX", ServiceName = "Priority" },
                 ShipTo = new ShipTo { Company = "Acme", Address1 = "1 Main Street", City = "Springfield", PostalCode = "12345-6789" },
                 Parcels = new List<Parcel>()
             };
@@ -109,6 +109,7 @@ namespace EvlaVia.Tests.Erp
                 Assert.Equal("5001", row.ParentOrderId);
                 Assert.Equal("1Z999", row.MasterTrackingNumber);
                 Assert.Equal(2, row.PieceQty);
+                Assert.Equal("Freight", row.ShipmentType);
                 Assert.Equal("A1", row.StationId);
                 Assert.Equal("Main", row.Warehouse);
                 Assert.True(row.IsVoidIndicator);

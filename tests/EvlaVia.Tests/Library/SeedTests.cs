@@ -154,6 +154,9 @@ namespace EvlaVia.Tests.Library
             shipRequest.Orders.Add(new Order { OrderId = "D3001" });
             shipRequest.ParentOrder.OrderDetails.Add(new OrderDetail { ItemWeight = "100", ShipQty = "3", IsCommodity = true });
             shipRequest.CarrierService = new CarrierService { ServiceName = "Rate Shop" };
+            shipRequest.ShipmentInformation.CarrierFreightPayTerms = "3";
+            shipRequest.ShipmentInformation.FreightPayAccount = "TP-77";
+            shipRequest.ShipmentInformation.ThirdPartyCompany = "Third Co";
             using (var stub = new FreightPopStub())
             {
                 CarrierTestData.StartAt(stub, "FreightPopTestUrl");
@@ -162,7 +165,9 @@ namespace EvlaVia.Tests.Library
                     .Invoke(System.Activator.CreateInstance(writer, true), new object[] { shipRequest, "token" });
             }
 
-            Assert.Equal(3, ((List<ImportOrder>)shipRequest.CarrierApiRequestModel).Single().Items.Single().Quantity);
+            var importOrder = ((List<ImportOrder>)shipRequest.CarrierApiRequestModel).Single();
+            Assert.Equal(3, importOrder.Items.Single().Quantity);
+            Assert.Equal("TP-77", importOrder.ThirdPartyAccountInfo.AccountNumber);
         });
     }
 }

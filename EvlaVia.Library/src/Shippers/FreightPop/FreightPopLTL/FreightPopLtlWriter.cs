@@ -164,7 +164,7 @@ namespace EvlaVia.Library.Shippers.FreightPop.FreightPopLTL
                 importOrderRequest.ThirdPartyAccountInfo = new Common.Models.FreightPop.ThirdPartyAccountInfo();
                 var param = importOrderRequest.ThirdPartyAccountInfo;
                 var shipmentInformation = shipRequest.ShipmentInformation;
-                param.AccountNumber = shipmentInformation.ThirdPartyCompany;
+                param.AccountNumber = shipmentInformation.FreightPayAccount;
                 param.Address = shipmentInformation.ThirdPartyAddress1;
                 param.City = shipmentInformation.ThirdPartyCity;
                 param.Country = shipmentInformation.ThirdPartyCountry;
